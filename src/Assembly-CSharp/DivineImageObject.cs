@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "Example/Create DivineImageObject Instance")]
+public class DivineImageObject : ScriptableObject
+{
+	public Sprite[] sprites;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "Example/Create FlagImageObject Instance")]
+public class FlagImageObject : ScriptableObject
+{
+	public Sprite[] sprites;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "Example/Create LandImageObject Instance")]
+public class LandImageObject : ScriptableObject
+{
+	public Sprite[] sprites;
+}

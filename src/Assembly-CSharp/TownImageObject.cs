@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "Example/Create TownImageObject Instance")]
+public class TownImageObject : ScriptableObject
+{
+	public Sprite[] sprites;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "Example/Create MissionListCatesImageObject Instance")]
+public class MissionListCatesImageObject : ScriptableObject
+{
+    public Sprite[] sprites;
+}

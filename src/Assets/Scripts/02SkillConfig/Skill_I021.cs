@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using System.CodeDom.Compiler;
+namespace SkillConfig
+{
+/// <summary>
+/// スキルパス
+/// Assets/Scripts/02SkillConfig<br />
+/// このクラスは自動生成されたものです。<br />
+/// 直接、編集しないようにお願いいたします。<br />
+/// </summary>
+
+    [System.Serializable, SkillClassSetup]
+    public class Skill_I021 : SkillBase
+    {
+        public override void setInfo()
+        {
+            id = "I021";
+            type = SkillType.Passive1;
+            mode = SkillMode.Skill;
+            name = "反撃耐性";
+            power = 0;
+            hierarchy = Hierarchy;
+            timing = SkillBase.SkillTiming.ラウンド;
+            comment = "攻撃時にスキル値%分の反撃ダメージを低減させる。最大値は90。";
+            count = SkillBase.MAXCOUNT;
+            dominion = -1;
+            index = -1;
+        }
+        public override List<string> execCalac()
+        {
+            if (execActive == true)
+            {
+                DataSetDef.SetList2Val(unitFrom.work.CalcI021, 2, 0,
+                    DataSetDef.ENUM_SETPOWVAL.加算, power, value);
+            }
+
+            return null;
+        }
+    }
+}

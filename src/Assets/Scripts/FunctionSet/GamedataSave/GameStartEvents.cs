@@ -1,0 +1,6 @@
+namespace FunctionSets
+{
+    public partial class GameStartEvents : FunctionSetBase
+    {
+    }
+}

@@ -1,0 +1,54 @@
+using DataSet;
+using System;
+using System.Collections.Generic;
+using static GlobalDefineCombat;
+using static GlobalMethodGame;
+using static SkillBase;
+using static SkillDefinition;
+
+namespace SkillConfig
+{
+    [Serializable]
+    [SkillClassSetup()]
+    public class Skill_F003 : SkillBase
+    {
+
+        // スキルデータ再設定
+        public override void setInfo()
+        {
+            // 基本情報
+            id = "F003";
+            type = SkillType.Passive2;
+            mode = SkillMode.Skill;
+            name = "全体治癒";
+            power = 0;
+            hierarchy = Hierarchy;
+            timing = SkillTiming.継続;
+            comment = "師団全体を回復。ただし、「死」の種族属性を持つ者、呪いの状態異常を受けた者には効かない";
+            count = MAXCOUNT;
+            dominion = -1;
+            index = -1;
+        }
+
+        override public List<string> execCalac()
+        {
+            if (execActive)
+            {
+                GetBattleCalcObj();
+
+                List<UnitData> myUs =
+                    divFrom.GetAliveUnitData();
+                for (int i = 0; i < myUs.Count; i++)
+                {
+                    //種族属性を持つ者、呪いの状態異常を受けた者には効かない
+                    if (MyStringExtensions.NTCompareStr(myUs[i].tribe, new string[] { "死" })) continue;
+
+                    btlCalc.SkillHeeling(unitFrom, myUs[i], power, name);
+                }
+            }
+            return null;
+        }
+
+    }
+
+}

@@ -1,0 +1,50 @@
+using DataSet;
+using System;
+using System.Collections.Generic;
+using static GlobalDefineCombat;
+using static GlobalMethodGame;
+using static SkillBase;
+using static SkillDefinition;
+
+namespace SkillConfig
+{
+    [Serializable]
+    [SkillClassSetup()]
+    public class Skill_F004 : SkillBase
+    {
+
+        // スキルデータ再設定
+        public override void setInfo()
+        {
+            // 基本情報
+            id = "F004";
+            type = SkillType.Passive2;
+            mode = SkillMode.Skill;
+            name = "平等治癒";
+            power = 0;
+            hierarchy = Hierarchy;
+            timing = SkillTiming.継続;
+            comment = "師団全体を回復。呪いの状態異常を受けた者には効かない";
+            count = MAXCOUNT;
+            dominion = -1;
+            index = -1;
+        }
+
+        override public List<string> execCalac()
+        {
+            if (execActive)
+            {
+                GetBattleCalcObj();
+
+                List<UnitData> myUs =
+                divFrom.GetAliveUnitData();
+                for (int i = 0; i < myUs.Count; i++)
+                {
+                    btlCalc.SkillHeeling(unitFrom, myUs[i], power, name);
+                }
+            }
+            return null;
+        }
+    }
+
+}

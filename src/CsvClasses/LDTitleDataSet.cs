@@ -1,0 +1,9 @@
+using System.Resources;
+using DataSet;
+
+namespace DataSet
+{
+    public class LDTitleDataSet : LDDataSetBase<LDTitleDataSet, TitleDataSet>
+    {
+    }
+}

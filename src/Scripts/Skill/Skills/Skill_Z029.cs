@@ -1,0 +1,64 @@
+using System.Collections.Generic;
+using UnityEngine;
+using System.Linq;
+
+namespace SkillConfig
+{
+    /// <summary>
+    /// 【アシスト】
+    /// ・攻撃指揮
+    /// </summary>
+    [System.Serializable]
+    [SkillClassSetup]
+    public class Skill_Z029 : SkillBase
+    {
+        public override void setInfo()
+        {
+            id = "Z029";
+            type = SkillType.Passive1;
+            mode = SkillMode.Assist;
+            name = "攻撃指揮";
+            power = 0;
+            hierarchy = Hierarchy;
+            timing = SkillTiming.オール;
+            comment = "(スキル値＋√支援師団知力合計※上限25)を【攻撃指揮】として攻撃師団全員に付与する。";
+            //カウント
+            count = MAXCOUNT;
+            //あとからセットする値
+            dominion = -1;
+            index = -1;
+        }
+
+        public override List<string> execCalac()
+        {
+            if (execActive)
+            {
+                if (assistDiv > DataSetDef.NONINDEX)
+                {
+                    GetBattleCalcObj();
+                    //スキル値
+                    divFrom.work.CalcZ029[0] = power;
+                    DOUBLE val = divFrom.WISALIVE;
+                    var value = divFrom.work.CalcZ029[0] + (int)val.Sqrt;
+                    //範囲内に収める
+                    value = System.Math.Min(DataSetDef.MAX_BATTLESKILLWORK_Z_TOTAL, System.Math.Max(DataSetDef.MIN_BATTLESKILLWORK_Z_TOTAL, value));
+                    //師団群
+                    var player = divFrom.PLAYER ? btlCalc.BTL_Player : btlCalc.BTL_Enemy;
+                    //師団ごとの処理
+                    for (int i = 0; i < player.Count; i++)
+                    {
+                        //有効であれば
+                        if (player[i].ENABLE && btlCalc.CheckAssistSkillExec(dominion, player[i], assistDiv))
+                        {
+                            btlCalc.SkillExecM2(player[i],
+                                unitFrom, 0, value, this.value);
+                        }
+                    }
+                }
+                //実施したらNONINDEXにする
+                assistDiv = DataSetDef.NONINDEX;
+            }
+            return null;
+        }
+    }
+}

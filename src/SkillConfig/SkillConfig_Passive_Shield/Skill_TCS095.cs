@@ -1,0 +1,37 @@
+using DataSet;
+using System;
+using System.Collections.Generic;
+
+namespace SkillConfig
+{
+  [Serializable]
+  [SkillClassSetup]
+  public class Skill_TCS095 : SkillBase
+  {
+    public override void setInfo()
+    {
+      this.id = "TCS095";
+      this.type = SkillBase.SkillType.Active0;
+      this.mode = SkillBase.SkillMode.Skill;
+      this.name = "防御弱化";
+      this.power = 0;
+      this.hierarchy = this.Hierarchy;
+      this.timing = new SkillBase.SkillTiming?(SkillBase.SkillTiming.チャージ後即発動);
+      this.comment = "対象陣営の防御値を威力値分％分減少させる。";
+      this.count = SkillBase.MAXCOUNT;
+      this.dominion = -1;
+      this.index = -1;
+    }
+
+    public override List<string> execCalac()
+    {
+      List<string> stringList = new List<string>();
+      if (this.execActive)
+      {
+        this.GetBattleCalcObj((ICalculator) null);
+        stringList.Add(this.btlCalc.TacticsStatus(this.divFrom, this.id, this.power));
+      }
+      return stringList;
+    }
+  }
+}

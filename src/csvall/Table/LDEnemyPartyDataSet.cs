@@ -1,0 +1,4 @@
+namespace DataSet
+{
+	public class LDEnemyPartyDataSet : LDDataSetBase<LDEnemyPartyDataSet, EnemyPartyDataSet> {}
+}

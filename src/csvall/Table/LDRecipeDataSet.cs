@@ -1,0 +1,4 @@
+namespace DataSet
+{
+	public class LDRecipeDataSet : LDDataSetBase<LDRecipeDataSet, RecipeDataSet> {}
+}

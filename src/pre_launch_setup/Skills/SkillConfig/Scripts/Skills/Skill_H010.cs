@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+
+namespace SkillConfig
+{
+    [System.Serializable]
+    [SkillClassSetup()]
+    public class Skill_H010 : SkillBase
+    {
+        public override void setInfo()
+        {
+            id = "H010";
+            type = SkillType.Passive2;
+            mode = SkillMode.Skill;
+            name = "防御削減";
+            power = 0;
+            hierarchy = Hierarchy;
+            timing = SkillTiming.計算;
+            comment = "対象の防御（DEF）を性能値の数だけ減少させる。能力値の最低は１。種族「超」は効かない。";
+            count = MAXCOUNT;
+            dominion = -1;
+            index = -1;
+        }
+
+        public override List<string> execCalac()
+        {
+            if (execActive)
+            {
+                unitFrom.work.CalcHStatus[2] += power;
+            }
+            return null;
+        }
+    }
+}
