@@ -1,7 +1,11 @@
 // Stand-in for the Unity player (the host program): loads one scene of the game by name, builds its root
-// objects from the game's classes listed in the scene table, and runs frames. No game behaviour lives here.
+// objects from the game's classes listed in the scene table, and runs frames at a fixed step. Typed commands on
+// standard input stand in for the mouse and the screen. No game behaviour lives here.
 using System;
 using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 
 namespace Player
 {
@@ -15,6 +19,11 @@ namespace Player
         {
         };
 
+        /// <summary>Length of one frame (Unity's default target of 60 frames a second).</summary>
+        public const float FrameStep = 1f / 60f;
+
+        static bool quit;
+
         public static int Main(string[] args)
         {
             string scene = FirstScene;
@@ -24,14 +33,119 @@ namespace Player
                 if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
                 else scene = args[i];
             }
+            PlayerLoop.step = FrameStep;
+            SceneManager.sceneBuilder = SceneBuilder.Build;
+            Application.quitHandler = () => quit = true;
+
             Type[] roots;
             if (!Scenes.TryGetValue(scene, out roots)) roots = Type.EmptyTypes;
             Console.WriteLine("scene " + scene + ": " + roots.Length + " root object(s)");
+            SceneManager.Load(scene, LoadSceneMode.Single);
+
             int count = 0;
-            while (frames < 0 ? Console.ReadLine() is string line && line.Trim() != "quit" : count < frames)
-                count++;
+            if (frames >= 0)
+            {
+                count += Run(frames);
+                if (!Console.IsInputRedirected) { Console.WriteLine(count + " frame(s) run"); return 0; }
+            }
+            string line;
+            while (!quit && (line = Console.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line.Length == 0) continue;
+                if (line == "quit") break;
+                count += Command(line);
+            }
             Console.WriteLine(count + " frame(s) run");
             return 0;
+        }
+
+        static int Run(int frames)
+        {
+            int n = 0;
+            for (; n < frames && !quit; n++) PlayerLoop.Frame();
+            return n;
+        }
+
+        /// <summary>One typed command; returns the frames it ran.</summary>
+        static int Command(string line)
+        {
+            int space = line.IndexOf(' ');
+            string verb = space < 0 ? line : line.Substring(0, space);
+            string arg = space < 0 ? "" : line.Substring(space + 1).Trim();
+            switch (verb)
+            {
+                case "frames":
+                    int n;
+                    if (!int.TryParse(arg, out n) || n < 0) { Console.WriteLine("usage: frames N"); return 0; }
+                    return Run(n);
+                case "scene":
+                    if (arg.Length == 0) { Console.WriteLine("usage: scene NAME"); return 0; }
+                    SceneManager.Load(arg, LoadSceneMode.Single);
+                    return 0;
+                case "tree":
+                    Tree();
+                    return 0;
+                case "click":
+                    Click(arg);
+                    return 0;
+                default:
+                    Console.WriteLine("commands: click PATH | frames N | scene NAME | tree | quit");
+                    return 0;
+            }
+        }
+
+        /// <summary>The object at "Root/Child/..." from the roots of the loaded scenes.</summary>
+        static GameObject FindPath(string path)
+        {
+            string[] parts = path.Trim('/').Split(new[] { '/' }, 2);
+            foreach (GameObject root in Roots())
+            {
+                if (root.name != parts[0]) continue;
+                if (parts.Length == 1) return root;
+                Transform t = root.transform.Find(parts[1]);
+                if (t != null) return t.gameObject;
+            }
+            return null;
+        }
+
+        static IEnumerable<GameObject> Roots()
+        {
+            for (int i = 0; i < SceneManager.sceneCount; i++)
+                foreach (GameObject g in SceneManager.GetSceneAt(i).GetRootGameObjects()) yield return g;
+            foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
+                if (t.parent == null && t.gameObject.scene.name == "DontDestroyOnLoad") yield return t.gameObject;
+        }
+
+        /// <summary>A user's click: pointer down, up and click to the object (or the first parent that handles each).</summary>
+        static void Click(string path)
+        {
+            GameObject target = FindPath(path);
+            if (target == null) { Console.WriteLine("click: no object at " + path); return; }
+            if (!target.activeInHierarchy) { Console.WriteLine("click: " + path + " is not active"); return; }
+            var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, clickCount = 1, eligibleForClick = true };
+            data.pointerPress = ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerDownHandler);
+            ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerUpHandler);
+            GameObject handler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
+            if (handler == null) { Console.WriteLine("click: nothing at " + path + " takes a click"); return; }
+            data.pointerClick = handler;
+            ExecuteEvents.Execute(handler, data, ExecuteEvents.pointerClickHandler);
+        }
+
+        /// <summary>Prints the hierarchy of the loaded scenes: each object, whether it is active, and its texts.</summary>
+        static void Tree()
+        {
+            foreach (GameObject root in Roots()) Print(root.transform, 0);
+        }
+
+        static void Print(Transform t, int depth)
+        {
+            GameObject g = t.gameObject;
+            string line = new string(' ', depth * 2) + g.name + (g.activeSelf ? "" : " (inactive)");
+            foreach (UnityEngine.UI.Text text in g.GetComponents<UnityEngine.UI.Text>()) line += " [Text \"" + text.text + "\"" + (text.enabled ? "" : " disabled") + "]";
+            foreach (TMPro.TMP_Text text in g.GetComponents<TMPro.TMP_Text>()) line += " [TMP \"" + text.text + "\"" + (text.enabled ? "" : " disabled") + "]";
+            Console.WriteLine(line);
+            foreach (Transform child in t) Print(child, depth + 1);
         }
     }
 }

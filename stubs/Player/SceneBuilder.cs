@@ -1,0 +1,181 @@
+// Stand-in for a saved Unity scene: builds the named scene from the Player's table (one game object per root
+// class) and fills the serialized fields as the scene file would. All objects are built inactive and filled
+// first, then activated, so that every Awake sees its fields set, as in Unity.
+//  - a field marked with an attribute named SetComponentAttribute (its public `path`, and `args` whose first
+//    element is a count when the path holds "{0}" and the field is an array) gets a child object at that path
+//    (intermediate objects made as needed) holding a component of the field's (element) type;
+//  - another serialized field of a component type gets the scene's component of that type, made on a new root
+//    object when the scene has none; a GameObject or Transform field gets a child object named after the field;
+//  - art (Sprite, Texture, AudioClip, Material, ...) stays blank; strings, arrays, lists, UnityEvents and
+//    [Serializable] classes that are null get an empty value, as Unity's serializer gives them.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+namespace Player
+{
+    static class SceneBuilder
+    {
+        const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+        static readonly List<GameObject> built = new List<GameObject>();
+        static readonly Queue<Component> toFill = new Queue<Component>();
+
+        /// <summary>Builds the scene's objects; false when the table has no such scene.</summary>
+        internal static bool Build(string scene)
+        {
+            if (!Program.Scenes.TryGetValue(scene, out Type[] roots)) return false;
+            built.Clear();
+            var rootObjects = new List<GameObject>();
+            foreach (Type type in roots)
+            {
+                GameObject go = NewInactive(type.Name, null);
+                rootObjects.Add(go);
+                toFill.Enqueue(go.AddComponent(type));
+            }
+            while (toFill.Count > 0) Fill(toFill.Dequeue());
+            foreach (GameObject go in built) if (go.transform.parent == null) go.SetActive(true);
+            return true;
+        }
+
+        static GameObject NewInactive(string name, Transform parent)
+        {
+            var go = new GameObject(name);
+            go.SetActive(false);
+            if (parent != null) { go.transform.SetParent(parent, false); go.SetActive(true); }
+            built.Add(go);
+            return go;
+        }
+
+        /// <summary>The child at a path below the object, made (with the objects between) when missing.</summary>
+        static GameObject Child(GameObject owner, string path)
+        {
+            Transform t = owner.transform;
+            foreach (string part in path.Split('/'))
+            {
+                if (part.Length == 0) continue;
+                Transform next = t.Find(part);
+                t = next != null ? next : NewInactive(part, t).transform;
+            }
+            return t.gameObject;
+        }
+
+        static Component ComponentAt(GameObject owner, string path, Type type)
+        {
+            GameObject go = Child(owner, path);
+            if (type == typeof(GameObject)) return go.transform;
+            Component c = go.GetComponent(type);
+            if (c == null)
+            {
+                if (type.IsAbstract || type.IsInterface) return null;
+                c = go.AddComponent(type);
+                toFill.Enqueue(c);
+            }
+            return c;
+        }
+
+        static bool IsSerialized(FieldInfo f)
+        {
+            if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) return false;
+            return f.IsPublic || f.IsDefined(typeof(SerializeField), false);
+        }
+
+        static bool IsArt(Type t)
+        {
+            return typeof(Sprite).IsAssignableFrom(t) || typeof(Texture).IsAssignableFrom(t) || typeof(AudioClip).IsAssignableFrom(t)
+                || typeof(Material).IsAssignableFrom(t) || typeof(Shader).IsAssignableFrom(t) || typeof(TextAsset).IsAssignableFrom(t)
+                || typeof(ScriptableObject).IsAssignableFrom(t);
+        }
+
+        static void Fill(Component c)
+        {
+            for (Type t = c.GetType(); t != null && t.Assembly != typeof(Component).Assembly; t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(Fields))
+                {
+                    Attribute set = SetComponentOf(f);
+                    if (set != null) { FillSetComponent(c, f, set); continue; }
+                    if (!IsSerialized(f) || f.GetValue(c) != null) continue;
+                    Type ft = f.FieldType;
+                    if (ft == typeof(GameObject)) f.SetValue(c, Child(c.gameObject, f.Name));
+                    else if (typeof(Transform).IsAssignableFrom(ft)) f.SetValue(c, Child(c.gameObject, f.Name).transform);
+                    else if (typeof(Component).IsAssignableFrom(ft)) f.SetValue(c, SceneComponent(ft));
+                    else if (!IsArt(ft)) f.SetValue(c, Empty(ft, 0));
+                }
+        }
+
+        static Attribute SetComponentOf(FieldInfo f)
+        {
+            foreach (Attribute a in f.GetCustomAttributes(true))
+                if (a.GetType().Name == "SetComponentAttribute") return a;
+            return null;
+        }
+
+        static object Member(object o, string name)
+        {
+            Type t = o.GetType();
+            FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public);
+            if (f != null) return f.GetValue(o);
+            PropertyInfo p = t.GetProperty(name, BindingFlags.Instance | BindingFlags.Public);
+            return p?.GetValue(o);
+        }
+
+        static void FillSetComponent(Component c, FieldInfo f, Attribute set)
+        {
+            string path = Member(set, "path") as string ?? "";
+            object[] args = Member(set, "args") as object[];
+            Type ft = f.FieldType;
+            if (ft.IsArray && path.Contains("{0}") && args != null && args.Length > 0 && args[0] is int count)
+            {
+                Type et = ft.GetElementType();
+                if (!typeof(Component).IsAssignableFrom(et) && et != typeof(GameObject)) return;
+                Array arr = Array.CreateInstance(et, count);
+                for (int i = 0; i < count; i++)
+                {
+                    Component found = ComponentAt(c.gameObject, string.Format(path, i), et);
+                    arr.SetValue(et == typeof(GameObject) ? found?.gameObject : found, i);
+                }
+                f.SetValue(c, arr);
+                return;
+            }
+            if (typeof(Component).IsAssignableFrom(ft) || ft == typeof(GameObject))
+            {
+                Component found = ComponentAt(c.gameObject, path, ft);
+                f.SetValue(c, ft == typeof(GameObject) ? (object)found?.gameObject : found);
+            }
+        }
+
+        /// <summary>The scene's component of that type; a new root object holding one when there is none.</summary>
+        static Component SceneComponent(Type type)
+        {
+            foreach (GameObject go in built)
+            {
+                Component found = go.GetComponent(type);
+                if (found != null) return found;
+            }
+            if (type.IsAbstract || type.IsInterface) return null;
+            GameObject holder = NewInactive(type.Name, null);
+            Component c = holder.AddComponent(type);
+            toFill.Enqueue(c);
+            return c;
+        }
+
+        /// <summary>The value Unity's serializer gives a null field: "", an empty array or list, a new event or class.</summary>
+        static object Empty(Type t, int depth)
+        {
+            if (t == typeof(string)) return "";
+            if (t.IsArray) return Array.CreateInstance(t.GetElementType(), 0);
+            if (t.IsValueType || t.IsAbstract || t.IsInterface || typeof(Delegate).IsAssignableFrom(t) || typeof(UnityEngine.Object).IsAssignableFrom(t)) return null;
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(t);
+            if (typeof(UnityEngine.Events.UnityEventBase).IsAssignableFrom(t)) return Activator.CreateInstance(t, true);
+            if (t.IsGenericType || t.Assembly == typeof(object).Assembly) return null;
+            if (!t.IsSerializable || depth >= 7 || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
+            object o = Activator.CreateInstance(t, true);
+            for (Type bt = t; bt != null && bt != typeof(object); bt = bt.BaseType)
+                foreach (FieldInfo f in bt.GetFields(Fields))
+                    if (IsSerialized(f) && f.GetValue(o) == null && !IsArt(f.FieldType)) f.SetValue(o, Empty(f.FieldType, depth + 1));
+            return o;
+        }
+    }
+}

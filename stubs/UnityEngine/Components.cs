@@ -1,0 +1,297 @@
+// Stand-in for Unity's built-in components that only hold state here (nothing is drawn, lit, simulated or hit):
+// Renderer, SpriteRenderer, LineRenderer, Camera (Camera.main), Light, ParticleSystem (plays for its duration),
+// Canvas, CanvasGroup, Collider/BoxCollider, Terrain/TerrainData/SplatPrototype, Physics (no colliders: no hit),
+// RaycastHit, LayerMask.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Renderer : Component
+    {
+        bool isEnabled = true;
+        Material[] mats = { new Material((Shader)null) };
+        MaterialPropertyBlock block = new MaterialPropertyBlock();
+
+        internal override Component CloneFor(GameObject owner)
+        {
+            var r = (Renderer)base.CloneFor(owner);
+            r.mats = (Material[])this.mats.Clone();
+            r.block = this.block.CopyInto(new MaterialPropertyBlock());
+            return r;
+        }
+
+        public bool enabled { get { return this.isEnabled; } set { this.isEnabled = value; } }
+        public bool isVisible { get { return this.isEnabled && this.gameObject.activeInHierarchy; } }
+        public int sortingOrder { get; set; }
+        public string sortingLayerName { get; set; } = "Default";
+        public int sortingLayerID { get; set; }
+        /// <summary>The renderer's own copy of its first material (made on first access, as Unity does).</summary>
+        public Material material
+        {
+            get
+            {
+                if (this.mats.Length == 0) this.mats = new[] { new Material((Shader)null) };
+                if (!this.ownMaterial) { this.mats[0] = new Material(this.mats[0]); this.ownMaterial = true; }
+                return this.mats[0];
+            }
+            set { this.sharedMaterial = value; this.ownMaterial = false; }
+        }
+        bool ownMaterial;
+        public Material sharedMaterial
+        {
+            get { return this.mats.Length > 0 ? this.mats[0] : null; }
+            set { if (this.mats.Length == 0) this.mats = new Material[1]; this.mats[0] = value; }
+        }
+        public Material[] materials { get { return this.mats; } set { this.mats = value ?? new Material[0]; } }
+        public Material[] sharedMaterials { get { return this.mats; } set { this.mats = value ?? new Material[0]; } }
+        public void SetPropertyBlock(MaterialPropertyBlock properties) { properties.CopyInto(this.block); }
+        public void GetPropertyBlock(MaterialPropertyBlock dest) { this.block.CopyInto(dest); }
+        public Bounds bounds { get { return new Bounds(this.transform.position, Vector3.zero); } }
+    }
+
+    public enum SpriteDrawMode { Simple = 0, Sliced = 1, Tiled = 2 }
+
+    public class SpriteRenderer : Renderer
+    {
+        Sprite current;
+        Vector2 drawSize = Vector2.one;
+        public Sprite sprite
+        {
+            get { return this.current; }
+            set { this.current = value; if (value != null) this.drawSize = new Vector2(value.rect.width / value.pixelsPerUnit, value.rect.height / value.pixelsPerUnit); }
+        }
+        public Color color { get; set; } = Color.white;
+        public bool flipX { get; set; }
+        public bool flipY { get; set; }
+        public SpriteDrawMode drawMode { get; set; }
+        public Vector2 size { get { return this.drawSize; } set { this.drawSize = value; } }
+    }
+
+    public class LineRenderer : Renderer
+    {
+        Vector3[] points = new Vector3[2];
+        public int positionCount { get { return this.points.Length; } set { Array.Resize(ref this.points, value); } }
+        public void SetVertexCount(int count) { this.positionCount = count; }
+        public void SetPosition(int index, Vector3 position) { this.points[index] = position; }
+        public Vector3 GetPosition(int index) { return this.points[index]; }
+        public float startWidth { get; set; } = 1f;
+        public float endWidth { get; set; } = 1f;
+        public Color startColor { get; set; } = Color.white;
+        public Color endColor { get; set; } = Color.white;
+        public bool useWorldSpace { get; set; } = true;
+    }
+
+    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+
+    public class Camera : Behaviour
+    {
+        /// <summary>The first enabled camera tagged "MainCamera".</summary>
+        public static Camera main
+        {
+            get
+            {
+                foreach (GameObject g in GameObject.all)
+                    if (g.tag == "MainCamera" && g.activeInHierarchy)
+                    {
+                        Camera c = g.GetComponent<Camera>();
+                        if (c != null && c.enabled) return c;
+                    }
+                return null;
+            }
+        }
+        public static Camera current { get { return main; } }
+        public float fieldOfView { get; set; } = 60f;
+        public float orthographicSize { get; set; } = 5f;
+        public bool orthographic { get; set; }
+        public float nearClipPlane { get; set; } = 0.3f;
+        public float farClipPlane { get; set; } = 1000f;
+        public float depth { get; set; }
+        public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
+        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
+        public int cullingMask { get; set; } = -1;
+        public RenderTexture targetTexture { get; set; }
+        public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
+        public float aspect { get { return (float)Screen.width / Screen.height; } }
+        public int pixelWidth { get { return Screen.width; } }
+        public int pixelHeight { get { return Screen.height; } }
+
+        /// <summary>Perspective (or orthographic) projection of a world point to the viewport (0..1, z = depth).</summary>
+        public Vector3 WorldToViewportPoint(Vector3 position)
+        {
+            Vector3 local = Quaternion.Inverse(this.transform.rotation) * (position - this.transform.position);
+            if (this.orthographic)
+            {
+                float h = this.orthographicSize;
+                return new Vector3(local.x / (h * this.aspect) * 0.5f + 0.5f, local.y / h * 0.5f + 0.5f, local.z);
+            }
+            float t = Mathf.Tan(this.fieldOfView * 0.5f * Mathf.Deg2Rad);
+            float z = local.z == 0f ? 1E-05f : local.z;
+            return new Vector3(local.x / (z * t * this.aspect) * 0.5f + 0.5f, local.y / (z * t) * 0.5f + 0.5f, local.z);
+        }
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            Vector3 v = this.WorldToViewportPoint(position);
+            return new Vector3(v.x * this.pixelWidth, v.y * this.pixelHeight, v.z);
+        }
+        public Vector3 ViewportToWorldPoint(Vector3 position)
+        {
+            Vector3 local;
+            if (this.orthographic)
+            {
+                float h = this.orthographicSize;
+                local = new Vector3((position.x - 0.5f) * 2f * h * this.aspect, (position.y - 0.5f) * 2f * h, position.z);
+            }
+            else
+            {
+                float t = Mathf.Tan(this.fieldOfView * 0.5f * Mathf.Deg2Rad);
+                local = new Vector3((position.x - 0.5f) * 2f * position.z * t * this.aspect, (position.y - 0.5f) * 2f * position.z * t, position.z);
+            }
+            return this.transform.position + this.transform.rotation * local;
+        }
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            return this.ViewportToWorldPoint(new Vector3(position.x / this.pixelWidth, position.y / this.pixelHeight, position.z));
+        }
+        public Vector3 ScreenToViewportPoint(Vector3 position) { return new Vector3(position.x / this.pixelWidth, position.y / this.pixelHeight, position.z); }
+        public Ray ScreenPointToRay(Vector3 position)
+        {
+            Vector3 far = this.ScreenToWorldPoint(new Vector3(position.x, position.y, 1f));
+            return new Ray(this.transform.position, far - this.transform.position);
+        }
+    }
+
+    public enum LightType { Spot = 0, Directional = 1, Point = 2, Area = 3 }
+
+    public class Light : Behaviour
+    {
+        public float intensity { get; set; } = 1f;
+        public Color color { get; set; } = Color.white;
+        public float range { get; set; } = 10f;
+        public LightType type { get; set; } = LightType.Point;
+    }
+
+    public class ParticleSystem : Component
+    {
+        public struct MainModule
+        {
+            internal ParticleSystem system;
+            public float duration { get { return this.system.duration; } set { this.system.duration = value; } }
+            public bool loop { get { return this.system.loop; } set { this.system.loop = value; } }
+            public float simulationSpeed { get { return this.system.speed; } set { this.system.speed = value; } }
+            public bool playOnAwake { get { return this.system.playOnAwake; } set { this.system.playOnAwake = value; } }
+        }
+
+        float duration = 5f;
+        bool loop;
+        float speed = 1f;
+        bool playOnAwake = true;
+        bool playing;
+        float playStart;
+
+        public MainModule main { get { return new MainModule { system = this }; } }
+        /// <summary>Playing from Play() until its duration has run (for ever when it loops).</summary>
+        public bool isPlaying { get { return this.playing && (this.loop || Time.time - this.playStart < this.duration / Math.Max(this.speed, 1E-05f)); } }
+        public bool isStopped { get { return !this.isPlaying; } }
+        public float time { get { return this.playing ? Time.time - this.playStart : 0f; } }
+        public void Play() { this.Play(true); }
+        public void Play(bool withChildren)
+        {
+            this.playing = true;
+            this.playStart = Time.time;
+            if (withChildren) foreach (ParticleSystem p in this.GetComponentsInChildren<ParticleSystem>()) if (p != this) p.Play(false);
+        }
+        public void Stop() { this.Stop(true); }
+        public void Stop(bool withChildren)
+        {
+            this.playing = false;
+            if (withChildren) foreach (ParticleSystem p in this.GetComponentsInChildren<ParticleSystem>()) if (p != this) p.Stop(false);
+        }
+        public void Pause() { this.playing = false; }
+        public void Clear() { }
+        internal override void OnBecameActive() { if (this.playOnAwake && !this.playing) this.Play(false); }
+    }
+
+    public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
+
+    public class Canvas : Behaviour
+    {
+        public RenderMode renderMode { get; set; }
+        public Camera worldCamera { get; set; }
+        public int sortingOrder { get; set; }
+        public string sortingLayerName { get; set; } = "Default";
+        public bool overrideSorting { get; set; }
+        public float scaleFactor { get; set; } = 1f;
+        public float planeDistance { get; set; } = 100f;
+        public static void ForceUpdateCanvases() { }
+    }
+
+    public sealed class CanvasGroup : Behaviour
+    {
+        public float alpha { get; set; } = 1f;
+        public bool interactable { get; set; } = true;
+        public bool blocksRaycasts { get; set; } = true;
+        public bool ignoreParentGroups { get; set; }
+    }
+
+    public class Collider : Component
+    {
+        public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; } = Vector3.one;
+    }
+
+    public struct LayerMask
+    {
+        public int value;
+        public static implicit operator int(LayerMask mask) { return mask.value; }
+        public static implicit operator LayerMask(int intVal) { return new LayerMask { value = intVal }; }
+        public static int GetMask(params string[] layerNames) { return 0; }
+        public static int NameToLayer(string layerName) { return layerName == "Default" ? 0 : layerName == "UI" ? 5 : -1; }
+    }
+
+    public struct RaycastHit
+    {
+        public Vector3 point { get; set; }
+        public Vector3 normal { get; set; }
+        public float distance { get; set; }
+        public Collider collider { get; set; }
+        public Transform transform { get { return this.collider != null ? this.collider.transform : null; } }
+    }
+
+    /// <summary>Physics without colliders in the world: a ray hits nothing.</summary>
+    public static class Physics
+    {
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default(RaycastHit); return false; }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = default(RaycastHit); return false; }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default(RaycastHit); return false; }
+    }
+
+    public sealed class SplatPrototype
+    {
+        public Texture2D texture { get; set; }
+        public Texture2D normalMap { get; set; }
+        public Vector2 tileSize { get; set; } = new Vector2(15f, 15f);
+        public Vector2 tileOffset { get; set; }
+    }
+
+    public sealed class TerrainData : Object
+    {
+        SplatPrototype[] splats = new SplatPrototype[0];
+        public SplatPrototype[] splatPrototypes { get { return (SplatPrototype[])this.splats.Clone(); } set { this.splats = (SplatPrototype[])(value ?? new SplatPrototype[0]).Clone(); } }
+        public Vector3 size { get; set; } = new Vector3(1000f, 600f, 1000f);
+    }
+
+    public sealed class Terrain : Behaviour
+    {
+        /// <summary>The first active terrain of the loaded scenes.</summary>
+        public static Terrain activeTerrain { get { return Object.FindObjectOfType<Terrain>(); } }
+        public TerrainData terrainData { get; set; } = new TerrainData();
+        public float SampleHeight(Vector3 worldPosition) { return this.transform.position.y; }
+    }
+}
