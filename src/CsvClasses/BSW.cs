@@ -10,7 +10,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using Newtonsoft.Json;
 using BrameTorDOTweenCommand;
 using CLOC;
-using CDebug;
 using Ionic.Zlib;
 using UniRx;
 using UnityEngine;

@@ -9,7 +9,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using Newtonsoft.Json;
 using BrameTorDOTweenCommand;
 using CLOC;
-using CDebug;
 
 namespace DataSet
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using System.Runtime.Serialization;
 using UnidecodeSharpFork;
-using CDebug;
 
 namespace DataSet
 {

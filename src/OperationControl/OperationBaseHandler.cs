@@ -6,7 +6,6 @@ using CoreSystem;
 using CoreSystem.Expander;
 using DataSet;
 using FunctionSets;
-using DataSetDef = GlobalDefine.DataSetDef;
 
 namespace OperationScene
 {

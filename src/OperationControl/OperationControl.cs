@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using CoreSystem;
 using CoreSystem.Expander;
-using DataSetDef = GlobalDefine.DataSetDef;
 using DataSet;
 using FunctionSets;
 using TacticsSelectScene;

@@ -2,10 +2,8 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using DataSet;
-using GlobalDefine;
 using CoreSystem;
 using CoreSystem.Expander;
-using DataSetDef = GlobalDefine.DataSetDef;
 
 namespace OperationScene
 {

@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// ロイヤルブラッド用データセット
 /// </summary>
-public class DataSetDef
+public partial class DataSetDef
 {
     //その他
     /// <summary>
@@ -307,7 +307,8 @@ public class DataSetDef
     public enum ENUM_BATTLE_SIDE { 
         無し = -1, 
         プレイヤー側, 
-        敵側 
+        敵側, 
+        PLAYER = プレイヤー側, ENEMY = 敵側, BATTLE_SIDE_PLAYER = プレイヤー側 
     }
     //戦闘側防衛側列挙
     public enum ENUM_BATTLE_SIDE_ATTDEF { 
@@ -650,7 +651,8 @@ public class DataSetDef
     {
         チャージ後,
         開幕,
-        ターンエンド
+        ターンエンド,
+        チャージ前, チャージ中 // 戦術の状態（表示名 STR_TACTICSDATASET_TIMING の外）
     };
     public static readonly List<string> STR_TACTICSDATASET_TIMING = new List<string>
     {
@@ -1837,7 +1839,7 @@ public class DataSetDef
 
     public enum ENUM_DIVISIONDATA_TARGET { ＤＥＦＨＰ低順, リーダー優先, コスト高順 }
 
-    public enum ENUM_DIVISIONDATACONTROL_SIDE { 自軍, 敵軍 }
+    public enum ENUM_DIVISIONDATACONTROL_SIDE { 自軍, 敵軍, Player = 自軍 }
 
     public enum ENUM_DOMESTICDATA_MAPCOUNT { 自軍, 敵軍, 無所属, 総計 }
 

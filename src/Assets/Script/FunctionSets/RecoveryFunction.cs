@@ -1,5 +1,5 @@
 using UnityEngine;
-using Save = UserDataSet.Save;
+using static UserDataSet;
 using UnitData = DataSet.UnitData;
 using DivisionData = DataSet.DivisionData;
 

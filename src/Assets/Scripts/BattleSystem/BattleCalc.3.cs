@@ -4,8 +4,7 @@ using UnityEngine;
 using DataSet;
 using BattleSkill;
 using SkillConfig;
-using CDebug;
-using static DataSet.DataSetDef;
+using static DataSetDef;
 
 namespace BattleSystem
 {

@@ -9,7 +9,7 @@ using UnityEngine.EventSystems;
 using CoreSystem;
 
 using Newtonsoft.Json;
-using UserDataSet;
+using static UserDataSet;
 using Object = UnityEngine.Object;
 
 

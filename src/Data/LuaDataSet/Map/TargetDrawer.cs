@@ -4,7 +4,7 @@ using DataSet;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UserDataSet;
+using static UserDataSet;
 
 namespace MapScene
 {

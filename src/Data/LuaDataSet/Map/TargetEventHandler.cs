@@ -3,7 +3,7 @@ using DataSet;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UserDataSet;
+using static UserDataSet;
 using UnityEngine.Events;
 using CoreSystem;
 

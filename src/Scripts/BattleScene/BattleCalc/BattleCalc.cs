@@ -12,7 +12,6 @@ using Debug = CDebug;
 
 namespace BattleSystem
 {
-	using FLOAT = Single;
 
 	public partial class BattleCalc : MonoBehaviour
 	{

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using static SkillConfig;
 using static SkillConfig.SkillsControl;
-using static DataSet.DataSetDef;
+using static DataSetDef;
 
 namespace DataSet
 {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using CoreSystem;
 using CoreSystem.Expander;
 using DataSet;
-using UserDataSet;
+using static UserDataSet;
 
 namespace MapScene
 {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using static GlobalDefineCombat;
 using static GlobalMethodGame;
-using static SkillBase;
+using static SkillConfig.SkillBase;
 using static SkillDefinition;
 
 namespace SkillConfig

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using static GlobalDefineCombat;
 using static GlobalMethodGame;
-using static SkillBase;
+using static SkillConfig.SkillBase;
 using static SkillDefinition;
 
 namespace SkillConfig

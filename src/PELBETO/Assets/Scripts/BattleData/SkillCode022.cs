@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DataSet;
-using ENUM_SETPOWVAL = DataSet.DataSetDef.ENUM_SETPOWVAL;
+using ENUM_SETPOWVAL = DataSetDef.ENUM_SETPOWVAL;
 using SkillConfig;
 
 namespace SkillConfig

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using CDebug;
 using System.Linq;
 using DataSet;
 using TMPro;

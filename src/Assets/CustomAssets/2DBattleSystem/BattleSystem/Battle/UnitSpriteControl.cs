@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using CoreSystem;
 using UnityEngine;
 using UnityEngine.Networking;
-using CDebug;
 using static CDebug.CDebugger;
 using DG.Tweening;
 using Newtonsoft.Json;

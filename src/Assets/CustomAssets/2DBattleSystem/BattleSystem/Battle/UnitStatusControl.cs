@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using TMPro;
-using CDebug;
 using static CDebug.CDebugger;
 using DG.Tweening;
 using Newtonsoft.Json;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using DataSet;
 using CoreSystem;
 using TMPro;
-using CDebug;
 using static CDebug.CDebugger;
 
 using static BattleSystem.BattleControl;

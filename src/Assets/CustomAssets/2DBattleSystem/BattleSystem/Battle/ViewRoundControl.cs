@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using TMPro;
 using DG.Tweening;
 using CoreSystem;
-using CDebug;
 using static CDebug.CDebugger;
 using static BattleSystem.BattleControl;
 

@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using CoreSystem;
 using DataSet;
-using CDebug;
 using static CDebug.CDebugger;
 using static BattleSystem.BattleControl;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DOUBLE = System.Single;
 using BitStructs;
 
 namespace BattleSystem

@@ -10,7 +10,7 @@ using DataSet;
 using System;
 using OptionSet;
 using System.Linq;
-using UserDataSet;
+using static UserDataSet;
 using CoreSystem;
 using CoreSystem.Expander;
 using CoreSaveData;

@@ -13,7 +13,7 @@ using System.Linq;
 using DataSet;
 using CoreSaveData;
 using TMPro;
-using UserDataSet;
+using static UserDataSet;
 using UnityEngine.Events;
 
 namespace EmployScene

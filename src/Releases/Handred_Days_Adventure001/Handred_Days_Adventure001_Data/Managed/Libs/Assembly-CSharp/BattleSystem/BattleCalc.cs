@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using DataSet;
 using UnityEngine;
 using CoreSystem;
-using UserDataSet;
+using static UserDataSet;
 using SkillConfig;
 using System.Linq;
 

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace DataSet
+{
+    /// <summary>
+    /// リストの生成
+    /// </summary>
+    public static class ListExtensions
+    {
+        /// <summary>count 個の value で埋めた新しいリスト</summary>
+        public static List<T> New<T>(int count, T value)
+        {
+            var list = new List<T>(count);
+            for (int i = 0; i < count; i++) list.Add(value);
+            return list;
+        }
+    }
+}
