@@ -324,7 +324,7 @@ namespace SkillConfig {
         public virtual List<string> Del() {
             return new List<string>();
         }
-        public void GetBattleCalcObj(DataSet.UnitData from) {
+        public void GetBattleCalcObj(DataSet.UnitData from = null) {
             GameObject gob = ( this.btl ?? GameObject.Find(DataSetDef.STR_BATTLECALC) );
             this.btl = gob;
             if (gob != null) {

@@ -16,7 +16,7 @@ namespace SkillConfig
       this.name = "解除付与";
       this.power = 0;
       this.hierarchy = this.Hierarchy;
-      this.timing = new SkillBase.SkillTiming?(SkillBase.SkillTiming.チャージ後即発動);
+      this.timing = SkillBase.SkillTiming.チャージ後即発動;
       this.comment = "対象に解除の状態異常を威力値分付与する。異常治療で無効化可能。";
       this.count = SkillBase.MAXCOUNT;
       this.dominion = -1;
@@ -29,7 +29,7 @@ namespace SkillConfig
       if (this.execActive)
       {
         this.GetBattleCalcObj((ICalculator) null);
-        stringList.Add(this.btlCalc.TacticsAilment(this.divFrom, this.unitFrom, this.id, this.name, this.power, this.target, this.index, new SkillBase.SkillTiming?(this.timing.Value), new string[1]
+        stringList.Add(this.btlCalc.TacticsAilment(this.divFrom, this.unitFrom, this.id, this.name, this.power, this.target, this.index, this.timing, new string[1]
         {
           "超"
         }));

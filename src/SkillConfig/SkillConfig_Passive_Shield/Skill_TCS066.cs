@@ -16,7 +16,7 @@ namespace SkillConfig
       this.name = "治療付与";
       this.power = 0;
       this.hierarchy = this.Hierarchy;
-      this.timing = new SkillBase.SkillTiming?(SkillBase.SkillTiming.チャージ後即発動);
+      this.timing = SkillBase.SkillTiming.チャージ後即発動;
       this.comment = "自軍陣営の全ての異常効果を無効化する。また、同ラウンド中は異常攻撃の全てを無効化する。";
       this.count = SkillBase.MAXCOUNT;
       this.dominion = -1;
@@ -29,7 +29,7 @@ namespace SkillConfig
       if (this.execActive)
       {
         this.GetBattleCalcObj((ICalculator) null);
-        stringList.Add(this.btlCalc.TacticsAilment(this.divFrom, this.unitFrom, this.id, this.name, this.power, this.target, this.index, new SkillBase.SkillTiming?(this.timing.Value), new string[1]
+        stringList.Add(this.btlCalc.TacticsAilment(this.divFrom, this.unitFrom, this.id, this.name, this.power, this.target, this.index, this.timing, new string[1]
         {
           DataSetDef.NULL
         }));

@@ -16,7 +16,7 @@ namespace SkillConfig
       this.name = "防御強化";
       this.power = 0;
       this.hierarchy = this.Hierarchy;
-      this.timing = new SkillBase.SkillTiming?(SkillBase.SkillTiming.チャージ後即発動);
+      this.timing = SkillBase.SkillTiming.チャージ後即発動;
       this.comment = "対象陣営の防御値を威力値分％分増加させる。";
       this.count = SkillBase.MAXCOUNT;
       this.dominion = -1;

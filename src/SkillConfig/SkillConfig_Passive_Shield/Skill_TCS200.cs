@@ -16,7 +16,7 @@ namespace SkillConfig
       this.name = "Ｒ終了";
       this.power = 0;
       this.hierarchy = this.Hierarchy;
-      this.timing = new SkillBase.SkillTiming?(SkillBase.SkillTiming.チャージ後即発動);
+      this.timing = SkillBase.SkillTiming.チャージ後即発動;
       this.comment = "発動時以降、ラウンド戦闘の行動順をリセットして次のラウンドへ進む。";
       this.count = SkillBase.MAXCOUNT;
       this.dominion = -1;

@@ -16,7 +16,7 @@ namespace SkillConfig
       this.name = "人間支配";
       this.power = 0;
       this.hierarchy = this.Hierarchy;
-      this.timing = new SkillBase.SkillTiming?(SkillBase.SkillTiming.オール);
+      this.timing = SkillBase.SkillTiming.オール;
       this.comment = "自軍師団に『男性活性』の効果と敵軍師団に『男性弱体の』効果を発動させる。";
       this.count = SkillBase.MAXCOUNT;
       this.dominion = -1;

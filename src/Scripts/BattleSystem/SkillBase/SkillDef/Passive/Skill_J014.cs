@@ -19,7 +19,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.計算;
 			this.comment = "スキル所持者は能動的に攻撃を行わなくなり、受けるダメージ値が半減する。反撃は可能。遠隔系スキルと同時所持の場合、攻撃が可能。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -47,7 +47,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.計算;
 			this.comment = "自分のひとつ前の隊列番号にいるユニットへの攻撃を引き受ける。対象が存在しないか、HP0の場合、麻痺・魅了の場合は発動しない。０番目のユニットが保持している場合は、５番目のユニットへの攻撃を肩代わりする。範囲攻撃による巻き込みダメージや開幕継続ダメージには効果が無い。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -69,7 +69,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.計算;
 			this.comment = "自分への攻撃目標を自分の1つ後ろのユニットに移し替える。対象のユニットが存在しないか、HP0の場合、麻痺・魅了の場合は発動しない。５番目のユニットの場合は０番目のユニットへ移る。範囲攻撃による巻き込みダメージや開幕継続ダメージには効果が無い。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -91,7 +91,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.計算;
 			this.comment = "被ダメージ、継続ダメージ、戦術スキル、回復スキル、継続回復効果による数値を、スキル性能値％差し引く。矮小体躯と同時所持していた場合、大きい方が差分値で有効になる。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -116,7 +116,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.計算;
 			this.comment = "被ダメージ、継続ダメージ、戦術スキル、回復スキル、継続回復効果による数値を、スキル性能値％差し引く。堅守体躯と同時所持していた場合、大きい方が有効。矮小体躯と同時所持が可能。また、スキル値％分の自爆障壁効果も内包する。（自爆障壁とは加算計算される。最大100）";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -140,7 +140,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.計算;
 			this.comment = "被ダメージがスキル性能％増える代わりに、継続・戦術以外の攻撃をスキル性能％の確率で回避する。堅守体躯と同時所持していた場合、大きい方が差分値で有効になり、巨神体躯とは同時所持が可能。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -165,7 +165,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.計算;
 			this.comment = "ユニットが与えたダメージのスキル性能％以下のダメージを敵から受けた場合、そのダメージを０として扱う。ただし、敵が特攻：竜を持つ場合、この効果は無効化される。このスキルは攻撃・反撃に関わらず発動する。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -191,7 +191,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.ラウンド継続;
 			this.comment = "戦闘中に死亡したあと、一度だけスキル値％分のＨＰを回復して復活する。呪い・封印の状態異常を受けた場合は発動しない。継続ダメージで死亡した場合でも発動する。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -222,7 +222,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.無し;
 			this.comment = "師団内で最初に死亡したユニットを一度だけスキル値％分のＨＰを回復して復活する。復活するユニットがリカバリを所持していた場合、スキル値を合算して復活する(最大100％)。範囲や継続で複数ユニットが死亡した場合、全員復活可能。呪いの状態異常を受うけているユニットは復活できない。また、リバイブ所持者が封印を受けている場合はスキルが発動しない。複数のユニットがリバイブを所持していた場合は積算で計算する。累計最大値は75";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -256,7 +256,7 @@ namespace SkillConfig {
             this.hierarchy  = this.Hierarchy;
             this.timing     = SkillTiming.計算;
             this.comment    = "師団が受ける地形のマイナス効果を無効化";
-            base.count      = base.MAXCOUNT;
+            base.count      = SkillBase.MAXCOUNT;
             base.dominion   = -1;
             base.index      = -1;
         }
@@ -341,7 +341,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.計算;
 			this.comment = "敵の致命必殺をスキル威力値分減少する。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -366,7 +366,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.計算;
 			this.comment = "自分への自爆ダメージをスキル性能％軽減する。自爆結界とは積算で累積。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -391,7 +391,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.計算;
 			this.comment = "師団への自爆ダメージをスキル性能％軽減する。自爆障壁とは積算で累積。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -416,7 +416,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.計算;
 			this.comment = "直接攻撃被ダメージをスキル値％軽減し(最大50％。巨大＆巨神と積算可)、スキル値分のクリティカル抑制が発生する。【無形体躯】所持者同士の戦闘は効果がない。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -441,7 +441,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.計算;
 			this.comment = "すべての士気値の増減がなくなり、値が固定化される。挑発行為と魅了攻撃の効果を無効化";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -466,7 +466,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.計算;
 			this.comment = "自分より後衛(レギオン番号下位)の他師団への通常攻撃を、所持者が所属している師団が代わりに受ける。(※側面/遠隔/次元/範囲の各攻撃はガード不可)";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -491,7 +491,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.計算;
 			this.comment = "次元斬撃による防御力低下効果をスキル値分減算する。また、ブロックとイベイドの効果をスキル値分加算する。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -520,7 +520,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.計算;
 			this.comment = "パリング・ブロック・イベイドの効果をスキル値分加算する。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -552,7 +552,7 @@ namespace SkillConfig {
 			this.hierarchy = this.Hierarchy;
 			this.timing = SkillTiming.計算;
 			this.comment = "特攻防御・巨神体躯・異常耐性の各能力を付与する。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}

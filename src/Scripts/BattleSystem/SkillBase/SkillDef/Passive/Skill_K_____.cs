@@ -21,7 +21,7 @@ namespace SkillConfig {
 			//ダメージ数値が一定割合で変化する効果は、計算時。付与量や素早さなどは、開幕・ターン開始時
 			this.timing = SkillTiming.計算;
 			this.comment = "種族属性「男」を持つ敵に、スキル値ｘ100％の特効ダメージを付与。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -50,7 +50,7 @@ namespace SkillConfig {
 			//ダメージ数値が一定割合で変化する効果は、計算時。付与量や素早さなどは、開幕・ターン開始時
 			this.timing = SkillTiming.計算;
 			this.comment = "種族属性「女」を持つ敵に、スキル値ｘ100％の特効ダメージを付与。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -79,7 +79,7 @@ namespace SkillConfig {
 			//ダメージ数値が一定割合で変化する効果は、計算時。付与量や素早さなどは、開幕・ターン開始時
 			this.timing = SkillTiming.計算;
 			this.comment = "種族属性「人」を持つ敵に、スキル値ｘ100％の特効ダメージを付与。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -108,7 +108,7 @@ namespace SkillConfig {
 			//ダメージ数値が一定割合で変化する効果は、計算時。付与量や素早さなどは、開幕・ターン開始時
 			this.timing = SkillTiming.計算;
 			this.comment = "種族属性「魔」を持つ敵に、スキル値ｘ100％の特効ダメージを付与。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -137,7 +137,7 @@ namespace SkillConfig {
 			//ダメージ数値が一定割合で変化する効果は、計算時。付与量や素早さなどは、開幕・ターン開始時
 			this.timing = SkillTiming.計算;
 			this.comment = "種族属性「神」を持つ敵に、スキル値ｘ100％の特効ダメージを付与。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -166,7 +166,7 @@ namespace SkillConfig {
 			//ダメージ数値が一定割合で変化する効果は、計算時。付与量や素早さなどは、開幕・ターン開始時
 			this.timing = SkillTiming.計算;
 			this.comment = "種族属性「獣」を持つ敵に、スキル値ｘ100％の特効ダメージを付与。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -195,7 +195,7 @@ namespace SkillConfig {
 			//ダメージ数値が一定割合で変化する効果は、計算時。付与量や素早さなどは、開幕・ターン開始時
 			this.timing = SkillTiming.計算;
 			this.comment = "種族属性「樹」を持つ敵に、スキル値ｘ100％の特効ダメージを付与。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -224,7 +224,7 @@ namespace SkillConfig {
 			//ダメージ数値が一定割合で変化する効果は、計算時。付与量や素早さなどは、開幕・ターン開始時
 			this.timing = SkillTiming.計算;
 			this.comment = "種族属性「海」を持つ敵に、スキル値ｘ100％の特効ダメージを付与。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
@@ -253,7 +253,7 @@ namespace SkillConfig {
 			//ダメージ数値が一定割合で変化する効果は、計算時。付与量や素早さなどは、開幕・ターン開始時
 			this.timing = SkillTiming.計算;
 			this.comment = "種族属性「竜」を持つ敵に、スキル値ｘ100％の特効ダメージを付与。";
-			base.count = base.MAXCOUNT;
+			base.count = SkillBase.MAXCOUNT;
 			base.dominion = -1;
 			base.index = -1;
 		}
