@@ -51,10 +51,16 @@ namespace _ExtensionMethods
     }
 
     /// <summary>
-    /// List の複製
+    /// List の生成・複製
     /// </summary>
     public static class ListExtension
     {
+        /// <summary>count 個の 0 で埋めた int のリスト（例：6.SetInitialize() は6項目のステータス合計の初期値）</summary>
+        public static List<int> SetInitialize(this int count)
+        {
+            return new List<int>(new int[count]);
+        }
+
         /// <summary>要素を写した新しいリスト（配列の要素は配列ごと複製する）</summary>
         public static List<T> Copy<T>(this List<T> list)
         {
