@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using static SkillConfig;
+using SkillConfig;
 using static SkillConfig.SkillsControl;
 using static DataSet.DataSetDef;
 
