@@ -9,7 +9,7 @@ using CoreSystem.Manager;
 using TMPro;
 using DG.Tweening;
 
-using static UserData;
+using static UserDataSet;
 using static CoreSystem.GameDatas;
 using static CDEnum;
 

@@ -324,6 +324,9 @@ namespace SkillConfig {
         public virtual List<string> Del() {
             return new List<string>();
         }
+        public void GetBattleCalcObj(DataSet.ICalculator from) {
+            this.GetBattleCalcObj(from as DataSet.UnitData);
+        }
         public void GetBattleCalcObj(DataSet.UnitData from) {
             GameObject gob = ( this.btl ?? GameObject.Find(DataSetDef.STR_BATTLECALC) );
             this.btl = gob;

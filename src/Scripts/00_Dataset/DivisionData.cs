@@ -1983,7 +1983,7 @@ namespace DataSet
             {
                 UnitData u = ud[i];
                 DataSetDef.SetList2Val(u.work.CalcR005, 2, 0, DataSetDef.ENUM_SETPOWVAL.代入, DataSetDef.MIN_BATTLESKILLWORK_R005, DataSetDef.MIN_BATTLESKILLWORK_R005);
-                u.skills.skills.BattleSkillExecCalc("R005", this, null, u);
+                u.skills.skills.BattleSkillExecCalc("R005", this, null, u, null);
                 this.work.CalcR005[0] += u.work.CalcR005[0];
             }
             return work.CalcR005[0];

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SkillConfig;
 using UnityEngine;
-using static UnitStatus;
+using static DataSet.UnitData;
 using static DataSetDef;
 
 using Random = UnityEngine.Random;

@@ -10,7 +10,7 @@ using UnityEngine;
 namespace DataSet
 {
     [DataContract()]
-    public class UnitData : DataSetBase
+    public class UnitData : DataSetBase, ICalculator
     {
         #region ■ メンバ変数
 
@@ -1180,7 +1180,7 @@ namespace DataSet
         /// <summary>
         /// コンストラクタ　ユニットデータからの生成
         /// </summary>
-        public UnitData(UnitDataSet dat, int unitIndex, int parentIndex)
+        public UnitData(UnitDataSet dat, int unitIndex, int parentIndex = -1)
         {
             //unitデータ
             SetUnitDataSet(dat, unitIndex);

@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+using UnityEngine;
+using DataSet;
+
+namespace CoreSystem
+{
+    /// <summary>
+    /// ユーザーデータ（UserDataSet.Save）のスロットへの保存と読込
+    /// </summary>
+    public partial class GameDatas
+    {
+        /// <summary>
+        /// 保存データを読み込んで進行中か（オートセーブ・章送りを重ねて行わない）。読込で立ち、保存で降りる。
+        /// </summary>
+        public static bool isLoaded { get; set; }
+
+        private static readonly JsonSerializerSettings saveSettings = new JsonSerializerSettings
+        {
+            ObjectCreationHandling = ObjectCreationHandling.Replace,
+            NullValueHandling = NullValueHandling.Include,
+        };
+
+        /// <summary>
+        /// スロットのファイル名
+        /// </summary>
+        public static string GetSaveFilePath(int slot)
+        {
+            return Path.Combine(Application.persistentDataPath, string.Format("userdata_{0:000}.json", slot));
+        }
+
+        /// <summary>
+        /// ユーザーデータをスロットに保存する
+        /// </summary>
+        /// <param name="slot">スロット番号（100+章：オートセーブ、109：イベント、110：SLG）</param>
+        /// <param name="thumbnail">サムネイル画像</param>
+        public void SaveUserDatasCall(int slot, string thumbnail)
+        {
+            SaveUserDatas(slot, thumbnail);
+        }
+
+        public static void SaveUserDatas(int slot, string thumbnail)
+        {
+            UserDatasSlot dat = new UserDatasSlot
+            {
+                slot = slot,
+                thumbnail = thumbnail,
+                date = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"),
+                gameData = UserDataSet.Save.gameData,
+                unitData = UserDataSet.Save.unitData,
+                divisions = UserDataSet.Save.divisions,
+                divisionField = UserDataSet.Save.divisionField,
+                forceData = UserDataSet.Save.forceData,
+                heroineData = UserDataSet.Save.heroineData,
+                itemData = UserDataSet.Save.itemData,
+            };
+            string path = GetSaveFilePath(slot);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, JsonConvert.SerializeObject(dat, Formatting.Indented, saveSettings));
+            isLoaded = false;
+            CDebug.Logx(CDEnum.GAME, "SaveUserDatas(" + slot + ") " + path);
+        }
+
+        /// <summary>
+        /// スロットからユーザーデータを読み込む
+        /// </summary>
+        /// <returns>読み込めたか</returns>
+        public static bool LoadUserDatas(int slot)
+        {
+            string path = GetSaveFilePath(slot);
+            if (!File.Exists(path))
+            {
+                return false;
+            }
+            UserDatasSlot dat = JsonConvert.DeserializeObject<UserDatasSlot>(File.ReadAllText(path), saveSettings);
+            UserDataSet.Save.gameData = dat.gameData;
+            UserDataSet.Save.unitData = dat.unitData;
+            UserDataSet.Save.divisions = dat.divisions;
+            UserDataSet.Save.divisionField = dat.divisionField;
+            UserDataSet.Save.forceData = dat.forceData;
+            UserDataSet.Save.heroineData = dat.heroineData;
+            UserDataSet.Save.itemData = dat.itemData;
+            isLoaded = true;
+            CDebug.Logx(CDEnum.GAME, "LoadUserDatas(" + slot + ") " + path);
+            return true;
+        }
+
+        /// <summary>
+        /// １スロット分の保存内容
+        /// </summary>
+        [DataContract]
+        private class UserDatasSlot
+        {
+            [DataMember] public int slot;
+            [DataMember] public string thumbnail;
+            [DataMember] public string date;
+            [DataMember] public GameData gameData;
+            [DataMember] public UnitDataControl unitData;
+            [DataMember] public DivisionDataControl divisions;
+            [DataMember] public List<DivisionDataField> divisionField;
+            [DataMember] public ForceData forceData;
+            [DataMember] public HeroineDataControl heroineData;
+            [DataMember] public List<ItemData> itemData;
+        }
+    }
+}
