@@ -49,13 +49,7 @@ namespace CoreSystem
                 slot = slot,
                 thumbnail = thumbnail,
                 date = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"),
-                gameData = UserDataSet.Save.gameData,
-                unitData = UserDataSet.Save.unitData,
-                divisions = UserDataSet.Save.divisions,
-                divisionField = UserDataSet.Save.divisionField,
-                forceData = UserDataSet.Save.forceData,
-                heroineData = UserDataSet.Save.heroineData,
-                itemData = UserDataSet.Save.itemData,
+                save = UserDataSet.Save,
             };
             string path = GetSaveFilePath(slot);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
@@ -76,13 +70,7 @@ namespace CoreSystem
                 return false;
             }
             UserDatasSlot dat = JsonConvert.DeserializeObject<UserDatasSlot>(File.ReadAllText(path), saveSettings);
-            UserDataSet.Save.gameData = dat.gameData;
-            UserDataSet.Save.unitData = dat.unitData;
-            UserDataSet.Save.divisions = dat.divisions;
-            UserDataSet.Save.divisionField = dat.divisionField;
-            UserDataSet.Save.forceData = dat.forceData;
-            UserDataSet.Save.heroineData = dat.heroineData;
-            UserDataSet.Save.itemData = dat.itemData;
+            UserDataSet.Save = dat.save;
             isLoaded = true;
             CDebug.Logx(CDEnum.GAME, "LoadUserDatas(" + slot + ") " + path);
             return true;
@@ -97,13 +85,7 @@ namespace CoreSystem
             [DataMember] public int slot;
             [DataMember] public string thumbnail;
             [DataMember] public string date;
-            [DataMember] public GameData gameData;
-            [DataMember] public UnitDataControl unitData;
-            [DataMember] public DivisionDataControl divisions;
-            [DataMember] public List<DivisionDataField> divisionField;
-            [DataMember] public ForceData forceData;
-            [DataMember] public HeroineDataControl heroineData;
-            [DataMember] public List<ItemData> itemData;
+            [DataMember] public UserDataSet save;
         }
     }
 }

@@ -3,67 +3,36 @@ using System.Collections.Generic;
 using DataSet;
 
 /// <summary>
-/// ユーザーデータ：ユニット・師団・勢力・ゲーム進行の保存対象（units担当分）
+/// ユーザーデータ：ゲーム進行・陣営の場の状態と、ユニット・師団・勢力・ヒロイン・アイテムの初期状態（units担当分）
 /// </summary>
-public static partial class UserDataSet
+public partial class UserDataSet
 {
-    public partial class Save
+    private GameData _gameData;
+    private List<DivisionDataField> _divisionField;
+
+    /// <summary>ゲーム進行データ</summary>
+    public GameData gameData
     {
-        private static GameData _gameData;
-        private static UnitDataControl _unitData;
-        private static DivisionDataControl _divisions;
-        private static List<DivisionDataField> _divisionField;
-        private static ForceData _forceData;
-        private static HeroineDataControl _heroineData;
-        private static List<ItemData> _itemData;
+        get { return _gameData ?? (_gameData = new GameData()); }
+        set { _gameData = value; }
+    }
 
-        /// <summary> ゲーム進行データ </summary>
-        public static GameData gameData
-        {
-            get { return _gameData ?? (_gameData = new GameData()); }
-            set { _gameData = value; }
-        }
+    /// <summary>陣営ごとの戦場の状態（城壁・バリアー）。項数は DataSetDef.DIVISIONDATASET_DOMINION_COUNT</summary>
+    public List<DivisionDataField> divisionField
+    {
+        get { return _divisionField = DataSetDef.SetList(_divisionField, DataSetDef.DIVISIONDATASET_DOMINION_COUNT); }
+        set { _divisionField = value; }
+    }
 
-        /// <summary> ユニット（自軍・敵軍） </summary>
-        public static UnitDataControl unitData
-        {
-            get { return _unitData ?? (_unitData = new UnitDataControl()); }
-            set { _unitData = value; }
-        }
-
-        /// <summary> 師団（自軍・敵軍） </summary>
-        public static DivisionDataControl divisions
-        {
-            get { return _divisions ?? (_divisions = new DivisionDataControl()); }
-            set { _divisions = value; }
-        }
-
-        /// <summary> 陣営ごとの戦場の状態 [自軍, 敵軍] </summary>
-        public static List<DivisionDataField> divisionField
-        {
-            get { return _divisionField = DataSetDef.SetList(_divisionField, DataSetDef.DIVISIONDATASET_DOMINION_COUNT); }
-            set { _divisionField = value; }
-        }
-
-        /// <summary> 勢力 </summary>
-        public static ForceData forceData
-        {
-            get { return _forceData ?? (_forceData = new ForceData()); }
-            set { _forceData = value; }
-        }
-
-        /// <summary> ヒロイン </summary>
-        public static HeroineDataControl heroineData
-        {
-            get { return _heroineData ?? (_heroineData = new HeroineDataControl()); }
-            set { _heroineData = value; }
-        }
-
-        /// <summary> 所持アイテム </summary>
-        public static List<ItemData> itemData
-        {
-            get { return _itemData ?? (_itemData = new List<ItemData>()); }
-            set { _itemData = value; }
-        }
+    /// <summary>
+    /// 新しいユーザーデータ（空の師団・ユニット・勢力・ヒロイン・所持アイテム）
+    /// </summary>
+    public UserDataSet()
+    {
+        divisions = new DivisionDataControl();
+        unitData = new UnitDataControl();
+        forceData = new ForceData();
+        heroineData = new HeroineDataControl();
+        itemData = new ItemDataControl();
     }
 }
