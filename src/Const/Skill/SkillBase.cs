@@ -60,6 +60,8 @@ namespace SkillConfig {
             ラウンド開始時のみ = 0b_0000_0010_0000_0_000,
             ラウンド終了時のみ = 0b_0000_0100_0000_0_000,
             戦術全タイミング = 0b_0000_0111_0000_0_000,
+            戦術        = 0b_0000_1000_0000_0_000,   // 戦術(チャージ前)の効果
+            戦闘終了    = 0b_0001_0000_0000_0_000,   // 戦術(チャージ後)の効果
         }
         public enum SkillType {
             Active0  = 10,
@@ -80,6 +82,8 @@ namespace SkillConfig {
             Passive8,
             Passive9,
             LegionPassive0 = 30,
+            Ability0 = 40,  // アビリティスキル Ability0〜Ability9 (40〜49)
+            Ability9 = 49,
             Create  = 100,
         }
         public enum DataType {

@@ -30,7 +30,7 @@ namespace SkillConfig
       {
         this.GetBattleCalcObj((ICalculator) null);
         this.btlCalc.Set2Target(this.divFrom.DOMINIONS == 1 ? DataSetDef.ENUM_BATTLE_SIDE.PLAYER : DataSetDef.ENUM_BATTLE_SIDE.ENEMY, this.btlCalc.GetDivisionLocation(this.divFrom));
-        List<BattleSelectTarget> battleSelectTargetList = this.divFrom.SetSelectTarget(this.divFrom.dominion == 0 ? this.btlCalc.BTL_Enemy : this.btlCalc.BTL_Player, this.divFrom.dominion == 0 ? this.btlCalc.BTL_Enemy : this.btlCalc.BTL_Player, this.target, this.btlCalc.GetDivisionLocation(this.divFrom), this.divFrom.GetUnitLocation(this.index), this.divFrom.dominion == 0 ? this.btlCalc.Player2EnemyTarget[0] : this.btlCalc.Enemy2PlayerTarget[0], this.divFrom.dominion == 0 ? this.btlCalc.Player2EnemyTarget[1] : this.btlCalc.Enemy2PlayerTarget[1], this.timing.Value);
+        List<BattleSelectTarget> battleSelectTargetList = this.divFrom.SetSelectTarget(this.divFrom.dominion == 0 ? this.btlCalc.BTL_Enemy : this.btlCalc.BTL_Player, this.divFrom.dominion == 0 ? this.btlCalc.BTL_Enemy : this.btlCalc.BTL_Player, this.target, this.btlCalc.GetDivisionLocation(this.divFrom), this.divFrom.GetUnitLocation(this.index), this.divFrom.dominion == 0 ? this.btlCalc.Player2EnemyTarget[0] : this.btlCalc.Enemy2PlayerTarget[0], this.divFrom.dominion == 0 ? this.btlCalc.Player2EnemyTarget[1] : this.btlCalc.Enemy2PlayerTarget[1], this.timing);
         List<DivisionData> divisionDataList1;
         List<DivisionData> bd;
         DivisionData tardd;

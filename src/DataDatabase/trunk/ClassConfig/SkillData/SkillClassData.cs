@@ -22,7 +22,7 @@ namespace SkillConfig
 	/// スキルデータ管理
 	/// </summary>
     [DataContract]
-    public class SkillDataControl : DataSetBase
+    public partial class SkillDataControl : DataSetBase
     {
         [DataMember]
         public List<SkillSaveData> sv_skillBase; // セーブデータ
