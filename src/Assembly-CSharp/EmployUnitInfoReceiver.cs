@@ -1,5 +1,5 @@
 using CoreSystem;
-using CoreSystem.FunctionSets;
+using FunctionSets;
 using DataSet;
 using UnityEngine;
 using UnityEngine.UI;

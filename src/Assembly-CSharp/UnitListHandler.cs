@@ -225,7 +225,7 @@ public class UnitListHandler : CoreMonoBehaviour, IModalStartDelay, CoreSystem.E
 			{
 				if (this._stors != null && this._deletes != null)
 				{
-					CoreSystem.FunctionSets.DivUnitData data = new CoreSystem.FunctionSets.DivUnitData();
+					FunctionSets.DivUnitData data = new FunctionSets.DivUnitData();
 					data.num = num;
 					data.token = ((this.menuMode != MenuMode.stor) ? "units" : "stors");
 					bool flag = true;
@@ -249,7 +249,7 @@ public class UnitListHandler : CoreMonoBehaviour, IModalStartDelay, CoreSystem.E
 				}
 				if (this._set != null && this._drop != null && this.menuMode == MenuMode.division)
 				{
-					CoreSystem.FunctionSets.DivUnitData data2 = new CoreSystem.FunctionSets.DivUnitData();
+					FunctionSets.DivUnitData data2 = new FunctionSets.DivUnitData();
 					data2.num = num;
 					data2.token = "units";
 					DataSet.DivisionData divisionData = UserDataSet.Save.divisions.player[num];
@@ -276,7 +276,7 @@ public class UnitListHandler : CoreMonoBehaviour, IModalStartDelay, CoreSystem.E
 		for (int j = 0; j < this._block.Length; j++)
 		{
 			int num2 = pn * 6 + j;
-			CoreSystem.FunctionSets.DivUnitData data3 = new CoreSystem.FunctionSets.DivUnitData();
+			FunctionSets.DivUnitData data3 = new FunctionSets.DivUnitData();
 			data3.division = null;
 			data3.unit = ((num2 < 0 || num2 >= this._unitList.Count) ? null : this._unitList[num2]);
 			data3.num = num2 / 6;
@@ -522,7 +522,7 @@ public class UnitListHandler : CoreMonoBehaviour, IModalStartDelay, CoreSystem.E
 	{
 		if (this.menuMode != MenuMode.stor && this.menuMode != MenuMode.division)
 		{
-			CoreSystem.FunctionSets.DivUnitData divUnitData = e.Get<CoreSystem.FunctionSets.DivUnitData>();
+			FunctionSets.DivUnitData divUnitData = e.Get<FunctionSets.DivUnitData>();
 			divUnitData.unit.favorite = !divUnitData.unit.favorite;
 			for (int i = 0; i < this._block.Length; i++)
 			{

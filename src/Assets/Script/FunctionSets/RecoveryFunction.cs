@@ -18,6 +18,14 @@ namespace FunctionSets{
         
         public RecoveryFunction(){}
 
+        //回復コマンド番号（CostCheck/ErrorCheck の ix）
+        public static class CheckType {
+            public const int AllUnitRecovery = 0;     //全SR
+            public const int AllDivisionRecovery = 1; //全隊
+            public const int UnitRecovery = 2;        //指定SR
+            public const int DivisionRecovery = 3;    //指定隊
+        }
+
         //----------  SRにヒール  ----------
         public int GetAllUnitCost() {
             return GetHealthCostUnit(par);

@@ -1,4 +1,4 @@
-using CoreSystem.DataSet;
+using DataSet;
 using NCalc;
 using System;
 using System.Linq.Expressions;
