@@ -17,7 +17,7 @@ using static DataSetDef;
 
 namespace BattleSystem
 {
-    public class BattleControl : ControlBase, IModalStartDelay
+    public partial class BattleControl : ControlBase, IModalStartDelay
     {
 
         /// <summary>
@@ -2382,7 +2382,7 @@ namespace BattleSystem
             if (selector)
             {
                 CDebug.Logx(CDEnum.BTL, "＋＋＋バトルセレクターに戻る");
-                UnityEngine.SceneManagement.SceneManager.LoadScene("BattleSelector");
+                UnityEngine.SceneManagement.SceneManager.LoadScene("BattleSelecter");
             }
             else
             {

@@ -11,7 +11,7 @@ using DataSet;
 
 namespace BattleSystem
 {
-    public class BattleSelecter : ControlBase, IModalStartDelay
+    public partial class BattleSelecter : ControlBase, IModalStartDelay
     {
         private bool m_sceneChanged = true;
 

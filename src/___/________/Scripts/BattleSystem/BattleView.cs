@@ -15,7 +15,7 @@ using CoreSystem.SoundManager;
 
 namespace BattleSystem {
 
-	public class BattleView : ViewCueBase {
+	public partial class BattleView : ViewCueBase {
 
 		[SerializeField] private EffectTestController _ETC;
 
