@@ -89,8 +89,15 @@ namespace Player
                 case "click":
                     Click(arg);
                     return 0;
+                case "key":
+                    KeyCode key;
+                    if (!Enum.TryParse(arg, true, out key)) { Console.WriteLine("key: no key " + arg); return 0; }
+                    Input.SetKey(key, true);
+                    int ran = Run(1);
+                    Input.SetKey(key, false);
+                    return ran;
                 default:
-                    Console.WriteLine("commands: click PATH | frames N | scene NAME | tree | quit");
+                    Console.WriteLine("commands: click PATH | key NAME (held for one frame) | frames N | scene NAME | tree | quit");
                     return 0;
             }
         }

@@ -16,7 +16,12 @@ namespace UnityEngine
         internal bool destroyed;
         internal bool destroyPending;
 
-        public string name { get { return this.objectName; } set { this.objectName = value ?? ""; } }
+        /// <summary>A component's name is its game object's name (as in Unity).</summary>
+        public string name
+        {
+            get { return this is Component c && c.go != null ? c.go.name : this.objectName; }
+            set { if (this is Component c && c.go != null) c.go.name = value; else this.objectName = value ?? ""; }
+        }
         public HideFlags hideFlags { get; set; }
         public int GetInstanceID() { return this.instanceId; }
         public override string ToString() { return this.name + " (" + this.GetType().FullName + ")"; }
@@ -84,30 +89,70 @@ namespace UnityEngine
             return original is GameObject ? copy : map[original];
         }
 
+        static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        /// <summary>After the memberwise copy: the game's fields that Unity does not serialize get the values of a new
+        /// instance (as Instantiate gives them); serialized values are copied deeply, references into the copied
+        /// hierarchy point at the copies, and UnityEvents keep no run-time listeners.</summary>
         static void RemapFields(Component c, Dictionary<Object, Object> map)
         {
+            object fresh = null;
+            bool freshTried = false;
             for (Type t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
+            {
+                bool engine = t.Assembly == typeof(Object).Assembly;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (f.IsInitOnly) continue;
-                    object v = f.GetValue(c);
-                    if (v == null) continue;
-                    if (v is Object o) { if (map.TryGetValue(o, out Object n)) f.SetValue(c, n); }
-                    else if (v is Events.UnityEventBase ev) f.SetValue(c, ev.CopyPersistent());
-                    else if (v is Array a && typeof(Object).IsAssignableFrom(a.GetType().GetElementType()))
+                    if (!engine && !IsSerialized(f))
+                    {
+                        if (!freshTried)
+                        {
+                            freshTried = true;
+                            try { fresh = Activator.CreateInstance(c.GetType(), true); } catch (Exception) { fresh = null; }
+                        }
+                        if (fresh != null) f.SetValue(c, f.GetValue(fresh));
+                        continue;
+                    }
+                    f.SetValue(c, CopyValue(f.GetValue(c), map, 0));
+                }
+            }
+        }
+
+        internal static bool IsSerialized(FieldInfo f)
+        {
+            if (f.IsStatic || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false)) return false;
+            return f.IsPublic || f.IsDefined(typeof(SerializeField), false);
+        }
+
+        static object CopyValue(object v, Dictionary<Object, Object> map, int depth)
+        {
+            switch (v)
+            {
+                case null: return null;
+                case Object o: return map.TryGetValue(o, out Object n) ? n : o;
+                case Events.UnityEventBase ev: return ev.CopyPersistent();
+                case Array a:
                     {
                         Array na = (Array)a.Clone();
-                        for (int i = 0; i < na.Length; i++)
-                            if (na.GetValue(i) is Object e && map.TryGetValue(e, out Object ne)) na.SetValue(ne, i);
-                        f.SetValue(c, na);
+                        if (!a.GetType().GetElementType().IsPrimitive)
+                            for (int i = 0; i < na.Length; i++) na.SetValue(CopyValue(na.GetValue(i), map, depth + 1), i);
+                        return na;
                     }
-                    else if (v is IList l && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>))
-                    {
-                        IList nl = (IList)Activator.CreateInstance(v.GetType());
-                        foreach (object e in l) nl.Add(e is Object eo && map.TryGetValue(eo, out Object ne) ? ne : e);
-                        f.SetValue(c, nl);
-                    }
-                }
+            }
+            Type t = v.GetType();
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                IList nl = (IList)Activator.CreateInstance(t);
+                foreach (object e in (IList)v) nl.Add(CopyValue(e, map, depth + 1));
+                return nl;
+            }
+            if (t.IsValueType || depth >= 7 || !t.IsSerializable || t.IsGenericType || t.Assembly == typeof(object).Assembly || v is Delegate) return v;
+            object copy = memberwiseClone.Invoke(v, null);
+            for (Type bt = t; bt != null && bt != typeof(object); bt = bt.BaseType)
+                foreach (FieldInfo f in bt.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (!f.IsInitOnly && !f.FieldType.IsPrimitive) f.SetValue(copy, CopyValue(f.GetValue(copy), map, depth + 1));
+            return copy;
         }
 
         // ---- Destroy ----
