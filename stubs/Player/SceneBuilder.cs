@@ -170,7 +170,7 @@ namespace Player
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(t);
             if (typeof(UnityEngine.Events.UnityEventBase).IsAssignableFrom(t)) return Activator.CreateInstance(t, true);
             if (t.IsGenericType || t.Assembly == typeof(object).Assembly) return null;
-            if (!t.IsSerializable || depth >= 7 || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
+            if (!t.IsDefined(typeof(SerializableAttribute), false) || depth >= 7 || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
             object o = Activator.CreateInstance(t, true);
             for (Type bt = t; bt != null && bt != typeof(object); bt = bt.BaseType)
                 foreach (FieldInfo f in bt.GetFields(Fields))

@@ -90,13 +90,6 @@ namespace UnityEngine
         {
             return LoadAsset(path, systemTypeInstance, p => FindFile(RootFolder, p));
         }
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
-            var r = new ResourceRequest { asset = Load(path, type) };
-            r.FinishNow();
-            return r;
-        }
 
         public static T[] LoadAll<T>(string path) where T : Object { return Array.ConvertAll(LoadAll(path, typeof(T)), o => (T)o); }
         public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
@@ -120,13 +113,6 @@ namespace UnityEngine
             }
             return found.ToArray();
         }
-        public static void UnloadAsset(Object assetToUnload) { }
-        public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.FinishNow(); return op; }
-    }
-
-    public sealed class ResourceRequest : AsyncOperation
-    {
-        public Object asset { get; internal set; }
     }
 
     /// <summary>An asset bundle is a folder of files (path given to LoadFromFile).</summary>
@@ -142,7 +128,6 @@ namespace UnityEngine
             loaded.Add(b);
             return b;
         }
-        public static IEnumerable<AssetBundle> GetAllLoadedAssetBundles() { return loaded.ToArray(); }
         public string[] GetAllAssetNames()
         {
             if (!Directory.Exists(this.folder)) return new string[0];
@@ -167,20 +152,11 @@ namespace UnityEngine
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
-        public FilterMode filterMode { get; set; }
-        public TextureWrapMode wrapMode { get; set; }
     }
-
-    public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
-    public enum TextureWrapMode { Repeat = 0, Clamp = 1, Mirror = 2, MirrorOnce = 3 }
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
 
     public class Texture2D : Texture
     {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) : this(width, height) { }
-        public bool LoadImage(byte[] data) { return data != null && data.Length > 0; }
-        public void Apply() { }
     }
 
     public class RenderTexture : Texture
@@ -195,7 +171,6 @@ namespace UnityEngine
         /// <summary>Pivot in pixels, as Unity reports it.</summary>
         public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; } = 100f;
-        public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(this.rect.width / this.pixelsPerUnit, this.rect.height / this.pixelsPerUnit, 0f)); } }
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return Create(texture, rect, pivot, 100f); }
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
@@ -213,13 +188,11 @@ namespace UnityEngine
 
     public sealed class AudioClip : Object
     {
-        public float length { get { return 0f; } }
     }
 
     public sealed class Shader : Object
     {
         public static Shader Find(string name) { return new Shader { name = name }; }
-        public static int PropertyToID(string name) { return name.GetHashCode(); }
     }
 
     public class Material : Object
@@ -229,23 +202,15 @@ namespace UnityEngine
         public Material(Material source) { this.shader = source.shader; this.values = new Dictionary<string, object>(source.values); this.name = source.name; }
         public Shader shader { get; set; }
         public Color color { get { return this.GetColor("_Color"); } set { this.SetColor("_Color", value); } }
-        public Texture mainTexture { get; set; }
         public Vector2 mainTextureOffset { get; set; }
         public Vector2 mainTextureScale { get; set; } = Vector2.one;
-        public int renderQueue { get; set; }
         public void SetFloat(string name, float value) { this.values[name] = value; }
         public float GetFloat(string name) { return this.values.TryGetValue(name, out object v) && v is float f ? f : 0f; }
-        public void SetInt(string name, int value) { this.values[name] = (float)value; }
-        public int GetInt(string name) { return (int)this.GetFloat(name); }
         public void SetColor(string name, Color value) { this.values[name] = value; }
         public Color GetColor(string name) { return this.values.TryGetValue(name, out object v) && v is Color c ? c : Color.white; }
         public void SetVector(string name, Vector4 value) { this.values[name] = value; }
         public Vector4 GetVector(string name) { return this.values.TryGetValue(name, out object v) && v is Vector4 c ? c : Vector4.zero; }
-        public void SetTexture(string name, Texture value) { this.values[name] = value; }
-        public Texture GetTexture(string name) { return this.values.TryGetValue(name, out object v) ? v as Texture : null; }
         public void SetTextureOffset(string name, Vector2 value) { if (name == "_MainTex") this.mainTextureOffset = value; else this.values[name + "_ST_offset"] = value; }
-        public Vector2 GetTextureOffset(string name) { return name == "_MainTex" ? this.mainTextureOffset : this.values.TryGetValue(name + "_ST_offset", out object v) && v is Vector2 c ? c : Vector2.zero; }
-        public bool HasProperty(string name) { return this.values.ContainsKey(name); }
     }
 
     public sealed class MaterialPropertyBlock
@@ -263,9 +228,6 @@ namespace UnityEngine
         public Color GetColor(string name) { return this.values.TryGetValue(name, out object v) && v is Color c ? c : Color.clear; }
         public void SetVector(string name, Vector4 value) { this.values[name] = value; }
         public Vector4 GetVector(string name) { return this.values.TryGetValue(name, out object v) && v is Vector4 c ? c : Vector4.zero; }
-        public void SetTexture(string name, Texture value) { this.values[name] = value; }
-        public void Clear() { this.values.Clear(); }
-        public bool isEmpty { get { return this.values.Count == 0; } }
     }
 
     public static class Graphics

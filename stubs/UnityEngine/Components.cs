@@ -22,10 +22,8 @@ namespace UnityEngine
         }
 
         public bool enabled { get { return this.isEnabled; } set { this.isEnabled = value; } }
-        public bool isVisible { get { return this.isEnabled && this.gameObject.activeInHierarchy; } }
         public int sortingOrder { get; set; }
         public string sortingLayerName { get; set; } = "Default";
-        public int sortingLayerID { get; set; }
         /// <summary>The renderer's own copy of its first material (made on first access, as Unity does).</summary>
         public Material material
         {
@@ -44,13 +42,9 @@ namespace UnityEngine
             set { if (this.mats.Length == 0) this.mats = new Material[1]; this.mats[0] = value; }
         }
         public Material[] materials { get { return this.mats; } set { this.mats = value ?? new Material[0]; } }
-        public Material[] sharedMaterials { get { return this.mats; } set { this.mats = value ?? new Material[0]; } }
         public void SetPropertyBlock(MaterialPropertyBlock properties) { properties.CopyInto(this.block); }
         public void GetPropertyBlock(MaterialPropertyBlock dest) { this.block.CopyInto(dest); }
-        public Bounds bounds { get { return new Bounds(this.transform.position, Vector3.zero); } }
     }
-
-    public enum SpriteDrawMode { Simple = 0, Sliced = 1, Tiled = 2 }
 
     public class SpriteRenderer : Renderer
     {
@@ -63,8 +57,6 @@ namespace UnityEngine
         }
         public Color color { get; set; } = Color.white;
         public bool flipX { get; set; }
-        public bool flipY { get; set; }
-        public SpriteDrawMode drawMode { get; set; }
         public Vector2 size { get { return this.drawSize; } set { this.drawSize = value; } }
     }
 
@@ -74,15 +66,7 @@ namespace UnityEngine
         public int positionCount { get { return this.points.Length; } set { Array.Resize(ref this.points, value); } }
         public void SetVertexCount(int count) { this.positionCount = count; }
         public void SetPosition(int index, Vector3 position) { this.points[index] = position; }
-        public Vector3 GetPosition(int index) { return this.points[index]; }
-        public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; } = 1f;
-        public Color startColor { get; set; } = Color.white;
-        public Color endColor { get; set; } = Color.white;
-        public bool useWorldSpace { get; set; } = true;
     }
-
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
 
     public class Camera : Behaviour
     {
@@ -100,18 +84,9 @@ namespace UnityEngine
                 return null;
             }
         }
-        public static Camera current { get { return main; } }
         public float fieldOfView { get; set; } = 60f;
         public float orthographicSize { get; set; } = 5f;
         public bool orthographic { get; set; }
-        public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
-        public float depth { get; set; }
-        public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
-        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-        public int cullingMask { get; set; } = -1;
-        public RenderTexture targetTexture { get; set; }
-        public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
         public float aspect { get { return (float)Screen.width / Screen.height; } }
         public int pixelWidth { get { return Screen.width; } }
         public int pixelHeight { get { return Screen.height; } }
@@ -134,41 +109,12 @@ namespace UnityEngine
             Vector3 v = this.WorldToViewportPoint(position);
             return new Vector3(v.x * this.pixelWidth, v.y * this.pixelHeight, v.z);
         }
-        public Vector3 ViewportToWorldPoint(Vector3 position)
-        {
-            Vector3 local;
-            if (this.orthographic)
-            {
-                float h = this.orthographicSize;
-                local = new Vector3((position.x - 0.5f) * 2f * h * this.aspect, (position.y - 0.5f) * 2f * h, position.z);
-            }
-            else
-            {
-                float t = Mathf.Tan(this.fieldOfView * 0.5f * Mathf.Deg2Rad);
-                local = new Vector3((position.x - 0.5f) * 2f * position.z * t * this.aspect, (position.y - 0.5f) * 2f * position.z * t, position.z);
-            }
-            return this.transform.position + this.transform.rotation * local;
-        }
-        public Vector3 ScreenToWorldPoint(Vector3 position)
-        {
-            return this.ViewportToWorldPoint(new Vector3(position.x / this.pixelWidth, position.y / this.pixelHeight, position.z));
-        }
-        public Vector3 ScreenToViewportPoint(Vector3 position) { return new Vector3(position.x / this.pixelWidth, position.y / this.pixelHeight, position.z); }
-        public Ray ScreenPointToRay(Vector3 position)
-        {
-            Vector3 far = this.ScreenToWorldPoint(new Vector3(position.x, position.y, 1f));
-            return new Ray(this.transform.position, far - this.transform.position);
-        }
     }
-
-    public enum LightType { Spot = 0, Directional = 1, Point = 2, Area = 3 }
 
     public class Light : Behaviour
     {
         public float intensity { get; set; } = 1f;
         public Color color { get; set; } = Color.white;
-        public float range { get; set; } = 10f;
-        public LightType type { get; set; } = LightType.Point;
     }
 
     public class ParticleSystem : Component
@@ -178,8 +124,6 @@ namespace UnityEngine
             internal ParticleSystem system;
             public float duration { get { return this.system.duration; } set { this.system.duration = value; } }
             public bool loop { get { return this.system.loop; } set { this.system.loop = value; } }
-            public float simulationSpeed { get { return this.system.speed; } set { this.system.speed = value; } }
-            public bool playOnAwake { get { return this.system.playOnAwake; } set { this.system.playOnAwake = value; } }
         }
 
         float duration = 5f;
@@ -192,8 +136,6 @@ namespace UnityEngine
         public MainModule main { get { return new MainModule { system = this }; } }
         /// <summary>Playing from Play() until its duration has run (for ever when it loops).</summary>
         public bool isPlaying { get { return this.playing && (this.loop || Time.time - this.playStart < this.duration / Math.Max(this.speed, 1E-05f)); } }
-        public bool isStopped { get { return !this.isPlaying; } }
-        public float time { get { return this.playing ? Time.time - this.playStart : 0f; } }
         public void Play() { this.Play(true); }
         public void Play(bool withChildren)
         {
@@ -207,68 +149,37 @@ namespace UnityEngine
             this.playing = false;
             if (withChildren) foreach (ParticleSystem p in this.GetComponentsInChildren<ParticleSystem>()) if (p != this) p.Stop(false);
         }
-        public void Pause() { this.playing = false; }
-        public void Clear() { }
         internal override void OnBecameActive() { if (this.playOnAwake && !this.playing) this.Play(false); }
     }
 
-    public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
-
     public class Canvas : Behaviour
     {
-        public RenderMode renderMode { get; set; }
-        public Camera worldCamera { get; set; }
-        public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public bool overrideSorting { get; set; }
-        public float scaleFactor { get; set; } = 1f;
-        public float planeDistance { get; set; } = 100f;
-        public static void ForceUpdateCanvases() { }
     }
 
     public sealed class CanvasGroup : Behaviour
     {
         public float alpha { get; set; } = 1f;
         public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
         public bool ignoreParentGroups { get; set; }
     }
 
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
     }
 
     public class BoxCollider : Collider
     {
-        public Vector3 center { get; set; }
-        public Vector3 size { get; set; } = Vector3.one;
-    }
-
-    public struct LayerMask
-    {
-        public int value;
-        public static implicit operator int(LayerMask mask) { return mask.value; }
-        public static implicit operator LayerMask(int intVal) { return new LayerMask { value = intVal }; }
-        public static int GetMask(params string[] layerNames) { return 0; }
-        public static int NameToLayer(string layerName) { return layerName == "Default" ? 0 : layerName == "UI" ? 5 : -1; }
     }
 
     public struct RaycastHit
     {
         public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
-        public float distance { get; set; }
-        public Collider collider { get; set; }
-        public Transform transform { get { return this.collider != null ? this.collider.transform : null; } }
     }
 
     /// <summary>Physics without colliders in the world: a ray hits nothing.</summary>
     public static class Physics
     {
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default(RaycastHit); return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = default(RaycastHit); return false; }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default(RaycastHit); return false; }
     }
 
@@ -277,14 +188,12 @@ namespace UnityEngine
         public Texture2D texture { get; set; }
         public Texture2D normalMap { get; set; }
         public Vector2 tileSize { get; set; } = new Vector2(15f, 15f);
-        public Vector2 tileOffset { get; set; }
     }
 
     public sealed class TerrainData : Object
     {
         SplatPrototype[] splats = new SplatPrototype[0];
         public SplatPrototype[] splatPrototypes { get { return (SplatPrototype[])this.splats.Clone(); } set { this.splats = (SplatPrototype[])(value ?? new SplatPrototype[0]).Clone(); } }
-        public Vector3 size { get; set; } = new Vector3(1000f, 600f, 1000f);
     }
 
     public sealed class Terrain : Behaviour
@@ -292,6 +201,5 @@ namespace UnityEngine
         /// <summary>The first active terrain of the loaded scenes.</summary>
         public static Terrain activeTerrain { get { return Object.FindObjectOfType<Terrain>(); } }
         public TerrainData terrainData { get; set; } = new TerrainData();
-        public float SampleHeight(Vector3 worldPosition) { return this.transform.position.y; }
     }
 }

@@ -24,7 +24,6 @@ namespace UnityEngine
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {
@@ -37,7 +36,7 @@ namespace UnityEngine
     public class WaitForSecondsRealtime : CustomYieldInstruction
     {
         float until = -1f;
-        public float waitTime { get; set; }
+        readonly float waitTime;
         public WaitForSecondsRealtime(float time) { this.waitTime = time; }
         public override bool keepWaiting
         {
@@ -70,12 +69,10 @@ namespace UnityEngine
     {
         internal Action onActivate;
         bool done;
-        public event Action<AsyncOperation> completed;
         public bool isDone { get { return this.done; } }
         /// <summary>0 → 0.9 while loading; 0.9 until allowSceneActivation; 1 when done (as Unity reports it).</summary>
         public float progress { get { return this.done ? 1f : 0.9f; } }
         public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
         internal override bool KeepWaiting { get { return !this.done; } }
 
         /// <summary>Called by the frame loop: finishes the operation once activation is allowed.</summary>
@@ -85,10 +82,9 @@ namespace UnityEngine
             if (!this.allowSceneActivation) return false;
             this.onActivate?.Invoke();
             this.done = true;
-            this.completed?.Invoke(this);
             return true;
         }
-        internal void FinishNow() { this.done = true; this.completed?.Invoke(this); }
+        internal void FinishNow() { this.done = true; }
     }
 
     public sealed class Coroutine : YieldInstruction

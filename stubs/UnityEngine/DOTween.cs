@@ -69,12 +69,10 @@ namespace DG.Tweening
     }
     public enum LoopType { Restart, Yoyo, Incremental }
     public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
-    public enum UpdateType { Normal, Late, Fixed, Manual }
 
     public delegate T DOGetter<out T>();
     public delegate void DOSetter<in T>(T pNewValue);
     public delegate void TweenCallback();
-    public delegate void TweenCallback<in T>(T value);
 
     /// <summary>Penner's easing equations, as DOTween computes them (overshoot 1.70158, elastic period 0).</summary>
     static class EaseCurve
@@ -157,11 +155,9 @@ namespace DG.Tweening
 
     public abstract class Tween
     {
-        public object id;
-        public object target;
-        public float timeScale = 1f;
-        public TweenCallback onPlay, onPause, onRewind, onUpdate, onStepComplete, onComplete, onKill;
-        internal TweenCallback onStart;
+        internal object id;
+        internal object target;
+        internal TweenCallback onStart, onUpdate, onComplete;
 
         internal float duration;
         internal float delay;
@@ -174,7 +170,6 @@ namespace DG.Tweening
         internal float easePeriod;
         internal bool isRelative;
         internal bool autoKill = true;
-        internal bool independentUpdate;
         internal bool active = true;
         internal bool isPlaying = true;
         internal bool startupDone;
@@ -200,9 +195,7 @@ namespace DG.Tweening
             {
                 this.playedOnce = true;
                 if (fireCallbacks) Fire(this.onStart, this);
-                if (fireCallbacks) Fire(this.onPlay, this);
             }
-            int prevLoops = this.completedLoops;
             float full = this.FullDuration;
             if (fullPosition >= full) fullPosition = full;
             if (fullPosition < 0f) fullPosition = 0f;
@@ -219,11 +212,7 @@ namespace DG.Tweening
                 DOTween.KillTween(this, false);
                 return;
             }
-            if (fireCallbacks)
-            {
-                Fire(this.onUpdate, this);
-                for (int i = prevLoops; i < (ended ? this.loops : loop); i++) Fire(this.onStepComplete, this);
-            }
+            if (fireCallbacks) Fire(this.onUpdate, this);
             if (ended && !this.isComplete)
             {
                 this.isComplete = true;
@@ -252,7 +241,6 @@ namespace DG.Tweening
         {
             if (!this.isPlaying || !this.active) return;
             if (this.TargetGone) { DOTween.KillTween(this, false); return; }
-            dt *= this.timeScale;
             if (!this.delayComplete)
             {
                 this.elapsedDelay += dt;
@@ -344,7 +332,6 @@ namespace DG.Tweening
     {
         internal static readonly List<Tween> tweens = new List<Tween>();
         public static Ease defaultEaseType = Ease.OutQuad;
-        public static bool defaultAutoPlay = true;
         static bool hooked;
 
         static void Hook()
@@ -357,7 +344,7 @@ namespace DG.Tweening
         static void Update()
         {
             foreach (Tween t in tweens.ToArray())
-                if (t.active) t.Advance(t.independentUpdate ? Time.unscaledDeltaTime : Time.deltaTime);
+                if (t.active) t.Advance(Time.deltaTime);
         }
 
         internal static T Add<T>(T t) where T : Tween
@@ -376,7 +363,6 @@ namespace DG.Tweening
             t.isPlaying = false;
             tweens.Remove(t);
             if (t is Sequence s) foreach (Tween c in s.Children()) { c.active = false; }
-            Tween.Fire(t.onKill, t);
         }
 
         internal static void CompleteTween(Tween t, bool withCallbacks)
@@ -452,17 +438,12 @@ namespace DG.Tweening
             foreach (Tween t in tweens.ToArray()) if (t.active) { CompleteTween(t, withCallbacks); n++; }
             return n;
         }
-        public static int PauseAll() { int n = 0; foreach (Tween t in tweens) if (t.isPlaying) { t.isPlaying = false; n++; } return n; }
-        public static int PlayAll() { int n = 0; foreach (Tween t in tweens) if (!t.isPlaying && !t.isComplete) { t.isPlaying = true; n++; } return n; }
-        public static bool IsTweening(object targetOrId) { foreach (Tween t in tweens) if (t.active && t.isPlaying && Matches(t, targetOrId)) return true; return false; }
-        public static int TotalPlayingTweens() { int n = 0; foreach (Tween t in tweens) if (t.active && t.isPlaying) n++; return n; }
     }
 
     public static class TweenSettingsExtensions
     {
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { if (t != null) t.easeType = ease; return t; }
         public static T SetEase<T>(this T t, Ease ease, float overshoot) where T : Tween { if (t != null) { t.easeType = ease; t.easeOvershoot = overshoot; t.easePeriod = 0f; } return t; }
-        public static T SetEase<T>(this T t, Ease ease, float amplitude, float period) where T : Tween { if (t != null) { t.easeType = ease; t.easeOvershoot = amplitude; t.easePeriod = period; } return t; }
         public static T SetDelay<T>(this T t, float delay) where T : Tween
         {
             if (t == null || t.startupDone) return t;
@@ -475,17 +456,11 @@ namespace DG.Tweening
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween { if (t != null && !t.startupDone) { t.loops = loops == 0 ? 1 : loops; t.loopType = loopType; } return t; }
         public static T SetRelative<T>(this T t) where T : Tween { return t.SetRelative(true); }
         public static T SetRelative<T>(this T t, bool isRelative) where T : Tween { if (t != null && !t.startupDone) t.isRelative = isRelative; return t; }
-        public static T SetAutoKill<T>(this T t, bool autoKillOnCompletion = true) where T : Tween { if (t != null) t.autoKill = autoKillOnCompletion; return t; }
         public static T SetId<T>(this T t, object objectId) where T : Tween { if (t != null) t.id = objectId; return t; }
         public static T SetTarget<T>(this T t, object target) where T : Tween { if (t != null) t.target = target; return t; }
-        public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween { if (t != null) t.independentUpdate = isIndependentUpdate; return t; }
-        public static T SetUpdate<T>(this T t, UpdateType updateType, bool isIndependentUpdate = false) where T : Tween { if (t != null) t.independentUpdate = isIndependentUpdate; return t; }
         public static T OnStart<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onStart = action; return t; }
-        public static T OnPlay<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onPlay = action; return t; }
         public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onUpdate = action; return t; }
-        public static T OnStepComplete<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onStepComplete = action; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onComplete = action; return t; }
-        public static T OnKill<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onKill = action; return t; }
 
         /// <summary>Sets the target to the given value now and tweens back to where it was.</summary>
         public static TweenerCore<T> From<T>(this TweenerCore<T> t) { return t.From(false); }
@@ -509,52 +484,13 @@ namespace DG.Tweening
         public static T Play<T>(this T t) where T : Tween { if (t != null && t.active && !t.isComplete) t.isPlaying = true; return t; }
         public static T Pause<T>(this T t) where T : Tween
         {
-            if (t != null && t.active && t.isPlaying) { t.isPlaying = false; Tween.Fire(t.onPause, t); }
+            if (t != null && t.active) t.isPlaying = false;
             return t;
         }
-        public static void TogglePause(this Tween t) { if (t.isPlaying) t.Pause(); else t.Play(); }
         public static void Kill(this Tween t, bool complete = false) { if (t != null) DOTween.KillTween(t, complete); }
         public static void Complete(this Tween t) { t.Complete(false); }
         public static void Complete(this Tween t, bool withCallbacks) { if (t != null) DOTween.CompleteTween(t, withCallbacks); }
-        public static void Restart(this Tween t, bool includeDelay = true)
-        {
-            if (t == null || !t.active) return;
-            t.isComplete = false;
-            t.completedLoops = 0;
-            t.position = 0f;
-            t.elapsedDelay = 0f;
-            t.delayComplete = !includeDelay || t.delay <= 0f;
-            if (t.startupDone) t.Goto(0f, false);
-            t.isPlaying = true;
-        }
-        public static void Rewind(this Tween t, bool includeDelay = true)
-        {
-            if (t == null || !t.active) return;
-            t.isPlaying = false;
-            t.isComplete = false;
-            if (t.startupDone) t.Goto(0f, false);
-            t.completedLoops = 0;
-            t.elapsedDelay = 0f;
-            t.delayComplete = !includeDelay || t.delay <= 0f;
-            Tween.Fire(t.onRewind, t);
-        }
-        public static void Goto(this Tween t, float to, bool andPlay = false)
-        {
-            if (t == null || !t.active) return;
-            t.delayComplete = true;
-            t.Goto(to);
-            if (t.active && !t.isComplete) t.isPlaying = andPlay;
-        }
         public static bool IsActive(this Tween t) { return t != null && t.active; }
-        public static bool IsPlaying(this Tween t) { return t != null && t.active && t.isPlaying; }
-        public static bool IsComplete(this Tween t) { return t != null && t.isComplete; }
-        public static float Duration(this Tween t, bool includeLoops = true) { return includeLoops ? t.FullDuration : t.duration; }
-        public static float Elapsed(this Tween t, bool includeLoops = true) { return includeLoops ? t.FullPosition : t.position; }
-        public static float ElapsedPercentage(this Tween t, bool includeLoops = true)
-        {
-            return includeLoops ? (t.loops < 0 || t.FullDuration <= 0f ? 0f : t.FullPosition / t.FullDuration) : (t.duration <= 0f ? 1f : t.position / t.duration);
-        }
-        public static int CompletedLoops(this Tween t) { return t.completedLoops; }
         public static YieldInstruction WaitForCompletion(this Tween t) { return new TweenWait(t); }
     }
 }

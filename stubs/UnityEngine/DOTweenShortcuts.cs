@@ -84,13 +84,6 @@ namespace DG.Tweening
                 t.lerp = (a, b, k) => Quaternion.SlerpUnclamped(Quaternion.Euler(a), Quaternion.Euler(b), k).eulerAngles;
             return Shortcut.On(t, target);
         }
-        public static TweenerCore<Vector3> DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
-        {
-            TweenerCore<Vector3> t = DOTween.To(() => target.eulerAngles, x => target.eulerAngles = x, endValue, duration);
-            if (mode == RotateMode.Fast)
-                t.lerp = (a, b, k) => Quaternion.SlerpUnclamped(Quaternion.Euler(a), Quaternion.Euler(b), k).eulerAngles;
-            return Shortcut.On(t, target);
-        }
         public static TweenerCore<Vector3> DOShakePosition(this Transform target, float duration, float strength = 1f, int vibrato = 10, float randomness = 90f, bool snapping = false, bool fadeOut = true)
         {
             return target.DOShakePosition(duration, new Vector3(strength, strength, strength), vibrato, randomness, snapping, fadeOut);
@@ -122,14 +115,6 @@ namespace DG.Tweening
         public static TweenerCore<float> DOFloat(this Material target, float endValue, string property, float duration)
         {
             return Shortcut.On(DOTween.To(() => target.GetFloat(property), x => target.SetFloat(property, x), endValue, duration), target);
-        }
-        public static TweenerCore<Color> DOColor(this Material target, Color endValue, float duration)
-        {
-            return Shortcut.On(DOTween.To(() => target.color, x => target.color = x, endValue, duration), target);
-        }
-        public static TweenerCore<Color> DOFade(this Material target, float endValue, float duration)
-        {
-            return Shortcut.On(DOTween.To(() => target.color, x => target.color = x, Shortcut.Alpha(target.color, endValue), duration).AlphaOnly(), target);
         }
 
         // ---- any target: kill / complete the tweens on it ----

@@ -42,35 +42,23 @@ namespace UnityEngine.EventSystems
     public class PointerEventData : BaseEventData
     {
         public enum InputButton { Left = 0, Right = 1, Middle = 2 }
-        public enum FramePressState { Pressed, Released, PressedAndReleased, NotChanged }
 
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
 
         public InputButton button { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 delta { get; set; }
-        public Vector2 pressPosition { get; set; }
         public Vector2 scrollDelta { get; set; }
         public bool dragging { get; set; }
         public bool eligibleForClick { get; set; }
         public int clickCount { get; set; }
-        public float clickTime { get; set; }
-        public int pointerId { get; set; }
-        public bool useDragThreshold { get; set; } = true;
-        public GameObject pointerEnter { get; set; }
         public GameObject pointerPress { get; set; }
-        public GameObject rawPointerPress { get; set; }
         public GameObject pointerDrag { get; set; }
         public GameObject pointerClick { get; set; }
-        public Camera enterEventCamera { get { return null; } }
-        public Camera pressEventCamera { get { return null; } }
-        public bool IsPointerMoving() { return this.delta.sqrMagnitude > 0f; }
     }
 
     public class UIBehaviour : MonoBehaviour
     {
         public virtual bool IsActive() { return this.isActiveAndEnabled; }
-        public bool IsDestroyed() { return this == null; }
     }
 
     public class EventSystem : UIBehaviour
@@ -92,8 +80,6 @@ namespace UnityEngine.EventSystems
         internal override void OnDisabled() { systems.Remove(this); base.OnDisabled(); }
 
         public GameObject currentSelectedGameObject { get { return this.selected; } }
-        public GameObject firstSelectedGameObject { get; set; }
-        public bool sendNavigationEvents { get; set; } = true;
         public bool alreadySelecting { get; private set; }
         public void SetSelectedGameObject(GameObject selected) { this.SetSelectedGameObject(selected, new BaseEventData(this)); }
         public void SetSelectedGameObject(GameObject selected, BaseEventData pointer)
@@ -105,8 +91,6 @@ namespace UnityEngine.EventSystems
             ExecuteEvents.Execute(this.selected, pointer, ExecuteEvents.selectHandler);
             this.alreadySelecting = false;
         }
-        public bool IsPointerOverGameObject() { return false; }
-        public bool IsPointerOverGameObject(int pointerId) { return false; }
     }
 
     public static class ExecuteEvents
@@ -172,6 +156,5 @@ namespace UnityEngine.EventSystems
 
     public class PhysicsRaycaster : BaseRaycaster
     {
-        public LayerMask eventMask { get; set; } = -1;
     }
 }

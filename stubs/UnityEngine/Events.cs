@@ -8,8 +8,6 @@ namespace UnityEngine.Events
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
-    public delegate void UnityAction<T0, T1, T2, T3>(T0 arg0, T1 arg1, T2 arg2, T3 arg3);
 
     [Serializable]
     public abstract class UnityEventBase
@@ -18,7 +16,6 @@ namespace UnityEngine.Events
         internal void Add(Delegate d) { if (d != null) this.calls.Add(d); }
         internal void Remove(Delegate d) { int i = this.calls.LastIndexOf(d); if (i >= 0) this.calls.RemoveAt(i); }
         public void RemoveAllListeners() { this.calls.Clear(); }
-        public int GetPersistentEventCount() { return 0; }
         /// <summary>A copy made by Instantiate: listeners added at run time are not copied (as in Unity).</summary>
         internal UnityEventBase CopyPersistent() { return (UnityEventBase)Activator.CreateInstance(this.GetType(), true); }
         internal Delegate[] Snapshot() { return this.calls.ToArray(); }
@@ -46,13 +43,5 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction<T0, T1> call) { this.Add(call); }
         public void RemoveListener(UnityAction<T0, T1> call) { this.Remove(call); }
         public void Invoke(T0 arg0, T1 arg1) { foreach (Delegate d in this.Snapshot()) ((UnityAction<T0, T1>)d)(arg0, arg1); }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0, T1, T2> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1, T2> call) { this.Add(call); }
-        public void RemoveListener(UnityAction<T0, T1, T2> call) { this.Remove(call); }
-        public void Invoke(T0 arg0, T1 arg1, T2 arg2) { foreach (Delegate d in this.Snapshot()) ((UnityAction<T0, T1, T2>)d)(arg0, arg1, arg2); }
     }
 }

@@ -13,8 +13,6 @@ namespace UnityEngine
         internal List<Coroutine> coroutines = new List<Coroutine>();
         internal List<PlayerLoop.Timer> invokes = new List<PlayerLoop.Timer>();
 
-        public bool useGUILayout { get; set; } = true;
-
         internal override void ResetRuntimeState()
         {
             base.ResetRuntimeState();
@@ -66,20 +64,6 @@ namespace UnityEngine
             if (m == null) return;
             object r = PlayerLoop.Call(target, m, null);
             if (r is IEnumerator e && target is MonoBehaviour mb) mb.StartCoroutine(e);
-        }
-        internal bool CallByName(string methodName, object value)
-        {
-            for (Type t = this.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-                foreach (MethodInfo c in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (c.Name != methodName) continue;
-                    int n = c.GetParameters().Length;
-                    if (n > 1) continue;
-                    object r = PlayerLoop.Call(this, c, n == 0 ? null : new[] { value });
-                    if (r is IEnumerator e) this.StartCoroutine(e);
-                    return true;
-                }
-            return false;
         }
 
         // ---- coroutines ----
@@ -140,9 +124,6 @@ namespace UnityEngine
         }
         public void CancelInvoke() { foreach (PlayerLoop.Timer t in this.invokes.ToArray()) t.Cancel(); }
         public void CancelInvoke(string methodName) { foreach (PlayerLoop.Timer t in this.invokes.ToArray()) if (t.name == methodName) t.Cancel(); }
-        public bool IsInvoking() { return this.invokes.Count > 0; }
-        public bool IsInvoking(string methodName) { return this.invokes.Exists(t => t.name == methodName); }
 
-        public static void print(object message) { Debug.Log(message); }
     }
 }

@@ -17,13 +17,12 @@ namespace UnityEngine
         internal bool destroyPending;
 
         /// <summary>A component's name is its game object's name (as in Unity).</summary>
+        public HideFlags hideFlags { get; set; }
         public string name
         {
             get { return this is Component c && c.go != null ? c.go.name : this.objectName; }
             set { if (this is Component c && c.go != null) c.go.name = value; else this.objectName = value ?? ""; }
         }
-        public HideFlags hideFlags { get; set; }
-        public int GetInstanceID() { return this.instanceId; }
         public override string ToString() { return this.name + " (" + this.GetType().FullName + ")"; }
         public override int GetHashCode() { return this.instanceId; }
         public override bool Equals(object other) { return other is Object o ? this == o : other == null && !Alive(this); }
@@ -147,7 +146,7 @@ namespace UnityEngine
                 foreach (object e in (IList)v) nl.Add(CopyValue(e, map, depth + 1));
                 return nl;
             }
-            if (t.IsValueType || depth >= 7 || !t.IsSerializable || t.IsGenericType || t.Assembly == typeof(object).Assembly || v is Delegate) return v;
+            if (t.IsValueType || depth >= 7 || !t.IsDefined(typeof(SerializableAttribute), false) || t.IsGenericType || t.Assembly == typeof(object).Assembly || v is Delegate) return v;
             object copy = memberwiseClone.Invoke(v, null);
             for (Type bt = t; bt != null && bt != typeof(object); bt = bt.BaseType)
                 foreach (FieldInfo f in bt.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -165,7 +164,6 @@ namespace UnityEngine
             PlayerLoop.pendingDestroy.Add(obj);
         }
         public static void DestroyImmediate(Object obj) { DestroyNow(obj); }
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { DestroyNow(obj); }
 
         internal static void DestroyNow(Object obj)
         {
@@ -206,8 +204,6 @@ namespace UnityEngine
     }
 
     public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
-
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
     public sealed class GameObject : Object
     {
@@ -250,8 +246,6 @@ namespace UnityEngine
         public Transform transform { get { return (Transform)this.components[0]; } }
         public GameObject gameObject { get { return this; } }
         public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
-        public bool isStatic { get; set; }
         public SceneManagement.Scene scene { get { return new SceneManagement.Scene(this.sceneHandle); } }
         public bool activeSelf { get { return this.active; } }
         public bool activeInHierarchy
@@ -319,14 +313,7 @@ namespace UnityEngine
             foreach (Component c in this.components) if (type.IsInstanceOfType(c)) return c;
             return null;
         }
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in this.components) if (c.GetType().Name == type) return c;
-            return null;
-        }
-        public bool TryGetComponent<T>(out T component) { component = this.GetComponent<T>(); return component != null; }
         public T[] GetComponents<T>() { return this.components.FindAll(c => c is T).ConvertAll(c => (T)(object)c).ToArray(); }
-        public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(this.GetComponents<T>()); }
         public Component[] GetComponents(Type type) { return this.components.FindAll(c => type.IsInstanceOfType(c)).ToArray(); }
 
         public T GetComponentInChildren<T>() { return this.GetComponentInChildren<T>(false); }
@@ -379,22 +366,6 @@ namespace UnityEngine
             }
         }
 
-        // ---- messages ----
-        public void SendMessage(string methodName) { this.SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value) { this.SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            bool received = false;
-            foreach (Component c in this.components.ToArray())
-                if (c is MonoBehaviour mb) received |= mb.CallByName(methodName, value);
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            foreach (GameObject g in this.Tree()) if (g.activeInHierarchy) g.SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-        }
-
         // ---- finding ----
         public static GameObject Find(string name)
         {
@@ -413,13 +384,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (GameObject g in all) if (g.activeInHierarchy && g.tag == tag) return g;
-            return null;
-        }
-        public static GameObject[] FindGameObjectsWithTag(string tag) { return all.FindAll(g => g.activeInHierarchy && g.tag == tag).ToArray(); }
 
         // ---- copy / destroy ----
         internal GameObject CloneTree(Dictionary<Object, Object> map)
@@ -427,7 +391,6 @@ namespace UnityEngine
             var copy = new GameObject(true);
             copy.name = this.name;
             copy.tag = this.tag;
-            copy.layer = this.layer;
             copy.active = this.active;
             map[this] = copy;
             foreach (Component c in this.components)
@@ -485,10 +448,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return this.go.GetComponent<T>(); }
         public Component GetComponent(Type type) { return this.go.GetComponent(type); }
-        public Component GetComponent(string type) { return this.go.GetComponent(type); }
-        public bool TryGetComponent<T>(out T component) { return this.go.TryGetComponent(out component); }
         public T[] GetComponents<T>() { return this.go.GetComponents<T>(); }
-        public void GetComponents<T>(List<T> results) { this.go.GetComponents(results); }
         public Component[] GetComponents(Type type) { return this.go.GetComponents(type); }
         public T GetComponentInChildren<T>() { return this.go.GetComponentInChildren<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive) { return this.go.GetComponentInChildren<T>(includeInactive); }
@@ -498,10 +458,6 @@ namespace UnityEngine
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { this.go.GetComponentsInChildren(includeInactive, results); }
         public T GetComponentInParent<T>() { return this.go.GetComponentInParent<T>(); }
         public T[] GetComponentsInParent<T>(bool includeInactive = false) { return this.go.GetComponentsInParent<T>(includeInactive); }
-        public void SendMessage(string methodName) { this.go.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { this.go.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { this.go.SendMessage(methodName, value, options); }
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { this.go.BroadcastMessage(methodName, parameter, options); }
     }
 
     public class Behaviour : Component

@@ -7,8 +7,6 @@ using System.IO;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform { WindowsPlayer = 2, OSXPlayer = 1, LinuxPlayer = 13, WindowsEditor = 7 }
-
     public static class Application
     {
         /// <summary>The game's data folder: the folder of the running program.</summary>
@@ -23,19 +21,9 @@ namespace UnityEngine
                 return p;
             }
         }
-        public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isPlaying { get { return true; } }
-        public static string version { get; set; } = "1.0";
-        public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static bool isQuitting { get; private set; }
         /// <summary>Set by the host: called when the game asks to quit.</summary>
         public static Action quitHandler;
-        public static void Quit() { isQuitting = true; quitHandler?.Invoke(); }
-        public static void Quit(int exitCode) { Quit(); }
-        public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
+        public static void Quit() { quitHandler?.Invoke(); }
     }
 
     public struct Resolution
@@ -46,18 +34,11 @@ namespace UnityEngine
         public override string ToString() { return this.width + " x " + this.height + " @ " + this.refreshRate + "Hz"; }
     }
 
-    public enum FullScreenMode { ExclusiveFullScreen = 0, FullScreenWindow = 1, MaximizedWindow = 2, Windowed = 3 }
-
     public static class Screen
     {
-        public static int width { get; private set; } = 1920;
-        public static int height { get; private set; } = 1080;
-        public static bool fullScreen { get; set; }
-        public static float dpi { get { return 96f; } }
+        public static int width { get { return 1920; } }
+        public static int height { get { return 1080; } }
         public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
-        public static Resolution[] resolutions { get { return new[] { currentResolution }; } }
-        public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; fullScreen = fullscreen; }
-        public static void SetResolution(int w, int h, FullScreenMode mode) { SetResolution(w, h, mode != FullScreenMode.Windowed); }
     }
 
     public enum GraphicsDeviceType { Null = 4, Direct3D11 = 2, OpenGLCore = 17, Vulkan = 21 }
@@ -68,10 +49,6 @@ namespace UnityEngine
         public static GraphicsDeviceType graphicsDeviceType { get { return GraphicsDeviceType.Null; } }
         public static string graphicsDeviceName { get { return "Null Device"; } }
         public static int graphicsMemorySize { get { return 0; } }
-        public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
-        public static string deviceUniqueIdentifier { get { return Environment.MachineName; } }
-        public static string deviceModel { get { return Environment.MachineName; } }
-        public static int processorCount { get { return Environment.ProcessorCount; } }
     }
 
     public static class PlayerPrefs
@@ -101,11 +78,8 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
     }
 
     public static class Input
@@ -129,17 +103,10 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
-        public static bool anyKey { get { return held.Count > 0; } }
         public static bool anyKeyDown { get { foreach (int f in downFrame.Values) if (f == Time.frameCount) return true; return false; } }
         public static Vector3 mousePosition { get; set; }
-        public static Vector2 mouseScrollDelta { get { return Vector2.zero; } }
         public static float GetAxis(string axisName) { return 0f; }
-        public static float GetAxisRaw(string axisName) { return 0f; }
-        public static bool GetButton(string buttonName) { return false; }
-        public static bool GetButtonDown(string buttonName) { return false; }
         public static int touchCount { get { return 0; } }
         public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
-        public static bool touchSupported { get { return false; } }
-        public static bool multiTouchEnabled { get; set; }
     }
 }

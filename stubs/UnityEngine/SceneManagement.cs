@@ -16,9 +16,7 @@ namespace UnityEngine.SceneManagement
         public int handle { get { return this.m_Handle; } }
         public string name { get { return SceneManager.NameOf(this.handle); } }
         public bool isLoaded { get { return SceneManager.IsLoaded(this.handle); } }
-        public int buildIndex { get { return SceneManager.IsLoaded(this.handle) ? SceneManager.loaded.IndexOf(this.handle) : -1; } }
         public bool IsValid() { return this.handle != 0; }
-        public int rootCount { get { return this.GetRootGameObjects().Length; } }
         public GameObject[] GetRootGameObjects()
         {
             var roots = new List<GameObject>();
@@ -43,8 +41,6 @@ namespace UnityEngine.SceneManagement
 
         /// <summary>Host side: builds the objects of the named scene (returns false when there is no such scene).</summary>
         public static Func<string, bool> sceneBuilder;
-        public static event Action<Scene, LoadSceneMode> sceneLoaded;
-        public static event Action<Scene> sceneUnloaded;
 
         internal static string NameOf(int handle) { return names.TryGetValue(handle, out string n) ? n : null; }
         internal static bool IsLoaded(int handle) { return loaded.Contains(handle); }
@@ -74,14 +70,6 @@ namespace UnityEngine.SceneManagement
             pending.Add(op);
             return op;
         }
-        public static AsyncOperation UnloadSceneAsync(string sceneName)
-        {
-            var op = new AsyncOperation();
-            Scene s = GetSceneByName(sceneName);
-            if (s.IsValid()) Unload(s.handle);
-            op.FinishNow();
-            return op;
-        }
 
         /// <summary>Called at the start of each frame: finishes the loads asked for before it.</summary>
         internal static void RunPending()
@@ -106,7 +94,6 @@ namespace UnityEngine.SceneManagement
             if (!known) Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");
             if (mode == LoadSceneMode.Additive && previous != 0 && loaded.Contains(previous)) ActiveHandle = previous;
             else PlayerLoop.levelLoadTime = Time.time;
-            sceneLoaded?.Invoke(new Scene(handle), mode);
         }
 
         static void Unload(int handle)
@@ -115,7 +102,6 @@ namespace UnityEngine.SceneManagement
                 if (g.sceneHandle == handle && g.transform.parent == null) Object.DestroyNow(g);
             loaded.Remove(handle);
             if (ActiveHandle == handle) ActiveHandle = loaded.Count > 0 ? loaded[0] : 0;
-            sceneUnloaded?.Invoke(new Scene(handle));
         }
     }
 }

@@ -59,7 +59,6 @@ namespace UnityEngine
             Vector3 v = this.m_LocalRotation * Vector3.Scale(this.m_LocalScale, p) + this.m_LocalPosition;
             return this.parentTransform == null ? v : this.parentTransform.TransformPoint(v);
         }
-        public Vector3 TransformPoint(float x, float y, float z) { return this.TransformPoint(new Vector3(x, y, z)); }
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             Vector3 v = this.parentTransform == null ? p : this.parentTransform.InverseTransformPoint(p);
@@ -68,16 +67,12 @@ namespace UnityEngine
         }
         static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
         public Vector3 TransformDirection(Vector3 d) { return this.rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(this.rotation) * d; }
-        public Vector3 TransformVector(Vector3 v) { return this.TransformPoint(v) - this.TransformPoint(Vector3.zero); }
 
         public void Translate(Vector3 translation) { this.Translate(translation, Space.Self); }
         public void Translate(Vector3 translation, Space relativeTo)
         {
             this.position += relativeTo == Space.World ? translation : this.TransformDirection(translation);
         }
-        public void Translate(float x, float y, float z) { this.Translate(new Vector3(x, y, z)); }
-        public void Translate(float x, float y, float z, Space relativeTo) { this.Translate(new Vector3(x, y, z), relativeTo); }
         public void Rotate(Vector3 eulers) { this.Rotate(eulers, Space.Self); }
         public void Rotate(Vector3 eulers, Space relativeTo)
         {
@@ -94,12 +89,6 @@ namespace UnityEngine
             if (relativeTo == Space.Self) this.localRotation = this.m_LocalRotation * q;
             else this.rotation = q * this.rotation;
         }
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            this.position = point + q * (this.position - point);
-            this.rotation = q * this.rotation;
-        }
         public void LookAt(Transform target) { this.LookAt(target.position, Vector3.up); }
         public void LookAt(Transform target, Vector3 worldUp) { this.LookAt(target.position, worldUp); }
         public void LookAt(Vector3 worldPosition) { this.LookAt(worldPosition, Vector3.up); }
@@ -108,7 +97,6 @@ namespace UnityEngine
             Vector3 d = worldPosition - this.position;
             if (d != Vector3.zero) this.rotation = Quaternion.LookRotation(d, worldUp);
         }
-        public void SetPositionAndRotation(Vector3 position, Quaternion rotation) { this.position = position; this.rotation = rotation; }
 
         // ---- hierarchy ----
         public Transform parent { get { return this.parentTransform; } set { this.SetParent(value, true); } }
@@ -120,11 +108,6 @@ namespace UnityEngine
             return this.children[index];
         }
         public IEnumerator GetEnumerator() { return this.children.ToArray().GetEnumerator(); }
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform t = this; t != null; t = t.parentTransform) if (t == parent) return true;
-            return false;
-        }
 
         /// <summary>Child by name, or by path "a/b/c" below this transform (inactive children included).</summary>
         public Transform Find(string n)
@@ -141,7 +124,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string n) { return this.Find(n); }
 
         public void SetParent(Transform p) { this.SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
@@ -170,7 +152,6 @@ namespace UnityEngine
             this.parentTransform = p;
             p?.children.Add(this);
         }
-        public void DetachChildren() { foreach (Transform c in this.children.ToArray()) c.SetParent(null); }
 
         List<Transform> Siblings() { return this.parentTransform?.children; }
         public int GetSiblingIndex() { List<Transform> s = this.Siblings(); return s == null ? RootIndex(this) : s.IndexOf(this); }
@@ -198,11 +179,6 @@ namespace UnityEngine
 
     public class RectTransform : Transform
     {
-        public enum Axis { Horizontal = 0, Vertical = 1 }
-        public enum Edge { Left = 0, Right = 1, Top = 2, Bottom = 3 }
-
-        public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
 
@@ -212,33 +188,9 @@ namespace UnityEngine
             set { this.localPosition = new Vector3(value.x, value.y, this.localPosition.z); }
         }
         public Vector3 anchoredPosition3D { get { return this.localPosition; } set { this.localPosition = value; } }
-        public Vector2 offsetMin
-        {
-            get { return this.anchoredPosition - Vector2.Scale(this.sizeDelta, this.pivot); }
-            set { Vector2 d = value - this.offsetMin; this.sizeDelta -= d; this.anchoredPosition += Vector2.Scale(d, Vector2.one - this.pivot); }
-        }
-        public Vector2 offsetMax
-        {
-            get { return this.anchoredPosition + Vector2.Scale(this.sizeDelta, Vector2.one - this.pivot); }
-            set { Vector2 d = value - this.offsetMax; this.sizeDelta += d; this.anchoredPosition += Vector2.Scale(d, this.pivot); }
-        }
         public Rect rect
         {
             get { Vector2 s = this.sizeDelta; return new Rect(-this.pivot.x * s.x, -this.pivot.y * s.y, s.x, s.y); }
-        }
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            Vector2 s = this.sizeDelta;
-            s[(int)axis] = size;
-            this.sizeDelta = s;
-        }
-        public void GetWorldCorners(Vector3[] fourCornersArray)
-        {
-            Rect r = this.rect;
-            fourCornersArray[0] = this.TransformPoint(new Vector3(r.xMin, r.yMin, 0f));
-            fourCornersArray[1] = this.TransformPoint(new Vector3(r.xMin, r.yMax, 0f));
-            fourCornersArray[2] = this.TransformPoint(new Vector3(r.xMax, r.yMax, 0f));
-            fourCornersArray[3] = this.TransformPoint(new Vector3(r.xMax, r.yMin, 0f));
         }
     }
 
