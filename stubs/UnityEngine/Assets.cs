@@ -168,6 +168,8 @@ namespace UnityEngine
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
+        /// <summary>The sprite's area in its texture (the whole rect: nothing is packed here).</summary>
+        public Rect textureRect { get { return this.rect; } }
         /// <summary>Pivot in pixels, as Unity reports it.</summary>
         public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; } = 100f;
