@@ -3,7 +3,8 @@
 // first, then activated, so that every Awake sees its fields set, as in Unity.
 //  - a field marked with an attribute named SetComponentAttribute (its public `path`, and `args` whose first
 //    element is a count when the path holds "{0}" and the field is an array) gets a child object at that path
-//    (intermediate objects made as needed) holding a component of the field's (element) type;
+//    (intermediate objects made as needed; "this" is the owner, "./Name" a root object of the scene) holding a
+//    component of the field's (element) type;
 //  - another serialized field of a component type gets the scene's component of that type, made on a new root
 //    object when the scene has none; a GameObject or Transform field gets a child object named after the field;
 //  - art (Sprite, Texture, AudioClip, Material, ...) stays blank; strings, arrays, lists, UnityEvents and
@@ -49,10 +50,18 @@ namespace Player
             return go;
         }
 
-        /// <summary>The child at a path below the object, made (with the objects between) when missing.</summary>
+        /// <summary>The object at a path below the owner ("this": the owner itself; "./Name/...": from the scene's
+        /// root object Name), made with the objects between when missing.</summary>
         static GameObject Child(GameObject owner, string path)
         {
             Transform t = owner.transform;
+            if (path == "this") return owner;
+            if (path.StartsWith("./"))
+            {
+                string[] parts = path.Substring(2).Split(new[] { '/' }, 2);
+                GameObject root = built.Find(g => g.transform.parent == null && g.name == parts[0]) ?? NewInactive(parts[0], null);
+                return parts.Length == 1 ? root : Child(root, parts[1]);
+            }
             foreach (string part in path.Split('/'))
             {
                 if (part.Length == 0) continue;
