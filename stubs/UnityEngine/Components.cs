@@ -1,7 +1,7 @@
 // Stand-in for Unity's built-in components that only hold state here (nothing is drawn, lit, simulated or hit):
 // Renderer, SpriteRenderer, LineRenderer, Camera (Camera.main), Light, ParticleSystem (plays for its duration),
 // Canvas, CanvasGroup, Collider/BoxCollider, Terrain/TerrainData/SplatPrototype, Physics (no colliders: no hit),
-// RaycastHit, LayerMask.
+// RaycastHit.
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
 // Stand-in for Unity's coroutine machinery: Coroutine, YieldInstruction, WaitForSeconds, WaitForSecondsRealtime,
-// WaitForEndOfFrame, WaitForFixedUpdate, WaitUntil, WaitWhile, CustomYieldInstruction, AsyncOperation.
+// WaitForEndOfFrame, WaitUntil, WaitWhile, CustomYieldInstruction, AsyncOperation.
 // A coroutine is a stack of IEnumerators: yielding an IEnumerator runs it nested, yielding a Coroutine waits for it.
 using System;
 using System.Collections;

@@ -1,6 +1,6 @@
 // Stand-in for DOTween's shortcut extensions (ShortcutExtensions, DOTweenModuleUI, DOTweenModuleSprite, the
 // TextMesh Pro module): the DO* methods the game calls on Transform, RectTransform, Image, Text, TMP text,
-// SpriteRenderer, CanvasGroup, Camera and Material, each a tween of that property targeting the object.
+// SpriteRenderer, CanvasGroup, Camera and Material (DOFloat), each a tween of that property targeting the object.
 using System;
 using DG.Tweening.Core;
 using TMPro;

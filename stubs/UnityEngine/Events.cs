@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Events: UnityAction delegates and UnityEvent / UnityEvent<T0..T3> holding listeners
+// Stand-in for UnityEngine.Events: UnityAction delegates and UnityEvent / UnityEvent<T0> / UnityEvent<T0, T1> holding listeners
 // added at run time (AddListener/RemoveListener/RemoveAllListeners/Invoke).
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for Unity's value types and math: Mathf, Vector2/3/4, Quaternion, Color, Color32, Rect, Bounds,
+// Stand-in for Unity's value types and math: Mathf, Vector2/3/4, Quaternion, Color, Color32, Rect,
 // Ray, with the same formulas as Unity (Lerp clamped, Euler in Z-X-Y order, degrees).
 using System;
 

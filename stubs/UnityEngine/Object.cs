@@ -289,8 +289,7 @@ namespace UnityEngine
         {
             if (componentType == typeof(Transform) || componentType == typeof(RectTransform)) return this.transform;
             foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type r in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-                    if (r != null && this.GetComponent(r) == null && !r.IsAbstract) this.AddComponent(r);
+                if (req.m_Type0 != null && this.GetComponent(req.m_Type0) == null && !req.m_Type0.IsAbstract) this.AddComponent(req.m_Type0);
             var c = (Component)Activator.CreateInstance(componentType, true);
             c.go = this;
             this.components.Add(c);

@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.SceneManagement: scenes by name, LoadScene/LoadSceneAsync (done at the start of the next
 // frame, as Unity does), Single mode destroying the objects of the loaded scenes except DontDestroyOnLoad ones,
-// Additive mode, GetSceneByName/GetActiveScene/SetActiveScene. The objects of a scene are built by the host
+// Additive mode, GetSceneByName/GetActiveScene/SetActiveScene, Scene.isLoaded/GetRootGameObjects. The objects of a scene are built by the host
 // through SceneManager.sceneBuilder (set by stubs/Player from its scene table).
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for TextMesh Pro (package com.unity.textmeshpro, namespace TMPro): TMP_Text with its text, colour and
-// size, TextMeshProUGUI (UI text) and TextMeshPro (text in the world). Nothing is drawn.
+// size, and TextMeshProUGUI (UI text). Nothing is drawn.
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,6 @@
-// Stand-in for UnityEngine.UI (uGUI): Graphic, MaskableGraphic, Image, RawImage, Text, Mask, Selectable
+// Stand-in for UnityEngine.UI (uGUI): Graphic, MaskableGraphic, Image, RawImage, Text, Selectable
 // (interactable, with parent CanvasGroups), Button (a pointer click invokes onClick), Toggle (a click flips isOn),
-// Slider, Dropdown (options, value, caption), InputField, CanvasScaler, GraphicRaycaster. Nothing is drawn.
+// Slider, Dropdown (options, value, caption text), InputField, CanvasScaler, GraphicRaycaster. Nothing is drawn.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -47,10 +47,6 @@ namespace UnityEngine.UI
         string m_Text = "";
         public virtual string text { get { return this.m_Text; } set { this.m_Text = value ?? ""; } }
         public TextAnchor alignment { get; set; }
-    }
-
-    public class Mask : UIBehaviour
-    {
     }
 
     public class Selectable : UIBehaviour
