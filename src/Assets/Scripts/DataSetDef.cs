@@ -652,7 +652,7 @@ public partial class DataSetDef
         チャージ後,
         開幕,
         ターンエンド,
-        チャージ前, チャージ中 // 戦術の状態（表示名 STR_TACTICSDATASET_TIMING の外）
+        チャージ前 = 開幕, チャージ中 = ターンエンド // 開幕はチャージ前、ターンエンドはチャージ中の発動
     };
     public static readonly List<string> STR_TACTICSDATASET_TIMING = new List<string>
     {
