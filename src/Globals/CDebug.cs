@@ -26,7 +26,7 @@ public class CDebug : CDebugMessage.CDebugForms
     protected CDebug() { }
 
     /// <summary>出力するか：デバッグレベルが 0 のときは出さない</summary>
-    public static bool IsOutput { get { return CoreSystem.GameDatas.debugLevel > 0; } }
+    private static bool IsOutput { get { return CoreSystem.GameDatas.debugLevel > 0; } }
 
     /// <summary>分類付きログ（args があれば書式として展開）</summary>
     public static void Logx(global::CDEnum type, string message, params object[] args)

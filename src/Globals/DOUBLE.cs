@@ -17,15 +17,12 @@ public struct DOUBLE : IComparable<DOUBLE>, IEquatable<DOUBLE>
     public static implicit operator double(DOUBLE v) { return v.value; }
     public static implicit operator DOUBLE(FLOAT v) { return new DOUBLE((float)v); }
 
-    public static DOUBLE operator +(DOUBLE a) { return a; }
     public static DOUBLE operator -(DOUBLE a) { return new DOUBLE(-a.value); }
     public static DOUBLE operator +(DOUBLE a, DOUBLE b) { return new DOUBLE(a.value + b.value); }
     public static DOUBLE operator -(DOUBLE a, DOUBLE b) { return new DOUBLE(a.value - b.value); }
     public static DOUBLE operator *(DOUBLE a, DOUBLE b) { return new DOUBLE(a.value * b.value); }
     public static DOUBLE operator /(DOUBLE a, DOUBLE b) { return new DOUBLE(a.value / b.value); }
     public static DOUBLE operator %(DOUBLE a, DOUBLE b) { return new DOUBLE(a.value % b.value); }
-    public static DOUBLE operator ++(DOUBLE a) { return new DOUBLE(a.value + 1); }
-    public static DOUBLE operator --(DOUBLE a) { return new DOUBLE(a.value - 1); }
 
     public static bool operator ==(DOUBLE a, DOUBLE b) { return a.value == b.value; }
     public static bool operator !=(DOUBLE a, DOUBLE b) { return a.value != b.value; }
@@ -39,5 +36,4 @@ public struct DOUBLE : IComparable<DOUBLE>, IEquatable<DOUBLE>
     public override bool Equals(object obj) { return obj is DOUBLE d && Equals(d); }
     public override int GetHashCode() { return value.GetHashCode(); }
     public override string ToString() { return value.ToString(); }
-    public string ToString(string format) { return value.ToString(format); }
 }

@@ -10,14 +10,10 @@ public struct FLOAT : IComparable<FLOAT>, IEquatable<FLOAT>
 
     public FLOAT(float v) { value = v; }
 
-    /// <summary>平方根</summary>
-    public FLOAT Sqrt { get { return new FLOAT((float)Math.Sqrt(value)); } }
-
     public static implicit operator FLOAT(float v) { return new FLOAT(v); }
     public static implicit operator float(FLOAT v) { return v.value; }
     public static explicit operator FLOAT(DOUBLE v) { return new FLOAT((float)(double)v); }
 
-    public static FLOAT operator +(FLOAT a) { return a; }
     public static FLOAT operator -(FLOAT a) { return new FLOAT(-a.value); }
     public static FLOAT operator +(FLOAT a, FLOAT b) { return new FLOAT(a.value + b.value); }
     public static FLOAT operator -(FLOAT a, FLOAT b) { return new FLOAT(a.value - b.value); }
