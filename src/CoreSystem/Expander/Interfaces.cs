@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using DataSet;
+using FunctionSets;
+
+namespace CoreSystem.Expander
+{
+	/// <summary>
+	/// ユニット一覧（UnitListHandler）に並べるユニットを決める相手。
+	/// </summary>
+	public interface IUnitListHandler
+	{
+		List<UnitData> GetUnitList(UnitListHandler.MenuMode mode);
+		int[] GetUnitCount();
+		DivUnitData SetDivUnitData(DivUnitData dv);
+	}
+
+	/// <summary>
+	/// SimpleListBaseExpander の一行（データを描く）。
+	/// </summary>
+	public interface ISimpleListExpander
+	{
+		void OnDrawData(object dat, bool en, int ix);
+	}
+
+	/// <summary>
+	/// ユニットの情報を描く相手。
+	/// </summary>
+	public interface IShowInfo
+	{
+		void InfomationDrawData(UnitData ud);
+	}
+
+	/// <summary>
+	/// 勲章画面（MedalCanvasControl / MedalCanvasHandler）の印。
+	/// </summary>
+	public interface MedalCanvasInterface
+	{
+	}
+}
