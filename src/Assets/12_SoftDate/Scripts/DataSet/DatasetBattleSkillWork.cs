@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using static SkillConfig;
+using SkillConfig;
 using static SkillConfig.SkillsControl;
-using static DataSet.DataSetDef;
+using static DataSetDef;
 
 namespace DataSet
 {
