@@ -15,25 +15,10 @@ namespace CoreSystem.Expander
 	}
 
 	/// <summary>
-	/// SimpleListBaseExpander の一行（データを描く）。
-	/// </summary>
-	public interface ISimpleListExpander
-	{
-		void OnDrawData(object dat, bool en, int ix);
-	}
-
-	/// <summary>
 	/// ユニットの情報を描く相手。
 	/// </summary>
 	public interface IShowInfo
 	{
 		void InfomationDrawData(UnitData ud);
-	}
-
-	/// <summary>
-	/// 勲章画面（MedalCanvasControl / MedalCanvasHandler）の印。
-	/// </summary>
-	public interface MedalCanvasInterface
-	{
 	}
 }

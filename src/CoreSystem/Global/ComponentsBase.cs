@@ -6,14 +6,8 @@ using CoreSystem;
 /// <summary>
 /// SetComponent の付いたフィールドを、そのパスにあるオブジェクトで埋める部品の基底。
 /// </summary>
-public class ComponentsBase : CoreMonoBehaviour
+public partial class ComponentsBase : CoreMonoBehaviour
 {
-	/// <summary>ユーザーデータ（現在のセーブデータ）</summary>
-	protected UserDataSet _userData
-	{
-		get { return UserDataSet.Save; }
-	}
-
 	/// <summary>コンポーネント取得処理：まだ空のフィールドをパスから埋める</summary>
 	public virtual void SetControlComponents()
 	{
