@@ -91,6 +91,12 @@ namespace CoreSystem.Expander
 			}
 		}
 
+		/// <summary>数値（value1）を入れる</summary>
+		public void Set(double v)
+		{
+			this.value1 = v;
+		}
+
 		public void SetActive(bool b)
 		{
 			this.gameObject.SetActive(b);

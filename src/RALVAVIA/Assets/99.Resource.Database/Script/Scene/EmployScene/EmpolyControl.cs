@@ -7,6 +7,7 @@ using BribevanUtility;
 using QuestSet;
 using OptionSet;
 using CoreSystem.Expander;
+using OptionSaveSet = CoreSystem.OptionSaveSet;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
