@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CoreSystem.Expander;
+using DataSet;
 using UnityEngine;
 using Xunit;
 
@@ -127,6 +128,35 @@ namespace Game.Tests
 			Frames();
 			Assert.True(answer);
 			Assert.True(a.IsInput);
+			Close(a);
+		}
+	
+
+		[Fact]
+		public void ScreenGuidesWaitForTheirScreenAndAreReadWithNext()
+		{
+			var a = Open("A");
+			bool read = false;
+			InformationCutinControl.QueueInfo(3, "bg,icon,Guide,page one", "cutwin");
+			InformationCutinControl.QueueInfo(3, "bg,icon,Guide,page two", "cutwin");
+			Assert.Equal(2, InformationCutinControl.Instance.IsDialogingCount(3));
+			Assert.Equal(0, InformationCutinControl.Instance.IsDialogingCount(5));
+
+			InformationCutinControl.Instance.SetDialogId(3, () => read = true);
+			Frames();
+			Assert.False(a.IsInput);
+			CoreModalControl.ExecuteEventClick("InformationCutinCanvas/Panel/Next");
+			Frames();
+			Assert.False(read);
+			CoreModalControl.ExecuteEventClick("InformationCutinCanvas/Panel/Next");
+			Frames();
+			Assert.True(read);
+			Assert.True(a.IsInput);
+			Assert.Equal(0, InformationCutinControl.Instance.IsDialogingCount(3));
+
+			bool none = false;
+			InformationCutinControl.Instance.SetDialogId(3, () => none = true);
+			Assert.True(none);
 			Close(a);
 		}
 	}
