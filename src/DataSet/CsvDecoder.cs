@@ -183,7 +183,7 @@ namespace DataSet
                 Type et = mt.IsArray ? mt.GetElementType() : mt.GetGenericArguments()[0];
                 while (items.Count <= index)
                 {
-                    items.Add(et == typeof(string) ? DataSetDef.NULL : CreateElement(et));
+                    items.Add(et == typeof(string) ? "" : CreateElement(et));
                 }
                 if (last)
                 {
