@@ -87,14 +87,6 @@ namespace CoreSystem
             }
         }
 
-        /// <summary>マウント中か</summary>
-        public static bool IsMounted(string name)
-        {
-            string bundle, asset, sprite;
-            Split(name, out bundle, out asset, out sprite);
-            return _mounts.Contains(bundle);
-        }
-
         /// <summary>アセットを読み込む (バンドルは未マウントならマウントする)</summary>
         public static T Load<T>(string name) where T : UnityEngine.Object
         {
@@ -133,7 +125,8 @@ namespace CoreSystem
         }
 
         /// <summary>
-        /// Resources から読み込む。テキストは同梱ファイル、その他は名前付きの空のオブジェクト
+        /// Resources から読み込む。テキストは同梱ファイル、画像・音声は空のもの (名前はスプライト名かアセット名)、
+        /// プレハブは空のゲームオブジェクト (シーンに属さない)
         /// </summary>
         public static T Resource<T>(string name) where T : UnityEngine.Object
         {
@@ -141,19 +134,25 @@ namespace CoreSystem
             {
                 return null;
             }
-            if (typeof(T) == typeof(TextAsset))
-            {
-                T text = Resources.Load<T>(ResourcePath(name));
-                if (text == null)
-                {
-                    Debug.LogError("AssetLoad : テキストアセットがありません " + name);
-                }
-                return text;
-            }
             string bundle, asset, sprite;
             Split(name, out bundle, out asset, out sprite);
-            T obj = (T)Activator.CreateInstance(typeof(T), true);
-            obj.name = string.IsNullOrEmpty(sprite) ? asset : sprite;
+            T obj = Resources.Load<T>(ResourcePath(name));
+            if (obj == null && typeof(T) == typeof(GameObject))
+            {
+                var go = new GameObject(asset);
+                go.hideFlags = HideFlags.HideAndDontSave;
+                UnityEngine.Object.DontDestroyOnLoad(go);
+                obj = go as T;
+            }
+            if (obj == null)
+            {
+                Debug.LogError("AssetLoad : アセットがありません " + name);
+                return null;
+            }
+            if (!string.IsNullOrEmpty(sprite))
+            {
+                obj.name = sprite;
+            }
             return obj;
         }
 
