@@ -22,6 +22,7 @@ namespace CoreSystem
         {
             ObjectCreationHandling = ObjectCreationHandling.Replace,
             NullValueHandling = NullValueHandling.Include,
+            Converters = { new NumberConverter() },
         };
 
         /// <summary>
@@ -74,6 +75,30 @@ namespace CoreSystem
             isLoaded = true;
             CDebug.Logx(CDEnum.GAME, "LoadUserDatas(" + slot + ") " + path);
             return true;
+        }
+
+        /// <summary>
+        /// DOUBLE / FLOAT は数値として書き、数値から読む
+        /// </summary>
+        private class NumberConverter : JsonConverter
+        {
+            public override bool CanConvert(Type objectType)
+            {
+                return objectType == typeof(DOUBLE) || objectType == typeof(FLOAT);
+            }
+
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+            {
+                if (value is DOUBLE d) writer.WriteValue((double)d);
+                else writer.WriteValue((float)(FLOAT)value);
+            }
+
+            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+            {
+                double v = Convert.ToDouble(reader.Value);
+                if (objectType == typeof(DOUBLE)) return (DOUBLE)v;
+                return (FLOAT)(float)v;
+            }
         }
 
         /// <summary>
