@@ -20,16 +20,16 @@ public class ResultCode : OptionDecoder
         Escape = 3,     // 撤退
     }
 
-    /// <summary>戦果値</summary>
+    /// <summary>戦果(敵軍に与えたダメージの累計)</summary>
     public int result;
-    /// <summary>与ダメージ累計</summary>
+    /// <summary>被害(自軍が受けたダメージの累計)</summary>
     public int damage;
     public int exp;
     public int score;
     public int gold;
     /// <summary>報酬[食料, 魔力, 資材, 資金, メダル]</summary>
     public List<int> reward = new List<int> { 0, 0, 0, 0, 0 };
-    /// <summary>結果マーク画像番号</summary>
+    /// <summary>結果マーク画像番号(0:勝利 1:敗北 2:撤退)</summary>
     public int image;
     /// <summary>結果名(勝利/敗北...)</summary>
     public string text = "";

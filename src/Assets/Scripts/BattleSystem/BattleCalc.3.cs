@@ -574,7 +574,7 @@ namespace BattleSystem
             CDebug.CDebug.Logx(CDEnum.BTL, unitFrom.unique);
             CDebug.CDebug.Logx(CDEnum.BTL, (unitFrom.DEATH) ? "死亡" : "生存");
 
-            CDebug.CDebug.Logx(CDEnum.BTL, (typ == (int)ENUM_STATUS.ATTACK) ? "攻撃" : (typ == (int)ENUM_STATUS.MAGIC) ? "知力" : (typ == (int)ENUM_STATUS.DEFENCE) ? "防御" : "速度");
+            CDebug.CDebug.Logx(CDEnum.BTL, (typ == (int)ENUM_STATUS.攻撃) ? "攻撃" : (typ == (int)ENUM_STATUS.知力) ? "知力" : (typ == (int)ENUM_STATUS.防御) ? "防御" : "速度");
             CDebug.CDebug.Logx(CDEnum.BTL, "pow = " + pow);
 
             if (!unitFrom.DEATH)
@@ -583,9 +583,9 @@ namespace BattleSystem
                 UnitData copy = new UnitData(unitFrom);
                 copy.GetStatusRefresh(copy.DOMINIONS);
                 //演算ステータスの決定
-                int powbase = (typ == (int)ENUM_STATUS.ATTACK) ? copy.POW :
-                                (typ == (int)ENUM_STATUS.MAGIC) ? copy.WIS :
-                                (typ == (int)ENUM_STATUS.DEFENCE) ? copy.DEF : copy.SPD;
+                int powbase = (typ == (int)ENUM_STATUS.攻撃) ? copy.POW :
+                                (typ == (int)ENUM_STATUS.知力) ? copy.WIS :
+                                (typ == (int)ENUM_STATUS.防御) ? copy.DEF : copy.SPD;
                 CDebug.CDebug.Logx(CDEnum.BTL, "powbase = " + powbase);
                 divFrom.work.CalcStatusPowVal(divFrom.work.CalcL04Status,
                     (ENUM_STATUS)Enum.Parse(typeof(ENUM_STATUS), typ.ToString(), true),
