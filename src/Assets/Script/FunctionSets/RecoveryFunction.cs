@@ -1,5 +1,5 @@
 using UnityEngine;
-using Save = UserDataSet.Save;
+using static UserDataSet;
 using UnitData = DataSet.UnitData;
 using DivisionData = DataSet.DivisionData;
 
@@ -17,6 +17,14 @@ namespace FunctionSets{
         public string[] parStr = new string[3]{"100%","50%","25%"};
         
         public RecoveryFunction(){}
+
+        //回復コマンド番号（CostCheck/ErrorCheck の ix）
+        public static class CheckType {
+            public const int AllUnitRecovery = 0;     //全SR
+            public const int AllDivisionRecovery = 1; //全隊
+            public const int UnitRecovery = 2;        //指定SR
+            public const int DivisionRecovery = 3;    //指定隊
+        }
 
         //----------  SRにヒール  ----------
         public int GetAllUnitCost() {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SkillConfig;
 using UnityEngine;
-using static UnitStatus;
+using static DataSet.UnitData;
 using static DataSetDef;
 
 using Random = UnityEngine.Random;
@@ -12,7 +12,6 @@ using Debug = CDebug;
 
 namespace BattleSystem
 {
-	using FLOAT = Single;
 
 	public partial class BattleCalc : MonoBehaviour
 	{
