@@ -110,8 +110,7 @@ namespace BattleSystem
                     reg.surprise.Add(d);
                 }
             }
-            List<string> images = UserDataSet.geographDataSet[gamedata.battleData.battleField].image;
-            reg.scenery = images.Count > reg.time ? images[reg.time] : images[0];
+            reg.scenery = UserDataSet.geographDataSet[gamedata.battleData.battleField].image[0];
             //防衛戦(敵軍の襲撃)と後半章で曲を変える
             bool latter = gamedata.chapter >= DataSetDef.BGM_LATTER_CHAPTER;
             reg.music = gamedata.battleData.attacker == 0 ? (latter ? DataSetDef.STR_BGM2 : DataSetDef.STR_BGM1)
@@ -138,7 +137,7 @@ namespace BattleSystem
         public List<string> TagMake(bool remake)
         {
             List<string> tags = new List<string>();
-            List<int> legion = CALC.GetLegionCount();
+            List<int> legion = LegionCount();
             for (int d = 0; d < battleDivision.Count; d++)
             {
                 DivisionData dd = battleDivision[d];
@@ -174,6 +173,14 @@ namespace BattleSystem
                 }
             }
             return tags;
+        }
+
+        /// <summary>
+        /// 陣営ごとの(ユニットのいる)師団数[自軍, 敵軍]
+        /// </summary>
+        private List<int> LegionCount()
+        {
+            return new List<int> { CALC.BTL_Player.Count(a => a.CheckUnit() > 0), CALC.BTL_Enemy.Count(a => a.CheckUnit() > 0) };
         }
 
         /// <summary>
@@ -859,7 +866,7 @@ namespace BattleSystem
             resultCode.damage = CALC.BTL_Player.Sum(a => DivisionDamage(a));
 
             //経験値(撤退・スキップ勝利では入らない)
-            int legion = Math.Max(1, CALC.GetLegionCount()[0]);
+            int legion = Math.Max(1, LegionCount()[0]);
             foreach (DivisionData pd in CALC.BTL_Player)
             {
                 if (pd.CheckUnit() <= 0)
