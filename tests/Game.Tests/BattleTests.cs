@@ -1,0 +1,182 @@
+using System.Collections.Generic;
+using BattleSystem;
+using CoreSystem.SoundManager;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// 戦闘タグ：Encode した一行を ViewCueBase と同じく空白で分けて Decode すると同じ値に戻る
+    /// </summary>
+    public class BattleTagTests
+    {
+        static string[] Cue(string line) { return line.Split(' '); }
+
+        [Fact]
+        public void ActionTagKeepsTargetsPanelsAndFreeText()
+        {
+            var ac = new ActionCode { type = 1, locate = 7, num = 20, division = 3, mode = "Block", value = "120!", life = "Death", range = true, dawn = true, delay = 2 };
+            ac.target = new List<int> { 1, 4 };
+            ac.hp = new List<int> { 0, 350 };
+            ac.script = new List<string> { "ユニット A", "覚悟 しろ/=;,%", "" };
+            ac.panels.def = new List<string> { "J012", "K000;1.5" };
+            ac.ailment = new List<string> { "H104" };
+            var line = ac.Encode();
+            Assert.Equal("action", Cue(line)[0]);
+
+            var back = new ActionCode();
+            back.Decode(Cue(line));
+            Assert.Equal((1, 7, 20, 3, 2), (back.type, back.locate, back.num, back.division, back.delay));
+            Assert.Equal(("Block", "120!", "Death"), (back.mode, back.value, back.life));
+            Assert.Equal(ac.target, back.target);
+            Assert.Equal(ac.hp, back.hp);
+            Assert.Equal(ac.script, back.script);
+            Assert.Equal(ac.panels.def, back.panels.def);
+            Assert.Empty(back.panels.att);
+            Assert.Equal(ac.ailment, back.ailment);
+            Assert.True(back.range && back.dawn && !back.protect);
+        }
+
+        [Fact]
+        public void StatusTagsKeepHpStatusAndRecovery()
+        {
+            var usc = new UnitSpriteCode { num = 19, dominion = 1, index = 5, legion = 2, name = "名前", job = 3, leader = true, enable = true };
+            usc.hp = new List<int> { 80, 100 };
+            usc.divine = new List<int> { 0, -1 };
+            var usb = new UnitSpriteCode();
+            usb.Decode(Cue(usc.Encode()));
+            Assert.Equal((19, 1, 5, 2, 3, "名前"), (usb.num, usb.dominion, usb.index, usb.legion, usb.job, usb.name));
+            Assert.Equal(usc.hp, usb.hp);
+            Assert.Equal(usc.divine, usb.divine);
+            Assert.True(usb.leader && usb.enable && !usb.remake);
+
+            var uuc = new UnitUpdateCode { num = 2, locate = 2, division = 0, cursor = 0, life = "Death" };
+            uuc.recovery = new List<int> { 40, 100 };
+            var uub = new UnitUpdateCode();
+            uub.Decode(Cue(uuc.Encode()));
+            Assert.Equal((0, "Death"), (uub.cursor, uub.life));
+            Assert.Equal(uuc.recovery, uub.recovery);
+
+            var duc = new DiviUpdateCode { division = 4, att = 1 };
+            duc.hp[1] = new DiviUpdateCode.HP { loc = 1, now = 30, max = 60 };
+            duc.hp[2] = null;
+            duc.recovery.Add(new DiviUpdateCode.HP { loc = 1, now = 60, max = 60 });
+            duc.life[1] = "Death";
+            var dub = new DiviUpdateCode();
+            dub.Decode(Cue(duc.Encode()));
+            Assert.Equal(6, dub.hp.Count);
+            Assert.Equal((1, 30, 60, 0.5f), (dub.hp[1].loc, dub.hp[1].now, dub.hp[1].max, dub.hp[1].GetHpPer));
+            Assert.Equal(-1, dub.hp[2].loc);
+            Assert.Equal(60, dub.recovery[0].now);
+            Assert.Equal("Death", dub.life[1]);
+            Assert.Equal((4, 1), (dub.division, dub.att));
+        }
+
+        [Fact]
+        public void FieldAndPanelTagsKeepDivisions()
+        {
+            var fdc = new FieldDatacode { week = 2, time = 1, ratio = 0.25f, cutin = true };
+            fdc.round = new List<int> { 2, 5 };
+            fdc.division.Add(new FieldDatacode.Division { num = 3, icon = "u01", alignment = 2, policy = 1, force = 250, correction = -5 });
+            fdc.panelLists[1].Add("D002");
+            var fdb = new FieldDatacode();
+            fdb.Decode(Cue(fdc.Encode()));
+            Assert.Equal((2, 1, 0.25f, true), (fdb.week, fdb.time, fdb.ratio, fdb.cutin));
+            Assert.Equal(fdc.round, fdb.round);
+            Assert.Equal((3, "u01", 250, -5), (fdb.division[0].num, fdb.division[0].icon, fdb.division[0].force, fdb.division[0].correction));
+            Assert.Empty(fdb.panelLists[0]);
+            Assert.Equal("D002", fdb.panelLists[1][0]);
+
+            var dpc = new DiviPlateCode { legion = 4, dominion = 1, name = "第1師団", tactical = "火 の 雨", level = 12 };
+            var dpb = new DiviPlateCode();
+            dpb.Decode(Cue(dpc.Encode()));
+            Assert.Equal((4, 1, "第1師団", "火 の 雨", 12), (dpb.legion, dpb.dominion, dpb.name, dpb.tactical, dpb.level));
+
+            var tec = new TacticsEffectIconCode { cutin = true };
+            tec.eff.Add(new TacticsEffectIconCode.Effect { side = 1, icon = "愚", text = "愚 30" });
+            var teb = new TacticsEffectIconCode();
+            teb.Decode(Cue(tec.Encode()));
+            Assert.Equal((1, "愚", "愚 30"), (teb.eff[0].side, teb.eff[0].icon, teb.eff[0].text));
+        }
+
+        [Fact]
+        public void CutinVersusAndScriptTagsRoundTrip()
+        {
+            var cc = new CutinCode { divi = 4, unit = 2, id = "U010", type = 1, image = "cg.png", text = "必殺 戦術！" };
+            var cb = new CutinCode();
+            cb.Decode(Cue(cc.Encode()));
+            Assert.Equal((4, 2, "U010", 1, "cg.png", "必殺 戦術！"), (cb.divi, cb.unit, cb.id, cb.type, cb.image, cb.text));
+
+            var acc = new AssistCutinCode { side = 1 };
+            acc.unit.AddRange(new[] { 0, 3 });
+            acc.text.AddRange(new[] { "攻撃 弱体", "師団弱体" });
+            var ab = new AssistCutinCode();
+            ab.Decode(Cue(acc.Encode()));
+            Assert.Equal(1, ab.side);
+            Assert.Equal(acc.unit, ab.unit);
+            Assert.Equal(acc.text, ab.text);
+
+            var vpc = new VersusPanelCode { side = 1, cutin = true };
+            vpc.units.Add(new VersusPanelCode.VsUnitInfo { job = 2, hp = new List<int> { 5, 9 }, status = new List<int> { 1, 2, 3, 4 }, unique = "A B" });
+            vpc.units.Add(new VersusPanelCode.VsUnitInfo { job = 0, unique = "C" });
+            var vb = new VersusPanelCode();
+            vb.Decode(Cue(vpc.Encode()));
+            Assert.Equal(2, vb.units.Count);
+            Assert.Equal(vpc.units[0].status, vb.units[0].status);
+            Assert.Equal(("A B", "C"), (vb.units[0].unique, vb.units[1].unique));
+            Assert.Empty(vb.units[1].hp);
+
+            var sc = new ScriptCode { side = 2, name = "語り手", lines = "一行目;二行目 です", voice = "none", end = true };
+            var sb = new ScriptCode();
+            sb.Decode(Cue(sc.Encode()));
+            Assert.Equal((2, "語り手", "一行目;二行目 です", "none", true), (sb.side, sb.name, sb.lines, sb.voice, sb.end));
+
+            var es = new EncountScript { num = 21, script = "いくぞ！ 皆の者" };
+            var eb = new EncountScript();
+            eb.Decode(Cue(es.Encode()));
+            Assert.Equal((21, "いくぞ！ 皆の者"), (eb.num, eb.script));
+
+            var gc = new GeographicCode { field = 13, name = "平原" };
+            var gb = new GeographicCode();
+            gb.Decode(Cue(gc.Encode()));
+            Assert.Equal((13, "平原"), (gb.field, gb.name));
+        }
+
+        [Fact]
+        public void ResultTagsRoundTrip()
+        {
+            var rc = new ResultCode { result = 1200, damage = 300, exp = 45, score = 12, gold = 7, image = 0, text = "勝利", trehun = 3, side = 0, unique = "勇者", comment = "やった;勝った" };
+            rc.reward = new List<int> { 1, 2, 3, 4, 0 };
+            rc.equips.Add("E001");
+            rc.materials.AddRange(new[] { "M01", "M01" });
+            var rb = new ResultCode();
+            rb.Decode(Cue(rc.Encode()));
+            Assert.Equal((1200, 300, 45, 12, 7, 3), (rb.result, rb.damage, rb.exp, rb.score, rb.gold, rb.trehun));
+            Assert.Equal(rc.reward, rb.reward);
+            Assert.Equal(rc.materials, rb.materials);
+            Assert.Equal(("勝利", "勇者", "やった;勝った"), (rb.text, rb.unique, rb.comment));
+
+            var fp = new FinalResultPaymentCode { battles = 2, clash = 1 };
+            fp.payment[5] = 999;
+            var fpb = new FinalResultPaymentCode();
+            fpb.Decode(Cue(fp.Encode()));
+            Assert.Equal((2, 1, 999), (fpb.battles, fpb.clash, fpb.payment[5]));
+
+            var fb = new FinalResultBattleCode { index = 1, side = 1, field = "<color＝#ffff7f>平原</color>", invader = "第1 師団", result = -1 };
+            var div = new FinalResultBattleCode.Divisions { name = "第2師団", damage = 10, hp = 30, percent = 0.75f };
+            div.icon[0] = "u01*";
+            fb.players.Add(div);
+            var fbb = new FinalResultBattleCode();
+            fbb.Decode(Cue(fb.Encode()));
+            Assert.Equal((1, 1, -1, "第1 師団"), (fbb.index, fbb.side, fbb.result, fbb.invader));
+            Assert.Equal(fb.field, fbb.field);
+            Assert.Empty(fbb.enemys);
+            Assert.Equal(("第2師団", 0.75f, "u01*", ""), (fbb.players[0].name, fbb.players[0].percent, fbb.players[0].icon[0], fbb.players[0].icon[1]));
+
+            var ft = new FinalResultTreasureCode { id = "I01", count = 3, name = "鉄 の 剣" };
+            var ftb = new FinalResultTreasureCode();
+            ftb.Decode(Cue(ft.Encode()));
+            Assert.Equal(("I01", 3, "鉄 の 剣"), (ftb.id, ftb.count, ftb.name));
+        }
+    }
+}
