@@ -6,7 +6,7 @@ namespace CoreSystem
 {
 	/// <summary>
 	/// 画面前面の黒幕。開く時は幕を消し、閉じる時は幕を下ろす。
-	/// alpha を秒単位で変化させ、終わるまで待てる IEnumerator を返す。
+	/// alpha を秒単位で変化させる。終わるまで待てる IEnumerator を返す（owner を渡す形は owner のコルーチンとして始めて返す）。
 	/// </summary>
 	public class FrontView : MonoBehaviour
 	{
@@ -26,14 +26,15 @@ namespace CoreSystem
 			return this.Fade(1f, 0f, DefaultTime, 0f);
 		}
 
-		public IEnumerator OpenMotion(float time, MonoBehaviour owner)
+		/// <summary>開く：owner のコルーチンとして始める（待つ時は戻り値を yield する）</summary>
+		public Coroutine OpenMotion(float time, MonoBehaviour owner)
 		{
-			return this.Run(this.Fade(1f, 0f, time, 0f), owner);
+			return owner.StartCoroutine(this.Fade(1f, 0f, time, 0f));
 		}
 
-		public IEnumerator OpenMotion(float time, float delay, MonoBehaviour owner)
+		public Coroutine OpenMotion(float time, float delay, MonoBehaviour owner)
 		{
-			return this.Run(this.Fade(1f, 0f, time, delay), owner);
+			return owner.StartCoroutine(this.Fade(1f, 0f, time, delay));
 		}
 
 		/// <summary>開く（効果時間 time の後 fadetime かけて幕を消す）</summary>
@@ -48,36 +49,21 @@ namespace CoreSystem
 			return this.Fade(this.alpha, 1f, time, delay);
 		}
 
-		public IEnumerator CloseMotion(float time, MonoBehaviour owner)
+		/// <summary>閉じる：owner のコルーチンとして始める（待つ時は戻り値を yield する）</summary>
+		public Coroutine CloseMotion(float time, MonoBehaviour owner)
 		{
-			return this.Run(this.Fade(this.alpha, 1f, time, 0f), owner);
+			return owner.StartCoroutine(this.Fade(this.alpha, 1f, time, 0f));
 		}
 
-		public IEnumerator CloseMotion(float time, float delay, MonoBehaviour owner)
+		public Coroutine CloseMotion(float time, float delay, MonoBehaviour owner)
 		{
-			return this.Run(this.Fade(this.alpha, 1f, time, delay), owner);
+			return owner.StartCoroutine(this.Fade(this.alpha, 1f, time, delay));
 		}
 
 		/// <summary>幕を重ねて閉じる（mode 0:半分まで 1:全部）</summary>
 		public IEnumerator CloseMotionAdd(int mode, float time, float delay)
 		{
 			return this.Fade(this.alpha, (mode == 0) ? 0.5f : 1f, time, delay);
-		}
-
-		// owner がいればそのコルーチンとして走らせ、呼び出し側はその終了を待てる
-		private IEnumerator Run(IEnumerator motion, MonoBehaviour owner)
-		{
-			if (owner != null && owner.isActiveAndEnabled)
-			{
-				yield return owner.StartCoroutine(motion);
-			}
-			else
-			{
-				while (motion.MoveNext())
-				{
-					yield return motion.Current;
-				}
-			}
 		}
 
 		private IEnumerator Fade(float from, float to, float time, float delay)

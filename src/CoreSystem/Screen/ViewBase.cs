@@ -9,7 +9,6 @@ namespace CoreSystem
 	{
 		/// <summary>画面前面の幕（開閉演出）</summary>
 		[SerializeField]
-		[SetComponent("FrontCanvas")]
 		protected FrontView _FrontView;
 
 		/// <summary>表示中か</summary>
