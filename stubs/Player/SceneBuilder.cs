@@ -34,9 +34,15 @@ namespace Player
             {
                 GameObject go = NewInactive(type.Name, null);
                 rootObjects.Add(go);
-                toFill.Enqueue(go.AddComponent(type));
+                try { toFill.Enqueue(go.AddComponent(type)); }
+                catch (Exception e) { Debug.LogException(e.InnerException ?? e); }
             }
-            while (toFill.Count > 0) Fill(toFill.Dequeue());
+            while (toFill.Count > 0)
+            {
+                Component c = toFill.Dequeue();
+                try { Fill(c); }
+                catch (Exception e) { Debug.LogException(e.InnerException ?? e, c); }
+            }
             foreach (GameObject go in built) if (go.transform.parent == null) go.SetActive(true);
             return true;
         }

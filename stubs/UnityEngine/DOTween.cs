@@ -446,14 +446,14 @@ namespace DG.Tweening
         public static T SetEase<T>(this T t, Ease ease, float overshoot) where T : Tween { if (t != null) { t.easeType = ease; t.easeOvershoot = overshoot; t.easePeriod = 0f; } return t; }
         public static T SetDelay<T>(this T t, float delay) where T : Tween
         {
-            if (t == null || t.startupDone) return t;
+            if (t == null || t.playedOnce) return t;
             t.delay = delay;
             t.elapsedDelay = 0f;
             t.delayComplete = delay <= 0f;
             return t;
         }
-        public static T SetLoops<T>(this T t, int loops) where T : Tween { if (t != null && !t.startupDone) t.loops = loops == 0 ? 1 : loops; return t; }
-        public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween { if (t != null && !t.startupDone) { t.loops = loops == 0 ? 1 : loops; t.loopType = loopType; } return t; }
+        public static T SetLoops<T>(this T t, int loops) where T : Tween { if (t != null && !t.playedOnce) t.loops = loops == 0 ? 1 : loops; return t; }
+        public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween { if (t != null && !t.playedOnce) { t.loops = loops == 0 ? 1 : loops; t.loopType = loopType; } return t; }
         public static T SetRelative<T>(this T t) where T : Tween { return t.SetRelative(true); }
         public static T SetRelative<T>(this T t, bool isRelative) where T : Tween { if (t != null && !t.startupDone) t.isRelative = isRelative; return t; }
         public static T SetId<T>(this T t, object objectId) where T : Tween { if (t != null) t.id = objectId; return t; }

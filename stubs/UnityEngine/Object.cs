@@ -271,8 +271,11 @@ namespace UnityEngine
         /// <summary>Awake / OnEnable of every component in this subtree that is now active in the hierarchy.</summary>
         internal void Activate()
         {
-            if (!this.activeInHierarchy) return;
-            foreach (Component c in this.components.ToArray()) c.OnBecameActive();
+            foreach (Component c in this.components.ToArray())
+            {
+                if (!this.activeInHierarchy) return; // an Awake/OnEnable may deactivate the object
+                c.OnBecameActive();
+            }
             foreach (Transform child in this.transform.children.ToArray()) child.gameObject.Activate();
         }
 

@@ -90,7 +90,9 @@ namespace UnityEngine.SceneManagement
             loaded.Add(handle);
             int previous = ActiveHandle;
             ActiveHandle = handle;
-            bool known = sceneBuilder != null && sceneBuilder(sceneName);
+            bool known = false;
+            try { known = sceneBuilder != null && sceneBuilder(sceneName); }
+            catch (Exception e) { Debug.LogException(e); known = true; }
             if (!known) Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");
             if (mode == LoadSceneMode.Additive && previous != 0 && loaded.Contains(previous)) ActiveHandle = previous;
             else PlayerLoop.levelLoadTime = Time.time;
