@@ -74,7 +74,7 @@ namespace UnityEngine
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
             if (source == null)
             {
-                Object plain = (Object)original.MemberwiseClone();
+                Object plain = original is Material m ? new Material(m) : (Object)original.MemberwiseClone();
                 plain.name = original.name + "(Clone)";
                 return plain;
             }
