@@ -9,7 +9,7 @@ public partial class DataSetDef
     DOMINION_ENEMY = (int)ENUM_DOMINION.敵軍勢力;
 
     /// <summary>編成の側：自軍 / 敵軍、側の数（PARTY_PLAYER..PARTY_ENEMY）</summary>
-    public static readonly int
+    public const int
     PARTY_PLAYER = 0,
     PARTY_ENEMY = 1,
     PARTY_MAX_PART = 2;

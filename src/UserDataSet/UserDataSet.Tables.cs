@@ -12,5 +12,5 @@ public partial class UserDataSet
     public static LDUnitDataSet unitDataSet { get { return LDUnitDataSet.Instance; } }
     public static LDTitleDataSet titleDataSet { get { return LDTitleDataSet.Instance; } }
     public static LDMissionDataSet missionDataSet { get { return LDMissionDataSet.Instance; } }
-    public static LDMedalDataSet medalDataSet { get { return LDMedalDataSet.Instance; } }
+    public static LDMedalDataSet medalDataSet { get { return LDMedalDataSet.Instance; } set { LDMedalDataSet.Instance = value; } }
 }
