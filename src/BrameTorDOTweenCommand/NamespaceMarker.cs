@@ -1,0 +1,3 @@
+// The namespace BrameTorDOTweenCommand: src/CsvClasses/TitleData.cs, BSW.cs import(s) it but call(s) nothing from it.
+// Namespace only.
+namespace BrameTorDOTweenCommand { internal static class NamespaceMarker { } } // a namespace exists in an assembly only through a type
