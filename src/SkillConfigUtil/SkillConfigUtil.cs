@@ -1,6 +1,4 @@
-// スキル設定のユーティリティ名前空間。
-// FunctionDataSets の4ファイル (CalcStatusFunction / ItemDataFunction / PartyDataFunction / SkillsControlFunction) が
-// using するが、中の型は呼ばれていない。名前空間のみ。
-namespace SkillConfigUtil
-{
-}
+// The namespace SkillConfigUtil: the four FunctionDataSets files (CalcStatusFunction, ItemDataFunction, PartyDataFunction,
+// SkillsControlFunction under src/Assets/Scripts/Rangers/FunctionDataSets/) import it but call nothing from it.
+
+namespace SkillConfigUtil { internal static class NamespaceMarker { } } // a namespace exists in an assembly only through a type
