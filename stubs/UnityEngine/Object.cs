@@ -74,7 +74,7 @@ namespace UnityEngine
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
             if (source == null)
             {
-                Object plain = (Object)original.MemberwiseClone();
+                Object plain = original is Material m ? new Material(m) : (Object)original.MemberwiseClone();
                 plain.name = original.name + "(Clone)";
                 return plain;
             }
@@ -271,8 +271,11 @@ namespace UnityEngine
         /// <summary>Awake / OnEnable of every component in this subtree that is now active in the hierarchy.</summary>
         internal void Activate()
         {
-            if (!this.activeInHierarchy) return;
-            foreach (Component c in this.components.ToArray()) c.OnBecameActive();
+            foreach (Component c in this.components.ToArray())
+            {
+                if (!this.activeInHierarchy) return; // an Awake/OnEnable may deactivate the object
+                c.OnBecameActive();
+            }
             foreach (Transform child in this.transform.children.ToArray()) child.gameObject.Activate();
         }
 
