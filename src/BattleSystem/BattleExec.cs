@@ -847,7 +847,8 @@ namespace BattleSystem
             if (nums.Count > 0)
             {
                 es.num = nums[UnityEngine.Random.Range(0, nums.Count)];
-                es.script = AttackScript(battleDivision[es.num / 6].unit[es.num % 6]);
+                UnitData ud = battleDivision[es.num / 6].unit[es.num % 6];
+                es.script = new List<string> { ud.unique, AttackScript(ud), "" };
             }
             return es.Encode();
         }

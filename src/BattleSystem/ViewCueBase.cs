@@ -39,9 +39,15 @@ public abstract class ViewCueBase : MonoBehaviour
     public abstract void SetControlComponents();
 
     /// <summary>初期化(積まれたキューを捨てる)</summary>
-    public virtual void SetInitialize(object obj = null)
+    public virtual void SetInitialize(object obj)
     {
         ResetCue();
+    }
+
+    /// <summary>引数なしの初期化(BattleControl.Start の呼び方)</summary>
+    public void SetInitialize()
+    {
+        SetInitialize(null);
     }
 
     /// <summary>毎フレームの描画更新</summary>

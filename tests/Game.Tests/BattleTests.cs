@@ -131,10 +131,11 @@ namespace Game.Tests
             sb.Decode(Cue(sc.Encode()));
             Assert.Equal((2, "語り手", "一行目;二行目 です", "none", true), (sb.side, sb.name, sb.lines, sb.voice, sb.end));
 
-            var es = new EncountScript { num = 21, script = "いくぞ！ 皆の者" };
+            var es = new EncountScript { num = 21, script = new List<string> { "勇者", "いくぞ！ 皆の者", "" } };
             var eb = new EncountScript();
             eb.Decode(Cue(es.Encode()));
-            Assert.Equal((21, "いくぞ！ 皆の者"), (eb.num, eb.script));
+            Assert.Equal(21, eb.num);
+            Assert.Equal(es.script, eb.script);
 
             var gc = new GeographicCode { field = 13, name = "平原" };
             var gb = new GeographicCode();

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BattleSystem;
 using static BattleSystem.TagFormat;
 
@@ -10,14 +11,15 @@ public class EncountScript : OptionDecoder
 {
     /// <summary>台詞を出す待機ユニットの絶対番号</summary>
     public int num;
-    public string script = "";
+    /// <summary>台詞の表示内容[ユニット名, 台詞, 補足](UnitMotionControl.StandbyScriptView)</summary>
+    public List<string> script = new List<string>();
 
     public string Encode()
     {
         _options.Clear();
         _options.Add("encountScript");
         _options.Add($"num={num}");
-        _options.Add($"script={Esc(script)}");
+        _options.Add($"script={Strs(script)}");
         return Save(_options.ToArray());
     }
 
@@ -30,7 +32,7 @@ public class EncountScript : OptionDecoder
             switch (array[0])
             {
                 case "num": num = int.Parse(array[1]); break;
-                case "script": script = Unesc(array[1]); break;
+                case "script": script = Strs(array[1]); break;
             }
         }
     }

@@ -603,8 +603,8 @@ namespace BattleSystem
                                 unitListTo[0].work.PanelDef.Add("J012");
                             }
                         }
-                        battleSideTo[dominion].unit[j].work.BattleDamages += (float)damage;
-                        unitListTo[0].work.BattleDamages += (float)reflect;
+                        battleSideTo[dominion].unit[j].work.BattleDamages += damage;
+                        unitListTo[0].work.BattleDamages += reflect;
                         CDebug.Logx(CDEnum.BTL, string.Concat(new object[]
                         {
                 "【",

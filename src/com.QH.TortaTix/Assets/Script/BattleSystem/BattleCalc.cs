@@ -473,7 +473,7 @@ namespace BattleSystem
 							if (battleDivision[i].unit[j].work.CalcC001[0] > 0)
 							{
 
-								fc = (ulong)(clc == 0 ? (100 - battleDivision[i].unit[j].work.CalcC001[0]) : fc * (ulong)(100 - battleDivision[i].unit[j].work.CalcC001[0]));
+								fc = (ulong)(clc == 0 ? (ulong)(100 - battleDivision[i].unit[j].work.CalcC001[0]) : fc * (ulong)(100 - battleDivision[i].unit[j].work.CalcC001[0]));
 
 								if (clc == 0) clc = 1;
 								else clc *= 100;
@@ -555,7 +555,7 @@ namespace BattleSystem
 						{
 							if (battleDivision[i].unit[j].work.CalcE002[0] > 0)
 							{
-								fc = (ulong)(clc == 0 ? (100 - battleDivision[i].unit[j].work.CalcE002[0]) : fc * (ulong)(100 - battleDivision[i].unit[j].work.CalcE002[0]));
+								fc = (ulong)(clc == 0 ? (ulong)(100 - battleDivision[i].unit[j].work.CalcE002[0]) : fc * (ulong)(100 - battleDivision[i].unit[j].work.CalcE002[0]));
 
 								if (clc == 0) clc = 1;
 								else clc *= 100;
@@ -613,7 +613,7 @@ namespace BattleSystem
 						{
 							if (battleDivision[i].unit[j].work.CalcE003[0] > 0)
 							{
-								fc = (ulong)(clc == 0 ? (100 - battleDivision[i].unit[j].work.CalcE003[0]) : fc * (ulong)(100 - battleDivision[i].unit[j].work.CalcE003[0]));
+								fc = (ulong)(clc == 0 ? (ulong)(100 - battleDivision[i].unit[j].work.CalcE003[0]) : fc * (ulong)(100 - battleDivision[i].unit[j].work.CalcE003[0]));
 
 								if (clc == 0) clc = 1;
 								else clc *= 100;
@@ -685,7 +685,7 @@ namespace BattleSystem
 						{
 							if (battleDivision[i].unit[j].work.CalcE004[0] > 0)
 							{
-								fc = (ulong)(clc == 0 ? (100 - battleDivision[i].unit[j].work.CalcE004[0]) : fc * (ulong)(100 - battleDivision[i].unit[j].work.CalcE004[0]));
+								fc = (ulong)(clc == 0 ? (ulong)(100 - battleDivision[i].unit[j].work.CalcE004[0]) : fc * (ulong)(100 - battleDivision[i].unit[j].work.CalcE004[0]));
 
 								if (clc == 0) clc = 1;
 								else clc *= 100;
