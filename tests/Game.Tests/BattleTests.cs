@@ -180,4 +180,33 @@ namespace Game.Tests
             Assert.Equal(("I01", 3, "鉄 の 剣"), (ftb.id, ftb.count, ftb.name));
         }
     }
+
+    /// <summary>
+    /// 戦闘演出の待ち：条件が成り立つ間・秒数まで・OnSkip まで
+    /// </summary>
+    [Collection("PlayerLoop")]
+    public class BattleWaitTests
+    {
+        [Fact]
+        public void SkipWaitsEndOnConditionTimeOrSkip()
+        {
+            bool hold = true;
+            var w = new WaitForSecondsSkipFunc(-1f, () => hold);
+            Assert.True(w.keepWaiting);
+            hold = false;
+            Assert.False(w.keepWaiting);
+
+            var t = new WaitForSecondsSkipFunc(0.05f, () => true);
+            Assert.True(t.keepWaiting);
+            for (int i = 0; i < 5; i++) UnityEngine.PlayerLoop.Frame();
+            Assert.False(t.keepWaiting);
+
+            WaitForSecondsSkipEvent handle = null;
+            var e = new WaitForSecondsSkipEvent(-1f, ref handle);
+            Assert.Same(e, handle);
+            Assert.True(e.keepWaiting);
+            handle.OnSkip();
+            Assert.False(e.keepWaiting);
+        }
+    }
 }
