@@ -17,6 +17,8 @@ namespace Player
         /// <summary>Scene name → the game's root classes of that scene (filled as scenes come into the build).</summary>
         public static readonly Dictionary<string, Type[]> Scenes = new Dictionary<string, Type[]>
         {
+            { "TitleScene", new[] { typeof(TitleScene.TitleView), typeof(TitleScene.TitleControl) } },
+            { "AdvScene", new[] { typeof(CoreSystem.AdvSystem.AdvPlayer) } },
         };
 
         /// <summary>Length of one frame (Unity's default target of 60 frames a second).</summary>
