@@ -349,7 +349,7 @@ namespace BattleSystem
         public void View()
         {
             CDebug.Logx(CDEnum.BTL, "＋＋モーダル化[" + this.gameObject.name + "]＋＋＋");
-            CoreSystem.CoreModalControl.Instance.ActiveModal(this.gameObject);
+            CoreModalControl.Instance.ActiveModal(this.gameObject);
             StartCoroutine(ShowMove());
         }
         public void Close()
