@@ -442,7 +442,7 @@ namespace SkillConfig
           DOUBLE knowSqrt = (DOUBLE)divFrom.WISALIVE;
           int calc = divFrom.work.CalcZ040[0] + (int)knowSqrt.Sqrt;
           calc = System.Math.Min(DataSetDef.MAX_BATTLESKILLWORK_Z_TOTAL, System.Math.Max(DataSetDef.MIN_BATTLESKILLWORK_Z_TOTAL, calc));
-          DataSetDef.SetList2Val(unitFrom.work.CalcD001, 2, 0, DataSetDef.ENUM_SETPOWVAL.加算, calc, value);
+          unitFrom.work.CalcD001.SetList2Val(2, 0, DataSetDef.ENUM_SETPOWVAL.加算, calc, value);
         }
         assistDiv = DataSetDef.NONINDEX;
       }
@@ -479,7 +479,7 @@ namespace SkillConfig
           DOUBLE knowSqrt = (DOUBLE)divFrom.WISALIVE;
           int calc = divFrom.work.CalcZ041[0] + (int)knowSqrt.Sqrt;
           calc = System.Math.Min(DataSetDef.MAX_BATTLESKILLWORK_Z_TOTAL, System.Math.Max(DataSetDef.MIN_BATTLESKILLWORK_Z_TOTAL, calc));
-          DataSetDef.SetList2Val(unitFrom.work.CalcD002, 2, 0, DataSetDef.ENUM_SETPOWVAL.加算, calc, value);
+          unitFrom.work.CalcD002.SetList2Val(2, 0, DataSetDef.ENUM_SETPOWVAL.加算, calc, value);
         }
         assistDiv = DataSetDef.NONINDEX;
       }
@@ -519,7 +519,7 @@ namespace SkillConfig
           calc = System.Math.Min(DataSetDef.MAX_BATTLESKILLWORK_Z_TOTAL, System.Math.Max(DataSetDef.MIN_BATTLESKILLWORK_Z_TOTAL, calc));
           calc *= divFrom.LEVELAVERAGEBARRIER + 50;
           // ↑上限なし
-          DataSetDef.SetList2Val(unitFrom.work.CalcD003, 2, 0, DataSetDef.ENUM_SETPOWVAL.加算, power, calc);
+          unitFrom.work.CalcD003.SetList2Val(2, 0, DataSetDef.ENUM_SETPOWVAL.加算, power, calc);
         }
         assistDiv = DataSetDef.NONINDEX;
       }
@@ -561,7 +561,7 @@ namespace SkillConfig
           {
             if (btls[i].ENABLE && btlCalc.CheckAssistSkillExec(dominion, btls[i], assistDiv))
             {
-              DataSetDef.SetList2Val(btls[i].LEADER.work.CalcD004, 2, 0, DataSetDef.ENUM_SETPOWVAL.加算, calc, value);
+              btls[i].LEADER.work.CalcD004.SetList2Val(2, 0, DataSetDef.ENUM_SETPOWVAL.加算, calc, value);
             }
           }
         }
