@@ -131,10 +131,11 @@ namespace Game.Tests
             sb.Decode(Cue(sc.Encode()));
             Assert.Equal((2, "語り手", "一行目;二行目 です", "none", true), (sb.side, sb.name, sb.lines, sb.voice, sb.end));
 
-            var es = new EncountScript { num = 21, script = "いくぞ！ 皆の者" };
+            var es = new EncountScript { num = 21, script = new List<string> { "勇者", "いくぞ！ 皆の者", "" } };
             var eb = new EncountScript();
             eb.Decode(Cue(es.Encode()));
-            Assert.Equal((21, "いくぞ！ 皆の者"), (eb.num, eb.script));
+            Assert.Equal(21, eb.num);
+            Assert.Equal(es.script, eb.script);
 
             var gc = new GeographicCode { field = 13, name = "平原" };
             var gb = new GeographicCode();
@@ -177,6 +178,35 @@ namespace Game.Tests
             var ftb = new FinalResultTreasureCode();
             ftb.Decode(Cue(ft.Encode()));
             Assert.Equal(("I01", 3, "鉄 の 剣"), (ftb.id, ftb.count, ftb.name));
+        }
+    }
+
+    /// <summary>
+    /// 戦闘演出の待ち：条件が成り立つ間・秒数まで・OnSkip まで
+    /// </summary>
+    [Collection("PlayerLoop")]
+    public class BattleWaitTests
+    {
+        [Fact]
+        public void SkipWaitsEndOnConditionTimeOrSkip()
+        {
+            bool hold = true;
+            var w = new WaitForSecondsSkipFunc(-1f, () => hold);
+            Assert.True(w.keepWaiting);
+            hold = false;
+            Assert.False(w.keepWaiting);
+
+            var t = new WaitForSecondsSkipFunc(0.05f, () => true);
+            Assert.True(t.keepWaiting);
+            for (int i = 0; i < 5; i++) UnityEngine.PlayerLoop.Frame();
+            Assert.False(t.keepWaiting);
+
+            WaitForSecondsSkipEvent handle = null;
+            var e = new WaitForSecondsSkipEvent(-1f, ref handle);
+            Assert.Same(e, handle);
+            Assert.True(e.keepWaiting);
+            handle.OnSkip();
+            Assert.False(e.keepWaiting);
         }
     }
 }
