@@ -5,6 +5,7 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using MapScene;
+using FrontView = CoreSystem.FrontView;
 
 namespace MapScene
 {

@@ -125,7 +125,7 @@ namespace MapScene
             DivHidenSwitch = SystemDataSet.Save.Flg.GetValue<bool>("MapScene_DivHidenSwitch", false);
             DivHidenButtonUpdate();
 
-            IsEventBattle = DataSet.UserDataSet.Save.mapData.headData.mode == 1;
+            IsEventBattle = UserDataSet.Save.mapData.headData.mode == 1;
 
             CoreModalControl.Instance.ActiveModal(this.gameObject);
         }
@@ -196,7 +196,7 @@ namespace MapScene
             _PhysicsRaycaster.enabled = false;
             _LineDrawer.DrawLines(mapdata);
 
-            _BottomCanvas.WinLock   = DataSet.UserDataSet.Save.gameData.difficulty > 1;
+            _BottomCanvas.WinLock   = UserDataSet.Save.gameData.difficulty > 1;
             if (CoreSystem.GameDatas.debugSwitch[2])
             {
                 _BottomCanvas.WinLock   =false;
@@ -262,7 +262,7 @@ namespace MapScene
 
                     if (IsEventBattle)
                     {
-                        MapTargetHandler mth = _TargetDrawer.GetTarget(DataSet.UserDataSet.Save.mapData.headData.start);
+                        MapTargetHandler mth = _TargetDrawer.GetTarget(UserDataSet.Save.mapData.headData.start);
                         EventTurnFunction(mth.mapData);
                     }
                     else if (InformationCutinControl.Instance.IsDialogingCount(2)>0)
@@ -333,7 +333,7 @@ namespace MapScene
                             if (IsEventBattle)
                             {
                                 UserDataSet.Save.mapData.mapstate = UIMapState.standby;
-                                MapTargetHandler mth = _TargetDrawer.GetTarget(DataSet.UserDataSet.Save.mapData.headData.start);
+                                MapTargetHandler mth = _TargetDrawer.GetTarget(UserDataSet.Save.mapData.headData.start);
                                 EventTurnFunction(mth.mapData);
                             }
                             else
@@ -370,7 +370,7 @@ namespace MapScene
             if (b)
             {
                 yield return OnBatttleMissionFirst();
-                MapTargetHandler mth = _TargetDrawer.GetTarget(DataSet.UserDataSet.Save.mapData.headData.start);
+                MapTargetHandler mth = _TargetDrawer.GetTarget(UserDataSet.Save.mapData.headData.start);
                 EventTurnFunction(mth.mapData);
                 CoreModalControl.Instance.ActiveModal("DivStatusCanvas");
             }
@@ -409,7 +409,7 @@ namespace MapScene
                 }
                 else
                 {
-                    MapTargetHandler mth = _TargetDrawer.GetTarget(DataSet.UserDataSet.Save.mapData.headData.start);
+                    MapTargetHandler mth = _TargetDrawer.GetTarget(UserDataSet.Save.mapData.headData.start);
                     EventTurnFunction(mth.mapData);
                 }
             }
@@ -457,7 +457,7 @@ namespace MapScene
             MapData             ms = _udat.selectTown;
             List<DivisionData>  ds;
             AudioClip           ac;
-            ds = DataSet.UserDataSet.Save.divisions.player;
+            ds = UserDataSet.Save.divisions.player;
 
             DataSet.MapDivisions    dvTmp = new DataSet.MapDivisions(_udat);
             ac = _HeldAudio;
@@ -503,7 +503,7 @@ namespace MapScene
         }
         public IEnumerator  BattleTurnLoseFunction()
         {
-            int po = UserDataSet.Save.mapData.position;
+            var po = UserDataSet.Save.mapData.position;
             SetPositionRecall();
 
             AudioClip   ac  = null;
@@ -627,7 +627,7 @@ namespace MapScene
 
         public IEnumerator  OnMissionFirst(bool b)
         {
-            Vector3 p2  = _TargetDrawer.GetStartTargetsPos(DataSet.UserDataSet.Save.mapData.headData.start);
+            Vector3 p2  = _TargetDrawer.GetStartTargetsPos(UserDataSet.Save.mapData.headData.start);
             p2          = _MapMoveHandler.Camera.TopViewScroll(p2);
 
             _cue.Clear();
@@ -660,7 +660,7 @@ namespace MapScene
         }
         public IEnumerator OnMissionStandby()
         {
-            int  position = UserDataSet.Save.mapData.position;
+            var  position = UserDataSet.Save.mapData.position;
             SetPositionRecall();
 
             _cue.Clear();
@@ -672,7 +672,7 @@ namespace MapScene
         public IEnumerator OnMapSceneEnd(int win)
         {
             UserDataSet.Save.mapData.ClearEnemyCue();
-            int position = UserDataSet.Save.mapData.position;
+            var position = UserDataSet.Save.mapData.position;
 
             CoreModalControl.Instance.RestorModalGoScene("FinalResultView");
             yield break;
@@ -680,7 +680,7 @@ namespace MapScene
 
         public IEnumerator  OnBatttleMissionFirst()
         {
-            Vector3 p2  = _TargetDrawer.GetStartTargetsPos(DataSet.UserDataSet.Save.mapData.headData.start);
+            Vector3 p2  = _TargetDrawer.GetStartTargetsPos(UserDataSet.Save.mapData.headData.start);
             p2          = _MapMoveHandler.Camera.TopViewScroll(p2);
 
             _cue.Clear();
@@ -832,7 +832,7 @@ namespace MapScene
             {
                 _divStatusFunction.TownInfo.OnShow(m, 0f);
                 bool            pl = m.dominion == DataSetDef.PLYER_DOMINION;
-                List<DivisionData>  ds = pl ? DataSet.UserDataSet.Save.divisions.player : DataSet.UserDataSet.Save.divisions.enemy;
+                List<DivisionData>  ds = pl ? UserDataSet.Save.divisions.player : UserDataSet.Save.divisions.enemy;
 	            MapDivisions    dspl  = m.GetCorps2Div();
                 _divStatusFunction.GetDivs(ds);
                 _divStatusFunction.DivisionInfo.OnShow(dspl.dest, pl ? 0 : 1);
@@ -890,7 +890,7 @@ namespace MapScene
         public IEnumerator OnPlayerMove(MapData m)
         {
             OnHideStatusReset();
-            List<DataSet.DivisionData>  ds = DataSet.UserDataSet.Save.divisions.player;
+            List<DataSet.DivisionData>  ds = UserDataSet.Save.divisions.player;
 
             OnlockInput();
             _PhysicsRaycaster.enabled = false;
@@ -924,7 +924,7 @@ namespace MapScene
             OnHideStatusReset();
             _TargetDrawer.SelectReset();
             _udat.targetTown        = m;
-            List<DataSet.DivisionData>  ds = DataSet.UserDataSet.Save.divisions.player;
+            List<DataSet.DivisionData>  ds = UserDataSet.Save.divisions.player;
 
             DataSet.MapDivisions    dvTmp = new DataSet.MapDivisions(_udat);
             int[]   b       = _udat.selectTown.GetCorpsMove(dvTmp.from);
@@ -1008,7 +1008,7 @@ namespace MapScene
             _divStatusFunction.TownInfo.OnShow(this._udat.selectTown, 0f);
             var divs    = _udat.selectTown.GetCorps2Div();
 
-            var div2    = _divStatusFunction.GetDivs(DataSet.UserDataSet.Save.divisions.enemy);
+            var div2    = _divStatusFunction.GetDivs(UserDataSet.Save.divisions.enemy);
             DivStatusFunction.TempMapHeadData tmd = new DivStatusFunction.TempMapHeadData(_udat.selectTown.id, 0, _udat.selectTown.name);
             _divStatusFunction.EnemyList.OnShow(divs.dest, div2.dest, new List<DivStatusFunction.TempMapHeadData>(){tmd}, 0f);
         }
@@ -1377,7 +1377,7 @@ namespace MapScene
         }
         public IEnumerator OnEnemyDead(UIMapData cu)
         {
-            List<DataSet.DivisionData>  ds = DataSet.UserDataSet.Save.divisions.enemy;
+            List<DataSet.DivisionData>  ds = UserDataSet.Save.divisions.enemy;
 
             DataSet.MapDivisions    dvTmp = new DataSet.MapDivisions(cu);
             int[]   b       = cu.selectTown.GetCorpsMove(dvTmp.from);

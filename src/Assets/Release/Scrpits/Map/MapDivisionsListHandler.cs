@@ -7,7 +7,7 @@ using CoreSystem.Expander;
 using DataSet;
 using static UserDataSet;
 
-using DivStatusFunction;
+using static MapScene.DivStatusFunction;
 
 namespace MapScene
 {

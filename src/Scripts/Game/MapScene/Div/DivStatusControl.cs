@@ -330,7 +330,7 @@ namespace MapScene
 		/// </summary>
 		public void OnUnitRecovery(UnitData unit)
 		{
-			string text = FunctionSet.Instance.recovery.ErrorCheck(2, unit);
+			string text = FunctionSet.Instance.recovery.ErrorCheck(2, unit, null);
 
 			if (StringExtensions.IsEmpty(text))
 			{

@@ -251,7 +251,7 @@ namespace MapScene
 				break;
 			}
 		}
-		public void OnInside(float dl,bool i){
+		public void OnInside(float dl = 0f,bool i = true){
 			float time = 0.5f;
 			state = STATE.inside;
 			if(i)PositionReset();
@@ -276,7 +276,7 @@ namespace MapScene
 			_unit.DOFade(1f,tm).SetEase(Ease.OutCubic).SetDelay(dl);
             
 		}
-		public void OnOutside(float dl){
+		public void OnOutside(float dl = 0f){
 			float time = 0.3f;
 			state = STATE.outside;
 			PositionReset();
@@ -319,7 +319,7 @@ namespace MapScene
 			_unit.transform.DOShakePosition(time,0.5f,10,90,false,true).SetDelay(dl).OnComplete(OnIdol);
 			_unit.transform.DOScaleY(0,time).SetEase(Ease.InQuart).SetDelay(dl);
 		}
-		public void OnDroptown(float dl){
+		public void OnDroptown(float dl = 0f){
 			float time = 0.5f;
 			_unit.transform.localPosition = Vector3.zero;
 			_unit.transform.localScale = Vector3.zero;
