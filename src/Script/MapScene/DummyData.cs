@@ -63,6 +63,8 @@ namespace MapScene
                 data.mapdata[0] = _mapdata;
                 data.category = _category;
                 UserDataSet.Save.gameData.missionData = data;
+                // マップデータ（ヘッダと拠点）を読み込んでから難易度で上書きする
+                FunctionSet.Instance.gameloop.SetMapdata(0, data);
                 // マップヘッダ
                 UserDataSet.Save.mapData.LoadMapHeader(data.mapdata[0], 0, _difficulty);
                 // マッㇷ
