@@ -1,10 +1,14 @@
+using System;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace CoreSystem.Expander
 {
 	/// <summary>
 	/// 画面下のメニュー。ボタン（buttonIndex）ごとに移る先のシーンをシーン側で決め、押すと今の画面を閉じてそこへ移る。
 	/// 勝利ボタン（WinLock）とターン終了ボタン（TurnLock）は止められる。
+	/// 画面のボタン（menu/Button0..）で登用・装備・ミッション選択・作戦の画面へ移り、
+	/// コマンドボタン（menu/Command）で画面に入る前のシーン（マップ・ミッション選択）へ戻る。
 	/// </summary>
 	public class BottomMenuHandler : CoreMonoBehaviour
 	{
@@ -20,9 +24,36 @@ namespace CoreSystem.Expander
 		[SetComponent("menu/Win")]
 		private ButtonExpander _win;
 
-		/// <summary>メニューの buttonIndex ごとの移り先のシーン名（シーンで設定）</summary>
+		/// <summary>画面へのボタン（buttonIndex が menuScenes の番号）</summary>
 		[SerializeField]
-		public string[] menuScenes = new string[0];
+		[SetComponent("menu/Button{0}", 4)]
+		private ButtonExpander[] _menus;
+
+		/// <summary>メニューの buttonIndex ごとの移り先のシーン名（シーンで設定、既定は四つの画面）</summary>
+		[SerializeField]
+		public string[] menuScenes = new string[] { "EmployScene", "EquipScene", "MissionScene", "OperationScene" };
+
+		/// <summary>画面に入る前のシーン（コマンドボタンの戻り先）</summary>
+		private static string _homeScene;
+
+		/// <summary>メニューの画面にいるか（戻り先を覚えた後か）</summary>
+		private static bool _inMenu;
+
+		private void Awake()
+		{
+			for (int i = 0; i < this._menus.Length; i++)
+			{
+				if (this._menus[i] != null)
+				{
+					this._menus[i].buttonIndex = i;
+					this._menus[i].onClick.AddListener(this.OnMenu);
+				}
+			}
+			if (this._command != null)
+			{
+				this._command.onClick.AddListener(this.OnCommand);
+			}
+		}
 
 		/// <summary>勝利ボタンを止めるか</summary>
 		public bool WinLock { get; set; }
@@ -41,9 +72,17 @@ namespace CoreSystem.Expander
 			{
 				this._turn.SetInteractable(!this.TurnLock);
 			}
+			string current = SceneManager.GetActiveScene().name;
+			for (int i = 0; i < this._menus.Length; i++)
+			{
+				if (this._menus[i] != null)
+				{
+					this._menus[i].SetInteractable(i < this.menuScenes.Length && !string.IsNullOrEmpty(this.menuScenes[i]) && this.menuScenes[i] != current);
+				}
+			}
 			if (this._command != null)
 			{
-				this._command.SetInteractable(this.menuScenes.Length > this._command.buttonIndex && !string.IsNullOrEmpty(this.menuScenes[this._command.buttonIndex]));
+				this._command.SetInteractable(_inMenu && !string.IsNullOrEmpty(_homeScene) && _homeScene != current);
 			}
 		}
 
@@ -54,8 +93,33 @@ namespace CoreSystem.Expander
 			{
 				return;
 			}
+			string current = SceneManager.GetActiveScene().name;
+			string next = this.menuScenes[e.buttonIndex];
+			if (next == current)
+			{
+				return;
+			}
+			if (!_inMenu)
+			{
+				_homeScene = current;
+			}
+			// 戻り先の画面へ移るのは戻ると同じ
+			_inMenu = (next != _homeScene);
 			this.PlaySound(this.soundResources.Click);
-			CoreModalControl.Instance.RestorModalGoScene(this.menuScenes[e.buttonIndex]);
+			CoreModalControl.Instance.RestorModalGoScene(next);
+		}
+
+		/// <summary>コマンドボタン：画面を閉じて入る前のシーンへ戻る</summary>
+		public void OnCommand(ButtonEventData e)
+		{
+			string current = SceneManager.GetActiveScene().name;
+			if (!_inMenu || string.IsNullOrEmpty(_homeScene) || _homeScene == current)
+			{
+				return;
+			}
+			_inMenu = false;
+			this.PlaySound(this.soundResources.Close);
+			CoreModalControl.Instance.RestorModalGoScene(_homeScene);
 		}
 	}
 }

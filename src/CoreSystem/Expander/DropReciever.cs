@@ -24,9 +24,11 @@ namespace CoreSystem.Expander
 			{
 				return;
 			}
+			ExpanderData ed = (this._expanderData != null) ? this._expanderData : this.gameObject.AddComponent<ExpanderData>();
+			ed.dropped = eventData.pointerDrag.GetComponent<ExpanderData>();
 			this.onDrop.Invoke(new ButtonEventData
 			{
-				expanderData = this._expanderData,
+				expanderData = ed,
 				selectTarget = this.gameObject,
 				eventData = eventData
 			});

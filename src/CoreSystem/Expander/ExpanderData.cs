@@ -12,6 +12,16 @@ namespace CoreSystem.Expander
 		public object Data
 		{
 			get { return this._data; }
+			set { this._data = value; }
+		}
+
+		/// <summary>落とされた物のデータ（DropReciever が落とされた時に結ぶ）</summary>
+		internal ExpanderData dropped;
+
+		/// <summary>イベントのデータ：[0] は受けた物（自分）、[1] は落とされた物</summary>
+		public ExpanderData this[int index]
+		{
+			get { return (index == 0) ? this : this.dropped; }
 		}
 
 		public bool IsNull
