@@ -71,25 +71,6 @@ namespace CoreSystem.Expander
 			this.interactable = b;
 		}
 
-		/// <summary>押せるかと、色を合わせる表示（colors[0]：ラベル、[1]：アイコン、[2]：ボタンの画像）</summary>
-		public void SetInteractable(bool b, params bool[] colors)
-		{
-			this.interactable = b;
-			Color c = b ? Color.white : Color.gray;
-			if (colors.Length > 0 && colors[0] && this.MLabelTarget != null)
-			{
-				this.MLabelTarget.color = c;
-			}
-			if (colors.Length > 1 && colors[1] && this.IconTarget != null)
-			{
-				this.IconTarget.color = c;
-			}
-			if (colors.Length > 2 && colors[2] && this.ButtonTarget != null && this.ButtonTarget.targetGraphic != null)
-			{
-				this.ButtonTarget.targetGraphic.color = c;
-			}
-		}
-
 		/// <summary>押せるかとラベルの色</summary>
 		public void SetInteractableText(bool b)
 		{
