@@ -143,7 +143,9 @@ namespace UnityEngine.UI
         {
             public OptionData() { }
             public OptionData(string text) { this.text = text; }
+            public OptionData(string text, Sprite image) { this.text = text; this.image = image; }
             public string text { get; set; }
+            public Sprite image { get; set; }
         }
 
         int m_Value;
