@@ -1396,6 +1396,8 @@ namespace BattleSystem
                 gamedata.battleData.enemy = new() { 0 };
                 gamedata.battleData.player = new() { 0 };
                 gamedata.battleData.battleField = 13;
+                UserDataSet.enemyDivisions ??= CoreSystem.AssetLoad.ReadDataSet<LDDivisionDataSet>("dataset/LDDivisionDataSet_" + gamedata.difficulty);
+                if (unitdata.player.Count == 0) unitdata.CreateUnitData(unitDataSet);
                 CreateDivisionDataTest(new() { 10 });
                 CreateDivisionDataTest(new() { 16 });
                 legionScope[0] = 1;

@@ -14,12 +14,43 @@ namespace Player
         /// <summary>The scene the game opens with when no scene is named.</summary>
         public const string FirstScene = "TitleScene";
 
-        /// <summary>Scene name → the game's root classes of that scene (filled as scenes come into the build).</summary>
-        public static readonly Dictionary<string, Type[]> Scenes = new Dictionary<string, Type[]>
+        /// <summary>Scene name → the scene's root objects (filled as scenes come into the build): each a game class
+        /// (one object named after the class) or an <see cref="On"/> (several classes on one named object); an entry
+        /// may also say what the saved scene holds beyond that: <see cref="Holds"/> and <see cref="Many"/>.</summary>
+        public static readonly Dictionary<string, object[]> Scenes = new Dictionary<string, object[]>
         {
             { "TitleScene", new[] { typeof(TitleScene.TitleView), typeof(TitleScene.TitleControl) } },
             { "AdvScene", new[] { typeof(CoreSystem.AdvSystem.AdvPlayer) } },
+            { "BattleScene", BattleScenes.Battle },
+            { "BattleSelecter", BattleScenes.Selecter },
         };
+
+        /// <summary>A root object of a scene holding several of the game's classes, found by the game under its name.</summary>
+        public sealed class On
+        {
+            public readonly string name;
+            public readonly Type[] types;
+            public On(string name, params Type[] types) { this.name = name; this.types = types; }
+        }
+
+        /// <summary>The object at a path from a root object ("Root/Child/...") holds these components (made with the
+        /// objects between when missing; children keep the order they are named in).</summary>
+        public sealed class Holds
+        {
+            public readonly string path;
+            public readonly Type[] types;
+            public Holds(string path, params Type[] types) { this.path = path; this.types = types; }
+        }
+
+        /// <summary>A list or array field ("Root/Child.field") of objects or components holds this many elements, each
+        /// a child object "field[i]" of the field's owner holding the given components.</summary>
+        public sealed class Many
+        {
+            public readonly string field;
+            public readonly int count;
+            public readonly Type[] types;
+            public Many(string field, int count, params Type[] types) { this.field = field; this.count = count; this.types = types; }
+        }
 
         /// <summary>Length of one frame (Unity's default target of 60 frames a second).</summary>
         public const float FrameStep = 1f / 60f;
@@ -33,15 +64,16 @@ namespace Player
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
+                else if (args[i] == "--log") CoreSystem.GameDatas.debugLevel = 1; // a development build: the game's debug log is written
                 else scene = args[i];
             }
             PlayerLoop.step = FrameStep;
             SceneManager.sceneBuilder = SceneBuilder.Build;
             Application.quitHandler = () => quit = true;
 
-            Type[] roots;
+            object[] roots;
             if (!Scenes.TryGetValue(scene, out roots)) roots = Type.EmptyTypes;
-            Console.WriteLine("scene " + scene + ": " + roots.Length + " root object(s)");
+            Console.WriteLine("scene " + scene + ": " + Array.FindAll(roots, r => r is Type || r is On).Length + " root object(s)");
             SceneManager.Load(scene, LoadSceneMode.Single);
 
             int count = 0;

@@ -23,19 +23,38 @@ namespace Player
 
         static readonly List<GameObject> built = new List<GameObject>();
         static readonly Queue<Component> toFill = new Queue<Component>();
+        static readonly Dictionary<(GameObject, string), Program.Many> counts = new Dictionary<(GameObject, string), Program.Many>();
 
         /// <summary>Builds the scene's objects; false when the table has no such scene.</summary>
         internal static bool Build(string scene)
         {
-            if (!Program.Scenes.TryGetValue(scene, out Type[] roots)) return false;
+            if (!Program.Scenes.TryGetValue(scene, out object[] roots)) return false;
             built.Clear();
-            var rootObjects = new List<GameObject>();
-            foreach (Type type in roots)
+            counts.Clear();
+            foreach (object root in roots)
             {
-                GameObject go = NewInactive(type.Name, null);
-                rootObjects.Add(go);
-                try { toFill.Enqueue(go.AddComponent(type)); }
-                catch (Exception e) { Debug.LogException(e.InnerException ?? e); }
+                if (root is Program.Holds || root is Program.Many) continue;
+                var on = root as Program.On;
+                GameObject go = NewInactive(on != null ? on.name : ((Type)root).Name, null);
+                foreach (Type type in on != null ? on.types : new[] { (Type)root })
+                {
+                    try { toFill.Enqueue(go.AddComponent(type)); }
+                    catch (Exception e) { Debug.LogException(e.InnerException ?? e); }
+                }
+            }
+            foreach (object root in roots)
+            {
+                if (root is Program.Holds holds)
+                {
+                    GameObject go = Child(null, "./" + holds.path);
+                    foreach (Type type in holds.types)
+                        if (go.GetComponent(type) == null) toFill.Enqueue(go.AddComponent(type));
+                }
+                else if (root is Program.Many many)
+                {
+                    int dot = many.field.LastIndexOf('.');
+                    counts[(Child(null, "./" + many.field.Substring(0, dot)), many.field.Substring(dot + 1))] = many;
+                }
             }
             while (toFill.Count > 0)
             {
@@ -60,7 +79,6 @@ namespace Player
         /// root object Name), made with the objects between when missing.</summary>
         static GameObject Child(GameObject owner, string path)
         {
-            Transform t = owner.transform;
             if (path == "this") return owner;
             if (path.StartsWith("./"))
             {
@@ -68,6 +86,7 @@ namespace Player
                 GameObject root = built.Find(g => g.transform.parent == null && g.name == parts[0]) ?? NewInactive(parts[0], null);
                 return parts.Length == 1 ? root : Child(root, parts[1]);
             }
+            Transform t = owner.transform;
             foreach (string part in path.Split('/'))
             {
                 if (part.Length == 0) continue;
@@ -111,6 +130,7 @@ namespace Player
                 {
                     Attribute set = SetComponentOf(f);
                     if (set != null) { FillSetComponent(c, f, set); continue; }
+                    if (counts.TryGetValue((c.gameObject, f.Name), out Program.Many many)) { FillMany(c, f, many); continue; }
                     if (!IsSerialized(f) || f.GetValue(c) != null) continue;
                     Type ft = f.FieldType;
                     if (ft == typeof(GameObject)) f.SetValue(c, Child(c.gameObject, f.Name));
@@ -118,6 +138,23 @@ namespace Player
                     else if (typeof(Component).IsAssignableFrom(ft)) f.SetValue(c, SceneComponent(ft));
                     else if (!IsArt(ft)) f.SetValue(c, Empty(ft, 0));
                 }
+        }
+
+        /// <summary>A list or array of objects or components given a count by the scene's entry: children "field[i]".</summary>
+        static void FillMany(Component c, FieldInfo f, Program.Many many)
+        {
+            int count = many.count;
+            Type ft = f.FieldType;
+            Type et = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
+            IList list = ft.IsArray ? Array.CreateInstance(et, count) : (IList)Activator.CreateInstance(ft);
+            for (int i = 0; i < count; i++)
+            {
+                GameObject go = Child(c.gameObject, f.Name + "[" + i + "]");
+                foreach (Type type in many.types) if (go.GetComponent(type) == null) toFill.Enqueue(go.AddComponent(type));
+                object element = et == typeof(GameObject) ? go : (object)ComponentAt(go, "this", et);
+                if (ft.IsArray) list[i] = element; else list.Add(element);
+            }
+            f.SetValue(c, list);
         }
 
         static Attribute SetComponentOf(FieldInfo f)
