@@ -23,6 +23,8 @@ namespace Player
             { "AdvScene", new[] { typeof(CoreSystem.AdvSystem.AdvPlayer) } },
             { "BattleScene", BattleScenes.Battle },
             { "BattleSelecter", BattleScenes.Selecter },
+            { "FinalResultView", new[] { typeof(BattleSystem.FinalResultControl), typeof(BattleSystem.FinalResultView) } },
+            { "MissionClearScene", new[] { typeof(BattleSystem.MissionClearControl), typeof(BattleSystem.MissionClearView) } },
         };
 
         /// <summary>A root object of a scene holding several of the game's classes, found by the game under its name.</summary>
