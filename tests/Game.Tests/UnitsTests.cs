@@ -1,0 +1,161 @@
+using System.Collections.Generic;
+using System.IO;
+using DataSet;
+using Xunit;
+
+namespace Game.Tests
+{
+    [CollectionDefinition("UserDataSet", DisableParallelization = true)]
+    public class UserDataSetCollection { }
+
+    /// <summary>
+    /// ユニット・師団・戦闘ワーク・ゲーム進行とその保存（UserDataSet.Save を使うので順に実行する）
+    /// </summary>
+    [Collection("UserDataSet")]
+    public class UnitsTests
+    {
+        public UnitsTests()
+        {
+            UserDataSet.Save = new UserDataSet();
+            UserDataSet.Save.unitData.CreateUnitData(LDUnitDataSet.Instance);
+        }
+
+        private static DivisionData CreateEnemyDivision()
+        {
+            UserDataSet.enemyDivisions = CoreSystem.AssetLoad.ReadDataSet<LDDivisionDataSet>("dataset/LDDivisionDataSet_0");
+            int legion = UserDataSet.enemyDivisions.FindIndex(a => a.dominion != DataSetDef.DOMINION_PLAYER);
+            return UserDataSet.Save.divisions.CreateDivisionData(0, legion, 0, true);
+        }
+
+        [Fact]
+        public void UnitFromShippedTable_StatusGrowsWithLevelAndKeepsEquipment()
+        {
+            LDUnitDataSet table = LDUnitDataSet.Instance;
+            List<UnitData> player = UserDataSet.Save.unitData.player;
+            Assert.Equal(table.Count, player.Count);
+            UnitData ud = player[0];
+            Assert.Equal(table[0].id, ud.id);
+            Assert.Equal(table[0].basic.hp, ud.MAXHP);
+
+            List<int> before = ud.CalcStatus();
+            ud.SetEquip(0, LDItemDataSet.Instance[1]);
+            int level = ud.LEVEL;
+            ud.AddExp(10000);
+            List<int> after = ud.GetStatusRefresh(ud.dominion);
+
+            Assert.Equal(LDItemDataSet.Instance[1].index, ud.equips[0].index);
+            Assert.True(ud.LEVEL > level);
+            for (int i = 0; i < 4; i++)
+            {
+                Assert.True(after[i] > before[i], "status " + i);
+            }
+        }
+
+        [Fact]
+        public void EnemyDivisionFromShippedTable_LosesAndRestoresHpAndSetsLeader()
+        {
+            DivisionData dd = CreateEnemyDivision();
+            List<UnitData> units = dd.GetUnitData();
+            Assert.NotEmpty(units);
+            Assert.Equal(units.Count, UserDataSet.Save.unitData.enemy.Count);
+            Assert.All(units, u => Assert.True(u.EnemyDivision));
+
+            int loc = dd.divs.FindIndex(a => a > DataSetDef.NONINDEX);
+            int max = dd.unit[loc].MAXHP;
+            UserDataSet.Save.divisionField[1].barrier = 30;
+            int absorbed = dd.SubHP(loc, 50, new List<DivisionData> { dd });
+            Assert.Equal(30, absorbed);
+            Assert.Equal(0, UserDataSet.Save.divisionField[1].barrier);
+            Assert.Equal(max - 20, dd.unit[loc].HP);
+            dd.FullAll();
+            Assert.Equal(max, dd.unit[loc].HP);
+
+            dd.leader = DataSetDef.NONINDEX;
+            dd.AutoLeaderSet();
+            Assert.Equal(loc, dd.leader);
+        }
+
+        [Fact]
+        public void SaveSlot_LoadsBackEqual()
+        {
+            DivisionData dd = CreateEnemyDivision();
+            UserDataSet.Save.gameData.turn = 7;
+            CoreSystem.GameDatas.Instance.SaveUserDatasCall(99, "thumsave/test.jpg");
+            string saved = File.ReadAllText(CoreSystem.GameDatas.GetSaveFilePath(99));
+            Assert.False(CoreSystem.GameDatas.isLoaded);
+
+            UserDataSet.Save = new UserDataSet();
+            Assert.True(CoreSystem.GameDatas.LoadUserDatas(99));
+            Assert.True(CoreSystem.GameDatas.isLoaded);
+            Assert.Equal(7, UserDataSet.Save.gameData.turn);
+            Assert.Equal(dd.unique, UserDataSet.Save.divisions.enemy[0].unique);
+
+            CoreSystem.GameDatas.Instance.SaveUserDatasCall(99, "thumsave/test.jpg");
+            string again = File.ReadAllText(CoreSystem.GameDatas.GetSaveFilePath(99));
+            Assert.Equal(saved.Substring(saved.IndexOf("\"save\"")), again.Substring(again.IndexOf("\"save\"")));
+            Assert.False(CoreSystem.GameDatas.LoadUserDatas(98));
+        }
+
+        [Fact]
+        public void DamageEvadeAndCritical_FollowTheFormulas()
+        {
+            DivisionData dd = CreateEnemyDivision();
+            UnitData att = UserDataSet.Save.unitData.player[0];
+            UnitData def = dd.GetUnitData()[0];
+            UserDataSet.Save.divisionField[1].wall = 0;
+            double expected = (2 * att.POW + 5) * System.Math.Sqrt(att.MAXHP) / (ExtraConstants.VAL_ATTACKDAMAGE_COEFF + def.DEF);
+            Assert.Equal(expected, (double)att.BTL_GetDamage(dd, def), 6);
+            UserDataSet.Save.divisionField[1].wall = 400;
+            Assert.Equal((2 * att.POW + 5) * System.Math.Sqrt(att.MAXHP) / (ExtraConstants.VAL_ATTACKDAMAGE_COEFF + def.DEF + 20), (double)att.BTL_GetDamage(dd, def), 6);
+
+            Assert.Equal(100d, (double)att.BTL_GetCriticalDamage(100d));
+            att.work.criticalDamageUP = 50;
+            Assert.Equal(150d, (double)att.BTL_GetCriticalDamage(100d));
+
+            def.work.CalcJ013[0] = 100;
+            Assert.False(def.BTL_CheckEvade(dd, att, 0));
+        }
+
+        [Fact]
+        public void BattleSkillWork_ClampsAndClears()
+        {
+            BattleSkillWork work = new BattleSkillWork();
+            work.CalcA001[0] = 100000;
+            work.CalcA001[1] = -5;
+            Assert.Equal(DataSetDef.MAX_BATTLESKILLWORK_A, work.CalcA001[0]);
+            Assert.Equal(DataSetDef.MIN_BATTLESKILLWORK_A, work.CalcA001[1]);
+            Assert.Equal(DataSetDef.COUNT_BATTLESKILLWORK_R004, work.CalcR004.Count);
+            Assert.Equal(DataSetDef.STR_STATUS.Count * 2, work.CalcSStatus.Count);
+            work.BattleDamages = int.MaxValue;
+            Assert.Equal(2147000000, work.BattleDamages);
+
+            work.CalcX003[0] = 5;
+            work.CalcG001Unit.Add(4);
+            Assert.True(work.CheckIndexG001005(new List<int> { 4 }));
+            work.ClearX();
+            Assert.Equal(DataSetDef.MIN_BATTLESKILLWORK_X, work.CalcX003[0]);
+        }
+
+        [Fact]
+        public void GameData_TimeWeekAndRounds()
+        {
+            GameData gd = new GameData();
+            gd.weekTime.week = (int)DataSetDef.ENUM_WEEK.火;
+            Assert.True(gd.Day);
+            Assert.Equal(DataSetDef.ENH_WEEK, gd.weekTime.GetWeekCoef(new List<int> { (int)DataSetDef.ENUM_WEEK.火 }));
+            Assert.Equal(DataSetDef.DEG_WEEK, gd.weekTime.GetWeekCoef(new List<int> { (int)DataSetDef.ENUM_WEEK.水 }));
+            gd.weekTime.IncTime();
+            Assert.False(gd.Day);
+            gd.weekTime.IncTime();
+            Assert.True(gd.Day);
+            Assert.Equal((int)DataSetDef.ENUM_WEEK.水, gd.weekTime.week);
+
+            gd.battleRound = 5;
+            gd.DecBattleCount();
+            Assert.Equal(4, gd.battleCount);
+            gd.InitCountBattle();
+            gd.IncCountBattle();
+            Assert.Equal(DataSetDef.MIN_COUNTBATTLE + 1, gd.countBattle);
+        }
+    }
+}
