@@ -2260,6 +2260,7 @@ namespace DataSet
             }
             set { _CalcZ039 = value; }
         }
+        // Ｇ００１～Ｇ００５の対象ユニットインデックス：SetG001005 が件数分 Add し CheckIndexG001005 が FindIndex で探すため、項数を揃えない空のリストで始める
         [IgnoreDataMember]
         public List<int> CalcG001Unit
         {
