@@ -19,6 +19,8 @@ namespace Player
         {
             { "TitleScene", new[] { typeof(TitleScene.TitleView), typeof(TitleScene.TitleControl) } },
             { "AdvScene", new[] { typeof(CoreSystem.AdvSystem.AdvPlayer) } },
+            { "MapScene", new[] { typeof(CoreSystem.RootManager.GameStarter), typeof(MapScene.DummyData), typeof(MapScene.MapSceneControl) } },
+            { "Maps_999", new[] { typeof(MapDayniteHandler) } },
         };
 
         /// <summary>Length of one frame (Unity's default target of 60 frames a second).</summary>

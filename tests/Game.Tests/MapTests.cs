@@ -1,0 +1,167 @@
+using System.Collections.Generic;
+using System.Linq;
+using CoreSystem;
+using DataSet;
+using FunctionSets;
+using MapScene;
+using UnityEngine;
+using Xunit;
+using Assert = Xunit.Assert;
+
+namespace Game.Tests
+{
+	/// <summary>The strategy map on the shipped map Maps_999h, started as the map scene starts it (DummyData).</summary>
+	[Collection("PlayerLoop")]
+	public class MapTests : System.IDisposable
+	{
+		// 他のテストへマップの状態を残さない
+		public void Dispose()
+		{
+			UserDataSet.Save = new UserDataSet();
+		}
+
+		static MapDataControl Map { get { return UserDataSet.Save.mapData; } }
+
+		static GameLoopEvents Loop { get { return FunctionSet.Instance.gameloop; } }
+
+		/// <summary>A new game (as the title makes it), then DummyData seeds the map as on a direct launch.</summary>
+		static void StartMap()
+		{
+			UserDataSet save = new UserDataSet();
+			save.unitData.CreateUnitData(LDUnitDataSet.Instance);
+			save.heroineData.Set(LDHeroineDataSet.Instance);
+			save.mapData = save.mapData ?? new MapDataControl();
+			UserDataSet.Save = save;
+			new GameObject("DummyData").AddComponent<DummyData>().StartCallBack();
+			Loop.OnMapSceneStart();
+			Map.SetDiv2TownPosion();
+		}
+
+		static UIMapData Select(int town, params int[] slots)
+		{
+			var ui = new UIMapData();
+			MapData m = Map.GetID(town);
+			foreach (int n in slots)
+			{
+				ui.SetUnit(m, n, m.GetDivisions());
+			}
+			return ui;
+		}
+
+		[Fact]
+		public void APlayerTurnMovesCapturesAndTheEnemyAnswers()
+		{
+			StartMap();
+			UserDataSet.Save.gameData.missionData.provision = 10; // DummyData の任務は補給 0（最初の手番の終わりで負け）
+			Assert.Equal(8, Map.GetEnable().Count);
+			Assert.Equal(new[] { "p0000", "p0001" }, Map.GetID(0).GetCorpsList());
+
+			// 移動：王都の第一師団を東の砦へ (MapSceneControl.OnPlayerMove)
+			UIMapData ui = Select(0, 0);
+			MapData fort = Map.GetID(1);
+			Assert.Contains(fort, Map.GetEnablePlayerMove(ui.selectTown, ui));
+			fort.CorpsShift(ui.selectTown, new MapDivisions(ui));
+			ui.SetLockDivision();
+			Assert.Equal(new[] { "p0002", "p0000" }, fort.GetCorpsList());
+			Assert.Equal(new[] { "p0001" }, Map.GetID(0).GetCorpsList());
+			Assert.Equal(1, UserDataSet.Save.divisions.FindDivision("p0000").position);
+			Assert.False(Select(1, 1).IsUnLockDivisions);
+
+			// 制圧：東の砦の師団で空の峠を取る (MapSceneControl.OnPlayerHeld)
+			ui = Select(1, 0);
+			MapData pass = Map.GetID(3);
+			Assert.Contains(pass, Map.GetEnablePlayerMove(ui.selectTown, ui));
+			ui.targetTown = pass;
+			pass.CorpsShift(ui.selectTown, new MapDivisions(ui));
+			pass.TownShift(0);
+			Loop.OnPleyerMove();
+			Loop.OnEndCheck(GameLoopEvents.EndState.PlayerHeld);
+			Assert.Equal(0, Map.result);
+			Assert.Equal(0, pass.dominion);
+
+			// 敵の手番（最初の手番は敵師団が動けない）：控えの竜騎兵団が前線へ増援する
+			Loop.OnEnemyTurnStart();
+			var cue = new UIMapData();
+			Assert.NotNull(Map.GetEnemyCue(cue));
+			Assert.Null(cue.selectTown);
+			Assert.Equal(new[] { "d014" }, cue.reinDivision.Select(d => d.id));
+			List<UIMapData> rein = Loop.EnemyReinforcements(cue.reinDivision);
+			Assert.Single(rein);
+			Assert.Contains("d014", rein[0].selectTown.corps);
+			Assert.False(Map.IsEnemyCue);
+			Loop.OnEnemyTurnEnd();
+
+			// 次の手番：峠に接した山賊団が峠へ攻める
+			Loop.OnTurnEnd();
+			Loop.OnEndCheck(GameLoopEvents.EndState.TrunEnd);
+			Assert.Equal(0, Map.result);
+			Loop.OnTurnStart();
+			Loop.OnEnemyTurnStart();
+			Map.GetEnemyCue(cue);
+			Assert.Equal(5, cue.selectTown.id);
+			Assert.Equal(3, cue.targetTown.id);
+			Assert.Equal("d011", cue.selectUnit[0].id);
+		}
+
+		[Fact]
+		public void FrontLinesAndMovableTowns()
+		{
+			StartMap();
+			MapDataControl.FrontLines fl = Map.GetFrontLines();
+			Assert.Equal(new[] { 3, 4 }, fl.Keys.Select(m => m.id).OrderBy(i => i));
+			Assert.Equal(new[] { 1 }, fl[Map.GetID(3)].Select(m => m.id));
+			Assert.True(fl.upper); // 前線に接する自軍の町に師団がいる
+
+			// 王都の師団：自分の町と、空きのある味方の町だけ（敵の町とは接していない）
+			UIMapData ui = Select(0, 0, 1);
+			Assert.Equal(new[] { 0, 1, 2 }, Map.GetEnablePlayerMove(ui.selectTown, ui).Select(m => m.id).OrderBy(i => i));
+			// 東の砦の師団：接した敵の峠も。二個師団を選ぶと空きが二つ無い町は外れる
+			ui = Select(1, 0);
+			Assert.Equal(new[] { 0, 1, 2, 3 }, Map.GetEnablePlayerMove(ui.selectTown, ui).Select(m => m.id).OrderBy(i => i));
+			Map.GetID(2).CorpsAdd(new List<DivisionData> { UserDataSet.Save.divisions.FindDivision("p0001") });
+			Assert.DoesNotContain(Map.GetID(2), Map.GetEnablePlayerMove(ui.selectTown, Select(0, 0, 1)));
+			// 動いた師団はその手番もう動けない
+			ui.SetLockDivision();
+			Assert.Equal(new[] { 1 }, Map.GetEnablePlayerMove(ui.selectTown, ui).Select(m => m.id));
+		}
+
+		[Fact]
+		public void WinAndLoseConditions()
+		{
+			StartMap();
+			UserDataSet.Save.gameData.missionData.provision = 5;
+
+			// 手番終了：補給が尽きれば負け、それまでは続く
+			Loop.OnEndCheck(GameLoopEvents.EndState.TrunEnd);
+			Assert.Equal(0, Map.result);
+			UserDataSet.Save.gameData.missions = 6;
+			Loop.OnEndCheck(GameLoopEvents.EndState.TrunEnd);
+			Assert.Equal(2, Map.result);
+
+			// ターン制の勝利条件：winData の手番まで持ちこたえれば勝ち
+			Map.result = 0;
+			Map.headData.winCondition = 1;
+			UserDataSet.Save.gameData.missions = Map.headData.winData;
+			Loop.OnEndCheck(GameLoopEvents.EndState.TrunEnd);
+			Assert.Equal(1, Map.result);
+
+			// 戦闘：敵の本拠（魔王城）を落とした勝ちで勝利、自軍の本拠（王都）を失った負けで敗北
+			Map.result = 0;
+			Map.headData.winCondition = 0;
+			UserDataSet.Save.gameData.missions = 1;
+			UserDataSet.Save.gameData.battleData.result = -1;
+			Loop.OnEndCheck(GameLoopEvents.EndState.PlayerBattle);
+			Assert.Equal(0, Map.result);
+			Map.GetID(7).TownShift(0);
+			Loop.OnEndCheck(GameLoopEvents.EndState.PlayerBattle);
+			Assert.Equal(1, Map.result);
+
+			Map.result = 0;
+			Map.GetID(7).TownShift(1);
+			Map.GetID(0).TownShift(1);
+			UserDataSet.Save.gameData.battleData.result = 1;
+			Loop.OnEndCheck(GameLoopEvents.EndState.EnemyBattle);
+			Assert.Equal(2, Map.result);
+		}
+	}
+}
