@@ -19,6 +19,10 @@ namespace Player
         {
             { "TitleScene", new[] { typeof(TitleScene.TitleView), typeof(TitleScene.TitleControl) } },
             { "AdvScene", new[] { typeof(CoreSystem.AdvSystem.AdvPlayer) } },
+            { "EmployScene", new[] { typeof(EmployScene.EmpolyControl), typeof(EmployScene.EmploySceneLayout) } },
+            { "EquipScene", new[] { typeof(EquipScene.EquipControl), typeof(EquipScene.EquipSceneLayout) } },
+            { "MissionScene", new[] { typeof(MissionScene.MissionControl) } },
+            { "OperationScene", new[] { typeof(OperationScene.OperationControl), typeof(OperationScene.OperationSceneLayout) } },
         };
 
         /// <summary>Length of one frame (Unity's default target of 60 frames a second).</summary>

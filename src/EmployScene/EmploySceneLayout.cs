@@ -1,0 +1,31 @@
+using CoreSystem;
+using UnityEngine;
+
+namespace EmployScene
+{
+	/// <summary>
+	/// シーン「EmployScene」の、スクリプトのフィールドが指さずシーンファイルが置いていた部品：
+	/// ユニット一覧の相手（UnitListHandler が GetComponent で取る IUnitListHandler）と、
+	/// スキル・称号の説明を出す InfoEventHandler（各情報表示が GetComponent で取る）。
+	/// </summary>
+	public class EmploySceneLayout : MonoBehaviour
+	{
+		[SerializeField, SetComponent("./EmpolyControl/UnitListCanvas")]
+		UnitListDivisionHandler _unitList;
+
+		[SerializeField, SetComponent("./EmpolyControl/UnitInfoCanvas/info/panel/unitskills/skill{0}", 8)]
+		InfoEventHandler[] _skill;
+
+		[SerializeField, SetComponent("./EmpolyControl/UnitInfoCanvas/info/panel/unitskills/skillTitle{0}", 2)]
+		InfoEventHandler[] _skillTitle;
+
+		[SerializeField, SetComponent("./EmpolyControl/UnitInfoCanvas/info/panel/unitskills/skillItem{0}", 5)]
+		InfoEventHandler[] _skillItem;
+
+		[SerializeField, SetComponent("./EmpolyControl/UnitInfoCanvas/info/panel/unitskills/tactics{0}", 5)]
+		InfoEventHandler[] _tactics;
+
+		[SerializeField, SetComponent("./EmpolyControl/MedalCanvas/panel/itemInfo/panel/skillItem{0}", 2)]
+		InfoEventHandler[] _medalSkillItem;
+	}
+}
