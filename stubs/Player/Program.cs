@@ -21,6 +21,10 @@ namespace Player
             { "AdvScene", new[] { typeof(CoreSystem.AdvSystem.AdvPlayer) } },
             { "MapScene", new[] { typeof(CoreSystem.RootManager.GameStarter), typeof(MapScene.DummyData), typeof(MapScene.MapSceneControl) } },
             { "Maps_999", new[] { typeof(MapDayniteHandler) } },
+            { "EmployScene", new[] { typeof(EmployScene.EmpolyControl), typeof(EmployScene.EmploySceneLayout) } },
+            { "EquipScene", new[] { typeof(EquipScene.EquipControl), typeof(EquipScene.EquipSceneLayout) } },
+            { "MissionScene", new[] { typeof(MissionScene.MissionControl) } },
+            { "OperationScene", new[] { typeof(OperationScene.OperationControl), typeof(OperationScene.OperationSceneLayout) } },
         };
 
         /// <summary>Length of one frame (Unity's default target of 60 frames a second).</summary>
