@@ -2170,6 +2170,7 @@ namespace BattleSystem
                             tagCode = exec.CreateResultTag(ref resultCode);
                             string tag = exec.FinalBattleTag(resultCode);
                             gamedata.finalViewList.Add(tag);
+                            FinalResultTotals.Add(gamedata, resultCode);
 
 
                             loopEndFlg = true;

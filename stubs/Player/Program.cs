@@ -29,8 +29,8 @@ namespace Player
             { "OperationScene", new[] { typeof(OperationScene.OperationControl), typeof(OperationScene.OperationSceneLayout) } },
             { "BattleScene", BattleScenes.Battle },
             { "BattleSelecter", BattleScenes.Selecter },
-            { "FinalResultView", new[] { typeof(BattleSystem.FinalResultControl), typeof(BattleSystem.FinalResultView) } },
-            { "MissionClearScene", new[] { typeof(BattleSystem.MissionClearControl), typeof(BattleSystem.MissionClearView) } },
+            { "FinalResultView", FinalScenes.FinalResult },
+            { "MissionClearScene", FinalScenes.MissionClear },
         };
 
         /// <summary>A root object of a scene holding several of the game's classes, found by the game under its name.</summary>

@@ -135,12 +135,20 @@ namespace Player
                     Type ft = f.FieldType;
                     if (ft == typeof(GameObject)) f.SetValue(c, Child(c.gameObject, f.Name));
                     else if (typeof(Transform).IsAssignableFrom(ft)) f.SetValue(c, Child(c.gameObject, f.Name).transform);
-                    else if (typeof(Component).IsAssignableFrom(ft)) f.SetValue(c, SceneComponent(ft));
+                    else if (typeof(Component).IsAssignableFrom(ft)) f.SetValue(c, FieldChild(c, f.Name, ft) ?? SceneComponent(ft));
                     else if (!IsArt(ft)) f.SetValue(c, Empty(ft, 0));
                 }
         }
 
-        /// <summary>A list or array of objects or components given a count by the scene's entry: children "field[i]".</summary>
+        /// <summary>The component on the owner's child named after the field, when the scene's entry gives one (Holds).</summary>
+        static Component FieldChild(Component c, string name, Type type)
+        {
+            Transform t = c.transform.Find(name);
+            return t != null ? t.GetComponent(type) : null;
+        }
+
+        /// <summary>A list or array of objects or components given a count by the scene's entry: children "field[i]"
+        /// (a list of art holds that many blank elements).</summary>
         static void FillMany(Component c, FieldInfo f, Program.Many many)
         {
             int count = many.count;
@@ -149,6 +157,7 @@ namespace Player
             IList list = ft.IsArray ? Array.CreateInstance(et, count) : (IList)Activator.CreateInstance(ft);
             for (int i = 0; i < count; i++)
             {
+                if (IsArt(et)) { if (ft.IsArray) list[i] = null; else list.Add(null); continue; } // art stays blank
                 GameObject go = Child(c.gameObject, f.Name + "[" + i + "]");
                 foreach (Type type in many.types) if (go.GetComponent(type) == null) toFill.Enqueue(go.AddComponent(type));
                 object element = et == typeof(GameObject) ? go : (object)ComponentAt(go, "this", et);

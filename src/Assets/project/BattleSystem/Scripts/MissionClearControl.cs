@@ -493,6 +493,7 @@ public class MissionClearControl : ControlBase, IModalStartDelay
     private void HideMove()
     {
         isShow = false;
+        IsShow = false;
         AudioClip attackSound = AssetLoad.Load<AudioClip>("effectaudio/ads06_book_page_01");
         SoundManager5.Instance.PlaySound("", attackSound, 0f);
         Window.GetComponent<RectTransform>().DOAnchorPosY(720f, 0.5f).SetEase(Ease.InBack)
