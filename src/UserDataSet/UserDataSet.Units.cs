@@ -17,10 +17,10 @@ public partial class UserDataSet
         set { _gameData = value; }
     }
 
-    /// <summary>陣営ごとの戦場の状態（城壁・バリアー）。項数は DataSetDef.DIVISIONDATASET_DOMINION_COUNT</summary>
+    /// <summary>陣営ごとの戦場の状態（城壁・バリアー）。[自軍, 敵軍] の 2 項（BattleCalc.CalcField の walls・panelLists と同じ数）</summary>
     public List<DivisionDataField> divisionField
     {
-        get { return _divisionField = DataSetDef.SetList(_divisionField, DataSetDef.DIVISIONDATASET_DOMINION_COUNT); }
+        get { return _divisionField = DataSetDef.SetList(_divisionField, 2); }
         set { _divisionField = value; }
     }
 

@@ -43,12 +43,16 @@ namespace Player
         }
 
         /// <summary>A list or array field ("Root/Child.field") of objects or components holds this many elements, each
-        /// a child object "field[i]" of the field's owner holding the given components.</summary>
+        /// a child object "field[i]" of the field's owner holding the given components (art and values: blank
+        /// elements). A prefab list's objects sit under an inactive child "prefabs" of the owner: out of play, as assets.</summary>
         public sealed class Many
         {
             public readonly string field;
             public readonly int count;
             public readonly Type[] types;
+            public bool prefab;
+            /// <summary>The elements are empty slots (null), filled by the game as it runs.</summary>
+            public bool blank;
             public Many(string field, int count, params Type[] types) { this.field = field; this.count = count; this.types = types; }
         }
 

@@ -116,6 +116,12 @@ namespace Player
             return f.IsPublic || f.IsDefined(typeof(SerializeField), false);
         }
 
+        /// <summary>A UI element (image, text, button, ...): the scene gives each field its own child object.</summary>
+        static bool IsUi(Type t)
+        {
+            return t.Namespace == "UnityEngine.UI" || t.Namespace == "TMPro" || typeof(Renderer).IsAssignableFrom(t);
+        }
+
         static bool IsArt(Type t)
         {
             return typeof(Sprite).IsAssignableFrom(t) || typeof(Texture).IsAssignableFrom(t) || typeof(AudioClip).IsAssignableFrom(t)
@@ -135,6 +141,7 @@ namespace Player
                     Type ft = f.FieldType;
                     if (ft == typeof(GameObject)) f.SetValue(c, Child(c.gameObject, f.Name));
                     else if (typeof(Transform).IsAssignableFrom(ft)) f.SetValue(c, Child(c.gameObject, f.Name).transform);
+                    else if (IsUi(ft)) f.SetValue(c, ComponentAt(c.gameObject, f.Name, ft));
                     else if (typeof(Component).IsAssignableFrom(ft)) f.SetValue(c, SceneComponent(ft));
                     else if (!IsArt(ft)) f.SetValue(c, Empty(ft, 0));
                 }
@@ -147,9 +154,16 @@ namespace Player
             Type ft = f.FieldType;
             Type et = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
             IList list = ft.IsArray ? Array.CreateInstance(et, count) : (IList)Activator.CreateInstance(ft);
+            if (many.prefab) Child(c.gameObject, "prefabs").SetActive(false);
             for (int i = 0; i < count; i++)
             {
-                GameObject go = Child(c.gameObject, f.Name + "[" + i + "]");
+                if (many.blank || et != typeof(GameObject) && !typeof(Component).IsAssignableFrom(et))
+                {
+                    object blank = et.IsValueType ? Activator.CreateInstance(et) : null;
+                    if (ft.IsArray) list[i] = blank; else list.Add(blank);
+                    continue;
+                }
+                GameObject go = Child(c.gameObject, (many.prefab ? "prefabs/" : "") + f.Name + "[" + i + "]");
                 foreach (Type type in many.types) if (go.GetComponent(type) == null) toFill.Enqueue(go.AddComponent(type));
                 object element = et == typeof(GameObject) ? go : (object)ComponentAt(go, "this", et);
                 if (ft.IsArray) list[i] = element; else list.Add(element);
