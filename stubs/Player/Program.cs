@@ -53,6 +53,8 @@ namespace Player
             public bool prefab;
             /// <summary>The elements are empty slots (null), filled by the game as it runs.</summary>
             public bool blank;
+            /// <summary>Where the elements are, when another field holds the same ones ("./Root/Name{0}": element i).</summary>
+            public string at;
             public Many(string field, int count, params Type[] types) { this.field = field; this.count = count; this.types = types; }
         }
 

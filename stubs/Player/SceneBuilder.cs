@@ -47,8 +47,7 @@ namespace Player
                 if (root is Program.Holds holds)
                 {
                     GameObject go = Child(null, "./" + holds.path);
-                    foreach (Type type in holds.types)
-                        if (go.GetComponent(type) == null) toFill.Enqueue(go.AddComponent(type));
+                    foreach (Type type in holds.types) toFill.Enqueue(go.AddComponent(type));
                 }
                 else if (root is Program.Many many)
                 {
@@ -163,7 +162,7 @@ namespace Player
                     if (ft.IsArray) list[i] = blank; else list.Add(blank);
                     continue;
                 }
-                GameObject go = Child(c.gameObject, (many.prefab ? "prefabs/" : "") + f.Name + "[" + i + "]");
+                GameObject go = Child(c.gameObject, many.at != null ? string.Format(many.at, i) : (many.prefab ? "prefabs/" : "") + f.Name + "[" + i + "]");
                 foreach (Type type in many.types) if (go.GetComponent(type) == null) toFill.Enqueue(go.AddComponent(type));
                 object element = et == typeof(GameObject) ? go : (object)ComponentAt(go, "this", et);
                 if (ft.IsArray) list[i] = element; else list.Add(element);
@@ -221,7 +220,7 @@ namespace Player
                 if (found != null) return found;
             }
             if (type.IsAbstract || type.IsInterface) return null;
-            GameObject holder = NewInactive(type.Name, null);
+            GameObject holder = built.Find(g => g.transform.parent == null && g.name == type.Name) ?? NewInactive(type.Name, null);
             Component c = holder.AddComponent(type);
             toFill.Enqueue(c);
             return c;

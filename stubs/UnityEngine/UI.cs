@@ -11,7 +11,10 @@ namespace UnityEngine.UI
     public abstract class Graphic : UIBehaviour
     {
         public virtual Color color { get; set; } = Color.white;
-        public virtual Material material { get; set; }
+        Material assigned;
+        static Material defaultMaterial;
+        /// <summary>The assigned material, else the UI default one (shared), as in Unity.</summary>
+        public virtual Material material { get { return this.assigned ?? (defaultMaterial ??= new Material((Shader)null) { name = "Default UI Material" }); } set { this.assigned = value; } }
         public RectTransform rectTransform { get { return (RectTransform)this.transform; } }
         public virtual void SetNativeSize() { }
     }

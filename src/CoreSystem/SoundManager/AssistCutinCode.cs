@@ -49,5 +49,8 @@ public class AssistCutinCode : OptionDecoder
                 case "text": text = Strs(array[1]); break;
             }
         }
+        // 空の文字列ひとつだけの並びは空として書かれるので、ユニットの数にそろえる
+        while (voice.Count < id.Count) voice.Add("");
+        while (text.Count < id.Count) text.Add("");
     }
 }
