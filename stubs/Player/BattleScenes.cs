@@ -73,8 +73,8 @@ namespace Player
             new Program.Many("AssistCutin/0.images", 3, typeof(Image)), new Program.Many("AssistCutin/1.images", 3, typeof(Image)),
             new Program.Many("AssistCutin/0.texts", 3, typeof(TextMeshProUGUI)), new Program.Many("AssistCutin/1.texts", 3, typeof(TextMeshProUGUI)),
             new Program.Many("AssistCutin/0.laser", 1, typeof(RawImage)), new Program.Many("AssistCutin/1.laser", 1, typeof(RawImage)),
-            new Program.Holds("AssistCutin/0/title", typeof(TypefaceAnimator), typeof(TypefaceAnimator)), new Program.Holds("AssistCutin/1/title", typeof(TypefaceAnimator), typeof(TypefaceAnimator)),
-            new Program.Holds("AssistCutin/0/cutinBG", typeof(UVScroll)), new Program.Holds("AssistCutin/1/cutinBG", typeof(UVScroll)),
+            new Program.Holds("AssistCutin/0/title", typeof(Text), typeof(TypefaceAnimator), typeof(TypefaceAnimator)), new Program.Holds("AssistCutin/1/title", typeof(Text), typeof(TypefaceAnimator), typeof(TypefaceAnimator)),
+            new Program.Holds("AssistCutin/0/cutinBG", typeof(RawImage), typeof(UVScroll)), new Program.Holds("AssistCutin/1/cutinBG", typeof(RawImage), typeof(UVScroll)),
             new Program.Many("FieldPanelControl.damagePrefab", 6, typeof(TextMeshProUGUI)),
             new Program.Many("FieldPanelControl.panelLocations", 6),
         };

@@ -7,6 +7,9 @@
 //    component of the field's (element) type;
 //  - another serialized field of a component type gets the scene's component of that type, made on a new root
 //    object when the scene has none; a GameObject or Transform field gets a child object named after the field;
+//  - a field of a UI element or renderer type (Image, Text, Button, SpriteRenderer, ...) gets its own child object
+//    named after the field; the scene table's Holds / Many entries add what else the saved scene holds (components
+//    at paths, the elements of list fields, prefabs kept under an inactive "prefabs" child);
 //  - art (Sprite, Texture, AudioClip, Material, ...) stays blank; strings, arrays, lists, UnityEvents and
 //    [Serializable] classes that are null get an empty value, as Unity's serializer gives them.
 using System;

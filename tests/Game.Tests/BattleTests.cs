@@ -115,6 +115,12 @@ namespace Game.Tests
             Assert.Equal(1, ab.side);
             Assert.Equal(acc.unit, ab.unit);
             Assert.Equal(acc.text, ab.text);
+            // 一人だけで台詞も声も空：ユニットごとに一つずつ戻る（AssistCutinControl2 が image と text を同じ数だけ読む）
+            var one = new AssistCutinCode { side = 1 };
+            one.id.Add("u008"); one.image.Add("unitresource@bfs008:bf008"); one.voice.Add(""); one.text.Add("");
+            var ob = new AssistCutinCode();
+            ob.Decode(Cue(one.Encode()));
+            Assert.Equal((1, 1, 1), (ob.image.Count, ob.voice.Count, ob.text.Count));
 
             var vpc = new VersusPanelCode { side = 1, cutin = true };
             vpc.units.Add(new VersusPanelCode.VsUnitInfo { job = 2, hp = new List<int> { 5, 9 }, status = new List<int> { 1, 2, 3, 4 }, unique = "A B" });
