@@ -21,8 +21,16 @@ namespace Player
         {
             { "TitleScene", new[] { typeof(TitleScene.TitleView), typeof(TitleScene.TitleControl) } },
             { "AdvScene", new[] { typeof(CoreSystem.AdvSystem.AdvPlayer) } },
+            { "MapScene", new[] { typeof(CoreSystem.RootManager.GameStarter), typeof(MapScene.DummyData), typeof(MapScene.MapSceneControl) } },
+            { "Maps_999", new[] { typeof(MapDayniteHandler) } },
+            { "EmployScene", new[] { typeof(EmployScene.EmpolyControl), typeof(EmployScene.EmploySceneLayout) } },
+            { "EquipScene", new[] { typeof(EquipScene.EquipControl), typeof(EquipScene.EquipSceneLayout) } },
+            { "MissionScene", new[] { typeof(MissionScene.MissionControl) } },
+            { "OperationScene", new[] { typeof(OperationScene.OperationControl), typeof(OperationScene.OperationSceneLayout) } },
             { "BattleScene", BattleScenes.Battle },
             { "BattleSelecter", BattleScenes.Selecter },
+            { "FinalResultView", new[] { typeof(BattleSystem.FinalResultControl), typeof(BattleSystem.FinalResultView) } },
+            { "MissionClearScene", new[] { typeof(BattleSystem.MissionClearControl), typeof(BattleSystem.MissionClearView) } },
         };
 
         /// <summary>A root object of a scene holding several of the game's classes, found by the game under its name.</summary>
