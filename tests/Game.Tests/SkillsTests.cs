@@ -1,0 +1,168 @@
+using System.Collections.Generic;
+using BattleSystem;
+using DataSet;
+using SkillConfig;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // UserDataSet.Save を差し替えるので、同じくセーブデータを使うテストと並べて走らせない
+    [Collection("UserDataSet")]
+    public class SkillsTests
+    {
+        // 自軍師団 0 にユニット count 体を配属した新しいセーブデータ
+        static DivisionData NewDivision(int count)
+        {
+            UserDataSet.Save = new UserDataSet();
+            DivisionData div = new DivisionData { index = 0, dominion = 0, leader = 0, enable = true };
+            for (int i = 0; i < count; i++)
+            {
+                UnitData ud = new UnitData(LDUnitDataSet.Instance[0], i);
+                ud.skills.Clear();
+                UserDataSet.Save.unitData.player.Add(ud);
+                div.divs[i] = i;
+            }
+            UserDataSet.Save.divisions.player.Add(div);
+            return div;
+        }
+
+        static SkillBase Give(UnitData ud, string id, params int[] args)
+        {
+            return ud.skills.AddSkillsId(id, true, ud, new List<UnitData> { ud }, args);
+        }
+
+        [Fact]
+        public void SkillsAreFoundByIdNameAndType()
+        {
+            UnitData ud = NewDivision(1).unit[0];
+            SkillBase byId = Give(ud, "Z020");
+            SkillBase byName = ud.skills.AddSkillsName("イベイド");
+            SkillBase byType = ud.skills.AddSkills(typeof(Skill_E005).FullName);
+
+            Assert.IsType<Skill_Z020>(byId);
+            Assert.Equal("必殺耐性", byId.name);
+            Assert.Equal("J013", byName.id);
+            Assert.Equal("E005", byType.id);
+            Assert.Equal(3, ud.skills.skills.SkillCount);
+            Assert.Equal(new List<string> { "Z020", "必殺耐性" }, ud.skills.GetUnitPassive().GetRange(0, 2));
+        }
+
+        [Fact]
+        public void UnknownSkillIdAddsNothing()
+        {
+            UnitData ud = NewDivision(1).unit[0];
+            Assert.Null(Give(ud, "NOSUCH"));
+            Assert.Null(ud.skills.AddSkillsName("存在しないスキル"));
+            Assert.Equal(0, ud.skills.skills.SkillCount);
+        }
+
+        [Fact]
+        public void SavedSkillsLoadBackWithTheirValues()
+        {
+            UnitData ud = NewDivision(1).unit[0];
+            Give(ud, "I010", 7, 3);
+            List<SkillSaveData> saved = ud.skills.skills.GetSkillBase();
+
+            SkillsControl loaded = new SkillsControl();
+            loaded.AddSkill(new Skill_I010());
+            loaded.LoadSet(0, saved[0]);
+
+            Assert.Equal(7, loaded.skill[0].power);
+            Assert.Equal(3, loaded.skill[0].value);
+            Assert.Equal(SkillBase.SkillTiming.ラウンド, loaded.skill[0].timing);
+        }
+
+        // 開幕：砲撃障壁(E005)は開幕ダメージ軽減値をユニットに積む
+        [Fact]
+        public void OpeningSkillRaisesItsWorkValue()
+        {
+            DivisionData div = NewDivision(1);
+            UnitData ud = div.unit[0];
+            Give(ud, "E005", 30);
+            div.BattleDamagesInit();
+            int before = ud.work.CalcE005[0];
+
+            ud.skills.skills.BattleStartSkillExecCalc(div, new List<DivisionData> { div });
+
+            Assert.Equal(before + 30, ud.work.CalcE005[0]);
+        }
+
+        // ラウンド：I010 はラウンドごとに加算、回数付きスキルはラウンド終了で消える
+        [Fact]
+        public void RoundSkillRunsEachRoundAndCountedSkillExpires()
+        {
+            DivisionData div = NewDivision(1);
+            UnitData ud = div.unit[0];
+            Give(ud, "I010", 5, 0, 0, 0, 1);
+            Give(ud, "E005", 10);
+            int before = ud.work.CalcI010[0];
+
+            ud.skills.skills.BattleUnitSkillExecCalc(div, null, ud, new List<UnitData> { ud });
+            div.RoundEnd();
+
+            Assert.Equal(before + 5, ud.work.CalcI010[0]);
+            Assert.Empty(ud.skills.skills.GetSkillId("I010"));
+            Assert.Equal(SkillBase.MAXCOUNT, ud.skills.skills.GetSkillId("E005")[0].count);
+        }
+
+        // 計算：イベイド(J013)は戦闘計算時に回避率を積む
+        [Fact]
+        public void CalcTimingSkillRaisesItsWorkValue()
+        {
+            DivisionData div = NewDivision(1);
+            UnitData ud = div.unit[0];
+            Give(ud, "J013", 40);
+            int before = ud.work.CalcJ013_[0];
+
+            ud.skills.skills.BattleCalcTimingSkillExecCalc(div, new List<DivisionData> { div }, ud);
+
+            Assert.Equal(before + 40, ud.work.CalcJ013_[0]);
+        }
+
+        // 称号・装備：S001 は称号なら status、装備(Item)なら itemStatus に攻撃値を足す
+        [Fact]
+        public void TitleAndItemSkillsAddToTheirStatus()
+        {
+            UnitData ud = NewDivision(1).unit[0];
+            ud.SetSkillData(new SkillData { id = "S001", power = 12 }, -1, (int)SkillBase.SkillMode.Title, -1);
+            ud.SetSkillData(new SkillData { id = "S001", power = 8 }, -1, (int)SkillBase.SkillMode.Item, -1);
+
+            ud.skills.skills.StatusExecCalc(ud);
+
+            Assert.Equal(12, ud.work.status.pow);
+            Assert.Equal(8, ud.work.itemStatus.pow);
+        }
+
+        // アシスト：支援ユニットの必殺耐性(Z020)が攻撃師団全員に付く
+        [Fact]
+        public void AssistSkillGivesCriticalResistanceToTheDivision()
+        {
+            DivisionData div = NewDivision(2);
+            div.assistUnitPosition[0] = 1;
+            UnitData assist = div.unit[1];
+            Give(assist, "Z020", 4);
+            GameObject go = new GameObject(DataSetDef.STR_BATTLECALC);
+            BattleCalc calc = go.AddComponent<BattleCalc>();
+            calc.battleDivision = new List<DivisionData>();
+            for (int i = 0; i < DataSetDef.BATTLECALC_BATTLEDIVISION_COUNT_ONESIDE * 2; i++)
+            {
+                calc.battleDivision.Add(i == 0 ? div : new DivisionData());
+            }
+            int before = div.unit[0].work.CalcJ025_[0];
+
+            try
+            {
+                div.AssistSkillExecCalc(SkillBase.SkillHierarchy.Passive1, SkillBase.SkillTiming.計算);
+            }
+            finally
+            {
+                Object.Destroy(go);
+            }
+
+            int expected = before + System.Math.Min(DataSetDef.MAX_BATTLESKILLWORK_Z_TOTAL, 4 + (int)System.Math.Sqrt(div.WISALIVE));
+            Assert.Equal(expected, div.unit[0].work.CalcJ025_[0]);
+            Assert.Equal(expected, div.unit[1].work.CalcJ025_[0]);
+        }
+    }
+}
