@@ -207,6 +207,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void MissionConditionsFollowTheLastMainScenarioFlag()
+		{
+			NewGame();
+			// MissionControl lists the missions whose conditions hold (the class is internal to the game)
+			var cond = (CoreSystem.Conditions.ConditionsBase)System.Activator.CreateInstance(
+				typeof(CoreSystem.Conditions.ConditionsBase).Assembly.GetType("CoreSystem.Conditions.MissionConditions"));
+			var flg = GameDataSaveSet.Instance.userControlDataSet.Flg;
+			var main = new MissionDataSet { ident = "M01", display = "sMAIN01", preScenario = "s0101_0" };
+			flg.Clear();
+			Assert.False(cond.GetConditions(main));
+			flg["lastMainScenario"] = "s0100_0";
+			Assert.False(cond.GetConditions(main));
+			flg["lastMainScenario"] = "s0101_0";
+			Assert.True(cond.GetConditions(main));
+			Assert.False(cond.GetConditions(new MissionDataSet { ident = "M01", display = "" }));
+			flg.Clear();
+		}
+
+		[Fact]
 		public void RankingReadsTheGameValuesAndSortsTheRoster()
 		{
 			var save = NewGame();
