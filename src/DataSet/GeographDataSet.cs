@@ -25,7 +25,7 @@ namespace DataSet
         [DataMember]
         public string name;
 
-        /// <summary>画像 (0:背景画像, 1:天候 "/"区切り)</summary>
+        /// <summary>画像 (0:背景画像, 1:天候 ";"区切り)</summary>
         [DataMember]
         public List<string> image;
 

@@ -33,6 +33,13 @@ namespace Player
             { "MissionClearScene", FinalScenes.MissionClear },
         };
 
+        /// <summary>Scene name → more content of a scene from another area than the entry's (added to the entry when built).</summary>
+        public static readonly Dictionary<string, object[]> Parts = new Dictionary<string, object[]>
+        {
+            { "MapScene", EffectScenes.MapLines },
+            { "BattleScene", EffectScenes.Battle },
+        };
+
         /// <summary>A root object of a scene holding several of the game's classes, found by the game under its name.</summary>
         public sealed class On
         {

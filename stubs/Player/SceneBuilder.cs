@@ -32,6 +32,7 @@ namespace Player
         internal static bool Build(string scene)
         {
             if (!Program.Scenes.TryGetValue(scene, out object[] roots)) return false;
+            if (Program.Parts.TryGetValue(scene, out object[] parts)) roots = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(roots, parts));
             built.Clear();
             counts.Clear();
             foreach (object root in roots)
