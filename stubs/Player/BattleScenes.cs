@@ -1,5 +1,7 @@
 // Stand-in for the saved battle scenes (BattleScene, BattleSelecter): their root objects and what the scene file
-// puts on the objects the components reference. Data only.
+// puts on the objects the components reference (counts of the lists, components at paths, prefabs). Data only.
+// Counts the code only bounds are chosen here: 36 unit slots (6 divisions x 6), 6 divisions, 2 sides.
+using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using BattleSystem;
@@ -13,37 +15,41 @@ namespace Player
             typeof(BattleControl), typeof(BattleView), typeof(BattleUiHandler),
             new Program.On(DataSetDef.STR_BATTLECALC, typeof(BattleCalc), typeof(BattleExec)),
             typeof(MainPanelControl), typeof(FieldPanelControl), typeof(EncountPanelControl), typeof(UnitSpriteControl), typeof(ResultControl),
+            // 自動戦闘表示・メニュー
             new Program.Holds("BattleControl/auto", typeof(Image)),
             new Program.Holds("BattleControl/auto/Text", typeof(TextMeshProUGUI)),
-            new Program.Holds("BattleView/fadePanel", typeof(Image)),
-            new Program.Many("MainPanelControl.unitStatusParent", 6),
             new Program.Many("BattleUiHandler.menuButtons", 5, typeof(Button)),
+            // 画面クリックで演出の待ちを進める（BattleControl.OnNext）
+            new Program.Calls("BattleControl/next", typeof(BattleControl), "OnNext"),
+            new Program.Holds("BattleView/fadePanel", typeof(Image)),
+            new Program.Holds("BattleView/mainCamera", typeof(Camera), typeof(PostEffectMonoTone)),
+            // 背景
             new Program.Holds("BattleView/Scenery", typeof(StageData)),
-            new Program.Holds("BattleView/Scenery/Scenery", typeof(UnityEngine.SpriteRenderer)),
-            // 部隊ステータス（自軍・敵軍のプレハブ、36 枠）
+            new Program.Holds("BattleView/Scenery/Scenery", typeof(SpriteRenderer)),
+            // 開戦・夜戦プレート
+            new Program.Holds("BattleView/WarfarePanle", typeof(Image)),
+            new Program.Many("BattleView.warfarePanleImages", 2),
+            // ユニットステータス（自軍・敵軍のプレハブ、36 枠）
+            new Program.Many("MainPanelControl.unitStatusParent", 6),
             new Program.Many("MainPanelControl.statusUnitPrefab", 2, typeof(UnitStatusControl)) { prefab = true },
-            new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[0].jobImage", 7), new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[1].jobImage", 7),
-            new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[0].divineImage", 8), new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[1].divineImage", 8),
-            new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[0].divine", 2, typeof(Image)), new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[1].divine", 2, typeof(Image)),
-            new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[0].status", 4, typeof(TextMeshProUGUI)), new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[1].status", 4, typeof(TextMeshProUGUI)),
-            new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[0].target", 6, typeof(Image)), new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[1].target", 6, typeof(Image)),
-            new Program.Holds("MainPanelControl/prefabs/statusUnitPrefab[0]/button", typeof(Button)), new Program.Holds("MainPanelControl/prefabs/statusUnitPrefab[1]/button", typeof(Button)),
+            new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[{0}].jobImage", 7) { each = 2 },
+            new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[{0}].divineImage", 8) { each = 2 },
+            new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[{0}].divine", 2, typeof(Image)) { each = 2 },
+            new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[{0}].status", 4, typeof(TextMeshProUGUI)) { each = 2 },
+            new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[{0}].target", 6, typeof(Image)) { each = 2 },
+            new Program.Holds("MainPanelControl/prefabs/statusUnitPrefab[{0}]/button", typeof(Button)) { each = 2 },
             new Program.Many("MainPanelControl.statusUnitPanels", 36) { blank = true },
-            // 立ち絵（待機・戦闘、36 枠）
-            new Program.Many("UnitSpriteControl.standby", 36, typeof(UnitMotionControl)),
-            new Program.Many("UnitSpriteControl.battles", 36, typeof(UnitMotionControl)),
-            new Program.Many("UnitSpriteControl.shederMaterialList", 10),
             // 師団プレート・師団ステータス（自軍・敵軍・空き のプレハブ、6 師団）
             new Program.Holds("MainPanelControl/diviNamePrefab", typeof(DivisionPlateControl)),
             new Program.Many("MainPanelControl.divisionNamePanels", 6) { blank = true },
             new Program.Many("MainPanelControl.statusDiviPanels", 6) { blank = true },
             new Program.Many("MainPanelControl.statusDiviPrefab", 3, typeof(DivisionStatusController)) { prefab = true },
-            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[0].units", 6, typeof(Image), typeof(Button)), new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[1].units", 6, typeof(Image), typeof(Button)),
-            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[0].leader", 6, typeof(Image)), new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[1].leader", 6, typeof(Image)),
-            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[0].hpGaugePersonal", 6, typeof(Image)), new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[1].hpGaugePersonal", 6, typeof(Image)),
-            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[0].cursor", 6, typeof(Image)), new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[1].cursor", 6, typeof(Image)),
-            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[0].status", 4, typeof(TextMeshProUGUI)), new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[1].status", 4, typeof(TextMeshProUGUI)),
-            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[0].motion", 6) { blank = true }, new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[1].motion", 6) { blank = true },
+            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[{0}].units", 6, typeof(Image), typeof(Button)) { each = 2 },
+            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[{0}].leader", 6, typeof(Image)) { each = 2 },
+            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[{0}].hpGaugePersonal", 6, typeof(Image)) { each = 2 },
+            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[{0}].cursor", 6, typeof(Image)) { each = 2 },
+            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[{0}].status", 4, typeof(TextMeshProUGUI)) { each = 2 },
+            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[{0}].motion", 6) { each = 2, blank = true },
             new Program.Many("MainPanelControl.divisionStatusParent", 2),
             new Program.Many("MainPanelControl.targetCursor", 6, typeof(Image)),
             new Program.Many("MainPanelControl.divisionStatusTarget", 6, typeof(Image)),
@@ -58,25 +64,37 @@ namespace Player
             new Program.Many("FieldPanelControl.forceGauge", 6, typeof(Image)),
             new Program.Many("FieldPanelControl.diviIcon", 6, typeof(Image), typeof(Button)),
             new Program.Many("FieldPanelControl.policy", 6, typeof(Image), typeof(Button)), new Program.Many("FieldPanelControl.alignment", 6, typeof(Image), typeof(Button)),
+            new Program.Many("FieldPanelControl.damagePrefab", 6, typeof(TextMeshProUGUI)),
+            new Program.Many("FieldPanelControl.panelLocations", 6),
             new Program.Many("TacticsEffectControl.sideParent", 2),
-            // 開戦・夜戦プレート
-            new Program.Holds("BattleView/WarfarePanle", typeof(Image)),
-            new Program.Many("BattleView.warfarePanleImages", 2),
             // 方針・陣形ウィンドウ（自軍・敵軍のプレハブ）
             new Program.Many("StanceInterfaceControl.stancePrefab", 2, typeof(StanceDivisionControl)) { prefab = true },
             new Program.Many("StanceInterfaceControl.stanceParent", 2),
-            new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[0].icons", 6, typeof(Image)), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[0].icon", 2, typeof(Image)), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[0].lavel", 2, typeof(TextMeshProUGUI)), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[0].comment", 2, typeof(TextMeshProUGUI)), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[0].policyImage", 8), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[0].alignmentImage", 8),
-            new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[1].icons", 6, typeof(Image)), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[1].icon", 2, typeof(Image)), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[1].lavel", 2, typeof(TextMeshProUGUI)), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[1].comment", 2, typeof(TextMeshProUGUI)), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[1].policyImage", 8), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[1].alignmentImage", 8),
+            new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[{0}].icons", 6, typeof(Image)) { each = 2 },
+            new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[{0}].icon", 2, typeof(Image)) { each = 2 },
+            new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[{0}].lavel", 2, typeof(TextMeshProUGUI)) { each = 2 },
+            new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[{0}].comment", 2, typeof(TextMeshProUGUI)) { each = 2 },
+            new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[{0}].policyImage", 8) { each = 2 },
+            new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[{0}].alignmentImage", 8) { each = 2 },
             // アシストカットイン（左右 2 枠：BattleControl と BattleView が同じものを持つ）
             new Program.Many("BattleControl.assist", 2, typeof(AssistCutinControl2)) { at = "./AssistCutin/{0}" },
             new Program.Many("BattleView.ctrlAssist2", 2, typeof(AssistCutinControl2)) { at = "./AssistCutin/{0}" },
-            new Program.Many("AssistCutin/0.images", 3, typeof(Image)), new Program.Many("AssistCutin/1.images", 3, typeof(Image)),
-            new Program.Many("AssistCutin/0.texts", 3, typeof(TextMeshProUGUI)), new Program.Many("AssistCutin/1.texts", 3, typeof(TextMeshProUGUI)),
-            new Program.Many("AssistCutin/0.laser", 1, typeof(RawImage)), new Program.Many("AssistCutin/1.laser", 1, typeof(RawImage)),
-            new Program.Holds("AssistCutin/0/title", typeof(Text), typeof(TypefaceAnimator), typeof(TypefaceAnimator)), new Program.Holds("AssistCutin/1/title", typeof(Text), typeof(TypefaceAnimator), typeof(TypefaceAnimator)),
-            new Program.Holds("AssistCutin/0/cutinBG", typeof(RawImage), typeof(UVScroll)), new Program.Holds("AssistCutin/1/cutinBG", typeof(RawImage), typeof(UVScroll)),
-            new Program.Many("FieldPanelControl.damagePrefab", 6, typeof(TextMeshProUGUI)),
-            new Program.Many("FieldPanelControl.panelLocations", 6),
+            new Program.Many("AssistCutin/{0}.images", 3, typeof(Image)) { each = 2 },
+            new Program.Many("AssistCutin/{0}.texts", 3, typeof(TextMeshProUGUI)) { each = 2 },
+            new Program.Many("AssistCutin/{0}.laser", 1, typeof(RawImage)) { each = 2 },
+            new Program.Holds("AssistCutin/{0}/title", typeof(Text), typeof(TypefaceAnimator), typeof(TypefaceAnimator)) { each = 2 },
+            new Program.Holds("AssistCutin/{0}/cutinBG", typeof(RawImage), typeof(UVScroll)) { each = 2 },
+            // 立ち絵（待機・戦闘、36 枠）：目印 6 点（Beacon）、数値・スキルパネルのプレハブ（共有）
+            new Program.Many("UnitSpriteControl.standby", 36, typeof(UnitMotionControl)),
+            new Program.Many("UnitSpriteControl.battles", 36, typeof(UnitMotionControl)),
+            new Program.Many("UnitSpriteControl.shederMaterialList", 10),
+            new Program.Many("UnitSpriteControl.commonPrefab", 3) { prefab = true },
+            new Program.Many("UnitSpriteControl/standby[{0}].guideBeacons", 6) { each = 36 },
+            new Program.Many("UnitSpriteControl/battles[{0}].guideBeacons", 6) { each = 36 },
+            new Program.Many("UnitSpriteControl/standby[{0}].damageTextPrefab", 3, typeof(TextMeshProUGUI), typeof(DamageView)) { each = 36, prefab = true, at = "./UnitSpriteControl/prefabs/damageText{0}" },
+            new Program.Holds("UnitSpriteControl/standby[{0}]/skillPanelPrefab", typeof(Image), typeof(PlateView)) { each = 36, prefab = true },
+            new Program.Holds("UnitSpriteControl/battles[{0}]/skillPanelPrefab", typeof(Image), typeof(PlateView)) { each = 36, prefab = true },
+            new Program.Many("UnitSpriteControl/battles[{0}].damageTextPrefab", 3, typeof(TextMeshProUGUI), typeof(DamageView)) { each = 36, prefab = true, at = "./UnitSpriteControl/prefabs/damageText{0}" },
         };
 
         public static readonly object[] Selecter =

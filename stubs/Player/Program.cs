@@ -47,7 +47,21 @@ namespace Player
         {
             public readonly string path;
             public readonly Type[] types;
+            /// <summary>When set, the path holds "{0}" and the entry stands for paths 0 .. each-1.</summary>
+            public int each;
+            /// <summary>A prefab: the object stays inactive (out of play, as an asset).</summary>
+            public bool prefab;
             public Holds(string path, params Type[] types) { this.path = path; this.types = types; }
+        }
+
+        /// <summary>A click handler the scene wires in the inspector: the object at the path holds a Button whose
+        /// click calls the method (no arguments) of the scene's component of that type.</summary>
+        public sealed class Calls
+        {
+            public readonly string path;
+            public readonly Type type;
+            public readonly string method;
+            public Calls(string path, Type type, string method) { this.path = path; this.type = type; this.method = method; }
         }
 
         /// <summary>A list or array field ("Root/Child.field") of objects or components holds this many elements, each
@@ -63,6 +77,8 @@ namespace Player
             public bool blank;
             /// <summary>Where the elements are, when another field holds the same ones ("./Root/Name{0}": element i).</summary>
             public string at;
+            /// <summary>When set, the field's path holds "{0}" and the entry stands for paths 0 .. each-1.</summary>
+            public int each;
             public Many(string field, int count, params Type[] types) { this.field = field; this.count = count; this.types = types; }
         }
 

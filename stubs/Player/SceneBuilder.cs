@@ -36,7 +36,7 @@ namespace Player
             counts.Clear();
             foreach (object root in roots)
             {
-                if (root is Program.Holds || root is Program.Many) continue;
+                if (root is Program.Holds || root is Program.Many || root is Program.Calls) continue;
                 var on = root as Program.On;
                 GameObject go = NewInactive(on != null ? on.name : ((Type)root).Name, null);
                 foreach (Type type in on != null ? on.types : new[] { (Type)root })
@@ -48,15 +48,19 @@ namespace Player
             foreach (object root in roots)
             {
                 if (root is Program.Holds holds)
-                {
-                    GameObject go = Child(null, "./" + holds.path);
-                    foreach (Type type in holds.types) toFill.Enqueue(go.AddComponent(type));
-                }
+                    for (int n = 0; n < Math.Max(1, holds.each); n++)
+                    {
+                        GameObject go = Child(null, "./" + string.Format(holds.path, n));
+                        foreach (Type type in holds.types) toFill.Enqueue(go.AddComponent(type));
+                        if (holds.prefab) go.SetActive(false);
+                    }
                 else if (root is Program.Many many)
-                {
-                    int dot = many.field.LastIndexOf('.');
-                    counts[(Child(null, "./" + many.field.Substring(0, dot)), many.field.Substring(dot + 1))] = many;
-                }
+                    for (int n = 0; n < Math.Max(1, many.each); n++)
+                    {
+                        string field = string.Format(many.field, n);
+                        int dot = field.LastIndexOf('.');
+                        counts[(Child(null, "./" + field.Substring(0, dot)), field.Substring(dot + 1))] = many;
+                    }
             }
             while (toFill.Count > 0)
             {
@@ -64,6 +68,15 @@ namespace Player
                 try { Fill(c); }
                 catch (Exception e) { Debug.LogException(e.InnerException ?? e, c); }
             }
+            foreach (object root in roots)
+                if (root is Program.Calls calls)
+                {
+                    GameObject go = Child(null, "./" + calls.path);
+                    var button = go.GetComponent<UnityEngine.UI.Button>() ?? go.AddComponent<UnityEngine.UI.Button>();
+                    Component target = SceneComponent(calls.type);
+                    MethodInfo method = calls.type.GetMethod(calls.method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                    button.onClick.AddListener(() => method.Invoke(target, null));
+                }
             foreach (GameObject go in built) if (go.transform.parent == null) go.SetActive(true);
             return true;
         }
@@ -156,7 +169,6 @@ namespace Player
             Type ft = f.FieldType;
             Type et = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
             IList list = ft.IsArray ? Array.CreateInstance(et, count) : (IList)Activator.CreateInstance(ft);
-            if (many.prefab) Child(c.gameObject, "prefabs").SetActive(false);
             for (int i = 0; i < count; i++)
             {
                 if (many.blank || et != typeof(GameObject) && !typeof(Component).IsAssignableFrom(et))
@@ -166,6 +178,7 @@ namespace Player
                     continue;
                 }
                 GameObject go = Child(c.gameObject, many.at != null ? string.Format(many.at, i) : (many.prefab ? "prefabs/" : "") + f.Name + "[" + i + "]");
+                if (many.prefab) go.transform.parent.gameObject.SetActive(false);
                 foreach (Type type in many.types) if (go.GetComponent(type) == null) toFill.Enqueue(go.AddComponent(type));
                 object element = et == typeof(GameObject) ? go : (object)ComponentAt(go, "this", et);
                 if (ft.IsArray) list[i] = element; else list.Add(element);
