@@ -21,6 +21,9 @@ namespace Player
             new Program.Many("BattleUiHandler.menuButtons", 5, typeof(Button)),
             // 画面クリックで演出の待ちを進める（BattleControl.OnNext）
             new Program.Calls("BattleControl/next", typeof(BattleControl), "OnNext"),
+            // コマンド入力：戦闘開始・勝利スキップ（MENUs[4]：難度 2 以上で隠れる）
+            new Program.Calls("BattleUiHandler/menuButtons[0]", typeof(BattleUiHandler), "BattleStart"),
+            new Program.Calls("BattleUiHandler/menuButtons[4]", typeof(BattleUiHandler), "WinSkip"),
             new Program.Holds("BattleView/fadePanel", typeof(Image)),
             new Program.Holds("BattleView/mainCamera", typeof(Camera), typeof(PostEffectMonoTone)),
             // 背景

@@ -55,7 +55,8 @@ namespace Player
         }
 
         /// <summary>A click handler the scene wires in the inspector: the object at the path holds a Button whose
-        /// click calls the method (no arguments) of the scene's component of that type.</summary>
+        /// click calls the method (no arguments) of the scene's component of that type; a method taking the
+        /// button's event data is wired to a ButtonExpander on the object instead.</summary>
         public sealed class Calls
         {
             public readonly string path;

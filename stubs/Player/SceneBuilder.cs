@@ -75,7 +75,10 @@ namespace Player
                     var button = go.GetComponent<UnityEngine.UI.Button>() ?? go.AddComponent<UnityEngine.UI.Button>();
                     Component target = SceneComponent(calls.type);
                     MethodInfo method = calls.type.GetMethod(calls.method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-                    button.onClick.AddListener(() => method.Invoke(target, null));
+                    if (method != null) { button.onClick.AddListener(() => method.Invoke(target, null)); continue; }
+                    method = calls.type.GetMethod(calls.method, new[] { typeof(CoreSystem.Expander.ButtonEventData) });
+                    var expander = go.GetComponent<CoreSystem.Expander.ButtonExpander>() ?? go.AddComponent<CoreSystem.Expander.ButtonExpander>();
+                    expander.onClick.AddListener(data => method.Invoke(target, new object[] { data }));
                 }
             foreach (GameObject go in built) if (go.transform.parent == null) go.SetActive(true);
             return true;
