@@ -32,6 +32,8 @@ namespace Player
             // 開戦・夜戦プレート
             new Program.Holds("BattleView/WarfarePanle", typeof(Image)),
             new Program.Many("BattleView.warfarePanleImages", 2),
+            // 攻撃・待機の台詞ボード（プレハブ）
+            new Program.Holds("BattleView/attackerBoardPrefab", typeof(AttackScript)) { prefab = true },
             // ユニットステータス（自軍・敵軍のプレハブ、36 枠）
             new Program.Many("MainPanelControl.unitStatusParent", 6),
             new Program.Many("MainPanelControl.statusUnitPrefab", 2, typeof(UnitStatusControl)) { prefab = true },
@@ -91,6 +93,12 @@ namespace Player
             new Program.Many("UnitSpriteControl.standby", 36, typeof(UnitMotionControl)),
             new Program.Many("UnitSpriteControl.battles", 36, typeof(UnitMotionControl)),
             new Program.Many("UnitSpriteControl.shederMaterialList", 10),
+            new Program.Many("UnitSpriteControl.StandbyDrawArea", 2), new Program.Many("UnitSpriteControl.BattleDrawArea", 2),
+            // 対戦パネル（攻撃側・防御側の 2 人）
+            new Program.Many("VersusPanelControl.vsPanelSprite", 2), new Program.Many("VersusPanelControl.jobSprite", 7),
+            new Program.Many("VersusPanelControl.job", 2, typeof(Image)), new Program.Many("VersusPanelControl.hpGauge", 2, typeof(Image)),
+            new Program.Many("VersusPanelControl.hpText", 2, typeof(TextMeshProUGUI)), new Program.Many("VersusPanelControl.status", 8, typeof(TextMeshProUGUI)),
+            new Program.Many("VersusPanelControl.unique", 2, typeof(TextMeshProUGUI)),
             new Program.Many("UnitSpriteControl.commonPrefab", 3) { prefab = true },
             new Program.Many("UnitSpriteControl/standby[{0}].guideBeacons", 6) { each = 36 },
             new Program.Many("UnitSpriteControl/battles[{0}].guideBeacons", 6) { each = 36 },
