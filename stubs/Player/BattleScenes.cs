@@ -57,6 +57,7 @@ namespace Player
             new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[{0}].motion", 6) { each = 2, blank = true },
             new Program.Many("MainPanelControl.divisionStatusParent", 2),
             new Program.Many("MainPanelControl.targetCursor", 6, typeof(Image)),
+            new Program.Many("MainPanelControl.diviTargetPosX", 6), new Program.Many("MainPanelControl.diviTargetPosY", 3),
             new Program.Many("MainPanelControl.divisionStatusTarget", 6, typeof(Image)),
             new Program.Many("MainPanelControl.fieldDivisionIconPanel", 6),
             // 戦場パネル（ラウンド・曜日・時間帯・戦力比・バリア・城壁、6 師団の士気とアイコン）
