@@ -1,7 +1,5 @@
 // Stand-in for what the saved map and battle scenes hold for the visual effect components (added to the map's and
-// the battle's entries through Program.Parts): the map's route line prefab, the battle camera's post effect. Data only.
-using UnityEngine;
-using BattleSystem;
+// the battle's entries through Program.Parts): the map's route line prefab. Data only.
 
 namespace Player
 {
@@ -13,11 +11,6 @@ namespace Player
         {
             new Program.Holds("MapSceneControl/_prefab", typeof(SpriteLine2)),
             new Program.Many("MapSceneControl/_prefab._sprite", 4),
-        };
-
-        public static readonly object[] Battle =
-        {
-            new Program.Holds("BattleView/mainCamera", typeof(Camera), typeof(PostEffectMonoTone)),
         };
     }
 }

@@ -15,6 +15,7 @@ namespace Player
         public static readonly object[] FinalResult =
         {
             typeof(FinalResultControl), typeof(FinalResultView),
+            new Program.Calls("FinalResultControl/close", typeof(FinalResultControl), "Close"),
             new Program.Holds("FinalResultView/fadePanel", typeof(Image)),
             new Program.Many("FinalResultControl.payment", 6, typeof(TextMeshProUGUI)),
             // 戦闘一件の行（プレハブ）と、その中の師団一組の行（プレハブ）
