@@ -37,6 +37,7 @@ namespace Player
         public static readonly Dictionary<string, object[]> Parts = new Dictionary<string, object[]>
         {
             { "MapScene", EffectScenes.MapLines },
+            { "BattleScene", EffectScenes.Battle },
         };
 
         /// <summary>A root object of a scene holding several of the game's classes, found by the game under its name.</summary>
