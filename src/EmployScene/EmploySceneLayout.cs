@@ -6,7 +6,7 @@ namespace EmployScene
 	/// <summary>
 	/// シーン「EmployScene」の、スクリプトのフィールドが指さずシーンファイルが置いていた部品：
 	/// ユニット一覧の相手（UnitListHandler が GetComponent で取る IUnitListHandler）と、
-	/// スキル・称号の説明を出す InfoEventHandler（各情報表示が GetComponent で取る）。
+	/// スキル・称号の説明を出す InfoEventHandler（各情報表示が GetComponent で取る）、部品の絵の表（SetAsset）。
 	/// </summary>
 	public class EmploySceneLayout : MonoBehaviour
 	{
@@ -27,5 +27,11 @@ namespace EmployScene
 
 		[SerializeField, SetComponent("./EmpolyControl/MedalCanvas/panel/itemInfo/panel/skillItem{0}", 2)]
 		InfoEventHandler[] _medalSkillItem;
+
+		private void Awake()
+		{
+			// シーンの部品の絵の表
+			SceneAssets.Fill(FindObjectsOfType<MonoBehaviour>());
+		}
 	}
 }

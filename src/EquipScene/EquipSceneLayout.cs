@@ -6,7 +6,7 @@ namespace EquipScene
 	/// <summary>
 	/// シーン「EquipScene」の、スクリプトのフィールドが指さずシーンファイルが置いていた部品：
 	/// ユニット一覧の相手（UnitListHandler が GetComponent で取る IUnitListHandler）と、
-	/// スキル・称号の説明を出す InfoEventHandler（各情報表示が GetComponent で取る）。
+	/// スキル・称号の説明を出す InfoEventHandler（各情報表示が GetComponent で取る）、部品の絵の表（SetAsset）。
 	/// </summary>
 	public class EquipSceneLayout : MonoBehaviour
 	{
@@ -27,5 +27,11 @@ namespace EquipScene
 
 		[SerializeField, SetComponent("./EquipControl/EquipCanvas/panel/itemInfo/panel/skillItem{0}", 2)]
 		InfoEventHandler[] _itemSkillItem;
+
+		private void Awake()
+		{
+			// シーンの部品の絵の表
+			SceneAssets.Fill(FindObjectsOfType<MonoBehaviour>());
+		}
 	}
 }

@@ -7,7 +7,7 @@ namespace OperationScene
 	/// <summary>
 	/// シーン「OperationScene」の、スクリプトのフィールドが指さずシーンファイルが置いていた部品：
 	/// 師団の入れ替えボタンのドラッグ（DivisionsHandler が GetComponent で取る DrugExpander）と、
-	/// スキルの説明を出す InfoEventHandler（UnitInfoHandler が GetComponent で取る）。
+	/// スキルの説明を出す InfoEventHandler（UnitInfoHandler が GetComponent で取る）、部品の絵の表（SetAsset）。
 	/// </summary>
 	public class OperationSceneLayout : MonoBehaviour
 	{
@@ -25,5 +25,11 @@ namespace OperationScene
 
 		[SerializeField, SetComponent("./OperationControl/UnitInfoCanvas/info/panel/unitskills/tactics{0}", 5)]
 		InfoEventHandler[] _tactics;
+
+		private void Awake()
+		{
+			// シーンの部品の絵の表
+			SceneAssets.Fill(FindObjectsOfType<MonoBehaviour>());
+		}
 	}
 }

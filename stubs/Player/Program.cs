@@ -21,7 +21,7 @@ namespace Player
             { "AdvScene", new[] { typeof(CoreSystem.AdvSystem.AdvPlayer) } },
             { "EmployScene", new[] { typeof(EmployScene.EmpolyControl), typeof(EmployScene.EmploySceneLayout) } },
             { "EquipScene", new[] { typeof(EquipScene.EquipControl), typeof(EquipScene.EquipSceneLayout) } },
-            { "MissionScene", new[] { typeof(MissionScene.MissionControl) } },
+            { "MissionScene", new[] { typeof(MissionScene.MissionControl), typeof(MissionScene.MissionSceneLayout) } },
             { "OperationScene", new[] { typeof(OperationScene.OperationControl), typeof(OperationScene.OperationSceneLayout) } },
         };
 
