@@ -15,7 +15,7 @@ namespace Game.Tests
 {
 	/// <summary>The base's screens (employ, equip, mission select, operation) built as the Player builds their scenes.</summary>
 	[Collection("PlayerLoop")]
-	public class ScreensTests
+	public class ScreensTests : IDisposable
 	{
 		static readonly MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.NonPublic);
 
@@ -30,6 +30,14 @@ namespace Game.Tests
 			UserDataSet.Save = save;
 			GameDataSaveSet.Reset();
 			GameDataSaveSet.Instance.userControlDataSet.Flg["lastMainScenario"] = "s0000"; // the opening scenario was seen
+		}
+
+		// the other tests start from an empty game and no scene builder
+		public void Dispose()
+		{
+			SceneManager.sceneBuilder = null;
+			UserDataSet.Save = new UserDataSet();
+			GameDataSaveSet.Reset();
 		}
 
 		static void Frames(int n = 5)
