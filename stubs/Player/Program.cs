@@ -25,7 +25,7 @@ namespace Player
             { "Maps_999", new[] { typeof(MapDayniteHandler) } },
             { "EmployScene", new[] { typeof(EmployScene.EmpolyControl), typeof(EmployScene.EmploySceneLayout) } },
             { "EquipScene", new[] { typeof(EquipScene.EquipControl), typeof(EquipScene.EquipSceneLayout) } },
-            { "MissionScene", new[] { typeof(MissionScene.MissionControl) } },
+            { "MissionScene", new[] { typeof(MissionScene.MissionControl), typeof(MissionScene.MissionSceneLayout) } },
             { "OperationScene", new[] { typeof(OperationScene.OperationControl), typeof(OperationScene.OperationSceneLayout) } },
             { "BattleScene", BattleScenes.Battle },
             { "BattleSelecter", BattleScenes.Selecter },
