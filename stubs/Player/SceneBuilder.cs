@@ -7,6 +7,9 @@
 //    component of the field's (element) type;
 //  - another serialized field of a component type gets the scene's component of that type, made on a new root
 //    object when the scene has none; a GameObject or Transform field gets a child object named after the field;
+//  - a field of a UI element or renderer type (Image, Text, Button, SpriteRenderer, ...) gets its own child object
+//    named after the field; the scene table's Holds / Many entries add what else the saved scene holds (components
+//    at paths, the elements of list fields, prefabs kept under an inactive "prefabs" child);
 //  - art (Sprite, Texture, AudioClip, Material, ...) stays blank; strings, arrays, lists, UnityEvents and
 //    [Serializable] classes that are null get an empty value, as Unity's serializer gives them.
 using System;
@@ -47,8 +50,7 @@ namespace Player
                 if (root is Program.Holds holds)
                 {
                     GameObject go = Child(null, "./" + holds.path);
-                    foreach (Type type in holds.types)
-                        if (go.GetComponent(type) == null) toFill.Enqueue(go.AddComponent(type));
+                    foreach (Type type in holds.types) toFill.Enqueue(go.AddComponent(type));
                 }
                 else if (root is Program.Many many)
                 {
@@ -116,6 +118,12 @@ namespace Player
             return f.IsPublic || f.IsDefined(typeof(SerializeField), false);
         }
 
+        /// <summary>A UI element (image, text, button, ...): the scene gives each field its own child object.</summary>
+        static bool IsUi(Type t)
+        {
+            return t.Namespace == "UnityEngine.UI" || t.Namespace == "TMPro" || typeof(Renderer).IsAssignableFrom(t);
+        }
+
         static bool IsArt(Type t)
         {
             return typeof(Sprite).IsAssignableFrom(t) || typeof(Texture).IsAssignableFrom(t) || typeof(AudioClip).IsAssignableFrom(t)
@@ -135,6 +143,7 @@ namespace Player
                     Type ft = f.FieldType;
                     if (ft == typeof(GameObject)) f.SetValue(c, Child(c.gameObject, f.Name));
                     else if (typeof(Transform).IsAssignableFrom(ft)) f.SetValue(c, Child(c.gameObject, f.Name).transform);
+                    else if (IsUi(ft)) f.SetValue(c, ComponentAt(c.gameObject, f.Name, ft));
                     else if (typeof(Component).IsAssignableFrom(ft)) f.SetValue(c, SceneComponent(ft));
                     else if (!IsArt(ft)) f.SetValue(c, Empty(ft, 0));
                 }
@@ -147,9 +156,16 @@ namespace Player
             Type ft = f.FieldType;
             Type et = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
             IList list = ft.IsArray ? Array.CreateInstance(et, count) : (IList)Activator.CreateInstance(ft);
+            if (many.prefab) Child(c.gameObject, "prefabs").SetActive(false);
             for (int i = 0; i < count; i++)
             {
-                GameObject go = Child(c.gameObject, f.Name + "[" + i + "]");
+                if (many.blank || et != typeof(GameObject) && !typeof(Component).IsAssignableFrom(et))
+                {
+                    object blank = et.IsValueType ? Activator.CreateInstance(et) : null;
+                    if (ft.IsArray) list[i] = blank; else list.Add(blank);
+                    continue;
+                }
+                GameObject go = Child(c.gameObject, many.at != null ? string.Format(many.at, i) : (many.prefab ? "prefabs/" : "") + f.Name + "[" + i + "]");
                 foreach (Type type in many.types) if (go.GetComponent(type) == null) toFill.Enqueue(go.AddComponent(type));
                 object element = et == typeof(GameObject) ? go : (object)ComponentAt(go, "this", et);
                 if (ft.IsArray) list[i] = element; else list.Add(element);
@@ -207,7 +223,7 @@ namespace Player
                 if (found != null) return found;
             }
             if (type.IsAbstract || type.IsInterface) return null;
-            GameObject holder = NewInactive(type.Name, null);
+            GameObject holder = built.Find(g => g.transform.parent == null && g.name == type.Name) ?? NewInactive(type.Name, null);
             Component c = holder.AddComponent(type);
             toFill.Enqueue(c);
             return c;
