@@ -22,7 +22,7 @@ namespace CoreSystem
         {
             ObjectCreationHandling = ObjectCreationHandling.Replace,
             NullValueHandling = NullValueHandling.Include,
-            Converters = { new NumberConverter() },
+            Converters = { new NumberConverter(), new Vector3Converter() },
         };
 
         /// <summary>
@@ -98,6 +98,33 @@ namespace CoreSystem
                 double v = Convert.ToDouble(reader.Value);
                 if (objectType == typeof(DOUBLE)) return (DOUBLE)v;
                 return (FLOAT)(float)v;
+            }
+        }
+
+        /// <summary>
+        /// Vector3 は x / y / z だけを書き、読む（normalized などの算出値は書かない）
+        /// </summary>
+        private class Vector3Converter : JsonConverter
+        {
+            public override bool CanConvert(Type objectType)
+            {
+                return objectType == typeof(Vector3);
+            }
+
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+            {
+                Vector3 v = (Vector3)value;
+                writer.WriteStartObject();
+                writer.WritePropertyName("x"); writer.WriteValue(v.x);
+                writer.WritePropertyName("y"); writer.WriteValue(v.y);
+                writer.WritePropertyName("z"); writer.WriteValue(v.z);
+                writer.WriteEndObject();
+            }
+
+            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+            {
+                Newtonsoft.Json.Linq.JObject o = Newtonsoft.Json.Linq.JObject.Load(reader);
+                return new Vector3((float)o["x"], (float)o["y"], (float)o["z"]);
             }
         }
 

@@ -31,6 +31,7 @@ public partial class UserDataSet
     {
         divisions = new DivisionDataControl();
         unitData = new UnitDataControl();
+        mapData = new MapDataControl();
         forceData = new ForceData();
         heroineData = new HeroineDataControl();
         itemData = new ItemDataControl();

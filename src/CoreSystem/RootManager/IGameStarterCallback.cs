@@ -29,6 +29,8 @@ namespace CoreSystem.RootManager
 				return;
 			}
 			this._direct = true;
+			// タイトルの「はじめから」と同じ新しいゲームの状態
+			TitleScene.TitleControl.CreateNewGameData();
 			foreach (IGameStarterCallback cb in this.Callbacks())
 			{
 				cb.AwakeCallBack();

@@ -12,8 +12,14 @@ namespace TitleScene
 		/// <summary>セーブの枠の数（オートセーブは 100+章、章は 99 まで）。200 とした</summary>
 		private const int SAVE_SLOT_MAX = 200;
 
-		/// <summary>新しいゲーム：ユニット・ヒロインを定義表から作り、フラグとルートの位置を空にする</summary>
+		/// <summary>新しいゲーム</summary>
 		partial void CreateNewGame()
+		{
+			CreateNewGameData();
+		}
+
+		/// <summary>新しいゲーム：ユニット・ヒロインを定義表から作り、フラグとルートの位置を空にする（シーンを直接起動した時も GameStarter が呼ぶ）</summary>
+		public static void CreateNewGameData()
 		{
 			// ゲーム開始時の設定（GameStartEvents）：ユニット不変（デウスモード）の設定は前のゲームから引き継ぐ
 			bool deus = FunctionSet.Instance.gamestart.GetGameSettingDeusMode();
