@@ -16,12 +16,13 @@ namespace Player
 
         /// <summary>Scene name → the scene's root objects (filled as scenes come into the build): each a game class
         /// (one object named after the class) or an <see cref="On"/> (several classes on one named object); an entry
-        /// may also say what the saved scene holds beyond that: <see cref="Holds"/> and <see cref="Many"/>.</summary>
+        /// may also say what the saved scene holds beyond that: <see cref="Holds"/>, <see cref="Many"/>, <see cref="Prefab"/>,
+        /// <see cref="Refers"/> and <see cref="Calls"/>.</summary>
         public static readonly Dictionary<string, object[]> Scenes = new Dictionary<string, object[]>
         {
             { "TitleScene", new[] { typeof(TitleScene.TitleView), typeof(TitleScene.TitleControl) } },
             { "AdvScene", new[] { typeof(CoreSystem.AdvSystem.AdvPlayer) } },
-            { "MapScene", new[] { typeof(CoreSystem.RootManager.GameStarter), typeof(MapScene.DummyData), typeof(MapScene.MapSceneControl) } },
+            { "MapScene", MapScenes.Map },
             { "Maps_999", new[] { typeof(MapDayniteHandler) } },
             { "EmployScene", new[] { typeof(EmployScene.EmpolyControl), typeof(EmployScene.EmploySceneLayout) } },
             { "EquipScene", new[] { typeof(EquipScene.EquipControl), typeof(EquipScene.EquipSceneLayout) } },
@@ -64,6 +65,38 @@ namespace Player
             /// <summary>Where the elements are, when another field holds the same ones ("./Root/Name{0}": element i).</summary>
             public string at;
             public Many(string field, int count, params Type[] types) { this.field = field; this.count = count; this.types = types; }
+        }
+
+        /// <summary>A GameObject field ("Root/Child.field", or "Root/Child.Class.field" when two classes on the object
+        /// have a field of that name) holds a prefab: the object "prefabs/name" of the field's owner, under an inactive
+        /// "prefabs" (out of play, as an asset), holding these components.</summary>
+        public sealed class Prefab
+        {
+            public readonly string field;
+            public readonly string name;
+            public readonly Type[] types;
+            public Prefab(string field, string name, params Type[] types) { this.field = field; this.name = name; this.types = types; }
+        }
+
+        /// <summary>A UnityEvent field ("Root/Child.field" or "Root/Child.Class.field") calls, as the scene file wires it,
+        /// a public method of the component of that type on the object at the target path (with the event's arguments,
+        /// or none). Calls saved on a prefab are kept by its copies.</summary>
+        public sealed class Calls
+        {
+            public readonly string field;
+            public readonly string target;
+            public readonly Type type;
+            public readonly string method;
+            public Calls(string field, string target, Type type, string method) { this.field = field; this.target = target; this.type = type; this.method = method; }
+        }
+
+        /// <summary>A component or GameObject field ("Root/Child.field" or "Root/Child.Class.field") refers, as the scene
+        /// file saved it, to the object at another path ("Root/Child"), or to its component of the field's type.</summary>
+        public sealed class Refers
+        {
+            public readonly string field;
+            public readonly string path;
+            public Refers(string field, string path) { this.field = field; this.path = path; }
         }
 
         /// <summary>Length of one frame (Unity's default target of 60 frames a second).</summary>

@@ -24,6 +24,15 @@ namespace Player
         static readonly List<GameObject> built = new List<GameObject>();
         static readonly Queue<Component> toFill = new Queue<Component>();
         static readonly Dictionary<(GameObject, string), Program.Many> counts = new Dictionary<(GameObject, string), Program.Many>();
+        static readonly Dictionary<(GameObject, string), GameObject> prefabs = new Dictionary<(GameObject, string), GameObject>();
+        static readonly Dictionary<(GameObject, string), GameObject> refers = new Dictionary<(GameObject, string), GameObject>();
+
+        /// <summary>"Root/Child.field" or "Root/Child.Class.field" → the object's path, and "field" or "Class.field".</summary>
+        static (string path, string field) SplitField(string spec)
+        {
+            int dot = spec.IndexOf('.', spec.LastIndexOf('/') + 1);
+            return (spec.Substring(0, dot), spec.Substring(dot + 1));
+        }
 
         /// <summary>Builds the scene's objects; false when the table has no such scene.</summary>
         internal static bool Build(string scene)
@@ -31,9 +40,11 @@ namespace Player
             if (!Program.Scenes.TryGetValue(scene, out object[] roots)) return false;
             built.Clear();
             counts.Clear();
+            prefabs.Clear();
+            refers.Clear();
             foreach (object root in roots)
             {
-                if (root is Program.Holds || root is Program.Many) continue;
+                if (root is Program.Holds || root is Program.Many || root is Program.Prefab || root is Program.Calls || root is Program.Refers) continue;
                 var on = root as Program.On;
                 GameObject go = NewInactive(on != null ? on.name : ((Type)root).Name, null);
                 foreach (Type type in on != null ? on.types : new[] { (Type)root })
@@ -49,6 +60,20 @@ namespace Player
                     GameObject go = Child(null, "./" + holds.path);
                     foreach (Type type in holds.types) toFill.Enqueue(go.AddComponent(type));
                 }
+                else if (root is Program.Prefab prefab)
+                {
+                    var (path, field) = SplitField(prefab.field);
+                    GameObject owner = Child(null, "./" + path);
+                    Child(owner, "prefabs").SetActive(false);
+                    GameObject go = Child(owner, "prefabs/" + prefab.name);
+                    foreach (Type type in prefab.types) toFill.Enqueue(go.AddComponent(type));
+                    prefabs[(owner, field)] = go;
+                }
+                else if (root is Program.Refers refer)
+                {
+                    var (path, field) = SplitField(refer.field);
+                    refers[(Child(null, "./" + path), field)] = Child(null, "./" + refer.path);
+                }
                 else if (root is Program.Many many)
                 {
                     int dot = many.field.LastIndexOf('.');
@@ -61,6 +86,12 @@ namespace Player
                 try { Fill(c); }
                 catch (Exception e) { Debug.LogException(e.InnerException ?? e, c); }
             }
+            foreach (object root in roots)
+                if (root is Program.Calls calls)
+                {
+                    try { Wire(calls); }
+                    catch (Exception e) { Debug.LogException(e); }
+                }
             foreach (GameObject go in built) if (go.transform.parent == null) go.SetActive(true);
             return true;
         }
@@ -136,6 +167,16 @@ namespace Player
                     Attribute set = SetComponentOf(f);
                     if (set != null) { FillSetComponent(c, f, set); continue; }
                     if (counts.TryGetValue((c.gameObject, f.Name), out Program.Many many)) { FillMany(c, f, many); continue; }
+                    if (refers.TryGetValue((c.gameObject, f.Name), out GameObject at) || refers.TryGetValue((c.gameObject, t.Name + "." + f.Name), out at))
+                    {
+                        f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)at : ComponentAt(at, "this", f.FieldType));
+                        continue;
+                    }
+                    if (prefabs.TryGetValue((c.gameObject, f.Name), out GameObject prefab) || prefabs.TryGetValue((c.gameObject, t.Name + "." + f.Name), out prefab))
+                    {
+                        f.SetValue(c, prefab);
+                        continue;
+                    }
                     if (!IsSerialized(f) || f.GetValue(c) != null) continue;
                     Type ft = f.FieldType;
                     if (ft == typeof(GameObject)) f.SetValue(c, Child(c.gameObject, f.Name));
@@ -144,6 +185,29 @@ namespace Player
                     else if (typeof(Component).IsAssignableFrom(ft)) f.SetValue(c, SceneComponent(ft));
                     else if (!IsArt(ft)) f.SetValue(c, Empty(ft, 0));
                 }
+        }
+
+        /// <summary>A call the scene file saves on an event: the event field of a component of the object, to a
+        /// method of a component of the target object.</summary>
+        static void Wire(Program.Calls calls)
+        {
+            var (path, field) = SplitField(calls.field);
+            string[] parts = field.Split('.');
+            GameObject go = Child(null, "./" + path);
+            Component target = Child(null, "./" + calls.target).GetComponent(calls.type);
+            if (target == null) throw new ArgumentException("no " + calls.type.Name + " at " + calls.target);
+            foreach (Component c in go.GetComponents<Component>())
+                for (Type t = c.GetType(); t != null && t.Assembly != typeof(Component).Assembly; t = t.BaseType)
+                {
+                    if (parts.Length == 2 && t.Name != parts[0]) continue;
+                    FieldInfo f = t.GetField(parts[parts.Length - 1], Fields);
+                    if (f == null || !typeof(UnityEngine.Events.UnityEventBase).IsAssignableFrom(f.FieldType)) continue;
+                    var ev = (UnityEngine.Events.UnityEventBase)f.GetValue(c);
+                    if (ev == null) f.SetValue(c, ev = (UnityEngine.Events.UnityEventBase)Activator.CreateInstance(f.FieldType, true));
+                    ev.AddPersistentListener(target, calls.method);
+                    return;
+                }
+            throw new ArgumentException("no event " + calls.field);
         }
 
         /// <summary>A list or array of objects or components given a count by the scene's entry: children "field[i]".</summary>

@@ -1,7 +1,9 @@
 // Stand-in for UnityEngine.Events: UnityAction delegates and UnityEvent / UnityEvent<T0> / UnityEvent<T0, T1> holding listeners
-// added at run time (AddListener/RemoveListener/RemoveAllListeners/Invoke).
+// added at run time (AddListener/RemoveListener/RemoveAllListeners/Invoke), and the calls a scene file saves with
+// the event (persistent listeners: a method of an object, kept by Instantiate pointing at the copy).
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine.Events
 {
@@ -16,8 +18,40 @@ namespace UnityEngine.Events
         internal void Add(Delegate d) { if (d != null) this.calls.Add(d); }
         internal void Remove(Delegate d) { int i = this.calls.LastIndexOf(d); if (i >= 0) this.calls.RemoveAt(i); }
         public void RemoveAllListeners() { this.calls.Clear(); }
-        /// <summary>A copy made by Instantiate: listeners added at run time are not copied (as in Unity).</summary>
-        internal UnityEventBase CopyPersistent() { return (UnityEventBase)Activator.CreateInstance(this.GetType(), true); }
+        readonly List<KeyValuePair<Object, MethodInfo>> persistent = new List<KeyValuePair<Object, MethodInfo>>();
+
+        /// <summary>A call saved with the scene (what Unity's inspector or UnityEventTools.AddPersistentListener
+        /// sets): the target's public method of that name, taking the event's arguments or none.</summary>
+        public void AddPersistentListener(Object target, string methodName)
+        {
+            Type[] args = Type.EmptyTypes;
+            for (Type t = this.GetType(); t != typeof(UnityEventBase); t = t.BaseType)
+                if (t.IsGenericType) { args = t.GetGenericArguments(); break; }
+            MethodInfo m = target.GetType().GetMethod(methodName, args) ?? target.GetType().GetMethod(methodName, Type.EmptyTypes);
+            if (m == null) throw new ArgumentException(target.GetType().Name + " has no method " + methodName);
+            this.persistent.Add(new KeyValuePair<Object, MethodInfo>(target, m));
+        }
+
+        /// <summary>The saved calls first (on live targets), then the listeners added at run time, as Unity calls them.</summary>
+        internal void CallPersistent(object[] args)
+        {
+            foreach (KeyValuePair<Object, MethodInfo> p in this.persistent.ToArray())
+                if (p.Key != null)
+                {
+                    try { p.Value.Invoke(p.Key, p.Value.GetParameters().Length == 0 ? null : args); }
+                    catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+                }
+        }
+
+        /// <summary>A copy made by Instantiate: listeners added at run time are not copied (as in Unity); the saved
+        /// calls are, their targets inside the copied hierarchy pointing at the copies.</summary>
+        internal UnityEventBase CopyPersistent(Dictionary<Object, Object> map)
+        {
+            UnityEventBase copy = (UnityEventBase)Activator.CreateInstance(this.GetType(), true);
+            foreach (KeyValuePair<Object, MethodInfo> p in this.persistent)
+                copy.persistent.Add(new KeyValuePair<Object, MethodInfo>(p.Key != null && map.TryGetValue(p.Key, out Object n) ? n : p.Key, p.Value));
+            return copy;
+        }
         internal Delegate[] Snapshot() { return this.calls.ToArray(); }
     }
 
@@ -26,7 +60,7 @@ namespace UnityEngine.Events
     {
         public void AddListener(UnityAction call) { this.Add(call); }
         public void RemoveListener(UnityAction call) { this.Remove(call); }
-        public void Invoke() { foreach (Delegate d in this.Snapshot()) ((UnityAction)d)(); }
+        public void Invoke() { this.CallPersistent(null); foreach (Delegate d in this.Snapshot()) ((UnityAction)d)(); }
     }
 
     [Serializable]
@@ -34,7 +68,7 @@ namespace UnityEngine.Events
     {
         public void AddListener(UnityAction<T0> call) { this.Add(call); }
         public void RemoveListener(UnityAction<T0> call) { this.Remove(call); }
-        public void Invoke(T0 arg0) { foreach (Delegate d in this.Snapshot()) ((UnityAction<T0>)d)(arg0); }
+        public void Invoke(T0 arg0) { this.CallPersistent(new object[] { arg0 }); foreach (Delegate d in this.Snapshot()) ((UnityAction<T0>)d)(arg0); }
     }
 
     [Serializable]
@@ -42,6 +76,6 @@ namespace UnityEngine.Events
     {
         public void AddListener(UnityAction<T0, T1> call) { this.Add(call); }
         public void RemoveListener(UnityAction<T0, T1> call) { this.Remove(call); }
-        public void Invoke(T0 arg0, T1 arg1) { foreach (Delegate d in this.Snapshot()) ((UnityAction<T0, T1>)d)(arg0, arg1); }
+        public void Invoke(T0 arg0, T1 arg1) { this.CallPersistent(new object[] { arg0, arg1 }); foreach (Delegate d in this.Snapshot()) ((UnityAction<T0, T1>)d)(arg0, arg1); }
     }
 }

@@ -130,7 +130,7 @@ namespace UnityEngine
             {
                 case null: return null;
                 case Object o: return map.TryGetValue(o, out Object n) ? n : o;
-                case Events.UnityEventBase ev: return ev.CopyPersistent();
+                case Events.UnityEventBase ev: return ev.CopyPersistent(map);
                 case Array a:
                     {
                         Array na = (Array)a.Clone();
