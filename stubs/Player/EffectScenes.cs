@@ -10,12 +10,11 @@ namespace Player
 {
     public static class EffectScenes
     {
-        /// <summary>LineDrawer (on MapSceneControl) draws each route from its prefab: a SpriteLine2 with one line
-        /// sprite per side (0:中立 1:自軍 2:敵軍 3:交戦)</summary>
+        /// <summary>LineDrawer (on MapSceneControl) draws each route from its prefab (MapScenes: "line", a SpriteLine2)
+        /// with one line sprite per side (0:中立 1:自軍 2:敵軍 3:交戦)</summary>
         public static readonly object[] MapLines =
         {
-            new Program.Holds("MapSceneControl/_prefab", typeof(SpriteLine2)),
-            new Program.Many("MapSceneControl/_prefab._sprite", 4),
+            new Program.Many("MapSceneControl/prefabs/line._sprite", 4),
         };
 
         public static readonly object[] Battle =

@@ -9,8 +9,8 @@ namespace Player
 {
     static class FinalScenes
     {
-        const string Vs = "FinalResultControl/vsDataPrefab";
-        const string VsRow = Vs + "/vsDivisionPlafab";
+        const string Vs = "FinalResultControl/prefabs/vsDataPrefab";
+        const string VsRow = Vs + "/prefabs/vsDivisionPlafab";
 
         public static readonly object[] FinalResult =
         {
@@ -19,16 +19,16 @@ namespace Player
             new Program.Holds("FinalResultView/fadePanel", typeof(Image)),
             new Program.Many("FinalResultControl.payment", 6, typeof(TextMeshProUGUI)),
             // 戦闘一件の行（プレハブ）と、その中の師団一組の行（プレハブ）
-            new Program.Holds(Vs, typeof(VsDivisionDataControl)),
+            new Program.Prefab("FinalResultControl.vsDataPrefab", "vsDataPrefab", typeof(VsDivisionDataControl)),
             new Program.Many(Vs + ".resultImage", 3),
-            new Program.Holds(VsRow, typeof(VsDivisionPrefabControl)),
+            new Program.Prefab(Vs + ".vsDivisionPlafab", "vsDivisionPlafab", typeof(VsDivisionPrefabControl)),
             new Program.Many(VsRow + ".names", 2, typeof(TextMeshProUGUI)),
             new Program.Many(VsRow + ".damages", 2, typeof(TextMeshProUGUI)),
             new Program.Many(VsRow + ".hps", 2, typeof(TextMeshProUGUI)),
             new Program.Many(VsRow + ".gauges", 2, typeof(Image)),
             new Program.Many(VsRow + ".icons", 12, typeof(Image)),
             // 入手品一件の行（プレハブ）
-            new Program.Holds("FinalResultControl/treasureDataPrefab", typeof(VsTreasureDataControl)),
+            new Program.Prefab("FinalResultControl.treasureDataPrefab", "treasureDataPrefab", typeof(VsTreasureDataControl)),
         };
 
         const string Clear = "MissionClearControl/";
@@ -42,7 +42,7 @@ namespace Player
             new Program.Many("MissionClearControl.labels", 3, typeof(TextMeshProUGUI)),
             new Program.Many("MissionClearControl.rewards", 4, typeof(TextMeshProUGUI)),
             // 報酬一件の行（プレハブ）
-            new Program.Holds(Clear + "rewardItemParent", typeof(VsTreasureDataControl)),
+            new Program.Prefab("MissionClearControl.rewardItemParent", "rewardItemParent", typeof(VsTreasureDataControl)),
         };
     }
 }

@@ -32,7 +32,7 @@ namespace Player
             new Program.Calls(Town + "/town._OnPointerEnter", Town, typeof(MapTargetHandler), "OnShowTown"),
             new Program.Calls(Town + "/town._OnPointerExit", Town, typeof(MapTargetHandler), "OnHideTown"),
             // 道のプレハブ
-            new Program.Prefab(Control + ".LineDrawer._prefab", "line", typeof(SpriteLineBase)),
+            new Program.Prefab(Control + ".LineDrawer._prefab", "line", typeof(SpriteLine2)),
             // 下のメニュー：ターン終了・勝利・放棄
             new Program.Calls(Control + "/BottomCanvas/menu/Turn.onClick", Control, typeof(MapSceneControl), "OnTurn"),
             new Program.Calls(Control + "/BottomCanvas/menu/Win.onClick", Control, typeof(MapSceneControl), "OnWin"),

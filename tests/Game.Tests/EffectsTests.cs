@@ -36,7 +36,7 @@ namespace Game.Tests
 		public void ARouteLineJoinsTwoTownsInTheColourOfTheirSidesAndScrollsItsMoveArrow()
 		{
 			// MapSceneControl's LineDrawer with the map scene's line prefab (Player.EffectScenes.MapLines)
-			var scene = new List<object> { new Player.Program.On("MapSceneControl", typeof(LineDrawer)) };
+			var scene = new List<object> { new Player.Program.On("MapSceneControl", typeof(LineDrawer)), new Player.Program.Prefab("MapSceneControl.LineDrawer._prefab", "line", typeof(SpriteLine2)) };
 			scene.AddRange(Player.EffectScenes.MapLines);
 			Player.Program.Scenes["RouteLines"] = scene.ToArray();
 			var builder = SceneManager.sceneBuilder;
