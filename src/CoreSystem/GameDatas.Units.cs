@@ -72,6 +72,8 @@ namespace CoreSystem
             }
             UserDatasSlot dat = JsonConvert.DeserializeObject<UserDatasSlot>(File.ReadAllText(path), saveSettings);
             UserDataSet.Save = dat.save;
+            // スキルは種類名と保存文字列だけが保存されるので、クラスを作り直して持ち主のユニットに結び直す
+            UserDataSet.Save.unitData.RestoreSkills();
             isLoaded = true;
             CDebug.Logx(CDEnum.GAME, "LoadUserDatas(" + slot + ") " + path);
             return true;

@@ -388,7 +388,8 @@ namespace SkillConfig
 
         public override void LoadSet(object dat)
         {
-            SkillBase sav = (SkillBase)dat;
+            SkillBase sav = new Skill_Y001();
+            ((SkillSaveData)dat).SBStrToSkillBase(sav);
 
             //固有要素
             //属性

@@ -75,11 +75,28 @@ namespace Game.Tests
             Assert.Equal(loc, dd.leader);
         }
 
+        // 拠点画面の編成：戦闘計算オブジェクトの無い場面でも、計算時パッシブ（u000 の K004）を持つユニットを師団に置ける
+        [Fact]
+        public void PlaceUnitInDivisionOutsideBattle()
+        {
+            UnitData ud = UserDataSet.Save.unitData.player[0];
+            Assert.NotEmpty(ud.skills.skills.GetSkillId("K004"));
+            DivisionData dd = UserDataSet.Save.divisions.player[0];
+            dd.SetUnitPlayer(1, ud);
+
+            Assert.Equal(ud.index, dd.divs[1]);
+            Assert.Same(dd, ud.skills.skills.GetSkillId("K004")[0].divFrom);
+            Assert.True(ud.status.pow > 0);
+        }
+
         [Fact]
         public void SaveSlot_LoadsBackEqual()
         {
             DivisionData dd = CreateEnemyDivision();
             UserDataSet.Save.gameData.turn = 7;
+            CoreSystem.GameDataSaveSet.Instance.userControlDataSet.Flg["fb_LvPlus"] = 1;
+            List<string> skillIds = UserDataSet.Save.unitData.player[0].skills.skills.skill.ConvertAll(a => a.id + ":" + a.power + ":" + a.count);
+            Assert.NotEmpty(skillIds);
             CoreSystem.GameDatas.Instance.SaveUserDatasCall(99, "thumsave/test.jpg");
             string saved = File.ReadAllText(CoreSystem.GameDatas.GetSaveFilePath(99));
             Assert.False(CoreSystem.GameDatas.isLoaded);
@@ -89,6 +106,12 @@ namespace Game.Tests
             Assert.True(CoreSystem.GameDatas.isLoaded);
             Assert.Equal(7, UserDataSet.Save.gameData.turn);
             Assert.Equal(dd.unique, UserDataSet.Save.divisions.enemy[0].unique);
+            Assert.Equal(1, (int)CoreSystem.GameDataSaveSet.Instance.userControlDataSet.Flg["fb_LvPlus"]);
+            // スキルは種類名と保存文字列から作り直され、持ち主のユニットに結び直される
+            UnitData loaded = UserDataSet.Save.unitData.player[0];
+            Assert.Equal(skillIds, loaded.skills.skills.skill.ConvertAll(a => a.id + ":" + a.power + ":" + a.count));
+            Assert.All(loaded.skills.skills.skill, a => Assert.Same(loaded, a.unitFrom));
+            Assert.All(UserDataSet.Save.divisions.enemy[0].GetUnitData(), u => Assert.All(u.skills.skills.skill, a => Assert.Same(u, a.unitFrom)));
 
             CoreSystem.GameDatas.Instance.SaveUserDatasCall(99, "thumsave/test.jpg");
             string again = File.ReadAllText(CoreSystem.GameDatas.GetSaveFilePath(99));

@@ -92,7 +92,14 @@ namespace DataSet
 
 		public void RestoreSkills()
 		{
-
+			foreach ( UnitData ud in _player )
+			{
+				ud.skills.SetSkillsFromType( ud );
+			}
+			foreach ( UnitData ud in _enemy )
+			{
+				ud.skills.SetSkillsFromType( ud );
+			}
 		}
 
 		public Dictionary<int, UnitData> GetPlayerDic()

@@ -436,13 +436,15 @@ namespace SkillConfig
         /// <summary>
         /// セーブデータから復元
         /// </summary>
-        public void SetSkillsFromType()
+        public void SetSkillsFromType(UnitData unitFrom)
         {
             skills = new SkillsControl();
+            List<SkillSaveData> sv = sv_skillBase; // 読み込んだ保存データ（sv_skillBase は作り直す）
+            sv_skillBase = new List<SkillSaveData>();
             for (int i = 0; i < sv_skillType.Count; i++)
             {
-                AddSkills(sv_skillType[i], new int[] { -1 });
-                skills.LoadSet(i, sv_skillBase[i]);
+                AddSkills(sv_skillType[i], false, unitFrom, new List<UnitData>() { unitFrom }, new int[] { -1 });
+                skills.LoadSet(i, sv[i]);
                 sv_skillBase.Add(new SkillSaveData());
                 sv_skillBase[i].SetDataObject(skills.skill[i]);
             }

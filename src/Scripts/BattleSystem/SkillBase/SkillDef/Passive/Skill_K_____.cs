@@ -29,7 +29,7 @@ namespace SkillConfig {
 		public override List<string> execCalac () {
 			if (base.execActive) {
 				this.GetBattleCalcObj(null);
-				if (divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
+				if (this.btlCalc != null && divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
 					this.btlCalc.SkillExecK(divFrom, unitFrom, DataSetDef.STR_TRIBE[0], power, value);
 				}
 			}
@@ -58,7 +58,7 @@ namespace SkillConfig {
 		public override List<string> execCalac () {
 			if (base.execActive) {
 				this.GetBattleCalcObj(null);
-				if (divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
+				if (this.btlCalc != null && divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
 					this.btlCalc.SkillExecK(divFrom, unitFrom, DataSetDef.STR_TRIBE[1], power, value);
 				}
 			}
@@ -87,7 +87,7 @@ namespace SkillConfig {
 		public override List<string> execCalac () {
 			if (base.execActive) {
 				this.GetBattleCalcObj(null);
-				if (divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
+				if (this.btlCalc != null && divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
 					this.btlCalc.SkillExecK(divFrom, unitFrom, DataSetDef.STR_TRIBE[2], power, value);
 				}
 			}
@@ -116,7 +116,7 @@ namespace SkillConfig {
 		public override List<string> execCalac () {
 			if (base.execActive) {
 				this.GetBattleCalcObj(null);
-				if (divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
+				if (this.btlCalc != null && divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
 					this.btlCalc.SkillExecK(divFrom, unitFrom, DataSetDef.STR_TRIBE[3], power, value);
 				}
 			}
@@ -145,7 +145,7 @@ namespace SkillConfig {
 		public override List<string> execCalac () {
 			if (base.execActive) {
 				this.GetBattleCalcObj(null);
-				if (divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
+				if (this.btlCalc != null && divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
 					this.btlCalc.SkillExecK(divFrom, unitFrom, DataSetDef.STR_TRIBE[4], power, value);
 				}
 			}
@@ -174,7 +174,7 @@ namespace SkillConfig {
 		public override List<string> execCalac () {
 			if (base.execActive) {
 				this.GetBattleCalcObj(null);
-				if (divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
+				if (this.btlCalc != null && divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
 					this.btlCalc.SkillExecK(divFrom, unitFrom, DataSetDef.STR_TRIBE[5], power, value);
 				}
 			}
@@ -203,7 +203,7 @@ namespace SkillConfig {
 		public override List<string> execCalac () {
 			if (base.execActive) {
 				this.GetBattleCalcObj(null);
-				if (divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
+				if (this.btlCalc != null && divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
 					this.btlCalc.SkillExecK(divFrom, unitFrom, DataSetDef.STR_TRIBE[7], power, value);
 				}
 			}
@@ -232,7 +232,7 @@ namespace SkillConfig {
 		public override List<string> execCalac () {
 			if (base.execActive) {
 				this.GetBattleCalcObj(null);
-				if (divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
+				if (this.btlCalc != null && divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
 					this.btlCalc.SkillExecK(divFrom, unitFrom, DataSetDef.STR_TRIBE[8], power, value);
 				}
 			}
@@ -261,7 +261,7 @@ namespace SkillConfig {
 		public override List<string> execCalac () {
 			if (base.execActive) {
 				this.GetBattleCalcObj(null);
-				if (divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
+				if (this.btlCalc != null && divFrom != null && divFrom.ENABLE && unitFrom != null && unitFrom.index > DataSetDef.NONINDEX && unitFrom.DEATH == false) {
 					this.btlCalc.SkillExecK(divFrom, unitFrom, DataSetDef.STR_TRIBE[10], power, value);
 				}
 			}
