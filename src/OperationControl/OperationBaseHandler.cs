@@ -50,27 +50,27 @@ namespace OperationScene
 		private GameObject _panel;
 
 		[SerializeField]
-		[SetComponent("panel/type{0}", 6U)]
+		[SetComponent("panel/type{0}", 6)]
 		private TextMeshProUGUI[] _type;
 
 		[SerializeField]
-		[SetComponent("panel/value{0}", 6U)]
+		[SetComponent("panel/value{0}", 6)]
 		private ValueControl[] _value;
 
 		[SerializeField]
-		[SetComponent("panel/infoplate/resource{0}/value", 6U)]
+		[SetComponent("panel/infoplate/resource{0}/value", 6)]
 		private ValueControl[] _ival;
 
 		[SerializeField]
-		[SetComponent("panel/infoplate/resource{0}/count", 6U)]
+		[SetComponent("panel/infoplate/resource{0}/count", 6)]
 		private ValueControl[] _icnt;
 
 		[SerializeField]
-		[SetComponent("panel/controlplate/resource{0}/value", 6U)]
+		[SetComponent("panel/controlplate/resource{0}/value", 6)]
 		private ValueControl[] _cval;
 
 		[SerializeField]
-		[SetComponent("panel/controlplate/resource{0}/count", 6U)]
+		[SetComponent("panel/controlplate/resource{0}/count", 6)]
 		private ValueControl[] _ccnt;
 
 		[SerializeField]

@@ -6,11 +6,30 @@ namespace OperationScene
 {
 	/// <summary>
 	/// シーン「OperationScene」の、スクリプトのフィールドが指さずシーンファイルが置いていた部品：
+	/// 投資・回復ボタンの処理の結び付け、
 	/// 師団の入れ替えボタンのドラッグ（DivisionsHandler が GetComponent で取る DrugExpander）と、
 	/// スキルの説明を出す InfoEventHandler（UnitInfoHandler が GetComponent で取る）、部品の絵の表（SetAsset）。
 	/// </summary>
 	public class OperationSceneLayout : MonoBehaviour
 	{
+		[SerializeField]
+		OperationControl _control;
+
+		/// <summary>内政の投資ボタン（資源ごと、buttonIndex が資源の番号）</summary>
+		[SerializeField, SetComponent("./OperationControl/OperationCanvas/panel/controlplate/resource{0}", 6)]
+		ButtonExpander[] _investment;
+
+		/// <summary>全ユニット・全師団の回復ボタン</summary>
+		[SerializeField, SetComponent("./OperationControl/OperationCanvas/button/units")]
+		ButtonExpander _units;
+
+		[SerializeField, SetComponent("./OperationControl/OperationCanvas/button/divs")]
+		ButtonExpander _divs;
+
+		/// <summary>回復の割合の切り替え</summary>
+		[SerializeField, SetComponent("./OperationControl/OperationCanvas/button/health")]
+		ButtonExpander _health;
+
 		[SerializeField, SetComponent("./OperationControl/DivisionCanvas/divinfo/divblock{0}/panel/divspanel/stor", 6)]
 		DrugExpander[] _divstor;
 
@@ -30,6 +49,14 @@ namespace OperationScene
 		{
 			// シーンの部品の絵の表
 			SceneAssets.Fill(FindObjectsOfType<MonoBehaviour>());
+			for (int i = 0; i < this._investment.Length; i++)
+			{
+				this._investment[i].buttonIndex = i;
+				this._investment[i].onClick.AddListener(this._control.OnInvestment);
+			}
+			this._units.onClick.AddListener(this._control.OnAllUnitRecovery);
+			this._divs.onClick.AddListener(this._control.OnAllDivisionRecovery);
+			this._health.onClick.AddListener(this._control.SetSwitchPar);
 		}
 	}
 }

@@ -109,5 +109,43 @@ namespace Game.Tests
 			}
 			finally { CoreModalControl.OnGoNode = old; }
 		}
+	
+		[Fact]
+		public void OperationInvestsInATownAndGoldPaysTheRecovery()
+		{
+			NewGame();
+			var control = Open<OperationScene.OperationControl>("OperationScene");
+			Assert.True(control.IsShow);
+			var force = UserDataSet.Save.forceData;
+			var domestic = FunctionSet.Instance.domestic;
+			BaseInfo farm = force.domestic.city[0];
+			int rank = farm.rank, production = domestic.GetAllPproduction()[0];
+
+			force.resource[0].now = farm.next - 1; // food short of the next rank
+			Click("OperationControl/OperationCanvas/panel/controlplate/resource0");
+			AssertDialog("コストが足りません。");
+			Assert.Equal(rank, farm.rank);
+
+			force.resource[0].now = farm.next;
+			Click("OperationControl/OperationCanvas/panel/controlplate/resource0");
+			Assert.Equal(rank + 1, farm.rank);
+			Assert.Equal(0, force.resource[0].now);
+			Assert.True(domestic.GetAllPproduction()[0] > production);
+
+			UnitData unit = UserDataSet.Save.unitData.player[0];
+			unit.release = 1; // a unit the player holds, wounded
+			unit.hp.now = unit.hp.max / 2;
+			int cost = FunctionSet.Instance.recovery.GetAllUnitCost();
+			Assert.True(cost > 0);
+			force.resource[3].now = cost - 1; // gold short of the cost
+			Click("OperationControl/OperationCanvas/button/units");
+			AssertDialog("コストが足りません。");
+			Assert.Equal(unit.hp.max / 2, unit.hp.now);
+
+			force.resource[3].now = cost;
+			Click("OperationControl/OperationCanvas/button/units");
+			Assert.Equal(unit.hp.max, unit.hp.now);
+			Assert.Equal(0, force.resource[3].now);
+		}
 	}
 }
