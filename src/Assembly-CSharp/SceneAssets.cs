@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 
 /// <summary>
-/// シーンの部品の絵の表（*ImageObject：SetAsset の付いた・シーンで結ばれたフィールド）を埋める：シーンファイルが表のアセットを結んでいた分。
+/// シーンの部品の絵の表（*ImageObject：SetAsset の付いた・シーンで結ばれたフィールド）と SetAssets の絵の並びを埋める：シーンファイルがアセットを結んでいた分。
 /// 表の絵の配列は、名前「表の名前_配列の名前_番号」の絵（Resources.Load）で満たす。
 /// </summary>
 public static class SceneAssets
@@ -23,6 +23,17 @@ public static class SceneAssets
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
+					// SetAssets の名前の絵の並び
+					var names = (CoreSystem.Expander.SetAssetsAttribute)Attribute.GetCustomAttribute(f, typeof(CoreSystem.Expander.SetAssetsAttribute));
+					if (names != null && f.FieldType == typeof(Sprite[]))
+					{
+						Sprite[] now = (Sprite[])f.GetValue(c);
+						if (now == null || now.Length == 0)
+						{
+							f.SetValue(c, Array.ConvertAll(names.names, n => Resources.Load<Sprite>(n)));
+						}
+						continue;
+					}
 					// SetAsset の名前の表、名前の無い表（シーンで結んだ *ImageObject）は型の名前
 					var attr = (CoreSystem.SetAssetAttribute)Attribute.GetCustomAttribute(f, typeof(CoreSystem.SetAssetAttribute));
 					if (!typeof(ScriptableObject).IsAssignableFrom(f.FieldType) || (f.GetValue(c) as UnityEngine.Object) != null

@@ -621,6 +621,12 @@ public class UnitListHandler : CoreMonoBehaviour, IModalStartDelay, CoreSystem.E
 			{
 				this.divines[k] = true;
 			}
+			// 母体の絞り込み（UnitListFilterHandler の母体ボタン 14 個）
+			this.mothers = new bool[14];
+			for (int h = 0; h < this.mothers.Length; h++)
+			{
+				this.mothers[h] = true;
+			}
 			this.equips = new bool[14];
 			for (int l = 0; l < this.equips.Length; l++)
 			{

@@ -1,15 +1,29 @@
 using CoreSystem;
+using CoreSystem.Expander;
 using UnityEngine;
 
 namespace EmployScene
 {
 	/// <summary>
 	/// シーン「EmployScene」の、スクリプトのフィールドが指さずシーンファイルが置いていた部品：
+	/// 登用・称号・母体ボタンの処理の結び付け、
 	/// ユニット一覧の相手（UnitListHandler が GetComponent で取る IUnitListHandler）と、
 	/// スキル・称号の説明を出す InfoEventHandler（各情報表示が GetComponent で取る）、部品の絵の表（SetAsset）。
 	/// </summary>
 	public class EmploySceneLayout : MonoBehaviour
 	{
+		[SerializeField]
+		EmpolyControl _control;
+
+		[SerializeField, SetComponent("./EmpolyControl/EmpolyCanvas/unit/panel/Done")]
+		ButtonExpander _done;
+
+		[SerializeField, SetComponent("./EmpolyControl/EmpolyCanvas/buttonplate/medalbutton")]
+		ButtonExpander _medal;
+
+		[SerializeField, SetComponent("./EmpolyControl/EmpolyCanvas/buttonplate/mother")]
+		ButtonExpander _mother;
+
 		[SerializeField, SetComponent("./EmpolyControl/UnitListCanvas")]
 		UnitListDivisionHandler _unitList;
 
@@ -32,6 +46,9 @@ namespace EmployScene
 		{
 			// シーンの部品の絵の表
 			SceneAssets.Fill(FindObjectsOfType<MonoBehaviour>());
+			this._done.onClick.AddListener(this._control.OnCreateUnit);
+			this._medal.onClick.AddListener(this._control.OnShowMedal);
+			this._mother.onClick.AddListener(this._control.OnShowMother);
 		}
 	}
 }

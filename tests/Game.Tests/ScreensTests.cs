@@ -147,5 +147,48 @@ namespace Game.Tests
 			Assert.Equal(unit.hp.max, unit.hp.now);
 			Assert.Equal(0, force.resource[3].now);
 		}
+	
+		// the data a list row carries to its click (ButtonEventData.expanderData)
+		static ButtonEventData Row(object data)
+		{
+			var row = new GameObject("row").AddComponent<ExpanderData>();
+			row.Set(data);
+			return new ButtonEventData { expanderData = row, selectTarget = row.gameObject };
+		}
+
+		[Fact]
+		public void EmployCreatesAUnitThatAppearsInTheUnitList()
+		{
+			NewGame();
+			var control = Open<EmployScene.EmpolyControl>("EmployScene");
+			Assert.True(control.IsShow);
+			var employ = FunctionSet.Instance.employ;
+			var save = UserDataSet.Save;
+			UnitData unit = save.unitData.player.Find(u => u.category != 0 && u.IsStandbyEnable);
+			unit.release = 0; // unlocked by its recipe (EmployFunction.OnOpenCheck), not yet employed
+			control.OnSetUnit((object)new FunctionSets.DivUnitData { unit = unit }); // a row of the unit list
+			Assert.Same(unit, employ.employData.selectUnit);
+			// the medals its recipe asks for are known and held
+			foreach (var m in employ.employData.cost.medals)
+			{
+				ItemData medal = save.itemData.Find(e => e.id == m.id);
+				medal.open = true;
+				medal.max = m.pay;
+			}
+			employ.UpdateEmployData();
+			int[] cost = employ.employData.cost.GetTotal();
+
+			for (int i = 0; i < 4; i++) save.forceData.resource[i].now = 0;
+			control.OnCreateUnit(null); // what the Done button calls
+			AssertDialog("資源が足りません");
+			Assert.Equal(0, unit.release);
+
+			for (int i = 0; i < 4; i++) save.forceData.resource[i].now = cost[i];
+			control.UpdateButtons();
+			Click("EmpolyControl/EmpolyCanvas/unit/panel/Done");
+			Assert.Equal(1, unit.release);
+			for (int i = 0; i < 4; i++) Assert.Equal(0, save.forceData.resource[i].now);
+			Assert.Equal(1, GameObject.Find("EmpolyControl/UnitListCanvas/unitlist/count/count2").GetComponent<ValueControl>().value1);
+		}
 	}
 }
