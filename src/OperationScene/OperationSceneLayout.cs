@@ -8,7 +8,7 @@ namespace OperationScene
 	/// シーン「OperationScene」の、スクリプトのフィールドが指さずシーンファイルが置いていた部品：
 	/// 投資・回復ボタンの処理の結び付け、
 	/// 師団の入れ替えボタンのドラッグ（DivisionsHandler が GetComponent で取る DrugExpander）と、
-	/// スキルの説明を出す InfoEventHandler（UnitInfoHandler が GetComponent で取る）、部品の絵の表（SetAsset）。
+	/// スキルの説明を出す InfoEventHandler（UnitInfoHandler が GetComponent で取る）、部品の絵の表（SetAsset）、お気に入りボタンの画像。
 	/// </summary>
 	public class OperationSceneLayout : MonoBehaviour
 	{
@@ -45,10 +45,36 @@ namespace OperationScene
 		[SerializeField, SetComponent("./OperationControl/UnitInfoCanvas/info/panel/unitskills/tactics{0}", 5)]
 		InfoEventHandler[] _tactics;
 
+		[SerializeField, SetComponent("./OperationControl/UnitInfoCanvas/info/panel/unitskills/movement")]
+		InfoEventHandler _movement;
+
+		[SerializeField, SetComponent("./OperationControl/UnitInfoCanvas/info/panel/unitskills/assist")]
+		InfoEventHandler _assist;
+
+		[SerializeField, SetComponent("./OperationControl/UnitInfoCanvas/info/panel/unitskills/leader{0}", 2)]
+		InfoEventHandler[] _leader;
+
+		[SerializeField, SetComponent("./OperationControl/UnitInfoCanvas/info/panel/unitskills/disleader{0}", 2)]
+		InfoEventHandler[] _disleader;
+
+		[SerializeField, SetComponent("./OperationControl/UnitInfoCanvas/info/panel/unitstatus/nskill")]
+		InfoEventHandler _nskill;
+
+		[SerializeField, SetComponent("./OperationControl/UnitInfoCanvas/info/panel/unitskills/reg{0}", 2)]
+		InfoEventHandler[] _reg;
+
+		/// <summary>お気に入りボタンの Button とその画像（UnitInfoHandler が色を変える）</summary>
+		[SerializeField, SetComponent("./OperationControl/UnitInfoCanvas/info/panel/unitimage/Fav")]
+		UnityEngine.UI.Button _favButton;
+
+		[SerializeField, SetComponent("./OperationControl/UnitInfoCanvas/info/panel/unitimage/Fav")]
+		UnityEngine.UI.Image _favImage;
+
 		private void Awake()
 		{
 			// シーンの部品の絵の表
 			SceneAssets.Fill(FindObjectsOfType<MonoBehaviour>());
+			this._favButton.targetGraphic = this._favImage;
 			for (int i = 0; i < this._investment.Length; i++)
 			{
 				this._investment[i].buttonIndex = i;

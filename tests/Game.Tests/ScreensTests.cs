@@ -148,14 +148,6 @@ namespace Game.Tests
 			Assert.Equal(0, force.resource[3].now);
 		}
 	
-		// the data a list row carries to its click (ButtonEventData.expanderData)
-		static ButtonEventData Row(object data)
-		{
-			var row = new GameObject("row").AddComponent<ExpanderData>();
-			row.Set(data);
-			return new ButtonEventData { expanderData = row, selectTarget = row.gameObject };
-		}
-
 		[Fact]
 		public void EmployCreatesAUnitThatAppearsInTheUnitList()
 		{
@@ -189,6 +181,48 @@ namespace Game.Tests
 			Assert.Equal(1, unit.release);
 			for (int i = 0; i < 4; i++) Assert.Equal(0, save.forceData.resource[i].now);
 			Assert.Equal(1, GameObject.Find("EmpolyControl/UnitListCanvas/unitlist/count/count2").GetComponent<ValueControl>().value1);
+		}
+	
+		[Fact]
+		public void EquipBuysAnItemAndEquipsItOnAUnit()
+		{
+			NewGame();
+			var control = Open<EquipScene.EquipControl>("EquipScene");
+			Assert.True(control.IsShow);
+			var save = UserDataSet.Save;
+			UnitData unit = save.unitData.player[0];
+			unit.release = 1;
+			ItemData item = save.itemData.Find(i => i.id == "E00-01"); // a sword with a skill attached
+			int slotType = unit.unitDatas.equipID[0];
+			unit.unitDatas.equipID[0] = item.equipType.id; // the shipped units have no slot types: give the first slot swords
+			try
+			{
+			var list = GameObject.Find("EquipControl/EquipCanvas").GetComponent<EquipScene.EquipListHandler>();
+			list.itemInfo.SetDataStack(item); // a row of the item list
+
+			save.forceData.resource[3].now = item.price - 1; // gold short of the price
+			control.OnEquipBay(null);
+			AssertDialog("コストが足りません。");
+			Assert.Equal(0, item.max);
+
+			save.forceData.resource[3].now = item.price;
+			control.OnEquipBay(null); // what the buy button calls
+			Assert.Equal(1, item.max);
+			Assert.Equal(0, save.forceData.resource[3].now);
+
+			// the item dragged from the list onto the unit's first slot
+			var info = GameObject.Find("EquipControl/UnitInfoCanvas").GetComponent<UnitInfoHandler>();
+			info.SetDataStack(new FunctionSets.DivUnitData { unit = unit });
+			var slot = new GameObject("slot0").AddComponent<DropReciever>();
+			slot.onDrop.AddListener(control.OnDropEquip0);
+			var dragged = new GameObject("item").AddComponent<ExpanderData>();
+			dragged.Set(item);
+			slot.OnDrop(new PointerEventData(EventSystem.current) { pointerDrag = dragged.gameObject });
+			Assert.Equal(item.index, unit.equips[0].index);
+			Assert.Equal(1, item.equips);
+			Assert.Equal(item.attach[0].id, unit.skillItem[0].id);
+			}
+			finally { unit.unitDatas.equipID[0] = slotType; }
 		}
 	}
 }
