@@ -224,5 +224,27 @@ namespace Game.Tests
 			}
 			finally { unit.unitDatas.equipID[0] = slotType; }
 		}
+	
+		[Fact]
+		public void BottomMenuOpensTheScreensAndCommandReturns()
+		{
+			NewGame();
+			Open<MissionScene.MissionControl>("MissionScene");
+			Click("MissionControl/BottomCanvas/menu/Button2"); // the scene's own button does nothing
+			Assert.Equal("MissionScene", SceneManager.GetActiveScene().name);
+
+			Click("MissionControl/BottomCanvas/menu/Button0");
+			Frames(30);
+			Assert.Equal("EmployScene", SceneManager.GetActiveScene().name);
+			Assert.True(UnityEngine.Object.FindObjectOfType<EmployScene.EmpolyControl>().IsShow);
+
+			Click("EmpolyControl/BottomCanvas/menu/Button3");
+			Frames(30);
+			Assert.Equal("OperationScene", SceneManager.GetActiveScene().name);
+
+			UnityEngine.Object.FindObjectOfType<OperationScene.OperationControl>().OnRightClick(); // clicks BottomCanvas/menu/Command
+			Frames(30);
+			Assert.Equal("MissionScene", SceneManager.GetActiveScene().name);
+		}
 	}
 }
