@@ -14,16 +14,90 @@ namespace Player
         /// <summary>The scene the game opens with when no scene is named.</summary>
         public const string FirstScene = "TitleScene";
 
-        /// <summary>Scene name → the game's root classes of that scene (filled as scenes come into the build).</summary>
-        public static readonly Dictionary<string, Type[]> Scenes = new Dictionary<string, Type[]>
+        /// <summary>Scene name → the scene's root objects (filled as scenes come into the build): each a game class
+        /// (one object named after the class) or an <see cref="On"/> (several classes on one named object); an entry
+        /// may also say what the saved scene holds beyond that: <see cref="Holds"/>, <see cref="Many"/>, <see cref="Prefab"/>,
+        /// <see cref="Refers"/> and <see cref="Calls"/>.</summary>
+        public static readonly Dictionary<string, object[]> Scenes = new Dictionary<string, object[]>
         {
             { "TitleScene", new[] { typeof(TitleScene.TitleView), typeof(TitleScene.TitleControl) } },
             { "AdvScene", new[] { typeof(CoreSystem.AdvSystem.AdvPlayer) } },
+            { "MapScene", MapScenes.Map },
+            { "Maps_999", new[] { typeof(MapDayniteHandler) } },
             { "EmployScene", new[] { typeof(EmployScene.EmpolyControl), typeof(EmployScene.EmploySceneLayout) } },
             { "EquipScene", new[] { typeof(EquipScene.EquipControl), typeof(EquipScene.EquipSceneLayout) } },
             { "MissionScene", new[] { typeof(MissionScene.MissionControl), typeof(MissionScene.MissionSceneLayout) } },
             { "OperationScene", new[] { typeof(OperationScene.OperationControl), typeof(OperationScene.OperationSceneLayout) } },
+            { "BattleScene", BattleScenes.Battle },
+            { "BattleSelecter", BattleScenes.Selecter },
+            { "FinalResultView", FinalScenes.FinalResult },
+            { "MissionClearScene", FinalScenes.MissionClear },
         };
+
+        /// <summary>A root object of a scene holding several of the game's classes, found by the game under its name.</summary>
+        public sealed class On
+        {
+            public readonly string name;
+            public readonly Type[] types;
+            public On(string name, params Type[] types) { this.name = name; this.types = types; }
+        }
+
+        /// <summary>The object at a path from a root object ("Root/Child/...") holds these components (made with the
+        /// objects between when missing; children keep the order they are named in).</summary>
+        public sealed class Holds
+        {
+            public readonly string path;
+            public readonly Type[] types;
+            public Holds(string path, params Type[] types) { this.path = path; this.types = types; }
+        }
+
+        /// <summary>A list or array field ("Root/Child.field") of objects or components holds this many elements, each
+        /// a child object "field[i]" of the field's owner holding the given components (art and values: blank
+        /// elements). A prefab list's objects sit under an inactive child "prefabs" of the owner: out of play, as assets.</summary>
+        public sealed class Many
+        {
+            public readonly string field;
+            public readonly int count;
+            public readonly Type[] types;
+            public bool prefab;
+            /// <summary>The elements are empty slots (null), filled by the game as it runs.</summary>
+            public bool blank;
+            /// <summary>Where the elements are, when another field holds the same ones ("./Root/Name{0}": element i).</summary>
+            public string at;
+            public Many(string field, int count, params Type[] types) { this.field = field; this.count = count; this.types = types; }
+        }
+
+        /// <summary>A GameObject field ("Root/Child.field", or "Root/Child.Class.field" when two classes on the object
+        /// have a field of that name) holds a prefab: the object "prefabs/name" of the field's owner, under an inactive
+        /// "prefabs" (out of play, as an asset), holding these components.</summary>
+        public sealed class Prefab
+        {
+            public readonly string field;
+            public readonly string name;
+            public readonly Type[] types;
+            public Prefab(string field, string name, params Type[] types) { this.field = field; this.name = name; this.types = types; }
+        }
+
+        /// <summary>A UnityEvent field ("Root/Child.field" or "Root/Child.Class.field") calls, as the scene file wires it,
+        /// a public method of the component of that type on the object at the target path (with the event's arguments,
+        /// or none). Calls saved on a prefab are kept by its copies.</summary>
+        public sealed class Calls
+        {
+            public readonly string field;
+            public readonly string target;
+            public readonly Type type;
+            public readonly string method;
+            public Calls(string field, string target, Type type, string method) { this.field = field; this.target = target; this.type = type; this.method = method; }
+        }
+
+        /// <summary>A component or GameObject field ("Root/Child.field" or "Root/Child.Class.field") refers, as the scene
+        /// file saved it, to the object at another path ("Root/Child"), or to its component of the field's type.</summary>
+        public sealed class Refers
+        {
+            public readonly string field;
+            public readonly string path;
+            public Refers(string field, string path) { this.field = field; this.path = path; }
+        }
 
         /// <summary>Length of one frame (Unity's default target of 60 frames a second).</summary>
         public const float FrameStep = 1f / 60f;
@@ -37,15 +111,16 @@ namespace Player
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
+                else if (args[i] == "--log") CoreSystem.GameDatas.debugLevel = 1; // a development build: the game's debug log is written
                 else scene = args[i];
             }
             PlayerLoop.step = FrameStep;
             SceneManager.sceneBuilder = SceneBuilder.Build;
             Application.quitHandler = () => quit = true;
 
-            Type[] roots;
+            object[] roots;
             if (!Scenes.TryGetValue(scene, out roots)) roots = Type.EmptyTypes;
-            Console.WriteLine("scene " + scene + ": " + roots.Length + " root object(s)");
+            Console.WriteLine("scene " + scene + ": " + Array.FindAll(roots, r => r is Type || r is On).Length + " root object(s)");
             SceneManager.Load(scene, LoadSceneMode.Single);
 
             int count = 0;

@@ -7,6 +7,9 @@
 //    component of the field's (element) type;
 //  - another serialized field of a component type gets the scene's component of that type, made on a new root
 //    object when the scene has none; a GameObject or Transform field gets a child object named after the field;
+//  - a field of a UI element or renderer type (Image, Text, Button, SpriteRenderer, ...) gets its own child object
+//    named after the field; the scene table's Holds / Many entries add what else the saved scene holds (components
+//    at paths, the elements of list fields, prefabs kept under an inactive "prefabs" child);
 //  - art (Sprite, Texture, AudioClip, Material, ...) stays blank; strings, arrays, lists, UnityEvents and
 //    [Serializable] classes that are null get an empty value, as Unity's serializer gives them.
 using System;
@@ -23,19 +26,62 @@ namespace Player
 
         static readonly List<GameObject> built = new List<GameObject>();
         static readonly Queue<Component> toFill = new Queue<Component>();
+        static readonly Dictionary<(GameObject, string), Program.Many> counts = new Dictionary<(GameObject, string), Program.Many>();
+        static readonly Dictionary<(GameObject, string), GameObject> prefabs = new Dictionary<(GameObject, string), GameObject>();
+        static readonly Dictionary<(GameObject, string), GameObject> refers = new Dictionary<(GameObject, string), GameObject>();
+
+        /// <summary>"Root/Child.field" or "Root/Child.Class.field" → the object's path, and "field" or "Class.field".</summary>
+        static (string path, string field) SplitField(string spec)
+        {
+            int dot = spec.IndexOf('.', spec.LastIndexOf('/') + 1);
+            return (spec.Substring(0, dot), spec.Substring(dot + 1));
+        }
 
         /// <summary>Builds the scene's objects; false when the table has no such scene.</summary>
         internal static bool Build(string scene)
         {
-            if (!Program.Scenes.TryGetValue(scene, out Type[] roots)) return false;
+            if (!Program.Scenes.TryGetValue(scene, out object[] roots)) return false;
             built.Clear();
-            var rootObjects = new List<GameObject>();
-            foreach (Type type in roots)
+            counts.Clear();
+            prefabs.Clear();
+            refers.Clear();
+            foreach (object root in roots)
             {
-                GameObject go = NewInactive(type.Name, null);
-                rootObjects.Add(go);
-                try { toFill.Enqueue(go.AddComponent(type)); }
-                catch (Exception e) { Debug.LogException(e.InnerException ?? e); }
+                if (root is Program.Holds || root is Program.Many || root is Program.Prefab || root is Program.Calls || root is Program.Refers) continue;
+                var on = root as Program.On;
+                GameObject go = NewInactive(on != null ? on.name : ((Type)root).Name, null);
+                foreach (Type type in on != null ? on.types : new[] { (Type)root })
+                {
+                    try { toFill.Enqueue(go.AddComponent(type)); }
+                    catch (Exception e) { Debug.LogException(e.InnerException ?? e); }
+                }
+            }
+            foreach (object root in roots)
+            {
+                if (root is Program.Holds holds)
+                {
+                    GameObject go = Child(null, "./" + holds.path);
+                    foreach (Type type in holds.types) toFill.Enqueue(go.AddComponent(type));
+                }
+                else if (root is Program.Prefab prefab)
+                {
+                    var (path, field) = SplitField(prefab.field);
+                    GameObject owner = Child(null, "./" + path);
+                    Child(owner, "prefabs").SetActive(false);
+                    GameObject go = Child(owner, "prefabs/" + prefab.name);
+                    foreach (Type type in prefab.types) toFill.Enqueue(go.AddComponent(type));
+                    prefabs[(owner, field)] = go;
+                }
+                else if (root is Program.Refers refer)
+                {
+                    var (path, field) = SplitField(refer.field);
+                    refers[(Child(null, "./" + path), field)] = Child(null, "./" + refer.path);
+                }
+                else if (root is Program.Many many)
+                {
+                    int dot = many.field.LastIndexOf('.');
+                    counts[(Child(null, "./" + many.field.Substring(0, dot)), many.field.Substring(dot + 1))] = many;
+                }
             }
             while (toFill.Count > 0)
             {
@@ -43,6 +89,12 @@ namespace Player
                 try { Fill(c); }
                 catch (Exception e) { Debug.LogException(e.InnerException ?? e, c); }
             }
+            foreach (object root in roots)
+                if (root is Program.Calls calls)
+                {
+                    try { Wire(calls); }
+                    catch (Exception e) { Debug.LogException(e); }
+                }
             foreach (GameObject go in built) if (go.transform.parent == null) go.SetActive(true);
             return true;
         }
@@ -60,7 +112,6 @@ namespace Player
         /// root object Name), made with the objects between when missing.</summary>
         static GameObject Child(GameObject owner, string path)
         {
-            Transform t = owner.transform;
             if (path == "this") return owner;
             if (path.StartsWith("./"))
             {
@@ -68,6 +119,7 @@ namespace Player
                 GameObject root = built.Find(g => g.transform.parent == null && g.name == parts[0]) ?? NewInactive(parts[0], null);
                 return parts.Length == 1 ? root : Child(root, parts[1]);
             }
+            Transform t = owner.transform;
             foreach (string part in path.Split('/'))
             {
                 if (part.Length == 0) continue;
@@ -97,6 +149,12 @@ namespace Player
             return f.IsPublic || f.IsDefined(typeof(SerializeField), false);
         }
 
+        /// <summary>A UI element (image, text, button, ...): the scene gives each field its own child object.</summary>
+        static bool IsUi(Type t)
+        {
+            return t.Namespace == "UnityEngine.UI" || t.Namespace == "TMPro" || typeof(Renderer).IsAssignableFrom(t);
+        }
+
         static bool IsArt(Type t)
         {
             return typeof(Sprite).IsAssignableFrom(t) || typeof(Texture).IsAssignableFrom(t) || typeof(AudioClip).IsAssignableFrom(t)
@@ -111,13 +169,72 @@ namespace Player
                 {
                     Attribute set = SetComponentOf(f);
                     if (set != null) { FillSetComponent(c, f, set); continue; }
+                    if (counts.TryGetValue((c.gameObject, f.Name), out Program.Many many)) { FillMany(c, f, many); continue; }
+                    if (refers.TryGetValue((c.gameObject, f.Name), out GameObject at) || refers.TryGetValue((c.gameObject, t.Name + "." + f.Name), out at))
+                    {
+                        f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)at : ComponentAt(at, "this", f.FieldType));
+                        continue;
+                    }
+                    if (prefabs.TryGetValue((c.gameObject, f.Name), out GameObject prefab) || prefabs.TryGetValue((c.gameObject, t.Name + "." + f.Name), out prefab))
+                    {
+                        f.SetValue(c, prefab);
+                        continue;
+                    }
                     if (!IsSerialized(f) || f.GetValue(c) != null) continue;
                     Type ft = f.FieldType;
                     if (ft == typeof(GameObject)) f.SetValue(c, Child(c.gameObject, f.Name));
                     else if (typeof(Transform).IsAssignableFrom(ft)) f.SetValue(c, Child(c.gameObject, f.Name).transform);
+                    else if (IsUi(ft)) f.SetValue(c, ComponentAt(c.gameObject, f.Name, ft));
                     else if (typeof(Component).IsAssignableFrom(ft)) f.SetValue(c, SceneComponent(ft));
                     else if (!IsArt(ft)) f.SetValue(c, Empty(ft, 0));
                 }
+        }
+
+        /// <summary>A call the scene file saves on an event: the event field of a component of the object, to a
+        /// method of a component of the target object.</summary>
+        static void Wire(Program.Calls calls)
+        {
+            var (path, field) = SplitField(calls.field);
+            string[] parts = field.Split('.');
+            GameObject go = Child(null, "./" + path);
+            Component target = Child(null, "./" + calls.target).GetComponent(calls.type);
+            if (target == null) throw new ArgumentException("no " + calls.type.Name + " at " + calls.target);
+            foreach (Component c in go.GetComponents<Component>())
+                for (Type t = c.GetType(); t != null && t.Assembly != typeof(Component).Assembly; t = t.BaseType)
+                {
+                    if (parts.Length == 2 && t.Name != parts[0]) continue;
+                    FieldInfo f = t.GetField(parts[parts.Length - 1], Fields);
+                    if (f == null || !typeof(UnityEngine.Events.UnityEventBase).IsAssignableFrom(f.FieldType)) continue;
+                    var ev = (UnityEngine.Events.UnityEventBase)f.GetValue(c);
+                    if (ev == null) f.SetValue(c, ev = (UnityEngine.Events.UnityEventBase)Activator.CreateInstance(f.FieldType, true));
+                    ev.AddPersistentListener(target, calls.method);
+                    return;
+                }
+            throw new ArgumentException("no event " + calls.field);
+        }
+
+        /// <summary>A list or array of objects or components given a count by the scene's entry: children "field[i]".</summary>
+        static void FillMany(Component c, FieldInfo f, Program.Many many)
+        {
+            int count = many.count;
+            Type ft = f.FieldType;
+            Type et = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
+            IList list = ft.IsArray ? Array.CreateInstance(et, count) : (IList)Activator.CreateInstance(ft);
+            if (many.prefab) Child(c.gameObject, "prefabs").SetActive(false);
+            for (int i = 0; i < count; i++)
+            {
+                if (many.blank || et != typeof(GameObject) && !typeof(Component).IsAssignableFrom(et))
+                {
+                    object blank = et.IsValueType ? Activator.CreateInstance(et) : null;
+                    if (ft.IsArray) list[i] = blank; else list.Add(blank);
+                    continue;
+                }
+                GameObject go = Child(c.gameObject, many.at != null ? string.Format(many.at, i) : (many.prefab ? "prefabs/" : "") + f.Name + "[" + i + "]");
+                foreach (Type type in many.types) if (go.GetComponent(type) == null) toFill.Enqueue(go.AddComponent(type));
+                object element = et == typeof(GameObject) ? go : (object)ComponentAt(go, "this", et);
+                if (ft.IsArray) list[i] = element; else list.Add(element);
+            }
+            f.SetValue(c, list);
         }
 
         static Attribute SetComponentOf(FieldInfo f)
@@ -170,7 +287,7 @@ namespace Player
                 if (found != null) return found;
             }
             if (type.IsAbstract || type.IsInterface) return null;
-            GameObject holder = NewInactive(type.Name, null);
+            GameObject holder = built.Find(g => g.transform.parent == null && g.name == type.Name) ?? NewInactive(type.Name, null);
             Component c = holder.AddComponent(type);
             toFill.Enqueue(c);
             return c;

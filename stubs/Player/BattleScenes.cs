@@ -1,0 +1,87 @@
+// Stand-in for the saved battle scenes (BattleScene, BattleSelecter): their root objects and what the scene file
+// puts on the objects the components reference. Data only.
+using UnityEngine.UI;
+using TMPro;
+using BattleSystem;
+
+namespace Player
+{
+    static class BattleScenes
+    {
+        public static readonly object[] Battle =
+        {
+            typeof(BattleControl), typeof(BattleView), typeof(BattleUiHandler),
+            new Program.On(DataSetDef.STR_BATTLECALC, typeof(BattleCalc), typeof(BattleExec)),
+            typeof(MainPanelControl), typeof(FieldPanelControl), typeof(EncountPanelControl), typeof(UnitSpriteControl), typeof(ResultControl),
+            new Program.Holds("BattleControl/auto", typeof(Image)),
+            new Program.Holds("BattleControl/auto/Text", typeof(TextMeshProUGUI)),
+            new Program.Holds("BattleView/fadePanel", typeof(Image)),
+            new Program.Many("MainPanelControl.unitStatusParent", 6),
+            new Program.Many("BattleUiHandler.menuButtons", 5, typeof(Button)),
+            new Program.Holds("BattleView/Scenery", typeof(StageData)),
+            new Program.Holds("BattleView/Scenery/Scenery", typeof(UnityEngine.SpriteRenderer)),
+            // 部隊ステータス（自軍・敵軍のプレハブ、36 枠）
+            new Program.Many("MainPanelControl.statusUnitPrefab", 2, typeof(UnitStatusControl)) { prefab = true },
+            new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[0].jobImage", 7), new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[1].jobImage", 7),
+            new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[0].divineImage", 8), new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[1].divineImage", 8),
+            new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[0].divine", 2, typeof(Image)), new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[1].divine", 2, typeof(Image)),
+            new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[0].status", 4, typeof(TextMeshProUGUI)), new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[1].status", 4, typeof(TextMeshProUGUI)),
+            new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[0].target", 6, typeof(Image)), new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[1].target", 6, typeof(Image)),
+            new Program.Holds("MainPanelControl/prefabs/statusUnitPrefab[0]/button", typeof(Button)), new Program.Holds("MainPanelControl/prefabs/statusUnitPrefab[1]/button", typeof(Button)),
+            new Program.Many("MainPanelControl.statusUnitPanels", 36) { blank = true },
+            // 立ち絵（待機・戦闘、36 枠）
+            new Program.Many("UnitSpriteControl.standby", 36, typeof(UnitMotionControl)),
+            new Program.Many("UnitSpriteControl.battles", 36, typeof(UnitMotionControl)),
+            new Program.Many("UnitSpriteControl.shederMaterialList", 10),
+            // 師団プレート・師団ステータス（自軍・敵軍・空き のプレハブ、6 師団）
+            new Program.Holds("MainPanelControl/diviNamePrefab", typeof(DivisionPlateControl)),
+            new Program.Many("MainPanelControl.divisionNamePanels", 6) { blank = true },
+            new Program.Many("MainPanelControl.statusDiviPanels", 6) { blank = true },
+            new Program.Many("MainPanelControl.statusDiviPrefab", 3, typeof(DivisionStatusController)) { prefab = true },
+            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[0].units", 6, typeof(Image), typeof(Button)), new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[1].units", 6, typeof(Image), typeof(Button)),
+            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[0].leader", 6, typeof(Image)), new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[1].leader", 6, typeof(Image)),
+            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[0].hpGaugePersonal", 6, typeof(Image)), new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[1].hpGaugePersonal", 6, typeof(Image)),
+            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[0].cursor", 6, typeof(Image)), new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[1].cursor", 6, typeof(Image)),
+            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[0].status", 4, typeof(TextMeshProUGUI)), new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[1].status", 4, typeof(TextMeshProUGUI)),
+            new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[0].motion", 6) { blank = true }, new Program.Many("MainPanelControl/prefabs/statusDiviPrefab[1].motion", 6) { blank = true },
+            new Program.Many("MainPanelControl.divisionStatusParent", 2),
+            new Program.Many("MainPanelControl.targetCursor", 6, typeof(Image)),
+            new Program.Many("MainPanelControl.divisionStatusTarget", 6, typeof(Image)),
+            new Program.Many("MainPanelControl.fieldDivisionIconPanel", 6),
+            // 戦場パネル（ラウンド・曜日・時間帯・戦力比・バリア・城壁、6 師団の士気とアイコン）
+            new Program.Many("FieldPanelControl.round", 2, typeof(TextMeshProUGUI)),
+            new Program.Many("FieldPanelControl.weekImage", 7), new Program.Many("FieldPanelControl.timeImage", 4),
+            new Program.Many("FieldPanelControl.policyImage", 8), new Program.Many("FieldPanelControl.alignmentImage", 8),
+            new Program.Many("FieldPanelControl.powerRatioText", 2, typeof(TextMeshProUGUI)),
+            new Program.Many("FieldPanelControl.barrier", 2, typeof(TextMeshProUGUI)), new Program.Many("FieldPanelControl.wall", 2, typeof(TextMeshProUGUI)),
+            new Program.Many("FieldPanelControl.forceText", 6, typeof(TextMeshProUGUI)), new Program.Many("FieldPanelControl.forceCorrection", 6, typeof(TextMeshProUGUI)),
+            new Program.Many("FieldPanelControl.forceGauge", 6, typeof(Image)),
+            new Program.Many("FieldPanelControl.diviIcon", 6, typeof(Image), typeof(Button)),
+            new Program.Many("FieldPanelControl.policy", 6, typeof(Image), typeof(Button)), new Program.Many("FieldPanelControl.alignment", 6, typeof(Image), typeof(Button)),
+            new Program.Many("TacticsEffectControl.sideParent", 2),
+            // 開戦・夜戦プレート
+            new Program.Holds("BattleView/WarfarePanle", typeof(Image)),
+            new Program.Many("BattleView.warfarePanleImages", 2),
+            // 方針・陣形ウィンドウ（自軍・敵軍のプレハブ）
+            new Program.Many("StanceInterfaceControl.stancePrefab", 2, typeof(StanceDivisionControl)) { prefab = true },
+            new Program.Many("StanceInterfaceControl.stanceParent", 2),
+            new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[0].icons", 6, typeof(Image)), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[0].icon", 2, typeof(Image)), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[0].lavel", 2, typeof(TextMeshProUGUI)), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[0].comment", 2, typeof(TextMeshProUGUI)), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[0].policyImage", 8), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[0].alignmentImage", 8),
+            new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[1].icons", 6, typeof(Image)), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[1].icon", 2, typeof(Image)), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[1].lavel", 2, typeof(TextMeshProUGUI)), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[1].comment", 2, typeof(TextMeshProUGUI)), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[1].policyImage", 8), new Program.Many("StanceInterfaceControl/prefabs/stancePrefab[1].alignmentImage", 8),
+            // アシストカットイン（左右 2 枠：BattleControl と BattleView が同じものを持つ）
+            new Program.Many("BattleControl.assist", 2, typeof(AssistCutinControl2)) { at = "./AssistCutin/{0}" },
+            new Program.Many("BattleView.ctrlAssist2", 2, typeof(AssistCutinControl2)) { at = "./AssistCutin/{0}" },
+            new Program.Many("AssistCutin/0.images", 3, typeof(Image)), new Program.Many("AssistCutin/1.images", 3, typeof(Image)),
+            new Program.Many("AssistCutin/0.texts", 3, typeof(TextMeshProUGUI)), new Program.Many("AssistCutin/1.texts", 3, typeof(TextMeshProUGUI)),
+            new Program.Many("AssistCutin/0.laser", 1, typeof(RawImage)), new Program.Many("AssistCutin/1.laser", 1, typeof(RawImage)),
+            new Program.Holds("AssistCutin/0/title", typeof(Text), typeof(TypefaceAnimator), typeof(TypefaceAnimator)), new Program.Holds("AssistCutin/1/title", typeof(Text), typeof(TypefaceAnimator), typeof(TypefaceAnimator)),
+            new Program.Holds("AssistCutin/0/cutinBG", typeof(RawImage), typeof(UVScroll)), new Program.Holds("AssistCutin/1/cutinBG", typeof(RawImage), typeof(UVScroll)),
+            new Program.Many("FieldPanelControl.damagePrefab", 6, typeof(TextMeshProUGUI)),
+            new Program.Many("FieldPanelControl.panelLocations", 6),
+        };
+
+        public static readonly object[] Selecter =
+        {
+            typeof(BattleSelecter),
+        };
+    }
+}
