@@ -109,5 +109,142 @@ namespace Game.Tests
 			}
 			finally { CoreModalControl.OnGoNode = old; }
 		}
+	
+		[Fact]
+		public void OperationInvestsInATownAndGoldPaysTheRecovery()
+		{
+			NewGame();
+			var control = Open<OperationScene.OperationControl>("OperationScene");
+			Assert.True(control.IsShow);
+			var force = UserDataSet.Save.forceData;
+			var domestic = FunctionSet.Instance.domestic;
+			BaseInfo farm = force.domestic.city[0];
+			int rank = farm.rank, production = domestic.GetAllPproduction()[0];
+
+			force.resource[0].now = farm.next - 1; // food short of the next rank
+			Click("OperationControl/OperationCanvas/panel/controlplate/resource0");
+			AssertDialog("コストが足りません。");
+			Assert.Equal(rank, farm.rank);
+
+			force.resource[0].now = farm.next;
+			Click("OperationControl/OperationCanvas/panel/controlplate/resource0");
+			Assert.Equal(rank + 1, farm.rank);
+			Assert.Equal(0, force.resource[0].now);
+			Assert.True(domestic.GetAllPproduction()[0] > production);
+
+			UnitData unit = UserDataSet.Save.unitData.player[0];
+			unit.release = 1; // a unit the player holds, wounded
+			unit.hp.now = unit.hp.max / 2;
+			int cost = FunctionSet.Instance.recovery.GetAllUnitCost();
+			Assert.True(cost > 0);
+			force.resource[3].now = cost - 1; // gold short of the cost
+			Click("OperationControl/OperationCanvas/button/units");
+			AssertDialog("コストが足りません。");
+			Assert.Equal(unit.hp.max / 2, unit.hp.now);
+
+			force.resource[3].now = cost;
+			Click("OperationControl/OperationCanvas/button/units");
+			Assert.Equal(unit.hp.max, unit.hp.now);
+			Assert.Equal(0, force.resource[3].now);
+		}
+	
+		[Fact]
+		public void EmployCreatesAUnitThatAppearsInTheUnitList()
+		{
+			NewGame();
+			var control = Open<EmployScene.EmpolyControl>("EmployScene");
+			Assert.True(control.IsShow);
+			var employ = FunctionSet.Instance.employ;
+			var save = UserDataSet.Save;
+			UnitData unit = save.unitData.player.Find(u => u.category != 0 && u.IsStandbyEnable);
+			unit.release = 0; // unlocked by its recipe (EmployFunction.OnOpenCheck), not yet employed
+			control.OnSetUnit((object)new FunctionSets.DivUnitData { unit = unit }); // a row of the unit list
+			Assert.Same(unit, employ.employData.selectUnit);
+			// the medals its recipe asks for are known and held
+			foreach (var m in employ.employData.cost.medals)
+			{
+				ItemData medal = save.itemData.Find(e => e.id == m.id);
+				medal.open = true;
+				medal.max = m.pay;
+			}
+			employ.UpdateEmployData();
+			int[] cost = employ.employData.cost.GetTotal();
+
+			for (int i = 0; i < 4; i++) save.forceData.resource[i].now = 0;
+			control.OnCreateUnit(null); // what the Done button calls
+			AssertDialog("資源が足りません");
+			Assert.Equal(0, unit.release);
+
+			for (int i = 0; i < 4; i++) save.forceData.resource[i].now = cost[i];
+			control.UpdateButtons();
+			Click("EmpolyControl/EmpolyCanvas/unit/panel/Done");
+			Assert.Equal(1, unit.release);
+			for (int i = 0; i < 4; i++) Assert.Equal(0, save.forceData.resource[i].now);
+			Assert.Equal(1, GameObject.Find("EmpolyControl/UnitListCanvas/unitlist/count/count2").GetComponent<ValueControl>().value1);
+		}
+	
+		[Fact]
+		public void EquipBuysAnItemAndEquipsItOnAUnit()
+		{
+			NewGame();
+			var control = Open<EquipScene.EquipControl>("EquipScene");
+			Assert.True(control.IsShow);
+			var save = UserDataSet.Save;
+			UnitData unit = save.unitData.player[0];
+			unit.release = 1;
+			ItemData item = save.itemData.Find(i => i.id == "E00-01"); // a sword with a skill attached
+			int slotType = unit.unitDatas.equipID[0];
+			unit.unitDatas.equipID[0] = item.equipType.id; // the shipped units have no slot types: give the first slot swords
+			try
+			{
+			var list = GameObject.Find("EquipControl/EquipCanvas").GetComponent<EquipScene.EquipListHandler>();
+			list.itemInfo.SetDataStack(item); // a row of the item list
+
+			save.forceData.resource[3].now = item.price - 1; // gold short of the price
+			control.OnEquipBay(null);
+			AssertDialog("コストが足りません。");
+			Assert.Equal(0, item.max);
+
+			save.forceData.resource[3].now = item.price;
+			control.OnEquipBay(null); // what the buy button calls
+			Assert.Equal(1, item.max);
+			Assert.Equal(0, save.forceData.resource[3].now);
+
+			// the item dragged from the list onto the unit's first slot
+			var info = GameObject.Find("EquipControl/UnitInfoCanvas").GetComponent<UnitInfoHandler>();
+			info.SetDataStack(new FunctionSets.DivUnitData { unit = unit });
+			var slot = new GameObject("slot0").AddComponent<DropReciever>();
+			slot.onDrop.AddListener(control.OnDropEquip0);
+			var dragged = new GameObject("item").AddComponent<ExpanderData>();
+			dragged.Set(item);
+			slot.OnDrop(new PointerEventData(EventSystem.current) { pointerDrag = dragged.gameObject });
+			Assert.Equal(item.index, unit.equips[0].index);
+			Assert.Equal(1, item.equips);
+			Assert.Equal(item.attach[0].id, unit.skillItem[0].id);
+			}
+			finally { unit.unitDatas.equipID[0] = slotType; }
+		}
+	
+		[Fact]
+		public void BottomMenuOpensTheScreensAndCommandReturns()
+		{
+			NewGame();
+			Open<MissionScene.MissionControl>("MissionScene");
+			Click("MissionControl/BottomCanvas/menu/Button2"); // the scene's own button does nothing
+			Assert.Equal("MissionScene", SceneManager.GetActiveScene().name);
+
+			Click("MissionControl/BottomCanvas/menu/Button0");
+			Frames(30);
+			Assert.Equal("EmployScene", SceneManager.GetActiveScene().name);
+			Assert.True(UnityEngine.Object.FindObjectOfType<EmployScene.EmpolyControl>().IsShow);
+
+			Click("EmpolyControl/BottomCanvas/menu/Button3");
+			Frames(30);
+			Assert.Equal("OperationScene", SceneManager.GetActiveScene().name);
+
+			UnityEngine.Object.FindObjectOfType<OperationScene.OperationControl>().OnRightClick(); // clicks BottomCanvas/menu/Command
+			Frames(30);
+			Assert.Equal("MissionScene", SceneManager.GetActiveScene().name);
+		}
 	}
 }
