@@ -17,7 +17,7 @@ namespace Player
         /// <summary>Scene name → the scene's root objects (filled as scenes come into the build): each a game class
         /// (one object named after the class) or an <see cref="On"/> (several classes on one named object); an entry
         /// may also say what the saved scene holds beyond that: <see cref="Holds"/>, <see cref="Many"/>, <see cref="Prefab"/>,
-        /// <see cref="Refers"/> and <see cref="Calls"/>.</summary>
+        /// <see cref="Refers"/>, <see cref="Sets"/>, <see cref="Asset"/> and <see cref="Calls"/>.</summary>
         public static readonly Dictionary<string, object[]> Scenes = new Dictionary<string, object[]>
         {
             { "TitleScene", new[] { typeof(TitleScene.TitleView), typeof(TitleScene.TitleControl) } },
@@ -97,6 +97,24 @@ namespace Player
             public readonly string field;
             public readonly string path;
             public Refers(string field, string path) { this.field = field; this.path = path; }
+        }
+
+        /// <summary>A value field ("Root/Child.field" or "Root/Child.Class.field") holds the value the scene file saved.</summary>
+        public sealed class Sets
+        {
+            public readonly string field;
+            public readonly object value;
+            public Sets(string field, object value) { this.field = field; this.value = value; }
+        }
+
+        /// <summary>The scene's asset (a ScriptableObject of the project) of this type, that every serialized field of the
+        /// type refers to: its array field holds count blank (art) elements.</summary>
+        public sealed class Asset
+        {
+            public readonly Type type;
+            public readonly string field;
+            public readonly int count;
+            public Asset(Type type, string field, int count) { this.type = type; this.field = field; this.count = count; }
         }
 
         /// <summary>Length of one frame (Unity's default target of 60 frames a second).</summary>

@@ -26,6 +26,8 @@ namespace Player
         static readonly Dictionary<(GameObject, string), Program.Many> counts = new Dictionary<(GameObject, string), Program.Many>();
         static readonly Dictionary<(GameObject, string), GameObject> prefabs = new Dictionary<(GameObject, string), GameObject>();
         static readonly Dictionary<(GameObject, string), GameObject> refers = new Dictionary<(GameObject, string), GameObject>();
+        static readonly Dictionary<(GameObject, string), object> sets = new Dictionary<(GameObject, string), object>();
+        static readonly Dictionary<Type, ScriptableObject> assets = new Dictionary<Type, ScriptableObject>();
 
         /// <summary>"Root/Child.field" or "Root/Child.Class.field" → the object's path, and "field" or "Class.field".</summary>
         static (string path, string field) SplitField(string spec)
@@ -42,9 +44,11 @@ namespace Player
             counts.Clear();
             prefabs.Clear();
             refers.Clear();
+            assets.Clear();
+            sets.Clear();
             foreach (object root in roots)
             {
-                if (root is Program.Holds || root is Program.Many || root is Program.Prefab || root is Program.Calls || root is Program.Refers) continue;
+                if (root is Program.Holds || root is Program.Many || root is Program.Prefab || root is Program.Calls || root is Program.Refers || root is Program.Asset || root is Program.Sets) continue;
                 var on = root as Program.On;
                 GameObject go = NewInactive(on != null ? on.name : ((Type)root).Name, null);
                 foreach (Type type in on != null ? on.types : new[] { (Type)root })
@@ -68,6 +72,18 @@ namespace Player
                     GameObject go = Child(owner, "prefabs/" + prefab.name);
                     foreach (Type type in prefab.types) toFill.Enqueue(go.AddComponent(type));
                     prefabs[(owner, field)] = go;
+                }
+                else if (root is Program.Asset asset)
+                {
+                    ScriptableObject so;
+                    if (!assets.TryGetValue(asset.type, out so)) assets[asset.type] = so = ScriptableObject.CreateInstance(asset.type);
+                    FieldInfo af = asset.type.GetField(asset.field);
+                    af.SetValue(so, Array.CreateInstance(af.FieldType.GetElementType(), asset.count));
+                }
+                else if (root is Program.Sets set)
+                {
+                    var (path, field) = SplitField(set.field);
+                    sets[(Child(null, "./" + path), field)] = set.value;
                 }
                 else if (root is Program.Refers refer)
                 {
@@ -164,19 +180,25 @@ namespace Player
             for (Type t = c.GetType(); t != null && t.Assembly != typeof(Component).Assembly; t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(Fields))
                 {
-                    Attribute set = SetComponentOf(f);
-                    if (set != null) { FillSetComponent(c, f, set); continue; }
-                    if (counts.TryGetValue((c.gameObject, f.Name), out Program.Many many)) { FillMany(c, f, many); continue; }
+                    if (sets.TryGetValue((c.gameObject, f.Name), out object value) || sets.TryGetValue((c.gameObject, t.Name + "." + f.Name), out value))
+                    {
+                        f.SetValue(c, f.FieldType.IsEnum ? Enum.ToObject(f.FieldType, value) : value);
+                        continue;
+                    }
                     if (refers.TryGetValue((c.gameObject, f.Name), out GameObject at) || refers.TryGetValue((c.gameObject, t.Name + "." + f.Name), out at))
                     {
                         f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)at : ComponentAt(at, "this", f.FieldType));
                         continue;
                     }
+                    Attribute set = SetComponentOf(f);
+                    if (set != null) { FillSetComponent(c, f, set); continue; }
+                    if (counts.TryGetValue((c.gameObject, f.Name), out Program.Many many)) { FillMany(c, f, many); continue; }
                     if (prefabs.TryGetValue((c.gameObject, f.Name), out GameObject prefab) || prefabs.TryGetValue((c.gameObject, t.Name + "." + f.Name), out prefab))
                     {
                         f.SetValue(c, prefab);
                         continue;
                     }
+                    if (IsSerialized(f) && assets.TryGetValue(f.FieldType, out ScriptableObject so)) { f.SetValue(c, so); continue; }
                     if (!IsSerialized(f) || f.GetValue(c) != null) continue;
                     Type ft = f.FieldType;
                     if (ft == typeof(GameObject)) f.SetValue(c, Child(c.gameObject, f.Name));
