@@ -26,12 +26,12 @@ namespace Player
             { "Maps_999", new[] { typeof(MapDayniteHandler) } },
             { "EmployScene", new[] { typeof(EmployScene.EmpolyControl), typeof(EmployScene.EmploySceneLayout) } },
             { "EquipScene", new[] { typeof(EquipScene.EquipControl), typeof(EquipScene.EquipSceneLayout) } },
-            { "MissionScene", new[] { typeof(MissionScene.MissionControl) } },
+            { "MissionScene", new[] { typeof(MissionScene.MissionControl), typeof(MissionScene.MissionSceneLayout) } },
             { "OperationScene", new[] { typeof(OperationScene.OperationControl), typeof(OperationScene.OperationSceneLayout) } },
             { "BattleScene", BattleScenes.Battle },
             { "BattleSelecter", BattleScenes.Selecter },
-            { "FinalResultView", new[] { typeof(BattleSystem.FinalResultControl), typeof(BattleSystem.FinalResultView) } },
-            { "MissionClearScene", new[] { typeof(BattleSystem.MissionClearControl), typeof(BattleSystem.MissionClearView) } },
+            { "FinalResultView", FinalScenes.FinalResult },
+            { "MissionClearScene", FinalScenes.MissionClear },
         };
 
         /// <summary>A root object of a scene holding several of the game's classes, found by the game under its name.</summary>
