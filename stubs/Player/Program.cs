@@ -48,7 +48,30 @@ namespace Player
         {
             public readonly string path;
             public readonly Type[] types;
+            /// <summary>When set, the path holds "{0}" and the entry stands for paths 0 .. each-1.</summary>
+            public int each;
+            /// <summary>A prefab: the object stays inactive (out of play, as an asset).</summary>
+            public bool prefab;
             public Holds(string path, params Type[] types) { this.path = path; this.types = types; }
+        }
+
+        /// <summary>A click handler the scene wires in the inspector: the object at the path holds a Button whose
+        /// click calls the method (no arguments) of the scene's component of that type; a method taking the
+        /// button's event data is wired to a ButtonExpander on the object instead.</summary>
+        public sealed class Calls
+        {
+            public readonly string path;
+            public readonly Type type;
+            public readonly string method;
+            public Calls(string path, Type type, string method) { this.path = path; this.type = type; this.method = method; }
+
+            /// <summary>The object whose component's method a UnityEvent field calls (with the form below).</summary>
+            public readonly string target;
+
+            /// <summary>A UnityEvent field ("Root/Child.field" or "Root/Child.Class.field") calls, as the scene file wires
+            /// it, a public method of the component of that type on the object at the target path (with the event's
+            /// arguments, or none). Calls saved on a prefab are kept by its copies.</summary>
+            public Calls(string field, string target, Type type, string method) { this.path = field; this.target = target; this.type = type; this.method = method; }
         }
 
         /// <summary>A list or array field ("Root/Child.field") of objects or components holds this many elements, each
@@ -64,6 +87,8 @@ namespace Player
             public bool blank;
             /// <summary>Where the elements are, when another field holds the same ones ("./Root/Name{0}": element i).</summary>
             public string at;
+            /// <summary>When set, the field's path holds "{0}" and the entry stands for paths 0 .. each-1.</summary>
+            public int each;
             public Many(string field, int count, params Type[] types) { this.field = field; this.count = count; this.types = types; }
         }
 
@@ -76,18 +101,6 @@ namespace Player
             public readonly string name;
             public readonly Type[] types;
             public Prefab(string field, string name, params Type[] types) { this.field = field; this.name = name; this.types = types; }
-        }
-
-        /// <summary>A UnityEvent field ("Root/Child.field" or "Root/Child.Class.field") calls, as the scene file wires it,
-        /// a public method of the component of that type on the object at the target path (with the event's arguments,
-        /// or none). Calls saved on a prefab are kept by its copies.</summary>
-        public sealed class Calls
-        {
-            public readonly string field;
-            public readonly string target;
-            public readonly Type type;
-            public readonly string method;
-            public Calls(string field, string target, Type type, string method) { this.field = field; this.target = target; this.type = type; this.method = method; }
         }
 
         /// <summary>A component or GameObject field ("Root/Child.field" or "Root/Child.Class.field") refers, as the scene

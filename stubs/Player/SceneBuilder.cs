@@ -63,10 +63,12 @@ namespace Player
             foreach (object root in roots)
             {
                 if (root is Program.Holds holds)
-                {
-                    GameObject go = Child(null, "./" + holds.path);
-                    foreach (Type type in holds.types) toFill.Enqueue(go.AddComponent(type));
-                }
+                    for (int n = 0; n < Math.Max(1, holds.each); n++)
+                    {
+                        GameObject go = Child(null, "./" + string.Format(holds.path, n));
+                        foreach (Type type in holds.types) toFill.Enqueue(go.AddComponent(type));
+                        if (holds.prefab) go.SetActive(false);
+                    }
                 else if (root is Program.Prefab prefab)
                 {
                     var (path, field) = SplitField(prefab.field);
@@ -94,10 +96,12 @@ namespace Player
                     refers[(Child(null, "./" + path), field)] = Child(null, "./" + refer.path);
                 }
                 else if (root is Program.Many many)
-                {
-                    int dot = many.field.LastIndexOf('.');
-                    counts[(Child(null, "./" + many.field.Substring(0, dot)), many.field.Substring(dot + 1))] = many;
-                }
+                    for (int n = 0; n < Math.Max(1, many.each); n++)
+                    {
+                        string field = string.Format(many.field, n);
+                        int dot = field.LastIndexOf('.');
+                        counts[(Child(null, "./" + field.Substring(0, dot)), field.Substring(dot + 1))] = many;
+                    }
             }
             while (toFill.Count > 0)
             {
@@ -108,8 +112,20 @@ namespace Player
             foreach (object root in roots)
                 if (root is Program.Calls calls)
                 {
-                    try { Wire(calls); }
-                    catch (Exception e) { Debug.LogException(e); }
+                    if (calls.target != null)
+                    {
+                        try { Wire(calls); }
+                        catch (Exception e) { Debug.LogException(e); }
+                        continue;
+                    }
+                    GameObject go = Child(null, "./" + calls.path);
+                    var button = go.GetComponent<UnityEngine.UI.Button>() ?? go.AddComponent<UnityEngine.UI.Button>();
+                    Component target = SceneComponent(calls.type);
+                    MethodInfo method = calls.type.GetMethod(calls.method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                    if (method != null) { button.onClick.AddListener(() => method.Invoke(target, null)); continue; }
+                    method = calls.type.GetMethod(calls.method, new[] { typeof(CoreSystem.Expander.ButtonEventData) });
+                    var expander = go.GetComponent<CoreSystem.Expander.ButtonExpander>() ?? go.AddComponent<CoreSystem.Expander.ButtonExpander>();
+                    expander.onClick.AddListener(data => method.Invoke(target, new object[] { data }));
                 }
             foreach (GameObject go in built) if (go.transform.parent == null) go.SetActive(true);
             return true;
@@ -216,7 +232,7 @@ namespace Player
         /// method of a component of the target object.</summary>
         static void Wire(Program.Calls calls)
         {
-            var (path, field) = SplitField(calls.field);
+            var (path, field) = SplitField(calls.path);
             string[] parts = field.Split('.');
             GameObject go = Child(null, "./" + path);
             Component target = Child(null, "./" + calls.target).GetComponent(calls.type);
@@ -232,7 +248,7 @@ namespace Player
                     ev.AddPersistentListener(target, calls.method);
                     return;
                 }
-            throw new ArgumentException("no event " + calls.field);
+            throw new ArgumentException("no event " + calls.path);
         }
 
         /// <summary>A list or array of objects or components given a count by the scene's entry: children "field[i]".</summary>
@@ -242,7 +258,6 @@ namespace Player
             Type ft = f.FieldType;
             Type et = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
             IList list = ft.IsArray ? Array.CreateInstance(et, count) : (IList)Activator.CreateInstance(ft);
-            if (many.prefab) Child(c.gameObject, "prefabs").SetActive(false);
             for (int i = 0; i < count; i++)
             {
                 if (many.blank || et != typeof(GameObject) && !typeof(Component).IsAssignableFrom(et))
@@ -252,6 +267,7 @@ namespace Player
                     continue;
                 }
                 GameObject go = Child(c.gameObject, many.at != null ? string.Format(many.at, i) : (many.prefab ? "prefabs/" : "") + f.Name + "[" + i + "]");
+                if (many.prefab) go.transform.parent.gameObject.SetActive(false);
                 foreach (Type type in many.types) if (go.GetComponent(type) == null) toFill.Enqueue(go.AddComponent(type));
                 object element = et == typeof(GameObject) ? go : (object)ComponentAt(go, "this", et);
                 if (ft.IsArray) list[i] = element; else list.Add(element);
