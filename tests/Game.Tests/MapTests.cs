@@ -1,10 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using CoreSystem;
+using CoreSystem.RootManager;
 using DataSet;
 using FunctionSets;
 using MapScene;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using Xunit;
 using Assert = Xunit.Assert;
 
@@ -162,6 +166,53 @@ namespace Game.Tests
 			UserDataSet.Save.gameData.battleData.result = 1;
 			Loop.OnEndCheck(GameLoopEvents.EndState.EnemyBattle);
 			Assert.Equal(2, Map.result);
+		}
+
+		static void Click(string path)
+		{
+			ExecuteEvents.Execute(GameObject.Find(path), new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+			for (int i = 0; i < 120; i++) PlayerLoop.Frame();
+		}
+
+		[Fact]
+		public void ADirectLaunchSendsADivisionToBattleByClicksAndSavesTheMap()
+		{
+			// マップシーンを直接起動（Player のシーン表で組む）：新しいゲームを作って DummyData が状態を作る
+			MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.NonPublic);
+			var asked = new List<string>();
+			var builder = SceneManager.sceneBuilder;
+			SceneManager.sceneBuilder = s => { asked.Add(s); return s == "MapScene" && (bool)build.Invoke(null, new object[] { s }); };
+			try
+			{
+				RootManager.isStart = false;
+				UserDataSet.Save = new UserDataSet();
+				SceneManager.LoadScene("MapScene");
+				for (int i = 0; i < 300; i++) PlayerLoop.Frame();
+				Assert.Equal(UIMapState.standby, Map.mapstate);
+
+				// 敵の森の砦を選び、西の村の第四師団を加えて戦闘へ
+				const string list = "MapSceneControl/DivStatusCanvas/playerstatus";
+				Click("MapSceneControl/_list/target_4/town");
+				Click(list + "/paneldivs/dpdivs0");
+				Click(list + "/_buttomMode[1]/apply");
+				Assert.Equal(UIMapState.battle, Map.mapstate);
+				Assert.Equal(3, UserDataSet.Save.gameData.battleData.player[0]);
+				Assert.Equal("BattleScene", asked.Last());
+
+				// 保存と読込でマップの状態（Vector3 の位置も）が戻る
+				Map.position = new Vector3(1f, 2f, 3f);
+				GameDatas.SaveUserDatas(199, "");
+				UserDataSet.Save = new UserDataSet();
+				Assert.True(GameDatas.LoadUserDatas(199));
+				Assert.Equal(new Vector3(1f, 2f, 3f), Map.position);
+				Assert.Equal(UIMapState.battle, Map.mapstate);
+				System.IO.File.Delete(GameDatas.GetSaveFilePath(199));
+			}
+			finally
+			{
+				SceneManager.sceneBuilder = builder;
+				RootManager.isStart = false;
+			}
 		}
 	}
 }
