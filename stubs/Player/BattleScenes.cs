@@ -31,7 +31,8 @@ namespace Player
             new Program.Holds("BattleView/Scenery/Scenery", typeof(SpriteRenderer)),
             // 開戦・夜戦プレート
             new Program.Holds("BattleView/WarfarePanle", typeof(Image)),
-            new Program.Many("BattleView.warfarePanleImages", 2),
+            new Program.Many("BattleView.warfarePanleImages", 6),
+            new Program.Holds("BattleView/encountExplosion", typeof(ParticleSystem)),
             // 攻撃・待機の台詞ボード（プレハブ）
             new Program.Holds("BattleView/attackerBoardPrefab", typeof(AttackScript)) { prefab = true },
             // ユニットステータス（自軍・敵軍のプレハブ、36 枠）
@@ -100,6 +101,14 @@ namespace Player
             new Program.Many("VersusPanelControl.job", 2, typeof(Image)), new Program.Many("VersusPanelControl.hpGauge", 2, typeof(Image)),
             new Program.Many("VersusPanelControl.hpText", 2, typeof(TextMeshProUGUI)), new Program.Many("VersusPanelControl.status", 8, typeof(TextMeshProUGUI)),
             new Program.Many("VersusPanelControl.unique", 2, typeof(TextMeshProUGUI)),
+            // 戦闘結果（結果値・戦利品・ユニット のウィンドウ、閉じるボタン）
+            new Program.Holds("ResultControl/resultWindow", typeof(ResultValueControl)),
+            new Program.Holds("ResultControl/itmeWindow", typeof(ResultRewardControl)),
+            new Program.Holds("ResultControl/unitWindow", typeof(ResultUnitControl)),
+            new Program.Holds("ResultControl/FadePanel", typeof(Image)),
+            new Program.Many("ResultControl/resultWindow.rewardText", 5, typeof(TextMeshProUGUI)),
+            new Program.Many("ResultControl/resultWindow.markImage", 6),
+            new Program.Calls("ResultControl/close", typeof(ResultControl), "Close"),
             new Program.Many("UnitSpriteControl.commonPrefab", 3) { prefab = true },
             new Program.Many("UnitSpriteControl/standby[{0}].guideBeacons", 6) { each = 36 },
             new Program.Many("UnitSpriteControl/battles[{0}].guideBeacons", 6) { each = 36 },
