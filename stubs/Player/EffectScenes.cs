@@ -14,8 +14,8 @@ namespace Player
         /// sprite per side (0:中立 1:自軍 2:敵軍 3:交戦)</summary>
         public static readonly object[] MapLines =
         {
-            new Program.Holds("MapSceneControl/_prefab", typeof(SpriteLine2)),
-            new Program.Many("MapSceneControl/_prefab._sprite", 4),
+            new Program.Prefab("MapSceneControl.LineDrawer._prefab", "line", typeof(SpriteLine2)),
+            new Program.Many("MapSceneControl/prefabs/line._sprite", 4),
         };
 
         public static readonly object[] Battle =

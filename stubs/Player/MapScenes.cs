@@ -33,8 +33,7 @@ namespace Player
             new Program.Calls(Town + "/town._OnPointerEnter", Town, typeof(MapTargetHandler), "OnShowTown"),
             new Program.Calls(Town + "/town._OnPointerExit", Town, typeof(MapTargetHandler), "OnHideTown"),
             new Program.Asset(typeof(LandImageObject), "sprites", 4), // 地形の絵（UnitData.GetLandType の 4 種）
-            // 道のプレハブ
-            new Program.Prefab(Control + ".LineDrawer._prefab", "line", typeof(SpriteLineBase)),
+            // 道のプレハブ：EffectScenes.MapLines（Program.Parts）
             // 下のメニュー：ターン終了・勝利・放棄
             new Program.Calls(Control + "/BottomCanvas/menu/Turn.onClick", Control, typeof(MapSceneControl), "OnTurn"),
             new Program.Calls(Control + "/BottomCanvas/menu/Win.onClick", Control, typeof(MapSceneControl), "OnWin"),
