@@ -27,6 +27,11 @@ namespace Player
             // 町のプレハブ：町をクリックで選ぶ
             new Program.Prefab(Control + ".TargetDrawer._prefab", "town", typeof(MapTargetHandler)),
             new Program.Holds(Town + "/town", typeof(TargetEventHandler)),
+            // 町の三つの師団の枠：それぞれの体力・地形の札
+            new Program.Holds(Town + "/units_{0}/info", typeof(TargetInfo2Handler)) { each = 3 },
+            new Program.Refers(Town + "/units_0.targetinfo", Town + "/units_0/info"),
+            new Program.Refers(Town + "/units_1.targetinfo", Town + "/units_1/info"),
+            new Program.Refers(Town + "/units_2.targetinfo", Town + "/units_2/info"),
             new Program.Many(Town + "._flagss", 2), // 首都の旗（自軍・敵軍）
             new Program.Many(Town + "._parti", 1), // 前線の印
             new Program.Calls(Town + "/town._OnPointerClick", Town, typeof(MapTargetHandler), "OnSelectTown"),
