@@ -17,7 +17,7 @@ namespace Player
         /// <summary>Scene name → the scene's root objects (filled as scenes come into the build): each a game class
         /// (one object named after the class) or an <see cref="On"/> (several classes on one named object); an entry
         /// may also say what the saved scene holds beyond that: <see cref="Holds"/>, <see cref="Many"/>, <see cref="Prefab"/>,
-        /// <see cref="Refers"/> and <see cref="Calls"/>.</summary>
+        /// <see cref="Refers"/>, <see cref="Sets"/>, <see cref="Asset"/> and <see cref="Calls"/>.</summary>
         public static readonly Dictionary<string, object[]> Scenes = new Dictionary<string, object[]>
         {
             { "TitleScene", new[] { typeof(TitleScene.TitleView), typeof(TitleScene.TitleControl) } },
@@ -62,6 +62,25 @@ namespace Player
             public Holds(string path, params Type[] types) { this.path = path; this.types = types; }
         }
 
+        /// <summary>A click handler the scene wires in the inspector: the object at the path holds a Button whose
+        /// click calls the method (no arguments) of the scene's component of that type; a method taking the
+        /// button's event data is wired to a ButtonExpander on the object instead.</summary>
+        public sealed class Calls
+        {
+            public readonly string path;
+            public readonly Type type;
+            public readonly string method;
+            public Calls(string path, Type type, string method) { this.path = path; this.type = type; this.method = method; }
+
+            /// <summary>The object whose component's method a UnityEvent field calls (with the form below).</summary>
+            public readonly string target;
+
+            /// <summary>A UnityEvent field ("Root/Child.field" or "Root/Child.Class.field") calls, as the scene file wires
+            /// it, a public method of the component of that type on the object at the target path (with the event's
+            /// arguments, or none). Calls saved on a prefab are kept by its copies.</summary>
+            public Calls(string field, string target, Type type, string method) { this.path = field; this.target = target; this.type = type; this.method = method; }
+        }
+
         /// <summary>A list or array field ("Root/Child.field") of objects or components holds this many elements, each
         /// a child object "field[i]" of the field's owner holding the given components (art and values: blank
         /// elements). A prefab list's objects sit under an inactive child "prefabs" of the owner: out of play, as assets.</summary>
@@ -91,24 +110,6 @@ namespace Player
             public Prefab(string field, string name, params Type[] types) { this.field = field; this.name = name; this.types = types; }
         }
 
-        /// <summary>A UnityEvent field ("Root/Child.field" or "Root/Child.Class.field") calls, as the scene file wires it,
-        /// a public method of the component of that type on the object at the target path (with the event's arguments,
-        /// or none). Calls saved on a prefab are kept by its copies.
-        /// The (path, type, method) form: a click handler the scene wires in the inspector: the object at the path holds
-        /// a Button whose click calls the method (no arguments) of the scene's component of that type; a method taking
-        /// the button's event data is wired to a ButtonExpander on the object instead.</summary>
-        public sealed class Calls
-        {
-            public readonly string field;
-            public readonly string target;
-            public readonly Type type;
-            public readonly string method;
-            /// <summary>The object of a button-click wiring (the (path, type, method) form); null in the field form.</summary>
-            public readonly string path;
-            public Calls(string field, string target, Type type, string method) { this.field = field; this.target = target; this.type = type; this.method = method; }
-            public Calls(string path, Type type, string method) { this.path = path; this.type = type; this.method = method; }
-        }
-
         /// <summary>A component or GameObject field ("Root/Child.field" or "Root/Child.Class.field") refers, as the scene
         /// file saved it, to the object at another path ("Root/Child"), or to its component of the field's type.</summary>
         public sealed class Refers
@@ -116,6 +117,24 @@ namespace Player
             public readonly string field;
             public readonly string path;
             public Refers(string field, string path) { this.field = field; this.path = path; }
+        }
+
+        /// <summary>A value field ("Root/Child.field" or "Root/Child.Class.field") holds the value the scene file saved.</summary>
+        public sealed class Sets
+        {
+            public readonly string field;
+            public readonly object value;
+            public Sets(string field, object value) { this.field = field; this.value = value; }
+        }
+
+        /// <summary>The scene's asset (a ScriptableObject of the project) of this type, that every serialized field of the
+        /// type refers to: its array field holds count blank (art) elements.</summary>
+        public sealed class Asset
+        {
+            public readonly Type type;
+            public readonly string field;
+            public readonly int count;
+            public Asset(Type type, string field, int count) { this.type = type; this.field = field; this.count = count; }
         }
 
         /// <summary>Length of one frame (Unity's default target of 60 frames a second).</summary>
