@@ -20,7 +20,7 @@ using UnityEngine;
 
 namespace Player
 {
-    static class SceneBuilder
+    public static class SceneBuilder
     {
         const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
@@ -29,7 +29,7 @@ namespace Player
         static readonly Dictionary<(GameObject, string), Program.Many> counts = new Dictionary<(GameObject, string), Program.Many>();
 
         /// <summary>Builds the scene's objects; false when the table has no such scene.</summary>
-        internal static bool Build(string scene)
+        public static bool Build(string scene)
         {
             if (!Program.Scenes.TryGetValue(scene, out object[] roots)) return false;
             built.Clear();

@@ -216,3 +216,57 @@ namespace Game.Tests
         }
     }
 }
+
+namespace Game.Tests
+{
+    using UnityEngine;
+    using UnityEngine.SceneManagement;
+    using UnityEngine.UI;
+
+    /// <summary>
+    /// BattleScene の直起動（師団 10 対 16・戦場 13）：BattleControl の全ラウンドを Player の場面で回し、
+    /// 計算の結果がタグを通って画面の部品に出る
+    /// </summary>
+    [Collection("PlayerLoop")]
+    public class BattleRunTests
+    {
+        static Button At(string root, string path) { return GameObject.Find(root).transform.Find(path).GetComponent<Button>(); }
+
+        [Fact]
+        public void DirectStartRunsEveryRoundToTheResult()
+        {
+            UnityEngine.Random.InitState(7);
+            UserDataSet.Save = new UserDataSet();
+            UserDataSet.enemyDivisions = null;
+            int battles = UserDataSet.Save.gameData.countBattle;
+            float step = PlayerLoop.step;
+            PlayerLoop.step = 0.1f;
+            SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+            SceneManager.Load("BattleScene", LoadSceneMode.Single);
+            try
+            {
+                Button next = At("BattleControl", "next"), start = At("BattleUiHandler", "menuButtons[0]");
+                ResultControl result = Object.FindObjectOfType<ResultControl>();
+                bool closed = false;
+                for (int f = 0; f < 20000 && UserDataSet.Save.gameData.countBattle == battles; f++)
+                {
+                    PlayerLoop.Frame();
+                    if (f % 10 != 0) continue;
+                    next.onClick.Invoke();                          // 演出の待ちを進めるクリック
+                    if (start.interactable) start.onClick.Invoke(); // コマンド入力：戦闘開始
+                    if (result.isViewStart && !closed) { closed = true; result.Close(); }
+                }
+                Assert.Equal(battles + 1, UserDataSet.Save.gameData.countBattle);
+                Assert.Equal(1, UserDataSet.Save.gameData.battleCount); // 残りラウンドを 5 から数え下ろして最終ラウンドまで
+                // 勝敗：計算の結果(battleData.result)と result タグの文字が結果画面に出る
+                ResultCode code = result.resultCode;
+                Assert.Equal((2, "敗北"), (UserDataSet.Save.gameData.battleData.result, code.text));
+                ResultValueControl values = result.GetComponentInChildren<ResultValueControl>(true);
+                Assert.Equal(code.text, values.markText.text);
+                Assert.Equal(code.result.ToString(), values.resultText.text);
+                Assert.Equal("5", Object.FindObjectOfType<FieldPanelControl>().round[0].text);
+            }
+            finally { PlayerLoop.step = step; }
+        }
+    }
+}
