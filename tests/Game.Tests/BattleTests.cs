@@ -268,5 +268,27 @@ namespace Game.Tests
             }
             finally { PlayerLoop.step = step; }
         }
+
+        /// <summary>記録した field タグを BattleView のキューで再生：戦場パネルに出る。知らない動詞は BattleView が読み飛ばし、後のタグとキュー終了の通知は続く</summary>
+        [Fact]
+        public void RecordedTagsReachThePanelsAndAnUnknownVerbIsSkipped()
+        {
+            UserDataSet.Save = new UserDataSet();
+            SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+            SceneManager.Load("BattleScene", LoadSceneMode.Single);
+            Object.FindObjectOfType<BattleControl>().enabled = false; // 戦闘ループは回さず、ビューだけ
+            PlayerLoop.Frame();
+            BattleView view = Object.FindObjectOfType<BattleView>();
+            bool done = false;
+            view.AddCue("unknownVerb side=0");
+            view.AddCue("field round=2/5 week=0 time=0 ratio=0.25 barrier=30/0 wall=0/1000 barrierDamage=0/0/0/0/0/0 division=0;008;0;0;0;0/3;008;0;0;2;0 panelLists=; cutin=0");
+            view.ExecCue(() => done = true);
+            for (int i = 0; i < 120 && !done; i++) PlayerLoop.Frame();
+            Assert.True(done);
+            FieldPanelControl field = Object.FindObjectOfType<FieldPanelControl>();
+            Assert.Equal(("2", "5"), (field.round[0].text, field.round[1].text));
+            Assert.Equal(("30", "1,000"), (field.barrier[0].text, field.wall[1].text));
+            Assert.Equal(("75.00%", "25.00%"), (field.powerRatioText[1].text, field.powerRatioText[0].text));
+        }
     }
 }
