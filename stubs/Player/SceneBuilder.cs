@@ -20,7 +20,7 @@ using UnityEngine;
 
 namespace Player
 {
-    static class SceneBuilder
+    public static class SceneBuilder
     {
         const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
@@ -40,7 +40,7 @@ namespace Player
         }
 
         /// <summary>Builds the scene's objects; false when the table has no such scene.</summary>
-        internal static bool Build(string scene)
+        public static bool Build(string scene)
         {
             if (!Program.Scenes.TryGetValue(scene, out object[] roots)) return false;
             if (Program.Parts.TryGetValue(scene, out object[] parts)) roots = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(roots, parts));
