@@ -20,7 +20,7 @@ namespace Player
         /// <see cref="Refers"/> and <see cref="Calls"/>.</summary>
         public static readonly Dictionary<string, object[]> Scenes = new Dictionary<string, object[]>
         {
-            { "TitleScene", new[] { typeof(TitleScene.TitleView), typeof(TitleScene.TitleControl) } },
+            { "TitleScene", new object[] { typeof(TitleScene.TitleView), typeof(TitleScene.TitleControl), new Holds("TitleView/TitleCanvas/Title_Panel/Panel", typeof(CanvasGroup)) } },
             { "AdvScene", new[] { typeof(CoreSystem.AdvSystem.AdvPlayer) } },
             { "MapScene", MapScenes.Map },
             { "Maps_999", new[] { typeof(MapDayniteHandler) } },

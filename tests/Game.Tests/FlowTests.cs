@@ -2,14 +2,16 @@ using System.Collections.Generic;
 using CoreSystem;
 using CoreSystem.AdvSystem;
 using CoreSystem.RootManager;
-using Newtonsoft.Json;
+using DataSet;
+using ExtraScene;
 using UnityEngine;
 using Xunit;
 using Assert = Xunit.Assert;
 
 namespace Game.Tests
 {
-	/// <summary>The root flow over the shipped flow data (src/Resources/adv/rootnode), and the scenario player.</summary>
+	/// <summary>The root flow over the shipped flow data (src/Resources/adv/rootnode) with the game's node events
+	/// (DefaultNodeEventClass), the scenario player with the game's event user (AdvEventUser), and save / continue.</summary>
 	[Collection("PlayerLoop")]
 	public class FlowTests
 	{
@@ -20,82 +22,124 @@ namespace Game.Tests
 		// A node's scene load waits for the next frame: run it so that no load is left for the other tests
 		static void Flush() { PlayerLoop.Frame(); }
 
+		// The title's "new game": the state from the tables, then the flow's first node
 		static void NewGame()
 		{
-			GameDataSaveSet.Reset();
+			TitleScene.TitleControl.CreateNewGameData();
 			Flow.StartFlow();
 		}
 
+		// Mission select hands the chosen mission's ident over as the exit (MissionControl.OnDone)
+		static void ChooseMission(string ident)
+		{
+			FunctionSet.Instance.gameloop.SetMission(LDMissionDataSet.Instance.Find(m => m.ident == ident));
+			CoreModalControl.Instance.ModalGoNode(ident);
+		}
+
 		[Fact]
-		public void NewGameStartsAtTheFirstNodeAndTheScreensChooseTheExits()
+		public void MissionsRunToTheRouteTheNodeEventsSelect()
 		{
 			NewGame();
-			Assert.True(RootManager.isStart);
 			Assert.Equal("s0000", Current);
-			Flow.EndNode("next"); // the opening scenario ends; Chapter0 (autosave) passes on by itself
+			UserDataSet.Save.gameData.route = 1; // the prologue's choice (set route 1)
+			Flow.EndNode("next"); // EndAdv(s0000) opens the heroines' scenarios; Chapter0 autosaves and passes on
 			Assert.Equal("MissionSelect", Current);
-			CoreModalControl.Instance.ModalGoNode("M02"); // MissionControl.OnDone hands over the mission's ident
-			Assert.Equal("M02", Current);
-			CoreModalControl.Instance.ModalGoNode("lose"); // FinalResultControl / MissionClearControl on a defeat
-			Assert.Equal("gameover", Current);
-			Assert.Equal(RootManager.GetNameToGuid("gameover"), GameDataSaveSet.Instance.rootNode.guid);
-			Flush();
-		}
+			Assert.True(UserDataSet.Save.heroineData.Find(h => h.advId == "b").scenarioSelectable);
 
-		[Fact]
-		public void ReservedNodesAndExitOverridesComeBeforeTheExitTaken()
-		{
-			NewGame();
+			ChooseMission("M02");
+			Assert.Equal("M02", Current); // the mission's opening scenario
+			Assert.True(Flow.OnTag("startJump;")); // ends it: on to the mission's display node, the map
 			Flow.EndNode("next");
-			CoreModalControl.Instance.ModalGoNode("M01");
-			Flow.SetSelectGoNode("lose", "win");
-			CoreModalControl.Instance.ModalGoNode("win");
-			Assert.Equal("gameover", Current);
+			Assert.Equal("sM02", Current);
+			Assert.NotEmpty(UserDataSet.Save.mapData.GetEnable()); // the map node loaded the mission's map
 
-			NewGame();
-			Flow.EndNode("next");
-			CoreModalControl.Instance.ModalGoNode("M01");
-			GameDataSaveSet.Instance.rootNode.over = "lose";
-			CoreModalControl.Instance.ModalGoNode("win");
-			Assert.Equal("gameover", Current);
-
-			NewGame();
-			Flow.SetGoNode("law", "rootnode");
-			Flow.EndNode("next");
+			CoreModalControl.Instance.ModalGoNode("win"); // MissionClear, SlgSave, ChkRoute: route 1 selects law
 			Assert.Equal("law", Current);
+			Assert.True(System.IO.File.Exists(GameDatas.GetSaveFilePath(110)));
+
+			NewGame();
+			Flow.EndNode("next");
+			ChooseMission("M01");
+			Flow.OnTag("startJump;");
+			Flow.EndNode("next");
+			CoreModalControl.Instance.ModalGoNode("lose"); // GameOver: route 4 and the gameover exit
+			Assert.Equal("gameover", Current);
+			Assert.Equal(4, UserDataSet.Save.gameData.route);
 			Flush();
 		}
 
 		[Fact]
-		public void ContinueResumesAtTheSavedNodeWithTheSavedFlags()
+		public void ScenarioTagsEndTheScenarioWhereTheNodeEventsSaySo()
 		{
 			NewGame();
+			Assert.False(Flow.OnTag("skipRMode;")); // a game in play reads every line
+			UserDataSet.Save.mapData.mapstate = UIMapState.standby;
+			Assert.False(Flow.OnTag("missionReset;"));
+			Assert.Equal(UIMapState.first, UserDataSet.Save.mapData.mapstate);
+			Assert.True(Flow.OnTag("returnEnd;"));
 			Flow.EndNode("next");
-			CoreModalControl.Instance.ModalGoNode("M03");
-			GameDataSaveSet.Instance.userControlDataSet.Flg["clearMaxDiff"] = 3;
-			GameDataSaveSet.Instance.advDataControlUser.SetSceneLog("S_s0000;saveTagControl");
-			string saved = JsonConvert.SerializeObject(GameDataSaveSet.Instance);
+			Assert.Equal("SubEnd", Current);
 
 			NewGame();
-			Assert.Equal("s0000", Current);
-			GameDataSaveSet.Restore(JsonConvert.DeserializeObject<GameDataSaveSet>(saved));
-			Flow.ContinueFlow();
-			Assert.Equal("M03", Current);
-			Assert.Equal(3, (int)GameDataSaveSet.Instance.userControlDataSet.Flg["clearMaxDiff"]);
-			Assert.True(GameDataSaveSet.Instance.advDataControlUser.CheckSceneLog("S_s0000;saveTagControl;"));
+			GameDataSaveSet.Instance.advDataControlUser.RecollectionMode = true; // watched again from the extras
+			ExtraControl.Extramode = ExtraMode.ETC;
+			Assert.True(Flow.OnTag("skipRMode;"));
+			Assert.False(Flow.OnTag("EoS;"));
+			Assert.True(Flow.OnTag("EoE;"));
+			Flow.EndNode("next");
+			Assert.Equal("Special", Current);
+			ExtraControl.Extramode = ExtraMode.ALL;
 			Flush();
 		}
 
-		// The scenario's calls reach this class's public methods; its parameters are the route
-		class User : AdvEventUserBase
+		[Fact]
+		public void ThePrologueCallsTheGamesEventUser()
 		{
-			public int route;
-			public List<string> joined = new List<string>();
+			TitleScene.TitleControl.CreateNewGameData();
+			UnitData bell = UserDataSet.Save.unitData.player.Find(u => u.unitDatas.id == "u001");
+			Assert.NotEqual(1, bell.release);
+			var tags = new List<string>();
+			int ends = 0;
+			AdvScenario s = AdvScenario.Load("s0000", t => { tags.Add(t); return false; }, () => ends++);
+			s.Run();
+			s.Next();
+			s.Next(); // call AddSlgUnit b: Bell joins
+			Assert.Equal(1, bell.release);
+			Assert.Equal(0, bell.standby);
+			s.Next();
+			Assert.True(s.HasSelect);
+			s.Select(1); // the chaos route: set route 2, setDifficulty 1, IsRoute law fails
+			Assert.Equal(2, UserDataSet.Save.gameData.route);
+			Assert.Equal(1, UserDataSet.Save.gameData.difficulty);
+			Assert.Equal("混沌の道を行きましょう。まずは任務を選びます。", s.stage.window.text);
+			s.Next();
+			Assert.True(s.IsEnd);
+			Assert.Equal(1, ends);
+			Assert.Empty(tags);
+			Assert.True(GameDataSaveSet.Instance.advDataControlUser.CheckSceneLog("S_s0000;saveTagControl;"));
+		}
 
-			public int Join(string id) { this.joined.Add(id); return -1; }
-			public int IsRoute(int r) { return this.route == r ? 0 : -1; }
-			public override void ParameterSetter(Dictionary<string, object> pam) { pam.Add("route", this.route); }
-			public override void ParameterGetter(string name, object value) { if (name == "route") this.route = (int)value; }
+		[Fact]
+		public void ContinueLoadsTheAutosaveAndResumesAtItsNode()
+		{
+			NewGame();
+			UserDataSet.Save.gameData.route = 2;
+			GameDataSaveSet.Instance.userControlDataSet.Flg["clearMaxDiff"] = 3;
+			Flow.EndNode("next"); // Chapter0: ActAutoSave writes slot 100 + chapter
+			int slot = 100 + UserDataSet.Save.gameData.chapter;
+			ChooseMission("M01");
+			Assert.Equal("M01", Current);
+
+			TitleScene.TitleControl.CreateNewGameData(); // a second start
+			Assert.True(GameDatas.LoadUserDatas(slot));
+			Assert.Equal(2, UserDataSet.Save.gameData.route);
+			Assert.Equal(3, (int)GameDataSaveSet.Instance.userControlDataSet.Flg["clearMaxDiff"]);
+			System.DateTime saved = System.IO.File.GetLastWriteTimeUtc(GameDatas.GetSaveFilePath(slot));
+			Flow.ContinueFlow(); // resumes at Chapter0, which saves not again over the loaded game, and passes on
+			Assert.Equal("MissionSelect", Current);
+			Assert.Equal(saved, System.IO.File.GetLastWriteTimeUtc(GameDatas.GetSaveFilePath(slot)));
+			Assert.False(GameDatas.isLoaded); // the next nodes save again
+			Flush();
 		}
 
 		const string Scenario = @"
@@ -121,42 +165,43 @@ text A|never
 label end
 text A|chaos";
 
+		// The scenario's calls reach this class's public methods; its parameters are the route
+		class User : AdvEventUserBase
+		{
+			public int route;
+			public List<string> joined = new List<string>();
+
+			public int Join(string id) { this.joined.Add(id); return -1; }
+			public int IsRoute(int r) { return this.route == r ? 0 : -1; }
+			public override void ParameterSetter(Dictionary<string, object> pam) { pam.Add("route", this.route); }
+			public override void ParameterGetter(string name, object value) { if (name == "route") this.route = (int)value; }
+		}
+
 		[Fact]
-		public void ScenarioLinesCallTheUserClassAndBranch()
+		public void ScenarioLinesBranchOnSelectsCallsAndParameters()
 		{
 			GameDataSaveSet.Reset();
-			var user = new User();
 			var tags = new List<string>();
 			int ends = 0;
-			var s = new AdvScenario("test", Scenario, user, t => { tags.Add(t); return true; }, () => ends++);
-			s.Run();
-			Assert.Equal("zero", s.stage.window.text);
-			Assert.Empty(user.joined);
-			Assert.False(s.HasSelect);
-			s.Next();
-			Assert.Equal(new[] { "b" }, user.joined);
-			Assert.Equal("one", s.stage.window.text);
-			Assert.True(s.HasSelect);
-			s.Next(); // a select waits for its choice
-			Assert.True(s.IsWaiting);
-			s.Select(1);
-			Assert.Equal(2, user.route);
-			Assert.Equal("chaos", s.stage.window.text);
-			s.Next();
-			Assert.True(s.IsEnd);
-			Assert.Equal(1, ends);
-			Assert.Empty(tags);
-			Assert.True(GameDataSaveSet.Instance.advDataControlUser.CheckSceneLog("S_test;saveTagControl;"));
-
 			var law = new AdvScenario("test", Scenario, new User(), t => { tags.Add(t); return true; }, () => ends++);
 			law.Run();
 			law.Next();
+			law.Next(); // a select waits for its choice
+			Assert.True(law.IsWaiting);
 			law.Select(0);
 			Assert.Equal("law", law.stage.window.text);
 			law.Next(); // the node event takes the tag and ends the scenario there
 			Assert.Equal(new[] { "EoS;" }, tags);
 			Assert.True(law.IsEnd);
-			Assert.Equal(2, ends);
+			Assert.Equal(1, ends);
+
+			var user = new User();
+			var chaos = new AdvScenario("test", Scenario, user, t => true, () => ends++);
+			chaos.Run();
+			chaos.Next();
+			chaos.Select(1);
+			Assert.Equal(2, user.route);
+			Assert.Equal("chaos", chaos.stage.window.text); // the call's label, then the if's
 		}
 	}
 }

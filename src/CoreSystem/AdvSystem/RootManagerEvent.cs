@@ -65,6 +65,19 @@ namespace CoreSystem.AdvSystem
 			return this._return;
 		}
 
+		/// <summary>
+		/// マップのノードの関数：選んだミッションのマップ（段階 phase）を読み込み（マップのヘッダと拠点、難易度の上書き）、
+		/// 敵の師団を作る。続きから（マップの途中のセーブ）の時は読み込み済みの状態を使う
+		/// </summary>
+		public void LoadMapdata(int phase)
+		{
+			if (UserDataSet.Save.mapData.mapstate == DataSet.UIMapState.first)
+			{
+				FunctionSet.Instance.gameloop.SetMapdata(phase);
+				UserDataSet.Save.mapData.LoadMapdataData(phase);
+			}
+		}
+
 		/// <summary>ルート root のノード name へ移る（今のノードの出口を使わない）</summary>
 		public void SetGoNode(string name, string root)
 		{

@@ -140,6 +140,8 @@ namespace CoreSystem.RootManager
 				string[] a = f.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 				this._event.CallMethod(a[0], a[1..]);
 			}
+			// 続きから：読み込んだノードの関数（オートセーブ・章送り）は読込中として飛ばした。次のノードからは行う
+			GameDatas.isLoaded = false;
 			if (this._goGuid != null)
 			{
 				this.GoReserved();

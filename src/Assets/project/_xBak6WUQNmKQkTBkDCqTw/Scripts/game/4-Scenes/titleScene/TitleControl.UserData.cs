@@ -18,7 +18,7 @@ namespace TitleScene
 			CreateNewGameData();
 		}
 
-		/// <summary>新しいゲーム：ユニット・ヒロインを定義表から作り、フラグとルートの位置を空にする（シーンを直接起動した時も GameStarter が呼ぶ）</summary>
+		/// <summary>新しいゲーム：ユニット・ヒロイン・所持アイテムを定義表から作り、フラグとルートの位置を空にする（シーンを直接起動した時も GameStarter が呼ぶ）</summary>
 		public static void CreateNewGameData()
 		{
 			// ゲーム開始時の設定（GameStartEvents）：ユニット不変（デウスモード）の設定は前のゲームから引き継ぐ
@@ -26,6 +26,7 @@ namespace TitleScene
 			UserDataSet save = new UserDataSet();
 			save.unitData.CreateUnitData(LDUnitDataSet.Instance);
 			save.heroineData.Set(LDHeroineDataSet.Instance);
+			save.itemData.Set(LDItemDataSet.Instance);
 			UserDataSet.Save = save;
 			GameDataSaveSet.Reset();
 			GameDataSaveSet.Instance.userControlDataSet.Flg["unitUnchanging"] = deus;
