@@ -12,10 +12,28 @@ namespace TitleScene
 		/// <summary>セーブの枠の数（オートセーブは 100+章、章は 99 まで）。200 とした</summary>
 		private const int SAVE_SLOT_MAX = 200;
 
+		/// <summary>新しいゲームの初めの軍団の師団の数（マップの自軍の師団 p0000..p0003）</summary>
+		private const int ARMY_DIVISIONS = 4;
+
 		/// <summary>新しいゲーム</summary>
 		partial void CreateNewGame()
 		{
 			CreateNewGameData();
+			CreateFirstArmy();
+		}
+
+		/// <summary>
+		/// 初めの軍団：マップが置く自軍の師団（p0000..）を、軍団表の自軍側の先頭の行から作る（シーンを直接起動した時は DummyData が作る）。
+		/// 軍団表は各師団が別のユニットを持つ難易度 1 の表とした
+		/// </summary>
+		public static void CreateFirstArmy()
+		{
+			LDDivisionDataSet army = AssetLoad.ReadDataSet<LDDivisionDataSet>("dataset/LDDivisionDataSet_1");
+			for (int i = 0; i < ARMY_DIVISIONS; i++)
+			{
+				UserDataSet.Save.divisions.CreateDivisionDataTest(UserDataSet.Save.divisions.player[i], army[i]);
+				UserDataSet.Save.divisions.player[i].index = i;
+			}
 		}
 
 		/// <summary>新しいゲーム：ユニット・ヒロイン・所持アイテムを定義表から作り、フラグとルートの位置を空にする（シーンを直接起動した時も GameStarter が呼ぶ）</summary>
