@@ -34,6 +34,13 @@ namespace Player
             { "MissionClearScene", FinalScenes.MissionClear },
         };
 
+        /// <summary>Scene name → more content of a scene from another area than the entry's (added to the entry when built).</summary>
+        public static readonly Dictionary<string, object[]> Parts = new Dictionary<string, object[]>
+        {
+            { "MapScene", EffectScenes.MapLines },
+            { "BattleScene", EffectScenes.Battle },
+        };
+
         /// <summary>A root object of a scene holding several of the game's classes, found by the game under its name.</summary>
         public sealed class On
         {
@@ -48,6 +55,10 @@ namespace Player
         {
             public readonly string path;
             public readonly Type[] types;
+            /// <summary>When set, the path holds "{0}" and the entry stands for paths 0 .. each-1.</summary>
+            public int each;
+            /// <summary>A prefab: the object stays inactive (out of play, as an asset).</summary>
+            public bool prefab;
             public Holds(string path, params Type[] types) { this.path = path; this.types = types; }
         }
 
@@ -64,6 +75,8 @@ namespace Player
             public bool blank;
             /// <summary>Where the elements are, when another field holds the same ones ("./Root/Name{0}": element i).</summary>
             public string at;
+            /// <summary>When set, the field's path holds "{0}" and the entry stands for paths 0 .. each-1.</summary>
+            public int each;
             public Many(string field, int count, params Type[] types) { this.field = field; this.count = count; this.types = types; }
         }
 
@@ -80,14 +93,20 @@ namespace Player
 
         /// <summary>A UnityEvent field ("Root/Child.field" or "Root/Child.Class.field") calls, as the scene file wires it,
         /// a public method of the component of that type on the object at the target path (with the event's arguments,
-        /// or none). Calls saved on a prefab are kept by its copies.</summary>
+        /// or none). Calls saved on a prefab are kept by its copies.
+        /// The (path, type, method) form: a click handler the scene wires in the inspector: the object at the path holds
+        /// a Button whose click calls the method (no arguments) of the scene's component of that type; a method taking
+        /// the button's event data is wired to a ButtonExpander on the object instead.</summary>
         public sealed class Calls
         {
             public readonly string field;
             public readonly string target;
             public readonly Type type;
             public readonly string method;
+            /// <summary>The object of a button-click wiring (the (path, type, method) form); null in the field form.</summary>
+            public readonly string path;
             public Calls(string field, string target, Type type, string method) { this.field = field; this.target = target; this.type = type; this.method = method; }
+            public Calls(string path, Type type, string method) { this.path = path; this.type = type; this.method = method; }
         }
 
         /// <summary>A component or GameObject field ("Root/Child.field" or "Root/Child.Class.field") refers, as the scene

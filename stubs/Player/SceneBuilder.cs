@@ -41,6 +41,7 @@ namespace Player
         internal static bool Build(string scene)
         {
             if (!Program.Scenes.TryGetValue(scene, out object[] roots)) return false;
+            if (Program.Parts.TryGetValue(scene, out object[] parts)) roots = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(roots, parts));
             built.Clear();
             counts.Clear();
             prefabs.Clear();
@@ -60,8 +61,12 @@ namespace Player
             {
                 if (root is Program.Holds holds)
                 {
-                    GameObject go = Child(null, "./" + holds.path);
-                    foreach (Type type in holds.types) toFill.Enqueue(go.AddComponent(type));
+                    for (int n = 0; n < Math.Max(1, holds.each); n++)
+                    {
+                        GameObject go = Child(null, "./" + string.Format(holds.path, n));
+                        foreach (Type type in holds.types) toFill.Enqueue(go.AddComponent(type));
+                        if (holds.prefab) go.SetActive(false);
+                    }
                 }
                 else if (root is Program.Prefab prefab)
                 {
@@ -78,10 +83,12 @@ namespace Player
                     refers[(Child(null, "./" + path), field)] = Child(null, "./" + refer.path);
                 }
                 else if (root is Program.Many many)
-                {
-                    int dot = many.field.LastIndexOf('.');
-                    counts[(Child(null, "./" + many.field.Substring(0, dot)), many.field.Substring(dot + 1))] = many;
-                }
+                    for (int n = 0; n < Math.Max(1, many.each); n++)
+                    {
+                        string field = string.Format(many.field, n);
+                        int dot = field.LastIndexOf('.');
+                        counts[(Child(null, "./" + field.Substring(0, dot)), field.Substring(dot + 1))] = many;
+                    }
             }
             while (toFill.Count > 0)
             {
@@ -92,6 +99,18 @@ namespace Player
             foreach (object root in roots)
                 if (root is Program.Calls calls)
                 {
+                    if (calls.path != null)
+                    {
+                        GameObject go = Child(null, "./" + calls.path);
+                        var button = go.GetComponent<UnityEngine.UI.Button>() ?? go.AddComponent<UnityEngine.UI.Button>();
+                        Component target = SceneComponent(calls.type);
+                        MethodInfo method = calls.type.GetMethod(calls.method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                        if (method != null) { button.onClick.AddListener(() => method.Invoke(target, null)); continue; }
+                        method = calls.type.GetMethod(calls.method, new[] { typeof(CoreSystem.Expander.ButtonEventData) });
+                        var expander = go.GetComponent<CoreSystem.Expander.ButtonExpander>() ?? go.AddComponent<CoreSystem.Expander.ButtonExpander>();
+                        expander.onClick.AddListener(data => method.Invoke(target, new object[] { data }));
+                        continue;
+                    }
                     try { Wire(calls); }
                     catch (Exception e) { Debug.LogException(e); }
                 }
@@ -220,7 +239,6 @@ namespace Player
             Type ft = f.FieldType;
             Type et = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
             IList list = ft.IsArray ? Array.CreateInstance(et, count) : (IList)Activator.CreateInstance(ft);
-            if (many.prefab) Child(c.gameObject, "prefabs").SetActive(false);
             for (int i = 0; i < count; i++)
             {
                 if (many.blank || et != typeof(GameObject) && !typeof(Component).IsAssignableFrom(et))
@@ -230,6 +248,7 @@ namespace Player
                     continue;
                 }
                 GameObject go = Child(c.gameObject, many.at != null ? string.Format(many.at, i) : (many.prefab ? "prefabs/" : "") + f.Name + "[" + i + "]");
+                if (many.prefab) go.transform.parent.gameObject.SetActive(false);
                 foreach (Type type in many.types) if (go.GetComponent(type) == null) toFill.Enqueue(go.AddComponent(type));
                 object element = et == typeof(GameObject) ? go : (object)ComponentAt(go, "this", et);
                 if (ft.IsArray) list[i] = element; else list.Add(element);
