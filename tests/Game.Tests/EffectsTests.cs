@@ -14,7 +14,7 @@ namespace Game.Tests
 	[Collection("PlayerLoop")]
 	public class EffectsTests
 	{
-		static readonly MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.NonPublic);
+		static readonly MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 
 		static MapData Town(int id, float x, int dominion, int link)
 		{

@@ -16,7 +16,7 @@ namespace Game.Tests
 	[Collection("PlayerLoop")]
 	public class FinalTests
 	{
-		static readonly MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.NonPublic);
+		static readonly MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 
 		static void Frames(int n)
 		{

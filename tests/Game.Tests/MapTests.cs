@@ -178,7 +178,7 @@ namespace Game.Tests
 		public void ADirectLaunchSendsADivisionToBattleByClicksAndSavesTheMap()
 		{
 			// マップシーンを直接起動（Player のシーン表で組む）：新しいゲームを作って DummyData が状態を作る
-			MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.NonPublic);
+			MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 			var asked = new List<string>();
 			var builder = SceneManager.sceneBuilder;
 			SceneManager.sceneBuilder = s => { asked.Add(s); return s == "MapScene" && (bool)build.Invoke(null, new object[] { s }); };

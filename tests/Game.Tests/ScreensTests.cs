@@ -17,7 +17,7 @@ namespace Game.Tests
 	[Collection("PlayerLoop")]
 	public class ScreensTests : IDisposable
 	{
-		static readonly MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.NonPublic);
+		static readonly MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 
 		// the state a new game holds (units, heroines, items from the shipped tables)
 		static void NewGame()
