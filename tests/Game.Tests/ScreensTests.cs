@@ -135,6 +135,7 @@ namespace Game.Tests
 			UnitData unit = UserDataSet.Save.unitData.player[0];
 			unit.release = 1; // a unit the player holds, wounded
 			unit.hp.now = unit.hp.max / 2;
+			FunctionSet.Instance.recovery.parIndex = 0; // recover in full (the rate the health button switches)
 			int cost = FunctionSet.Instance.recovery.GetAllUnitCost();
 			Assert.True(cost > 0);
 			force.resource[3].now = cost - 1; // gold short of the cost
@@ -193,12 +194,9 @@ namespace Game.Tests
 			UnitData unit = save.unitData.player[0];
 			unit.release = 1;
 			ItemData item = save.itemData.Find(i => i.id == "E00-01"); // a sword with a skill attached
-			int slotType = unit.unitDatas.equipID[0];
-			unit.unitDatas.equipID[0] = item.equipType.id; // the shipped units have no slot types: give the first slot swords
-			try
-			{
 			var list = GameObject.Find("EquipControl/EquipCanvas").GetComponent<EquipScene.EquipListHandler>();
 			list.itemInfo.SetDataStack(item); // a row of the item list
+			FunctionSet.Instance.equip.parIndex = 0; // buy one at a time (the count the list's button switches)
 
 			save.forceData.resource[3].now = item.price - 1; // gold short of the price
 			control.OnEquipBay(null);
@@ -221,8 +219,6 @@ namespace Game.Tests
 			Assert.Equal(item.index, unit.equips[0].index);
 			Assert.Equal(1, item.equips);
 			Assert.Equal(item.attach[0].id, unit.skillItem[0].id);
-			}
-			finally { unit.unitDatas.equipID[0] = slotType; }
 		}
 	
 		[Fact]
