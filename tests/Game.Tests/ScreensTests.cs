@@ -19,9 +19,12 @@ namespace Game.Tests
 	{
 		static readonly MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.NonPublic);
 
-		// the state a new game holds (units, heroines, items from the shipped tables)
+		bool started = CoreSystem.RootManager.RootManager.isStart;
+
+		// the state a new game holds (units, heroines, items from the shipped tables), reached through the root flow
 		static void NewGame()
 		{
+			CoreSystem.RootManager.RootManager.isStart = true;
 			var save = new UserDataSet();
 			save.unitData.CreateUnitData(LDUnitDataSet.Instance);
 			save.heroineData.Set(LDHeroineDataSet.Instance);
@@ -35,6 +38,7 @@ namespace Game.Tests
 		// the other tests start from an empty game and no scene builder
 		public void Dispose()
 		{
+			CoreSystem.RootManager.RootManager.isStart = this.started;
 			SceneManager.sceneBuilder = null;
 			UserDataSet.Save = new UserDataSet();
 			GameDataSaveSet.Reset();
