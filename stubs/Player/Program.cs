@@ -17,10 +17,10 @@ namespace Player
         /// <summary>Scene name → the scene's root objects (filled as scenes come into the build): each a game class
         /// (one object named after the class) or an <see cref="On"/> (several classes on one named object); an entry
         /// may also say what the saved scene holds beyond that: <see cref="Holds"/>, <see cref="Many"/>, <see cref="Prefab"/>,
-        /// <see cref="Refers"/> and <see cref="Calls"/>.</summary>
+        /// <see cref="Refers"/>, <see cref="Sets"/>, <see cref="Asset"/> and <see cref="Calls"/>.</summary>
         public static readonly Dictionary<string, object[]> Scenes = new Dictionary<string, object[]>
         {
-            { "TitleScene", new[] { typeof(TitleScene.TitleView), typeof(TitleScene.TitleControl) } },
+            { "TitleScene", new object[] { typeof(TitleScene.TitleView), typeof(TitleScene.TitleControl), new Holds("TitleView/TitleCanvas/Title_Panel/Panel", typeof(CanvasGroup)) } },
             { "AdvScene", new[] { typeof(CoreSystem.AdvSystem.AdvPlayer) } },
             { "MapScene", MapScenes.Map },
             { "Maps_999", new[] { typeof(MapDayniteHandler) } },
@@ -32,6 +32,13 @@ namespace Player
             { "BattleSelecter", BattleScenes.Selecter },
             { "FinalResultView", FinalScenes.FinalResult },
             { "MissionClearScene", FinalScenes.MissionClear },
+        };
+
+        /// <summary>Scene name → more content of a scene from another area than the entry's (added to the entry when built).</summary>
+        public static readonly Dictionary<string, object[]> Parts = new Dictionary<string, object[]>
+        {
+            { "MapScene", EffectScenes.MapLines },
+            { "BattleScene", EffectScenes.Battle },
         };
 
         /// <summary>A root object of a scene holding several of the game's classes, found by the game under its name.</summary>
@@ -48,7 +55,30 @@ namespace Player
         {
             public readonly string path;
             public readonly Type[] types;
+            /// <summary>When set, the path holds "{0}" and the entry stands for paths 0 .. each-1.</summary>
+            public int each;
+            /// <summary>A prefab: the object stays inactive (out of play, as an asset).</summary>
+            public bool prefab;
             public Holds(string path, params Type[] types) { this.path = path; this.types = types; }
+        }
+
+        /// <summary>A click handler the scene wires in the inspector: the object at the path holds a Button whose
+        /// click calls the method (no arguments) of the scene's component of that type; a method taking the
+        /// button's event data is wired to a ButtonExpander on the object instead.</summary>
+        public sealed class Calls
+        {
+            public readonly string path;
+            public readonly Type type;
+            public readonly string method;
+            public Calls(string path, Type type, string method) { this.path = path; this.type = type; this.method = method; }
+
+            /// <summary>The object whose component's method a UnityEvent field calls (with the form below).</summary>
+            public readonly string target;
+
+            /// <summary>A UnityEvent field ("Root/Child.field" or "Root/Child.Class.field") calls, as the scene file wires
+            /// it, a public method of the component of that type on the object at the target path (with the event's
+            /// arguments, or none). Calls saved on a prefab are kept by its copies.</summary>
+            public Calls(string field, string target, Type type, string method) { this.path = field; this.target = target; this.type = type; this.method = method; }
         }
 
         /// <summary>A list or array field ("Root/Child.field") of objects or components holds this many elements, each
@@ -64,6 +94,8 @@ namespace Player
             public bool blank;
             /// <summary>Where the elements are, when another field holds the same ones ("./Root/Name{0}": element i).</summary>
             public string at;
+            /// <summary>When set, the field's path holds "{0}" and the entry stands for paths 0 .. each-1.</summary>
+            public int each;
             public Many(string field, int count, params Type[] types) { this.field = field; this.count = count; this.types = types; }
         }
 
@@ -78,18 +110,6 @@ namespace Player
             public Prefab(string field, string name, params Type[] types) { this.field = field; this.name = name; this.types = types; }
         }
 
-        /// <summary>A UnityEvent field ("Root/Child.field" or "Root/Child.Class.field") calls, as the scene file wires it,
-        /// a public method of the component of that type on the object at the target path (with the event's arguments,
-        /// or none). Calls saved on a prefab are kept by its copies.</summary>
-        public sealed class Calls
-        {
-            public readonly string field;
-            public readonly string target;
-            public readonly Type type;
-            public readonly string method;
-            public Calls(string field, string target, Type type, string method) { this.field = field; this.target = target; this.type = type; this.method = method; }
-        }
-
         /// <summary>A component or GameObject field ("Root/Child.field" or "Root/Child.Class.field") refers, as the scene
         /// file saved it, to the object at another path ("Root/Child"), or to its component of the field's type.</summary>
         public sealed class Refers
@@ -97,6 +117,24 @@ namespace Player
             public readonly string field;
             public readonly string path;
             public Refers(string field, string path) { this.field = field; this.path = path; }
+        }
+
+        /// <summary>A value field ("Root/Child.field" or "Root/Child.Class.field") holds the value the scene file saved.</summary>
+        public sealed class Sets
+        {
+            public readonly string field;
+            public readonly object value;
+            public Sets(string field, object value) { this.field = field; this.value = value; }
+        }
+
+        /// <summary>The scene's asset (a ScriptableObject of the project) of this type, that every serialized field of the
+        /// type refers to: its array field holds count blank (art) elements.</summary>
+        public sealed class Asset
+        {
+            public readonly Type type;
+            public readonly string field;
+            public readonly int count;
+            public Asset(Type type, string field, int count) { this.type = type; this.field = field; this.count = count; }
         }
 
         /// <summary>Length of one frame (Unity's default target of 60 frames a second).</summary>

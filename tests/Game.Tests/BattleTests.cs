@@ -216,3 +216,79 @@ namespace Game.Tests
         }
     }
 }
+
+namespace Game.Tests
+{
+    using UnityEngine;
+    using UnityEngine.SceneManagement;
+    using UnityEngine.UI;
+
+    /// <summary>
+    /// BattleScene の直起動（師団 10 対 16・戦場 13）：BattleControl の全ラウンドを Player の場面で回し、
+    /// 計算の結果がタグを通って画面の部品に出る
+    /// </summary>
+    [Collection("PlayerLoop")]
+    public class BattleRunTests
+    {
+        static Button At(string root, string path) { return GameObject.Find(root).transform.Find(path).GetComponent<Button>(); }
+
+        [Fact]
+        public void DirectStartRunsEveryRoundToTheResult()
+        {
+            UnityEngine.Random.InitState(7);
+            UserDataSet.Save = new UserDataSet();
+            UserDataSet.enemyDivisions = null;
+            int battles = UserDataSet.Save.gameData.countBattle;
+            float step = PlayerLoop.step;
+            PlayerLoop.step = 0.1f;
+            SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+            SceneManager.Load("BattleScene", LoadSceneMode.Single);
+            try
+            {
+                Button next = At("BattleControl", "next"), start = At("BattleUiHandler", "menuButtons[0]");
+                ResultControl result = Object.FindObjectOfType<ResultControl>();
+                bool closed = false;
+                for (int f = 0; f < 20000 && UserDataSet.Save.gameData.countBattle == battles; f++)
+                {
+                    PlayerLoop.Frame();
+                    if (f % 10 != 0) continue;
+                    next.onClick.Invoke();                          // 演出の待ちを進めるクリック
+                    if (start.interactable) start.onClick.Invoke(); // コマンド入力：戦闘開始
+                    if (result.isViewStart && !closed) { closed = true; result.Close(); }
+                }
+                Assert.Equal(battles + 1, UserDataSet.Save.gameData.countBattle);
+                Assert.Equal(1, UserDataSet.Save.gameData.battleCount); // 残りラウンドを 5 から数え下ろして最終ラウンドまで
+                // 勝敗：計算の結果(battleData.result)と result タグの文字が結果画面に出る
+                ResultCode code = result.resultCode;
+                Assert.Equal((2, "敗北"), (UserDataSet.Save.gameData.battleData.result, code.text));
+                ResultValueControl values = result.GetComponentInChildren<ResultValueControl>(true);
+                Assert.Equal(code.text, values.markText.text);
+                Assert.Equal(code.result.ToString(), values.resultText.text);
+                Assert.Equal("5", Object.FindObjectOfType<FieldPanelControl>().round[0].text);
+            }
+            finally { PlayerLoop.step = step; }
+        }
+
+        /// <summary>記録した field タグを BattleView のキューで再生：戦場パネルに出る。知らない動詞は BattleView が読み飛ばし、後のタグとキュー終了の通知は続く</summary>
+        [Fact]
+        public void RecordedTagsReachThePanelsAndAnUnknownVerbIsSkipped()
+        {
+            UserDataSet.Save = new UserDataSet();
+            SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+            SceneManager.Load("BattleScene", LoadSceneMode.Single);
+            Object.FindObjectOfType<BattleControl>().enabled = false; // 戦闘ループは回さず、ビューだけ
+            PlayerLoop.Frame();
+            BattleView view = Object.FindObjectOfType<BattleView>();
+            bool done = false;
+            view.AddCue("unknownVerb side=0");
+            view.AddCue("field round=2/5 week=0 time=0 ratio=0.25 barrier=30/0 wall=0/1000 barrierDamage=0/0/0/0/0/0 division=0;008;0;0;0;0/3;008;0;0;2;0 panelLists=; cutin=0");
+            view.ExecCue(() => done = true);
+            for (int i = 0; i < 120 && !done; i++) PlayerLoop.Frame();
+            Assert.True(done);
+            FieldPanelControl field = Object.FindObjectOfType<FieldPanelControl>();
+            Assert.Equal(("2", "5"), (field.round[0].text, field.round[1].text));
+            Assert.Equal(("30", "1,000"), (field.barrier[0].text, field.wall[1].text));
+            Assert.Equal(("75.00%", "25.00%"), (field.powerRatioText[1].text, field.powerRatioText[0].text));
+        }
+    }
+}
