@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using _ExtensionMethods;
 using CoreSystem;
 using CoreSystem.Expander;
@@ -17,8 +16,6 @@ namespace Game.Tests
 	[Collection("PlayerLoop")]
 	public class ScreensTests : IDisposable
 	{
-		static readonly MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.NonPublic);
-
 		bool started = CoreSystem.RootManager.RootManager.isStart;
 
 		// the state a new game holds (units, heroines, items from the shipped tables), reached through the root flow
@@ -51,7 +48,7 @@ namespace Game.Tests
 
 		static T Open<T>(string scene) where T : Component
 		{
-			SceneManager.sceneBuilder = s => (bool)build.Invoke(null, new object[] { s });
+			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
 			SceneManager.Load(scene, LoadSceneMode.Single);
 			Frames();
 			return UnityEngine.Object.FindObjectOfType<T>();
