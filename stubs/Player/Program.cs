@@ -24,7 +24,9 @@ namespace Player
             { "AdvScene", new[] { typeof(CoreSystem.AdvSystem.AdvPlayer) } },
             { "MapScene", MapScenes.Map },
             { "Maps_999", new[] { typeof(MapDayniteHandler) } },
-            { "EmployScene", new[] { typeof(CoreSystem.RootManager.GameStarter), typeof(EmployScene.EmpolyControl), typeof(EmployScene.EmploySceneLayout) } },
+            { "EmployScene", new object[] { typeof(CoreSystem.RootManager.GameStarter), typeof(EmployScene.EmpolyControl), typeof(EmployScene.EmploySceneLayout),
+                // the medal canvas's equip list: the employ scene has no equip screen, its control field is saved empty
+                new Sets("EmpolyControl/MedalCanvas.EquipListHandler._ctrl", null) } },
             { "EquipScene", new[] { typeof(CoreSystem.RootManager.GameStarter), typeof(EquipScene.EquipControl), typeof(EquipScene.EquipSceneLayout) } },
             { "MissionScene", new[] { typeof(CoreSystem.RootManager.GameStarter), typeof(MissionScene.MissionControl), typeof(MissionScene.MissionSceneLayout) } },
             { "OperationScene", new[] { typeof(CoreSystem.RootManager.GameStarter), typeof(OperationScene.OperationControl), typeof(OperationScene.OperationSceneLayout) } },
@@ -119,7 +121,8 @@ namespace Player
             public Refers(string field, string path) { this.field = field; this.path = path; }
         }
 
-        /// <summary>A value field ("Root/Child.field" or "Root/Child.Class.field") holds the value the scene file saved.</summary>
+        /// <summary>A value field ("Root/Child.field" or "Root/Child.Class.field") holds the value the scene file saved;
+        /// null: a reference field the scene file saved empty (None), which the builder would otherwise fill.</summary>
         public sealed class Sets
         {
             public readonly string field;

@@ -18,17 +18,11 @@ namespace Game.Tests
 	{
 		bool started = CoreSystem.RootManager.RootManager.isStart;
 
-		// the state a new game holds (units, heroines, items from the shipped tables), reached through the root flow
+		// the state the title's new game makes (units, heroines, items from the shipped tables), reached through the root flow
 		static void NewGame()
 		{
 			CoreSystem.RootManager.RootManager.isStart = true;
-			var save = new UserDataSet();
-			save.unitData.CreateUnitData(LDUnitDataSet.Instance);
-			save.heroineData.Set(LDHeroineDataSet.Instance);
-			save.itemData.Set(LDItemDataSet.Instance);
-			save.mapData = new MapDataControl();
-			UserDataSet.Save = save;
-			GameDataSaveSet.Reset();
+			TitleScene.TitleControl.CreateNewGameData();
 			GameDataSaveSet.Instance.userControlDataSet.Flg["lastMainScenario"] = "s0000"; // the opening scenario was seen
 		}
 
