@@ -135,6 +135,7 @@ namespace Game.Tests
 			UnitData unit = UserDataSet.Save.unitData.player[0];
 			unit.release = 1; // a unit the player holds, wounded
 			unit.hp.now = unit.hp.max / 2;
+			FunctionSet.Instance.recovery.parIndex = 0; // full recovery (FunctionsTests leaves 25% on the shared FunctionSet)
 			int cost = FunctionSet.Instance.recovery.GetAllUnitCost();
 			Assert.True(cost > 0);
 			force.resource[3].now = cost - 1; // gold short of the cost
