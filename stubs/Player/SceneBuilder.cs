@@ -20,7 +20,7 @@ using UnityEngine;
 
 namespace Player
 {
-    static class SceneBuilder
+    public static class SceneBuilder
     {
         const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
@@ -29,6 +29,8 @@ namespace Player
         static readonly Dictionary<(GameObject, string), Program.Many> counts = new Dictionary<(GameObject, string), Program.Many>();
         static readonly Dictionary<(GameObject, string), GameObject> prefabs = new Dictionary<(GameObject, string), GameObject>();
         static readonly Dictionary<(GameObject, string), GameObject> refers = new Dictionary<(GameObject, string), GameObject>();
+        static readonly Dictionary<(GameObject, string), object> sets = new Dictionary<(GameObject, string), object>();
+        static readonly Dictionary<Type, ScriptableObject> assets = new Dictionary<Type, ScriptableObject>();
 
         /// <summary>"Root/Child.field" or "Root/Child.Class.field" → the object's path, and "field" or "Class.field".</summary>
         static (string path, string field) SplitField(string spec)
@@ -38,7 +40,7 @@ namespace Player
         }
 
         /// <summary>Builds the scene's objects; false when the table has no such scene.</summary>
-        internal static bool Build(string scene)
+        public static bool Build(string scene)
         {
             if (!Program.Scenes.TryGetValue(scene, out object[] roots)) return false;
             if (Program.Parts.TryGetValue(scene, out object[] parts)) roots = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(roots, parts));
@@ -46,9 +48,11 @@ namespace Player
             counts.Clear();
             prefabs.Clear();
             refers.Clear();
+            assets.Clear();
+            sets.Clear();
             foreach (object root in roots)
             {
-                if (root is Program.Holds || root is Program.Many || root is Program.Prefab || root is Program.Calls || root is Program.Refers) continue;
+                if (root is Program.Holds || root is Program.Many || root is Program.Prefab || root is Program.Calls || root is Program.Refers || root is Program.Asset || root is Program.Sets) continue;
                 var on = root as Program.On;
                 GameObject go = NewInactive(on != null ? on.name : ((Type)root).Name, null);
                 foreach (Type type in on != null ? on.types : new[] { (Type)root })
@@ -60,14 +64,12 @@ namespace Player
             foreach (object root in roots)
             {
                 if (root is Program.Holds holds)
-                {
                     for (int n = 0; n < Math.Max(1, holds.each); n++)
                     {
                         GameObject go = Child(null, "./" + string.Format(holds.path, n));
                         foreach (Type type in holds.types) toFill.Enqueue(go.AddComponent(type));
                         if (holds.prefab) go.SetActive(false);
                     }
-                }
                 else if (root is Program.Prefab prefab)
                 {
                     var (path, field) = SplitField(prefab.field);
@@ -76,6 +78,18 @@ namespace Player
                     GameObject go = Child(owner, "prefabs/" + prefab.name);
                     foreach (Type type in prefab.types) toFill.Enqueue(go.AddComponent(type));
                     prefabs[(owner, field)] = go;
+                }
+                else if (root is Program.Asset asset)
+                {
+                    ScriptableObject so;
+                    if (!assets.TryGetValue(asset.type, out so)) assets[asset.type] = so = ScriptableObject.CreateInstance(asset.type);
+                    FieldInfo af = asset.type.GetField(asset.field);
+                    af.SetValue(so, Array.CreateInstance(af.FieldType.GetElementType(), asset.count));
+                }
+                else if (root is Program.Sets set)
+                {
+                    var (path, field) = SplitField(set.field);
+                    sets[(Child(null, "./" + path), field)] = set.value;
                 }
                 else if (root is Program.Refers refer)
                 {
@@ -99,20 +113,20 @@ namespace Player
             foreach (object root in roots)
                 if (root is Program.Calls calls)
                 {
-                    if (calls.path != null)
+                    if (calls.target != null)
                     {
-                        GameObject go = Child(null, "./" + calls.path);
-                        var button = go.GetComponent<UnityEngine.UI.Button>() ?? go.AddComponent<UnityEngine.UI.Button>();
-                        Component target = SceneComponent(calls.type);
-                        MethodInfo method = calls.type.GetMethod(calls.method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-                        if (method != null) { button.onClick.AddListener(() => method.Invoke(target, null)); continue; }
-                        method = calls.type.GetMethod(calls.method, new[] { typeof(CoreSystem.Expander.ButtonEventData) });
-                        var expander = go.GetComponent<CoreSystem.Expander.ButtonExpander>() ?? go.AddComponent<CoreSystem.Expander.ButtonExpander>();
-                        expander.onClick.AddListener(data => method.Invoke(target, new object[] { data }));
+                        try { Wire(calls); }
+                        catch (Exception e) { Debug.LogException(e); }
                         continue;
                     }
-                    try { Wire(calls); }
-                    catch (Exception e) { Debug.LogException(e); }
+                    GameObject go = Child(null, "./" + calls.path);
+                    var button = go.GetComponent<UnityEngine.UI.Button>() ?? go.AddComponent<UnityEngine.UI.Button>();
+                    Component target = SceneComponent(calls.type);
+                    MethodInfo method = calls.type.GetMethod(calls.method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                    if (method != null) { button.onClick.AddListener(() => method.Invoke(target, null)); continue; }
+                    method = calls.type.GetMethod(calls.method, new[] { typeof(CoreSystem.Expander.ButtonEventData) });
+                    var expander = go.GetComponent<CoreSystem.Expander.ButtonExpander>() ?? go.AddComponent<CoreSystem.Expander.ButtonExpander>();
+                    expander.onClick.AddListener(data => method.Invoke(target, new object[] { data }));
                 }
             foreach (GameObject go in built) if (go.transform.parent == null) go.SetActive(true);
             return true;
@@ -186,19 +200,25 @@ namespace Player
             for (Type t = c.GetType(); t != null && t.Assembly != typeof(Component).Assembly; t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(Fields))
                 {
-                    Attribute set = SetComponentOf(f);
-                    if (set != null) { FillSetComponent(c, f, set); continue; }
-                    if (counts.TryGetValue((c.gameObject, f.Name), out Program.Many many)) { FillMany(c, f, many); continue; }
+                    if (sets.TryGetValue((c.gameObject, f.Name), out object value) || sets.TryGetValue((c.gameObject, t.Name + "." + f.Name), out value))
+                    {
+                        f.SetValue(c, f.FieldType.IsEnum ? Enum.ToObject(f.FieldType, value) : value);
+                        continue;
+                    }
                     if (refers.TryGetValue((c.gameObject, f.Name), out GameObject at) || refers.TryGetValue((c.gameObject, t.Name + "." + f.Name), out at))
                     {
                         f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)at : ComponentAt(at, "this", f.FieldType));
                         continue;
                     }
+                    Attribute set = SetComponentOf(f);
+                    if (set != null) { FillSetComponent(c, f, set); continue; }
+                    if (counts.TryGetValue((c.gameObject, f.Name), out Program.Many many)) { FillMany(c, f, many); continue; }
                     if (prefabs.TryGetValue((c.gameObject, f.Name), out GameObject prefab) || prefabs.TryGetValue((c.gameObject, t.Name + "." + f.Name), out prefab))
                     {
                         f.SetValue(c, prefab);
                         continue;
                     }
+                    if (IsSerialized(f) && assets.TryGetValue(f.FieldType, out ScriptableObject so)) { f.SetValue(c, so); continue; }
                     if (!IsSerialized(f) || f.GetValue(c) != null) continue;
                     Type ft = f.FieldType;
                     if (ft == typeof(GameObject)) f.SetValue(c, Child(c.gameObject, f.Name));
@@ -213,7 +233,7 @@ namespace Player
         /// method of a component of the target object.</summary>
         static void Wire(Program.Calls calls)
         {
-            var (path, field) = SplitField(calls.field);
+            var (path, field) = SplitField(calls.path);
             string[] parts = field.Split('.');
             GameObject go = Child(null, "./" + path);
             Component target = Child(null, "./" + calls.target).GetComponent(calls.type);
@@ -229,7 +249,7 @@ namespace Player
                     ev.AddPersistentListener(target, calls.method);
                     return;
                 }
-            throw new ArgumentException("no event " + calls.field);
+            throw new ArgumentException("no event " + calls.path);
         }
 
         /// <summary>A list or array of objects or components given a count by the scene's entry: children "field[i]".</summary>
