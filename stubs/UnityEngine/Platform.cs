@@ -97,6 +97,9 @@ namespace UnityEngine
             else { held.Remove(key); upFrame[key] = Time.frameCount + 1; }
         }
 
+        /// <summary>PlayerLoop.Reset: no key held, no press or release pending.</summary>
+        internal static void Reset() { held.Clear(); downFrame.Clear(); upFrame.Clear(); mousePosition = Vector3.zero; }
+
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return downFrame.TryGetValue(key, out int f) && f == Time.frameCount; }
         public static bool GetKeyUp(KeyCode key) { return upFrame.TryGetValue(key, out int f) && f == Time.frameCount; }

@@ -114,6 +114,32 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Host side: the engine as a fresh start has it: every object destroyed (DontDestroyOnLoad ones too,
+        /// with their OnDisable/OnDestroy), no scene load, timer, coroutine or tween left, one empty scene active, the
+        /// clock at zero and no key held. The tests, acting as the host, run it before each test.</summary>
+        public static void Reset()
+        {
+            // an OnDestroy may make a new object (a singleton's getter): destroy again until none is left
+            for (int pass = 0; pass < 10 && GameObject.all.Count > 0; pass++)
+            {
+                foreach (GameObject g in GameObject.all.ToArray())
+                    if (g.transform.parent == null) Object.DestroyNow(g);
+                DestroyPending();
+            }
+            DG.Tweening.DOTween.KillAll();
+            behaviours.Clear();
+            coroutines.Clear();
+            timers.Clear();
+            pendingDestroy.Clear();
+            SceneManagement.SceneManager.Reset();
+            Input.Reset();
+            Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = 0f;
+            Time.frameCount = 0;
+            Time.timeScale = 1f;
+            levelLoadTime = 0f;
+            step = 1f / 60f;
+        }
+
         internal static void DestroyPending()
         {
             while (pendingDestroy.Count > 0)

@@ -98,6 +98,19 @@ namespace UnityEngine.SceneManagement
             else PlayerLoop.levelLoadTime = Time.time;
         }
 
+        /// <summary>PlayerLoop.Reset: no load pending, only the first (empty) scene loaded and active.</summary>
+        internal static void Reset()
+        {
+            pending.Clear();
+            loaded.Clear();
+            loaded.Add(1);
+            names.Clear();
+            names[1] = "";
+            names[DontDestroyHandle] = "DontDestroyOnLoad";
+            nextHandle = 1;
+            ActiveHandle = 1;
+        }
+
         static void Unload(int handle)
         {
             foreach (GameObject g in GameObject.all.ToArray())

@@ -8,7 +8,7 @@ namespace Game.Tests
     /// <summary>
     /// 戦闘タグ：Encode した一行を ViewCueBase と同じく空白で分けて Decode すると同じ値に戻る
     /// </summary>
-    public class BattleTagTests
+    public class BattleTagTests : FreshStart
     {
         static string[] Cue(string line) { return line.Split(' '); }
 
@@ -191,7 +191,7 @@ namespace Game.Tests
     /// 戦闘演出の待ち：条件が成り立つ間・秒数まで・OnSkip まで
     /// </summary>
     [Collection("PlayerLoop")]
-    public class BattleWaitTests
+    public class BattleWaitTests : FreshStart
     {
         [Fact]
         public void SkipWaitsEndOnConditionTimeOrSkip()
@@ -228,7 +228,7 @@ namespace Game.Tests
     /// 計算の結果がタグを通って画面の部品に出る
     /// </summary>
     [Collection("PlayerLoop")]
-    public class BattleRunTests
+    public class BattleRunTests : FreshStart
     {
         static Button At(string root, string path) { return GameObject.Find(root).transform.Find(path).GetComponent<Button>(); }
 

@@ -11,7 +11,7 @@ namespace Game.Tests
 
 	/// <summary>The screen stack (CoreModalControl) and the dialog, through TempControl, the first commit's bare modal screen.</summary>
 	[Collection("PlayerLoop")]
-	public class CoreTests
+	public class CoreTests : FreshStart
 	{
 		// TempControl with its right-click counted (TempControl's own is empty)
 		class Screen : TempControl

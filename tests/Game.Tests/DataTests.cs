@@ -9,7 +9,7 @@ using Assert = Xunit.Assert;
 
 namespace Game.Tests
 {
-    public class DataTests
+    public class DataTests : FreshStart
     {
         // 見出し + コメント + データ行 (列0 は目印)
         const string UnitHead = "#,index,id,name,recipe,mother,type,category,rank,growth,cost,job,pay,divine[0],divine[1],policy,alignment,basic.pow,basic.def,basic.spd,basic.wis,basic.hp,tribe,special,skillBase[0].id,skillBase[0].name,skillBase[0].power\n";

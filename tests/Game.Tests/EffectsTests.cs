@@ -12,7 +12,7 @@ namespace Game.Tests
 	/// <summary>The visual effect components: the map's route lines (LineDrawer with the map scene's line prefab) and
 	/// the battle stage's weather (StageData).</summary>
 	[Collection("PlayerLoop")]
-	public class EffectsTests
+	public class EffectsTests : FreshStart
 	{
 		static readonly MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 

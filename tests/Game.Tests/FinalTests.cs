@@ -14,7 +14,7 @@ namespace Game.Tests
 	/// <summary>The end of a map: FinalResultControl (totals of the map's battles) and MissionClearControl (the mission's
 	/// rewards), built as the Player builds their scenes, and their hand-over to the next scene or root node.</summary>
 	[Collection("PlayerLoop")]
-	public class FinalTests
+	public class FinalTests : FreshStart
 	{
 		static readonly MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 

@@ -13,7 +13,7 @@ namespace Game.Tests
 	/// <summary>The root flow over the shipped flow data (src/Resources/adv/rootnode) with the game's node events
 	/// (DefaultNodeEventClass), the scenario player with the game's event user (AdvEventUser), and save / continue.</summary>
 	[Collection("PlayerLoop")]
-	public class FlowTests
+	public class FlowTests : FreshStart
 	{
 		static RootManager Flow { get { return RootManager.Instance; } }
 

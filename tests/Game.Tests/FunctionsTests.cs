@@ -12,7 +12,7 @@ namespace Game.Tests
 
 	/// <summary>The game's rules as the screens reach them: FunctionSet.Instance / FunctionDataSet.Instance on shipped tables.</summary>
 	[Collection("FunctionsState")]
-	public class FunctionsTests
+	public class FunctionsTests : FreshStart
 	{
 		// a new game on the shipped tables: roster, items and heroines from the masters, resources at hand
 		static UserDataSet NewGame(int resources = 100000)

@@ -4,7 +4,7 @@ using _ExtensionMethods;
 
 namespace Game.Tests
 {
-    public class GlobalsTests
+    public class GlobalsTests : FreshStart
     {
         [Fact]
         public void LevelAndExperienceRoundTripThroughDoubleSqrt()

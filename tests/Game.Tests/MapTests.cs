@@ -16,7 +16,7 @@ namespace Game.Tests
 {
 	/// <summary>The strategy map on the shipped map Maps_999h, started as the map scene starts it (DummyData).</summary>
 	[Collection("PlayerLoop")]
-	public class MapTests : System.IDisposable
+	public class MapTests : FreshStart, System.IDisposable
 	{
 		// 他のテストへマップの状態を残さない
 		public void Dispose()

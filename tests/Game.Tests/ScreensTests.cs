@@ -15,7 +15,7 @@ namespace Game.Tests
 {
 	/// <summary>The base's screens (employ, equip, mission select, operation) built as the Player builds their scenes.</summary>
 	[Collection("PlayerLoop")]
-	public class ScreensTests : IDisposable
+	public class ScreensTests : FreshStart, IDisposable
 	{
 		static readonly MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
 

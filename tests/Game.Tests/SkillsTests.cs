@@ -9,7 +9,7 @@ namespace Game.Tests
 {
     // UserDataSet.Save を差し替えるので、同じくセーブデータを使うテストと並べて走らせない
     [Collection("UserDataSet")]
-    public class SkillsTests
+    public class SkillsTests : FreshStart
     {
         // 自軍師団 0 にユニット count 体を配属した新しいセーブデータ
         static DivisionData NewDivision(int count)

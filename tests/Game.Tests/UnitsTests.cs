@@ -12,7 +12,7 @@ namespace Game.Tests
     /// ユニット・師団・戦闘ワーク・ゲーム進行とその保存（UserDataSet.Save を使うので順に実行する）
     /// </summary>
     [Collection("UserDataSet")]
-    public class UnitsTests
+    public class UnitsTests : FreshStart
     {
         public UnitsTests()
         {

@@ -1,0 +1,64 @@
+using System;
+using CoreSystem;
+using CoreSystem.RootManager;
+using DataSet;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Every test class derives from it: before each test (ahead of the class's own constructor) the engine stand-in and
+	/// the game's static state are as a fresh start of the program has them, so that no test reads what another left
+	/// (the game keeps its state in statics, as Unity games do). The tests act as the host here, as stubs/Player does.
+	/// </summary>
+	public abstract class FreshStart
+	{
+		/// <summary>The seed of UnityEngine.Random at the start of each test.</summary>
+		public const int Seed = 1;
+
+		protected FreshStart()
+		{
+			Reset();
+		}
+
+		public static void Reset()
+		{
+			// the engine: no object (DontDestroyOnLoad ones too), scene load, timer, coroutine or tween; clock at zero
+			PlayerLoop.Reset();
+			SceneManager.sceneBuilder = null;
+			UnityEngine.Random.InitState(Seed);
+
+			// the game's data: an empty game, as the program starts with (the title's new game makes the rest)
+			UserDataSet.Save = new UserDataSet();
+			UserDataSet.enemyDivisions = null;
+			UserDataSet.skillsStrDic.Clear();
+			GameDataSaveSet.Reset();
+			GameDatas.isLoaded = false;
+			SystemDataSet.Save = new SystemDataSet();
+			OptionSaveSet.Save = new OptionDataSet();
+			RootManager.isStart = false;
+			CoreModalControl.OnGoNode = null;
+			ExtraScene.ExtraControl.Extramode = ExtraScene.ExtraMode.ALL;
+			MissionScene.MissionControl.selectMission = -1;
+
+			// the rule sets (FunctionSet / FunctionDataSet) keep settings such as the recovery rate: new ones, made by
+			// their own (private) constructors, which install themselves as Instance
+			Activator.CreateInstance(typeof(FunctionSet), true);
+			Activator.CreateInstance(typeof(FunctionDataSet), true);
+
+			// the master tables are read again from the shipped files on first use (a test may have changed a row)
+			foreach (Type t in typeof(LDUnitDataSet).Assembly.GetTypes())
+			{
+				for (Type b = t.BaseType; b != null; b = b.BaseType)
+				{
+					if (b.IsGenericType && b.GetGenericTypeDefinition() == typeof(LDDataSetBase<,>) && b.GenericTypeArguments[0] == t)
+					{
+						b.GetProperty("Instance").SetValue(null, null);
+						break;
+					}
+				}
+			}
+		}
+	}
+}
