@@ -14,7 +14,7 @@ namespace Game.Tests
 {
 	/// <summary>The base's screens (employ, equip, mission select, operation) built as the Player builds their scenes.</summary>
 	[Collection("PlayerLoop")]
-	public class ScreensTests : IDisposable
+	public class ScreensTests : FreshStart, IDisposable
 	{
 		bool started = CoreSystem.RootManager.RootManager.isStart;
 
