@@ -19,9 +19,6 @@ namespace Game.Tests
 
 		static string Current { get { return Flow.GetCurrentNode().Name; } }
 
-		// A node's scene load waits for the next frame: run it so that no load is left for the other tests
-		static void Flush() { PlayerLoop.Frame(); }
-
 		// The title's "new game": the state from the tables, then the flow's first node
 		static void NewGame()
 		{
@@ -65,7 +62,6 @@ namespace Game.Tests
 			CoreModalControl.Instance.ModalGoNode("lose"); // GameOver: route 4 and the gameover exit
 			Assert.Equal("gameover", Current);
 			Assert.Equal(4, UserDataSet.Save.gameData.route);
-			Flush();
 		}
 
 		[Fact]
@@ -88,8 +84,6 @@ namespace Game.Tests
 			Assert.True(Flow.OnTag("EoE;"));
 			Flow.EndNode("next");
 			Assert.Equal("Special", Current);
-			ExtraControl.Extramode = ExtraMode.ALL;
-			Flush();
 		}
 
 		[Fact]
@@ -139,7 +133,6 @@ namespace Game.Tests
 			Assert.Equal("MissionSelect", Current);
 			Assert.Equal(saved, System.IO.File.GetLastWriteTimeUtc(GameDatas.GetSaveFilePath(slot)));
 			Assert.False(GameDatas.isLoaded); // the next nodes save again
-			Flush();
 		}
 
 		const string Scenario = @"
