@@ -104,6 +104,10 @@ namespace Player
             // 戦闘結果（結果値・戦利品・ユニット のウィンドウ、閉じるボタン）
             new Program.Holds("ResultControl/resultWindow", typeof(ResultValueControl)),
             new Program.Holds("ResultControl/itmeWindow", typeof(ResultRewardControl)),
+            // 戦利品の行（装備・素材のプレハブ）と装備種別のアイコン（種別 0..17）
+            new Program.Prefab("ResultControl/itmeWindow.equipPrefab", "equip", typeof(ResultItemControl)),
+            new Program.Prefab("ResultControl/itmeWindow.materialPrefab", "material", typeof(ResultItemControl)),
+            new Program.Many("ResultControl/itmeWindow.icons", 18),
             new Program.Holds("ResultControl/unitWindow", typeof(ResultUnitControl)),
             new Program.Holds("ResultControl/FadePanel", typeof(Image)),
             new Program.Many("ResultControl/resultWindow.rewardText", 5, typeof(TextMeshProUGUI)),
