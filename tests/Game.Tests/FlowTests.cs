@@ -5,6 +5,8 @@ using CoreSystem.RootManager;
 using DataSet;
 using ExtraScene;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using Xunit;
 using Assert = Xunit.Assert;
 
@@ -114,25 +116,44 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ContinueLoadsTheAutosaveAndResumesAtItsNode()
+		public void TheTitleStartsANewGameAndASecondStartContinuesTheAutosave()
 		{
-			NewGame();
+			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+			SceneManager.Load("TitleScene", LoadSceneMode.Single);
+			Frames(240); // the title's opening motion
+			Click("TitleControl/Menu/NewGame");
+			Frames(200); // the start motion, then the first node: the prologue on the scenario screen
+			Assert.Equal("s0000", Current);
+			Assert.NotNull(Object.FindObjectOfType<AdvPlayer>());
+			Assert.NotEqual(0, UserDataSet.Save.divisions.player[3].CheckUnit()); // the first army, the map's p0003 too
 			UserDataSet.Save.gameData.route = 2;
 			GameDataSaveSet.Instance.userControlDataSet.Flg["clearMaxDiff"] = 3;
 			Flow.EndNode("next"); // Chapter0: ActAutoSave writes slot 100 + chapter
-			int slot = 100 + UserDataSet.Save.gameData.chapter;
+			string path = GameDatas.GetSaveFilePath(100 + UserDataSet.Save.gameData.chapter);
+			System.DateTime saved = System.IO.File.GetLastWriteTimeUtc(path);
 			ChooseMission("M01");
-			Assert.Equal("M01", Current);
 
-			TitleScene.TitleControl.CreateNewGameData(); // a second start
-			Assert.True(GameDatas.LoadUserDatas(slot));
+			FreshStart.Reset(); // a second start of the program
+			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+			SceneManager.Load("TitleScene", LoadSceneMode.Single);
+			Frames(240);
+			Click("TitleControl/Menu/Continue"); // loads the latest save
+			Frames(200);
 			Assert.Equal(2, UserDataSet.Save.gameData.route);
 			Assert.Equal(3, (int)GameDataSaveSet.Instance.userControlDataSet.Flg["clearMaxDiff"]);
-			System.DateTime saved = System.IO.File.GetLastWriteTimeUtc(GameDatas.GetSaveFilePath(slot));
-			Flow.ContinueFlow(); // resumes at Chapter0, which saves not again over the loaded game, and passes on
-			Assert.Equal("MissionSelect", Current);
-			Assert.Equal(saved, System.IO.File.GetLastWriteTimeUtc(GameDatas.GetSaveFilePath(slot)));
+			Assert.Equal("MissionSelect", Current); // resumed at Chapter0, which saves not again over the loaded game
+			Assert.Equal(saved, System.IO.File.GetLastWriteTimeUtc(path));
 			Assert.False(GameDatas.isLoaded); // the next nodes save again
+		}
+
+		static void Frames(int n)
+		{
+			for (int i = 0; i < n; i++) PlayerLoop.Frame();
+		}
+
+		static void Click(string path)
+		{
+			ExecuteEvents.Execute(GameObject.Find(path), new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
 		}
 
 		const string Scenario = @"
