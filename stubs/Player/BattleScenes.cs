@@ -20,10 +20,12 @@ namespace Player
             new Program.Holds("BattleControl/auto/Text", typeof(TextMeshProUGUI)),
             new Program.Many("BattleUiHandler.menuButtons", 5, typeof(Button)),
             // 画面クリックで演出の待ちを進める（BattleControl.OnNext）
-            new Program.Calls("BattleControl/next", typeof(BattleControl), "OnNext"),
+            new Program.Holds("BattleControl/next", typeof(Button)),
+            new Program.Calls("BattleControl/next.onClick", "BattleControl", typeof(BattleControl), "OnNext"),
             // コマンド入力：戦闘開始・勝利スキップ（MENUs[4]：難度 2 以上で隠れる）
-            new Program.Calls("BattleUiHandler/menuButtons[0]", typeof(BattleUiHandler), "BattleStart"),
-            new Program.Calls("BattleUiHandler/menuButtons[4]", typeof(BattleUiHandler), "WinSkip"),
+            new Program.Calls("BattleUiHandler/menuButtons[0].onClick", "BattleUiHandler", typeof(BattleUiHandler), "BattleStart"),
+            new Program.Holds("BattleUiHandler/menuButtons[4]", typeof(CoreSystem.Expander.ButtonExpander)),
+            new Program.Calls("BattleUiHandler/menuButtons[4].onClick", "BattleUiHandler", typeof(BattleUiHandler), "WinSkip"),
             new Program.Holds("BattleView/fadePanel", typeof(Image)),
             new Program.Holds("BattleView/mainCamera", typeof(Camera), typeof(PostEffectMonoTone)),
             // 背景
@@ -108,7 +110,8 @@ namespace Player
             new Program.Holds("ResultControl/FadePanel", typeof(Image)),
             new Program.Many("ResultControl/resultWindow.rewardText", 5, typeof(TextMeshProUGUI)),
             new Program.Many("ResultControl/resultWindow.markImage", 6),
-            new Program.Calls("ResultControl/close", typeof(ResultControl), "Close"),
+            new Program.Holds("ResultControl/close", typeof(Button)),
+            new Program.Calls("ResultControl/close.onClick", "ResultControl", typeof(ResultControl), "Close"),
             new Program.Many("UnitSpriteControl.commonPrefab", 3) { prefab = true },
             new Program.Many("UnitSpriteControl/standby[{0}].guideBeacons", 6) { each = 36 },
             new Program.Many("UnitSpriteControl/battles[{0}].guideBeacons", 6) { each = 36 },

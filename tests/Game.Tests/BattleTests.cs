@@ -232,6 +232,24 @@ namespace Game.Tests
     {
         static Button At(string root, string path) { return GameObject.Find(root).transform.Find(path).GetComponent<Button>(); }
 
+        static void Load(string scene)
+        {
+            var build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            SceneManager.sceneBuilder = s => (bool)build.Invoke(null, new object[] { s });
+            SceneManager.Load(scene, LoadSceneMode.Single);
+        }
+
+        // 場面を閉じて（BattleCalc などの物を残さず）空のゲームに戻す
+        static void Unload()
+        {
+            SceneManager.sceneBuilder = s => true;
+            SceneManager.Load("Empty", LoadSceneMode.Single);
+            PlayerLoop.Frame();
+            SceneManager.sceneBuilder = null;
+            UserDataSet.Save = new UserDataSet();
+            UserDataSet.enemyDivisions = null;
+        }
+
         [Fact]
         public void DirectStartRunsEveryRoundToTheResult()
         {
@@ -241,8 +259,7 @@ namespace Game.Tests
             int battles = UserDataSet.Save.gameData.countBattle;
             float step = PlayerLoop.step;
             PlayerLoop.step = 0.1f;
-            SceneManager.sceneBuilder = Player.SceneBuilder.Build;
-            SceneManager.Load("BattleScene", LoadSceneMode.Single);
+            Load("BattleScene");
             try
             {
                 Button next = At("BattleControl", "next"), start = At("BattleUiHandler", "menuButtons[0]");
@@ -266,7 +283,7 @@ namespace Game.Tests
                 Assert.Equal(code.result.ToString(), values.resultText.text);
                 Assert.Equal("5", Object.FindObjectOfType<FieldPanelControl>().round[0].text);
             }
-            finally { PlayerLoop.step = step; }
+            finally { PlayerLoop.step = step; Unload(); }
         }
 
         /// <summary>記録した field タグを BattleView のキューで再生：戦場パネルに出る。知らない動詞は BattleView が読み飛ばし、後のタグとキュー終了の通知は続く</summary>
@@ -274,21 +291,24 @@ namespace Game.Tests
         public void RecordedTagsReachThePanelsAndAnUnknownVerbIsSkipped()
         {
             UserDataSet.Save = new UserDataSet();
-            SceneManager.sceneBuilder = Player.SceneBuilder.Build;
-            SceneManager.Load("BattleScene", LoadSceneMode.Single);
-            Object.FindObjectOfType<BattleControl>().enabled = false; // 戦闘ループは回さず、ビューだけ
-            PlayerLoop.Frame();
-            BattleView view = Object.FindObjectOfType<BattleView>();
-            bool done = false;
-            view.AddCue("unknownVerb side=0");
-            view.AddCue("field round=2/5 week=0 time=0 ratio=0.25 barrier=30/0 wall=0/1000 barrierDamage=0/0/0/0/0/0 division=0;008;0;0;0;0/3;008;0;0;2;0 panelLists=; cutin=0");
-            view.ExecCue(() => done = true);
-            for (int i = 0; i < 120 && !done; i++) PlayerLoop.Frame();
-            Assert.True(done);
-            FieldPanelControl field = Object.FindObjectOfType<FieldPanelControl>();
-            Assert.Equal(("2", "5"), (field.round[0].text, field.round[1].text));
-            Assert.Equal(("30", "1,000"), (field.barrier[0].text, field.wall[1].text));
-            Assert.Equal(("75.00%", "25.00%"), (field.powerRatioText[1].text, field.powerRatioText[0].text));
+            Load("BattleScene");
+            try
+            {
+                Object.FindObjectOfType<BattleControl>().enabled = false; // 戦闘ループは回さず、ビューだけ
+                PlayerLoop.Frame();
+                BattleView view = Object.FindObjectOfType<BattleView>();
+                bool done = false;
+                view.AddCue("unknownVerb side=0");
+                view.AddCue("field round=2/5 week=0 time=0 ratio=0.25 barrier=30/0 wall=0/1000 barrierDamage=0/0/0/0/0/0 division=0;008;0;0;0;0/3;008;0;0;2;0 panelLists=; cutin=0");
+                view.ExecCue(() => done = true);
+                for (int i = 0; i < 120 && !done; i++) PlayerLoop.Frame();
+                Assert.True(done);
+                FieldPanelControl field = Object.FindObjectOfType<FieldPanelControl>();
+                Assert.Equal(("2", "5"), (field.round[0].text, field.round[1].text));
+                Assert.Equal(("30", "1,000"), (field.barrier[0].text, field.wall[1].text));
+                Assert.Equal(("75.00%", "25.00%"), (field.powerRatioText[1].text, field.powerRatioText[0].text));
+            }
+            finally { Unload(); }
         }
     }
 }

@@ -1,0 +1,250 @@
+using System;
+using System.Reflection;
+using _ExtensionMethods;
+using CoreSystem;
+using CoreSystem.Expander;
+using DataSet;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using Xunit;
+using Assert = Xunit.Assert;
+
+namespace Game.Tests
+{
+	/// <summary>The base's screens (employ, equip, mission select, operation) built as the Player builds their scenes.</summary>
+	[Collection("PlayerLoop")]
+	public class ScreensTests : IDisposable
+	{
+		static readonly MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.NonPublic);
+
+		// the state a new game holds (units, heroines, items from the shipped tables)
+		static void NewGame()
+		{
+			var save = new UserDataSet();
+			save.unitData.CreateUnitData(LDUnitDataSet.Instance);
+			save.heroineData.Set(LDHeroineDataSet.Instance);
+			save.itemData.Set(LDItemDataSet.Instance);
+			save.mapData = new MapDataControl();
+			UserDataSet.Save = save;
+			GameDataSaveSet.Reset();
+			GameDataSaveSet.Instance.userControlDataSet.Flg["lastMainScenario"] = "s0000"; // the opening scenario was seen
+		}
+
+		// the other tests start from an empty game and no scene builder
+		public void Dispose()
+		{
+			SceneManager.sceneBuilder = null;
+			UserDataSet.Save = new UserDataSet();
+			GameDataSaveSet.Reset();
+		}
+
+		static void Frames(int n = 5)
+		{
+			for (int i = 0; i < n; i++) PlayerLoop.Frame();
+		}
+
+		static T Open<T>(string scene) where T : Component
+		{
+			SceneManager.sceneBuilder = s => (bool)build.Invoke(null, new object[] { s });
+			SceneManager.Load(scene, LoadSceneMode.Single);
+			Frames();
+			return UnityEngine.Object.FindObjectOfType<T>();
+		}
+
+		static void Click(string path)
+		{
+			GameObject go = GameObject.Find(path);
+			Assert.NotNull(go);
+			ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+			Frames();
+		}
+
+		static string Text(string path)
+		{
+			return GameObject.Find(path).GetComponent<TMP_Text>().text;
+		}
+
+		// a check dialog shows the refusal; OK closes it
+		static void AssertDialog(string text)
+		{
+			Assert.True(DialogControl.isDialog);
+			Assert.Equal(text, Text("DialogCanvas/Panel/Text"));
+			Click("DialogCanvas/Panel/OK");
+		}
+
+		[Fact]
+		public void MissionSelectChoosesAMissionAndHandsItOver()
+		{
+			NewGame();
+			var control = Open<MissionScene.MissionControl>("MissionScene");
+			Assert.True(control.IsShow);
+			var first = (MissionDataSet)LDMissionDataSet.Instance.Find(m => !m.ident.IsEmpty());
+			Assert.Equal(first.name, Text("MissionControl/EventCanvas/eventlist/plate_list/List/row0/Panel/name"));
+
+			Click("MissionControl/EventCanvas/eventlist/plate_list/List/row0");
+			Assert.Equal(0, MissionScene.MissionControl.selectMission);
+
+			string node = null;
+			var old = CoreModalControl.OnGoNode;
+			CoreModalControl.OnGoNode = n => node = n;
+			try
+			{
+				// a mission that costs more moves than are left
+				int cost = first.moved;
+				first.moved = -UserDataSet.Save.gameData.moved - 1;
+				Click("MissionControl/EventCanvas/info/platetop/Button");
+				first.moved = cost;
+				AssertDialog("行動力が足りません。");
+				Assert.Null(node);
+				Assert.True(UserDataSet.Save.gameData.mission.IsEmpty());
+
+				int moved = UserDataSet.Save.gameData.moved;
+				Click("MissionControl/EventCanvas/info/platetop/Button");
+				Frames(30); // the screen's closing motion, then the hand-over
+				Assert.Equal(first.ident, node);
+				Assert.Equal(first.ident, UserDataSet.Save.gameData.mission);
+				Assert.Equal(moved + first.moved, UserDataSet.Save.gameData.moved);
+			}
+			finally { CoreModalControl.OnGoNode = old; }
+		}
+	
+		[Fact]
+		public void OperationInvestsInATownAndGoldPaysTheRecovery()
+		{
+			NewGame();
+			var control = Open<OperationScene.OperationControl>("OperationScene");
+			Assert.True(control.IsShow);
+			var force = UserDataSet.Save.forceData;
+			var domestic = FunctionSet.Instance.domestic;
+			BaseInfo farm = force.domestic.city[0];
+			int rank = farm.rank, production = domestic.GetAllPproduction()[0];
+
+			force.resource[0].now = farm.next - 1; // food short of the next rank
+			Click("OperationControl/OperationCanvas/panel/controlplate/resource0");
+			AssertDialog("コストが足りません。");
+			Assert.Equal(rank, farm.rank);
+
+			force.resource[0].now = farm.next;
+			Click("OperationControl/OperationCanvas/panel/controlplate/resource0");
+			Assert.Equal(rank + 1, farm.rank);
+			Assert.Equal(0, force.resource[0].now);
+			Assert.True(domestic.GetAllPproduction()[0] > production);
+
+			UnitData unit = UserDataSet.Save.unitData.player[0];
+			unit.release = 1; // a unit the player holds, wounded
+			unit.hp.now = unit.hp.max / 2;
+			int cost = FunctionSet.Instance.recovery.GetAllUnitCost();
+			Assert.True(cost > 0);
+			force.resource[3].now = cost - 1; // gold short of the cost
+			Click("OperationControl/OperationCanvas/button/units");
+			AssertDialog("コストが足りません。");
+			Assert.Equal(unit.hp.max / 2, unit.hp.now);
+
+			force.resource[3].now = cost;
+			Click("OperationControl/OperationCanvas/button/units");
+			Assert.Equal(unit.hp.max, unit.hp.now);
+			Assert.Equal(0, force.resource[3].now);
+		}
+	
+		[Fact]
+		public void EmployCreatesAUnitThatAppearsInTheUnitList()
+		{
+			NewGame();
+			var control = Open<EmployScene.EmpolyControl>("EmployScene");
+			Assert.True(control.IsShow);
+			var employ = FunctionSet.Instance.employ;
+			var save = UserDataSet.Save;
+			UnitData unit = save.unitData.player.Find(u => u.category != 0 && u.IsStandbyEnable);
+			unit.release = 0; // unlocked by its recipe (EmployFunction.OnOpenCheck), not yet employed
+			control.OnSetUnit((object)new FunctionSets.DivUnitData { unit = unit }); // a row of the unit list
+			Assert.Same(unit, employ.employData.selectUnit);
+			// the medals its recipe asks for are known and held
+			foreach (var m in employ.employData.cost.medals)
+			{
+				ItemData medal = save.itemData.Find(e => e.id == m.id);
+				medal.open = true;
+				medal.max = m.pay;
+			}
+			employ.UpdateEmployData();
+			int[] cost = employ.employData.cost.GetTotal();
+
+			for (int i = 0; i < 4; i++) save.forceData.resource[i].now = 0;
+			control.OnCreateUnit(null); // what the Done button calls
+			AssertDialog("資源が足りません");
+			Assert.Equal(0, unit.release);
+
+			for (int i = 0; i < 4; i++) save.forceData.resource[i].now = cost[i];
+			control.UpdateButtons();
+			Click("EmpolyControl/EmpolyCanvas/unit/panel/Done");
+			Assert.Equal(1, unit.release);
+			for (int i = 0; i < 4; i++) Assert.Equal(0, save.forceData.resource[i].now);
+			Assert.Equal(1, GameObject.Find("EmpolyControl/UnitListCanvas/unitlist/count/count2").GetComponent<ValueControl>().value1);
+		}
+	
+		[Fact]
+		public void EquipBuysAnItemAndEquipsItOnAUnit()
+		{
+			NewGame();
+			var control = Open<EquipScene.EquipControl>("EquipScene");
+			Assert.True(control.IsShow);
+			var save = UserDataSet.Save;
+			UnitData unit = save.unitData.player[0];
+			unit.release = 1;
+			ItemData item = save.itemData.Find(i => i.id == "E00-01"); // a sword with a skill attached
+			int slotType = unit.unitDatas.equipID[0];
+			unit.unitDatas.equipID[0] = item.equipType.id; // the shipped units have no slot types: give the first slot swords
+			try
+			{
+			var list = GameObject.Find("EquipControl/EquipCanvas").GetComponent<EquipScene.EquipListHandler>();
+			list.itemInfo.SetDataStack(item); // a row of the item list
+
+			save.forceData.resource[3].now = item.price - 1; // gold short of the price
+			control.OnEquipBay(null);
+			AssertDialog("コストが足りません。");
+			Assert.Equal(0, item.max);
+
+			save.forceData.resource[3].now = item.price;
+			control.OnEquipBay(null); // what the buy button calls
+			Assert.Equal(1, item.max);
+			Assert.Equal(0, save.forceData.resource[3].now);
+
+			// the item dragged from the list onto the unit's first slot
+			var info = GameObject.Find("EquipControl/UnitInfoCanvas").GetComponent<UnitInfoHandler>();
+			info.SetDataStack(new FunctionSets.DivUnitData { unit = unit });
+			var slot = new GameObject("slot0").AddComponent<DropReciever>();
+			slot.onDrop.AddListener(control.OnDropEquip0);
+			var dragged = new GameObject("item").AddComponent<ExpanderData>();
+			dragged.Set(item);
+			slot.OnDrop(new PointerEventData(EventSystem.current) { pointerDrag = dragged.gameObject });
+			Assert.Equal(item.index, unit.equips[0].index);
+			Assert.Equal(1, item.equips);
+			Assert.Equal(item.attach[0].id, unit.skillItem[0].id);
+			}
+			finally { unit.unitDatas.equipID[0] = slotType; }
+		}
+	
+		[Fact]
+		public void BottomMenuOpensTheScreensAndCommandReturns()
+		{
+			NewGame();
+			Open<MissionScene.MissionControl>("MissionScene");
+			Click("MissionControl/BottomCanvas/menu/Button2"); // the scene's own button does nothing
+			Assert.Equal("MissionScene", SceneManager.GetActiveScene().name);
+
+			Click("MissionControl/BottomCanvas/menu/Button0");
+			Frames(30);
+			Assert.Equal("EmployScene", SceneManager.GetActiveScene().name);
+			Assert.True(UnityEngine.Object.FindObjectOfType<EmployScene.EmpolyControl>().IsShow);
+
+			Click("EmpolyControl/BottomCanvas/menu/Button3");
+			Frames(30);
+			Assert.Equal("OperationScene", SceneManager.GetActiveScene().name);
+
+			UnityEngine.Object.FindObjectOfType<OperationScene.OperationControl>().OnRightClick(); // clicks BottomCanvas/menu/Command
+			Frames(30);
+			Assert.Equal("MissionScene", SceneManager.GetActiveScene().name);
+		}
+	}
+}
