@@ -124,6 +124,24 @@ namespace Player
         public static readonly object[] Selecter =
         {
             typeof(BattleSelecter),
+            // 自軍・敵軍の師団選択（ドロップダウン：選ぶと DivisionSelecter.OnValueChanged）、各 3 師団の表示とアシスト
+            new Program.Many("BattleSelecter.divisionSelector", 2, typeof(Dropdown), typeof(DivisionSelecter)),
+            new Program.Refers("BattleSelecter.player", "BattleSelecter/divisionSelector[0]"),
+            new Program.Refers("BattleSelecter.enemy", "BattleSelecter/divisionSelector[1]"),
+            new Program.Sets("BattleSelecter/divisionSelector[1].side", (int)CDef.BattlePosition.Enemy),
+            new Program.Many("BattleSelecter/divisionSelector[{0}].diviText", 3, typeof(Text)) { each = 2 },
+            new Program.Many("BattleSelecter/divisionSelector[{0}].assistSelect", 3, typeof(Dropdown)) { each = 2 },
+            new Program.Many("BattleSelecter/divisionSelector[{0}].assistUse", 3, typeof(Toggle)) { each = 2 },
+            new Program.Calls("BattleSelecter/divisionSelector[0].onValueChanged", "BattleSelecter/divisionSelector[0]", typeof(DivisionSelecter), "OnValueChanged"),
+            new Program.Calls("BattleSelecter/divisionSelector[1].onValueChanged", "BattleSelecter/divisionSelector[1]", typeof(DivisionSelecter), "OnValueChanged"),
+            new Program.Many("BattleSelecter.playerData", 3, typeof(Text)), new Program.Many("BattleSelecter.enemyData", 3, typeof(Text)),
+            new Program.Holds("BattleSelecter/addPlayerLevel/Placeholder", typeof(Text)), new Program.Holds("BattleSelecter/addEnemyLevel/Placeholder", typeof(Text)),
+            // 戦場選択（ドロップダウン：選ぶと FieldSelecter.OnValueChanged）
+            new Program.Holds("BattleSelecter/field", typeof(Dropdown), typeof(FieldSelecter)),
+            new Program.Refers("BattleSelecter.fieldSelector", "BattleSelecter/field"),
+            new Program.Calls("BattleSelecter/field.onValueChanged", "BattleSelecter/field", typeof(FieldSelecter), "OnValueChanged"),
+            // 戦闘開始ボタン
+            new Program.Calls("BattleSelecter/StartButton.onClick", "BattleSelecter", typeof(BattleSelecter), "BattleStart"),
         };
     }
 }

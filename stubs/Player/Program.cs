@@ -17,7 +17,7 @@ namespace Player
         /// <summary>Scene name → the scene's root objects (filled as scenes come into the build): each a game class
         /// (one object named after the class) or an <see cref="On"/> (several classes on one named object); an entry
         /// may also say what the saved scene holds beyond that: <see cref="Holds"/>, <see cref="Many"/>, <see cref="Prefab"/>,
-        /// <see cref="Refers"/> and <see cref="Calls"/>.</summary>
+        /// <see cref="Refers"/>, <see cref="Calls"/> and <see cref="Sets"/>.</summary>
         public static readonly Dictionary<string, object[]> Scenes = new Dictionary<string, object[]>
         {
             { "TitleScene", new[] { typeof(TitleScene.TitleView), typeof(TitleScene.TitleControl) } },
@@ -103,6 +103,14 @@ namespace Player
             public readonly string field;
             public readonly string path;
             public Refers(string field, string path) { this.field = field; this.path = path; }
+        }
+
+        /// <summary>A value field ("Root/Child.field" or "Root/Child.Class.field") holds the value the scene file saved.</summary>
+        public sealed class Sets
+        {
+            public readonly string field;
+            public readonly object value;
+            public Sets(string field, object value) { this.field = field; this.value = value; }
         }
 
         /// <summary>Length of one frame (Unity's default target of 60 frames a second).</summary>

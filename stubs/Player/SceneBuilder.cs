@@ -47,7 +47,7 @@ namespace Player
             refers.Clear();
             foreach (object root in roots)
             {
-                if (root is Program.Holds || root is Program.Many || root is Program.Prefab || root is Program.Calls || root is Program.Refers) continue;
+                if (root is Program.Holds || root is Program.Many || root is Program.Prefab || root is Program.Calls || root is Program.Refers || root is Program.Sets) continue;
                 var on = root as Program.On;
                 GameObject go = NewInactive(on != null ? on.name : ((Type)root).Name, null);
                 foreach (Type type in on != null ? on.types : new[] { (Type)root })
@@ -92,6 +92,18 @@ namespace Player
                 try { Fill(c); }
                 catch (Exception e) { Debug.LogException(e.InnerException ?? e, c); }
             }
+            foreach (object root in roots)
+                if (root is Program.Sets sets)
+                {
+                    var (path, field) = SplitField(sets.field);
+                    string[] parts = field.Split('.');
+                    foreach (Component c in Child(null, "./" + path).GetComponents<Component>())
+                    {
+                        if (parts.Length == 2 && c.GetType().Name != parts[0]) continue;
+                        FieldInfo f = c.GetType().GetField(parts[parts.Length - 1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                        if (f != null) { f.SetValue(c, sets.value); break; }
+                    }
+                }
             foreach (object root in roots)
                 if (root is Program.Calls calls)
                 {

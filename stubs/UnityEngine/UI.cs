@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.UI (uGUI): Graphic, MaskableGraphic, Image, RawImage, Text, Selectable
 // (interactable, with parent CanvasGroups), Button (a pointer click invokes onClick), Toggle (a click flips isOn),
-// Slider, Dropdown (options, value, caption text), InputField, CanvasScaler, GraphicRaycaster. Nothing is drawn.
+// Slider, Dropdown (options, value, caption text; a click opens the option list, a click on an item chooses it), InputField, CanvasScaler, GraphicRaycaster. Nothing is drawn.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -137,7 +137,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Dropdown : Selectable
+    public class Dropdown : Selectable, IPointerClickHandler
     {
         [Serializable] public class DropdownEvent : UnityEvent<int> { }
 
@@ -174,6 +174,41 @@ namespace UnityEngine.UI
         {
             OptionData d = this.m_Options.Count > 0 ? this.m_Options[Mathf.Clamp(this.m_Value, 0, this.m_Options.Count - 1)] : null;
             if (this.captionText != null) this.captionText.text = d != null ? d.text ?? "" : "";
+        }
+
+        GameObject m_List;
+        /// <summary>A click opens the option list, as Unity's template builds it: "Dropdown List/Viewport/Content/Item i: text",
+        /// each item a toggle (on for the chosen option); a click on an item chooses it and closes the list.</summary>
+        public virtual void OnPointerClick(PointerEventData eventData)
+        {
+            if (eventData.button != PointerEventData.InputButton.Left) return;
+            if (!this.IsActive() || !this.IsInteractable()) return;
+            this.Show();
+        }
+        public void Show()
+        {
+            if (this.m_List != null) return;
+            this.m_List = new GameObject("Dropdown List");
+            this.m_List.transform.SetParent(this.transform, false);
+            var viewport = new GameObject("Viewport");
+            viewport.transform.SetParent(this.m_List.transform, false);
+            var content = new GameObject("Content");
+            content.transform.SetParent(viewport.transform, false);
+            for (int i = 0; i < this.m_Options.Count; i++)
+            {
+                var item = new GameObject("Item " + i + ": " + this.m_Options[i].text);
+                item.transform.SetParent(content.transform, false);
+                item.AddComponent<Text>().text = this.m_Options[i].text;
+                Toggle toggle = item.AddComponent<Toggle>();
+                toggle.isOn = i == this.m_Value;
+                int index = i;
+                toggle.onValueChanged.AddListener(on => { this.value = index; this.Hide(); });
+            }
+        }
+        public void Hide()
+        {
+            if (this.m_List != null) Object.Destroy(this.m_List);
+            this.m_List = null;
         }
     }
 
