@@ -286,6 +286,39 @@ namespace Game.Tests
             finally { PlayerLoop.step = step; Unload(); }
         }
 
+        static void Click(string path)
+        {
+            string[] parts = path.Split(new[] { '/' }, 2);
+            GameObject go = GameObject.Find(parts[0]).transform.Find(parts[1]).gameObject;
+            UnityEngine.EventSystems.ExecuteEvents.Execute(go, new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current), UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+        }
+
+        /// <summary>BattleSelecter：クリックで選んだ師団（自軍 010・敵軍 016）で BattleScene の戦闘が始まる</summary>
+        [Fact]
+        public void SelecterStartsTheBattleWithTheClickedDivisions()
+        {
+            UserDataSet.Save = new UserDataSet();
+            Load("BattleSelecter");
+            try
+            {
+                for (int i = 0; i < 200; i++) PlayerLoop.Frame(); // 戦場の一覧を 1 フレーム 1 件読み終えるまで
+                Click("BattleSelecter/divisionSelector[0]");
+                Click("BattleSelecter/divisionSelector[0]/Dropdown List/Viewport/Content/Item 11: [010]div010");
+                Click("BattleSelecter/divisionSelector[1]");
+                Click("BattleSelecter/divisionSelector[1]/Dropdown List/Viewport/Content/Item 6: [016]div016");
+                var sel = Object.FindObjectOfType<BattleSelecter>();
+                Assert.Equal((1, 1), (sel.playerNumber.Count, sel.enemyNumber.Count));
+                PlayerLoop.Frame(); // 両軍が揃って開始ボタンが押せるようになる
+                Click("BattleSelecter/StartButton");
+                for (int i = 0; i < 60 && Object.FindObjectOfType<BattleControl>() == null; i++) PlayerLoop.Frame();
+                Assert.NotNull(Object.FindObjectOfType<BattleControl>());
+                Assert.True(UserDataSet.Save.gameData.selecter);
+                Assert.Equal(("div010", "div016"), (UserDataSet.Save.divisions.player[0].unique, UserDataSet.Save.divisions.enemy[0].unique));
+                Assert.Equal(6, UserDataSet.Save.divisions.player[0].GetUnitData().Count);
+            }
+            finally { Unload(); }
+        }
+
         /// <summary>記録した field タグを BattleView のキューで再生：戦場パネルに出る。知らない動詞は BattleView が読み飛ばし、後のタグとキュー終了の通知は続く</summary>
         [Fact]
         public void RecordedTagsReachThePanelsAndAnUnknownVerbIsSkipped()
@@ -309,6 +342,83 @@ namespace Game.Tests
                 Assert.Equal(("75.00%", "25.00%"), (field.powerRatioText[1].text, field.powerRatioText[0].text));
             }
             finally { Unload(); }
+        }
+    }
+}
+
+namespace Game.Tests
+{
+    using DataSet;
+    using UnityEngine;
+
+    /// <summary>
+    /// 戦闘の規則：反撃の可否、全滅判定、勝敗の判定（BattleCalc）
+    /// </summary>
+    [Collection("UserDataSet")]
+    public class BattleRuleTests
+    {
+        // 自軍 1 師団・敵軍 1 師団（各 2 人）を battleDivision の 0 番と 3 番に置いた計算
+        static BattleCalc NewCalc(GameObject go)
+        {
+            UserDataSet.Save = new UserDataSet();
+            BattleCalc calc = go.AddComponent<BattleCalc>();
+            calc.battleDivision = new List<DivisionData>();
+            for (int d = 0; d < DataSetDef.BATTLECALC_BATTLEDIVISION_COUNT_ONESIDE * 2; d++)
+            {
+                int side = d < 3 ? 0 : 1;
+                var div = new DivisionData { index = d, dominion = side, leader = 0, enable = true };
+                if (d % 3 == 0)
+                    for (int i = 0; i < 2; i++)
+                    {
+                        var list = side == 0 ? UserDataSet.Save.unitData.player : UserDataSet.Save.unitData.enemy;
+                        UnitData ud = new UnitData(LDUnitDataSet.Instance[i], list.Count);
+                        ud.skills.Clear();
+                        ud.hp.Full();
+                        list.Add(ud);
+                        div.divs[i] = list.Count - 1;
+                    }
+                (side == 0 ? UserDataSet.Save.divisions.player : UserDataSet.Save.divisions.enemy).Add(div);
+                calc.battleDivision.Add(div);
+            }
+            return calc;
+        }
+
+        [Fact]
+        public void CounterIsLostToAilmentsAndDimensionSlash()
+        {
+            var go = new GameObject(DataSetDef.STR_BATTLECALC);
+            try
+            {
+                BattleCalc calc = NewCalc(go);
+                calc.adi = calc.battleDivision[0]; calc.att = calc.adi.unit[0];
+                calc.ddi = calc.battleDivision[3]; calc.def = calc.ddi.unit[0];
+                Assert.True(calc.CheckCounter());
+
+                calc.def.work.CalcH106[0] = 1; // 防御側が魅了
+                Assert.False(calc.CheckCounter());
+                calc.def.work.CalcH106[0] = 0;
+
+                calc.att.skills.AddSkillsId("I016", true, calc.att, new List<UnitData> { calc.att }); // 攻撃側が次元斬撃
+                Assert.False(calc.CheckCounter());
+            }
+            finally { Object.Destroy(go); UserDataSet.Save = new UserDataSet(); }
+        }
+
+        [Fact]
+        public void WinSkipAndRetreatSetTheResultAndAWipedSideEndsTheBattle()
+        {
+            var go = new GameObject(DataSetDef.STR_BATTLECALC);
+            try
+            {
+                BattleCalc calc = NewCalc(go);
+                Assert.False(calc.CheckAllDeath());
+
+                Assert.Equal(3, calc.CheckResult(DataSetDef.ENUM_RESULT.撤退));
+                Assert.Equal(-3, calc.CheckResult(DataSetDef.ENUM_RESULT.skip勝利));
+                foreach (UnitData ud in calc.battleDivision[3].GetUnitData()) ud.hp.SetNow0(); // 敵師団が全滅
+                Assert.True(calc.CheckAllDeath());
+            }
+            finally { Object.Destroy(go); UserDataSet.Save = new UserDataSet(); }
         }
     }
 }
