@@ -46,6 +46,8 @@ namespace Player
             new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[{0}].status", 4, typeof(TextMeshProUGUI)) { each = 2 },
             new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[{0}].target", 6, typeof(Image)) { each = 2 },
             new Program.Holds("MainPanelControl/prefabs/statusUnitPrefab[{0}]/button", typeof(Button)) { each = 2 },
+            // コマンド入力：敵ユニットのパネルをクリックして攻撃目標にする
+            new Program.Calls("MainPanelControl/prefabs/statusUnitPrefab[1]/button.onClick", "MainPanelControl/prefabs/statusUnitPrefab[1]", typeof(UnitStatusControl), "OnPushEnemyPanel"),
             new Program.Many("MainPanelControl.statusUnitPanels", 36) { blank = true },
             // 師団プレート・師団ステータス（自軍・敵軍・空き のプレハブ、6 師団）
             new Program.Holds("MainPanelControl/diviNamePrefab", typeof(DivisionPlateControl)),

@@ -264,13 +264,20 @@ namespace Game.Tests
             {
                 Button next = At("BattleControl", "next"), start = At("BattleUiHandler", "menuButtons[0]");
                 ResultControl result = Object.FindObjectOfType<ResultControl>();
-                bool closed = false;
+                BattleUiHandler ui = Object.FindObjectOfType<BattleUiHandler>();
+                bool closed = false, aimed = false;
                 for (int f = 0; f < 20000 && UserDataSet.Save.gameData.countBattle == battles; f++)
                 {
                     PlayerLoop.Frame();
                     if (f % 10 != 0) continue;
                     next.onClick.Invoke();                          // 演出の待ちを進めるクリック
-                    if (start.interactable) start.onClick.Invoke(); // コマンド入力：戦闘開始
+                    if (ui.ButtonStatus && !aimed)                   // 最初のコマンド入力：敵ユニット(20)のパネルをクリックして目標に
+                    {
+                        aimed = true;
+                        At("MainPanelControl", "unitStatusParent[3]/STE20/button").onClick.Invoke();
+                        Assert.Equal(20, Object.FindObjectOfType<BattleCalc>().Player2EnemyTargetList[0]);
+                    }
+                    if (ui.ButtonStatus) start.onClick.Invoke();     // コマンド入力：戦闘開始
                     if (result.isViewStart && !closed) { closed = true; result.Close(); }
                 }
                 Assert.Equal(battles + 1, UserDataSet.Save.gameData.countBattle);
