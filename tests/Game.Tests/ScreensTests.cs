@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using _ExtensionMethods;
 using CoreSystem;
 using CoreSystem.Expander;
@@ -15,26 +14,22 @@ namespace Game.Tests
 {
 	/// <summary>The base's screens (employ, equip, mission select, operation) built as the Player builds their scenes.</summary>
 	[Collection("PlayerLoop")]
-	public class ScreensTests : IDisposable
+	public class ScreensTests : FreshStart, IDisposable
 	{
-		static readonly MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.NonPublic);
+		bool started = CoreSystem.RootManager.RootManager.isStart;
 
-		// the state a new game holds (units, heroines, items from the shipped tables)
+		// the state the title's new game makes (units, heroines, items from the shipped tables), reached through the root flow
 		static void NewGame()
 		{
-			var save = new UserDataSet();
-			save.unitData.CreateUnitData(LDUnitDataSet.Instance);
-			save.heroineData.Set(LDHeroineDataSet.Instance);
-			save.itemData.Set(LDItemDataSet.Instance);
-			save.mapData = new MapDataControl();
-			UserDataSet.Save = save;
-			GameDataSaveSet.Reset();
+			CoreSystem.RootManager.RootManager.isStart = true;
+			TitleScene.TitleControl.CreateNewGameData();
 			GameDataSaveSet.Instance.userControlDataSet.Flg["lastMainScenario"] = "s0000"; // the opening scenario was seen
 		}
 
 		// the other tests start from an empty game and no scene builder
 		public void Dispose()
 		{
+			CoreSystem.RootManager.RootManager.isStart = this.started;
 			SceneManager.sceneBuilder = null;
 			UserDataSet.Save = new UserDataSet();
 			GameDataSaveSet.Reset();
@@ -47,7 +42,7 @@ namespace Game.Tests
 
 		static T Open<T>(string scene) where T : Component
 		{
-			SceneManager.sceneBuilder = s => (bool)build.Invoke(null, new object[] { s });
+			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
 			SceneManager.Load(scene, LoadSceneMode.Single);
 			Frames();
 			return UnityEngine.Object.FindObjectOfType<T>();
@@ -135,6 +130,7 @@ namespace Game.Tests
 			UnitData unit = UserDataSet.Save.unitData.player[0];
 			unit.release = 1; // a unit the player holds, wounded
 			unit.hp.now = unit.hp.max / 2;
+			FunctionSet.Instance.recovery.parIndex = 0; // recover in full (the rate the health button switches)
 			int cost = FunctionSet.Instance.recovery.GetAllUnitCost();
 			Assert.True(cost > 0);
 			force.resource[3].now = cost - 1; // gold short of the cost
@@ -193,12 +189,9 @@ namespace Game.Tests
 			UnitData unit = save.unitData.player[0];
 			unit.release = 1;
 			ItemData item = save.itemData.Find(i => i.id == "E00-01"); // a sword with a skill attached
-			int slotType = unit.unitDatas.equipID[0];
-			unit.unitDatas.equipID[0] = item.equipType.id; // the shipped units have no slot types: give the first slot swords
-			try
-			{
 			var list = GameObject.Find("EquipControl/EquipCanvas").GetComponent<EquipScene.EquipListHandler>();
 			list.itemInfo.SetDataStack(item); // a row of the item list
+			FunctionSet.Instance.equip.parIndex = 0; // buy one at a time (the count the list's button switches)
 
 			save.forceData.resource[3].now = item.price - 1; // gold short of the price
 			control.OnEquipBay(null);
@@ -221,8 +214,6 @@ namespace Game.Tests
 			Assert.Equal(item.index, unit.equips[0].index);
 			Assert.Equal(1, item.equips);
 			Assert.Equal(item.attach[0].id, unit.skillItem[0].id);
-			}
-			finally { unit.unitDatas.equipID[0] = slotType; }
 		}
 	
 		[Fact]
