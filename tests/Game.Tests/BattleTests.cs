@@ -411,6 +411,52 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void InitiativeOrdersEveryLivingUnitOfBothSidesByValue()
+        {
+            var go = new GameObject(DataSetDef.STR_BATTLECALC);
+            try
+            {
+                BattleCalc calc = NewCalc(go);
+                int[] values = { 30, 75, 50, 10 };
+                List<UnitData> units = new List<UnitData>(calc.battleDivision[0].GetUnitData());
+                units.AddRange(calc.battleDivision[3].GetUnitData());
+                for (int i = 0; i < units.Count; i++) units[i].work.initiative = values[i];
+                units[3].hp.SetNow0(); // 倒れたユニットは並ばない
+
+                calc.GetInitiative();
+                Assert.Equal(new List<int> { 75, 50, 30 }, calc.initiativeList.ConvertAll(a => a.value));
+                Assert.Equal(new List<int> { 0, 1, 0 }, calc.initiativeList.ConvertAll(a => a.side));
+            }
+            finally { Object.Destroy(go); UserDataSet.Save = new UserDataSet(); }
+        }
+
+        [Fact]
+        public void PoisonAttackPoisonsUnlessTheDivisionCuresIt()
+        {
+            var go = new GameObject(DataSetDef.STR_BATTLECALC);
+            try
+            {
+                BattleCalc calc = NewCalc(go);
+                DivisionData divTo = calc.battleDivision[3];
+                UnitData from = calc.battleDivision[0].unit[0], to = divTo.unit[0];
+                from.work.CalcH003[0] = 3; // 毒化攻撃
+                List<string> Hit()
+                {
+                    var panelAtt = new List<string>(); var panelDef = new List<string>();
+                    var ret = DataSetDef.SetInitialize<string>(DataSetDef.STR_TAGAILMENT.Count, "");
+                    return calc.SetAilmentBefore(ret, 0, from, to, divTo, 0, ref panelAtt, ref panelDef);
+                }
+
+                divTo.work.CalcG001[0] = 1; // 師団の解毒治療：付かない
+                Assert.Equal("", Hit()[1]);
+                divTo.work.CalcG001[0] = 0;
+                Assert.Equal("H103", Hit()[1]); // 毒
+                Assert.True(to.skills.skills.GetSkillIdActiveCount("H103") > 0);
+            }
+            finally { Object.Destroy(go); UserDataSet.Save = new UserDataSet(); }
+        }
+
+        [Fact]
         public void WinSkipAndRetreatSetTheResultAndAWipedSideEndsTheBattle()
         {
             var go = new GameObject(DataSetDef.STR_BATTLECALC);
