@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.UI (uGUI): Graphic, MaskableGraphic, Image, RawImage, Text, Selectable
 // (interactable, with parent CanvasGroups), Button (a pointer click invokes onClick), Toggle (a click flips isOn),
-// Slider, Dropdown (options, value, caption text; a click opens the option list, a click on an item chooses it), InputField, CanvasScaler, GraphicRaycaster. Nothing is drawn.
+// Slider, Dropdown (options, value, caption text; a click opens the option list, a click on an item chooses it),
+// InputField, CanvasScaler, GraphicRaycaster. Nothing is drawn.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
