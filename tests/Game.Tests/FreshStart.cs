@@ -41,6 +41,8 @@ namespace Game.Tests
 			CoreModalControl.OnGoNode = null;
 			ExtraScene.ExtraControl.Extramode = ExtraScene.ExtraMode.ALL;
 			MissionScene.MissionControl.selectMission = -1;
+			UnitListHandler.switchs = new UnitListHandler.SwitchFlag();
+			BattleSystem.EffectData.effectCache.Clear();
 
 			// the rule sets (FunctionSet / FunctionDataSet) keep settings such as the recovery rate: new ones, made by
 			// their own (private) constructors, which install themselves as Instance
