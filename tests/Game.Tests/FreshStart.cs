@@ -24,6 +24,21 @@ namespace Game.Tests
 
 		public static void Reset()
 		{
+			// a dialog a failed test left open (its queue is static) is answered through its own buttons first
+			for (int i = 0; i < 20 && DialogControl.isDialog; i++)
+			{
+				GameObject button = GameObject.Find("DialogCanvas/Panel/OK") ?? GameObject.Find("DialogCanvas/Panel/No");
+				if (button == null)
+				{
+					break;
+				}
+				CoreModalControl.ExecuteEventClick("DialogCanvas/Panel/" + button.name);
+				for (int f = 0; f < 3; f++)
+				{
+					PlayerLoop.Frame();
+				}
+			}
+
 			// the engine: no object (DontDestroyOnLoad ones too), scene load, timer, coroutine or tween; clock at zero
 			PlayerLoop.Reset();
 			SceneManager.sceneBuilder = null;
