@@ -77,7 +77,7 @@ namespace Player
             /// <summary>The object whose component's method a UnityEvent field calls (with the form below).</summary>
             public readonly string target;
 
-            /// <summary>A UnityEvent field ("Root/Child.field" or "Root/Child.Class.field") calls, as the scene file wires
+            /// <summary>A UnityEvent field or property (a Button's onClick) ("Root/Child.field" or "Root/Child.Class.field") calls, as the scene file wires
             /// it, a public method of the component of that type on the object at the target path (with the event's
             /// arguments, or none). Calls saved on a prefab are kept by its copies.</summary>
             public Calls(string field, string target, Type type, string method) { this.path = field; this.target = target; this.type = type; this.method = method; }
