@@ -24,12 +24,10 @@ namespace Player
             { "AdvScene", new[] { typeof(CoreSystem.AdvSystem.AdvPlayer) } },
             { "MapScene", MapScenes.Map },
             { "Maps_999", new[] { typeof(MapDayniteHandler) } },
-            { "EmployScene", new object[] { typeof(CoreSystem.RootManager.GameStarter), typeof(EmployScene.EmpolyControl), typeof(EmployScene.EmploySceneLayout),
-                // the medal canvas's equip list: the employ scene has no equip screen, its control field is saved empty
-                new Sets("EmpolyControl/MedalCanvas.EquipListHandler._ctrl", null) } },
-            { "EquipScene", new[] { typeof(CoreSystem.RootManager.GameStarter), typeof(EquipScene.EquipControl), typeof(EquipScene.EquipSceneLayout) } },
-            { "MissionScene", new[] { typeof(CoreSystem.RootManager.GameStarter), typeof(MissionScene.MissionControl), typeof(MissionScene.MissionSceneLayout) } },
-            { "OperationScene", new[] { typeof(CoreSystem.RootManager.GameStarter), typeof(OperationScene.OperationControl), typeof(OperationScene.OperationSceneLayout) } },
+            { "EmployScene", BaseScenes.EmployScene },
+            { "EquipScene", BaseScenes.EquipScene },
+            { "MissionScene", BaseScenes.MissionScene },
+            { "OperationScene", BaseScenes.OperationScene },
             { "BattleScene", BattleScenes.Battle },
             { "BattleSelecter", BattleScenes.Selecter },
             { "FinalResultView", FinalScenes.FinalResult },
@@ -113,7 +111,8 @@ namespace Player
         }
 
         /// <summary>A component or GameObject field ("Root/Child.field" or "Root/Child.Class.field") refers, as the scene
-        /// file saved it, to the object at another path ("Root/Child"), or to its component of the field's type.</summary>
+        /// file saved it, to the object at another path ("Root/Child"), or to its component of the field's type; on an
+        /// engine component ("Root/Child.targetGraphic" of a Button), its property of that name.</summary>
         public sealed class Refers
         {
             public readonly string field;

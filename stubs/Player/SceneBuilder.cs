@@ -111,6 +111,8 @@ namespace Player
                 catch (Exception e) { Debug.LogException(e.InnerException ?? e, c); }
             }
             foreach (object root in roots)
+                if (root is Program.Refers refer) ReferEngine(refer);
+            foreach (object root in roots)
                 if (root is Program.Calls calls)
                 {
                     if (calls.target != null)
@@ -257,6 +259,20 @@ namespace Player
                 return;
             }
             throw new ArgumentException("no event " + calls.path);
+        }
+
+        /// <summary>A reference the scene file saves on an engine component (e.g. a Button's targetGraphic): its
+        /// property of that name refers to the object at the path, or to its component of the property's type.</summary>
+        static void ReferEngine(Program.Refers refer)
+        {
+            var (path, field) = SplitField(refer.field);
+            GameObject at = Child(null, "./" + refer.path);
+            foreach (Component c in Child(null, "./" + path).GetComponents<Component>())
+            {
+                if (c.GetType().Assembly != typeof(Component).Assembly) continue;
+                PropertyInfo p = c.GetType().GetProperty(field, BindingFlags.Instance | BindingFlags.Public);
+                if (p != null && p.CanWrite) p.SetValue(c, p.PropertyType == typeof(GameObject) ? (object)at : at.GetComponent(p.PropertyType));
+            }
         }
 
         /// <summary>A list or array of objects or components given a count by the scene's entry: children "field[i]".</summary>
