@@ -59,6 +59,16 @@ namespace Game.Tests
 			UnitListHandler.switchs = new UnitListHandler.SwitchFlag();
 			BattleSystem.EffectData.effectCache.Clear();
 
+			// no save slot from an earlier test or run (the slot numbers have three digits)
+			for (int slot = 0; slot < 1000; slot++)
+			{
+				string path = GameDatas.GetSaveFilePath(slot);
+				if (System.IO.File.Exists(path))
+				{
+					System.IO.File.Delete(path);
+				}
+			}
+
 			// the rule sets (FunctionSet / FunctionDataSet) keep settings such as the recovery rate: new ones, made by
 			// their own (private) constructors, which install themselves as Instance
 			Activator.CreateInstance(typeof(FunctionSet), true);
