@@ -20,10 +20,12 @@ namespace Player
             new Program.Holds("BattleControl/auto/Text", typeof(TextMeshProUGUI)),
             new Program.Many("BattleUiHandler.menuButtons", 5, typeof(Button)),
             // 画面クリックで演出の待ちを進める（BattleControl.OnNext）
-            new Program.Calls("BattleControl/next", typeof(BattleControl), "OnNext"),
+            new Program.Holds("BattleControl/next", typeof(Button)),
+            new Program.Calls("BattleControl/next.onClick", "BattleControl", typeof(BattleControl), "OnNext"),
             // コマンド入力：戦闘開始・勝利スキップ（MENUs[4]：難度 2 以上で隠れる）
-            new Program.Calls("BattleUiHandler/menuButtons[0]", typeof(BattleUiHandler), "BattleStart"),
-            new Program.Calls("BattleUiHandler/menuButtons[4]", typeof(BattleUiHandler), "WinSkip"),
+            new Program.Calls("BattleUiHandler/menuButtons[0].onClick", "BattleUiHandler", typeof(BattleUiHandler), "BattleStart"),
+            new Program.Holds("BattleUiHandler/menuButtons[4]", typeof(CoreSystem.Expander.ButtonExpander)),
+            new Program.Calls("BattleUiHandler/menuButtons[4].onClick", "BattleUiHandler", typeof(BattleUiHandler), "WinSkip"),
             new Program.Holds("BattleView/fadePanel", typeof(Image)),
             new Program.Holds("BattleView/mainCamera", typeof(Camera), typeof(PostEffectMonoTone)),
             // 背景
@@ -44,6 +46,8 @@ namespace Player
             new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[{0}].status", 4, typeof(TextMeshProUGUI)) { each = 2 },
             new Program.Many("MainPanelControl/prefabs/statusUnitPrefab[{0}].target", 6, typeof(Image)) { each = 2 },
             new Program.Holds("MainPanelControl/prefabs/statusUnitPrefab[{0}]/button", typeof(Button)) { each = 2 },
+            // コマンド入力：敵ユニットのパネルをクリックして攻撃目標にする
+            new Program.Calls("MainPanelControl/prefabs/statusUnitPrefab[1]/button.onClick", "MainPanelControl/prefabs/statusUnitPrefab[1]", typeof(UnitStatusControl), "OnPushEnemyPanel"),
             new Program.Many("MainPanelControl.statusUnitPanels", 36) { blank = true },
             // 師団プレート・師団ステータス（自軍・敵軍・空き のプレハブ、6 師団）
             new Program.Holds("MainPanelControl/diviNamePrefab", typeof(DivisionPlateControl)),
@@ -104,11 +108,16 @@ namespace Player
             // 戦闘結果（結果値・戦利品・ユニット のウィンドウ、閉じるボタン）
             new Program.Holds("ResultControl/resultWindow", typeof(ResultValueControl)),
             new Program.Holds("ResultControl/itmeWindow", typeof(ResultRewardControl)),
+            // 戦利品の行（装備・素材のプレハブ）と装備種別のアイコン（種別 0..17）
+            new Program.Prefab("ResultControl/itmeWindow.equipPrefab", "equip", typeof(ResultItemControl)),
+            new Program.Prefab("ResultControl/itmeWindow.materialPrefab", "material", typeof(ResultItemControl)),
+            new Program.Many("ResultControl/itmeWindow.icons", 18),
             new Program.Holds("ResultControl/unitWindow", typeof(ResultUnitControl)),
             new Program.Holds("ResultControl/FadePanel", typeof(Image)),
             new Program.Many("ResultControl/resultWindow.rewardText", 5, typeof(TextMeshProUGUI)),
             new Program.Many("ResultControl/resultWindow.markImage", 6),
-            new Program.Calls("ResultControl/close", typeof(ResultControl), "Close"),
+            new Program.Holds("ResultControl/close", typeof(Button)),
+            new Program.Calls("ResultControl/close.onClick", "ResultControl", typeof(ResultControl), "Close"),
             new Program.Many("UnitSpriteControl.commonPrefab", 3) { prefab = true },
             new Program.Many("UnitSpriteControl/standby[{0}].guideBeacons", 6) { each = 36 },
             new Program.Many("UnitSpriteControl/battles[{0}].guideBeacons", 6) { each = 36 },
@@ -121,6 +130,24 @@ namespace Player
         public static readonly object[] Selecter =
         {
             typeof(BattleSelecter),
+            // 自軍・敵軍の師団選択（ドロップダウン：選ぶと DivisionSelecter.OnValueChanged）、各 3 師団の表示とアシスト
+            new Program.Many("BattleSelecter.divisionSelector", 2, typeof(Dropdown), typeof(DivisionSelecter)),
+            new Program.Refers("BattleSelecter.player", "BattleSelecter/divisionSelector[0]"),
+            new Program.Refers("BattleSelecter.enemy", "BattleSelecter/divisionSelector[1]"),
+            new Program.Sets("BattleSelecter/divisionSelector[1].side", (int)CDef.BattlePosition.Enemy),
+            new Program.Many("BattleSelecter/divisionSelector[{0}].diviText", 3, typeof(Text)) { each = 2 },
+            new Program.Many("BattleSelecter/divisionSelector[{0}].assistSelect", 3, typeof(Dropdown)) { each = 2 },
+            new Program.Many("BattleSelecter/divisionSelector[{0}].assistUse", 3, typeof(Toggle)) { each = 2 },
+            new Program.Calls("BattleSelecter/divisionSelector[0].onValueChanged", "BattleSelecter/divisionSelector[0]", typeof(DivisionSelecter), "OnValueChanged"),
+            new Program.Calls("BattleSelecter/divisionSelector[1].onValueChanged", "BattleSelecter/divisionSelector[1]", typeof(DivisionSelecter), "OnValueChanged"),
+            new Program.Many("BattleSelecter.playerData", 3, typeof(Text)), new Program.Many("BattleSelecter.enemyData", 3, typeof(Text)),
+            new Program.Holds("BattleSelecter/addPlayerLevel/Placeholder", typeof(Text)), new Program.Holds("BattleSelecter/addEnemyLevel/Placeholder", typeof(Text)),
+            // 戦場選択（ドロップダウン：選ぶと FieldSelecter.OnValueChanged）
+            new Program.Holds("BattleSelecter/field", typeof(Dropdown), typeof(FieldSelecter)),
+            new Program.Refers("BattleSelecter.fieldSelector", "BattleSelecter/field"),
+            new Program.Calls("BattleSelecter/field.onValueChanged", "BattleSelecter/field", typeof(FieldSelecter), "OnValueChanged"),
+            // 戦闘開始ボタン
+            new Program.Calls("BattleSelecter/StartButton.onClick", "BattleSelecter", typeof(BattleSelecter), "BattleStart"),
         };
     }
 }

@@ -249,6 +249,13 @@ namespace Player
                     ev.AddPersistentListener(target, calls.method);
                     return;
                 }
+            foreach (Component c in go.GetComponents<Component>())
+            {
+                PropertyInfo p = c.GetType().GetProperty(parts[parts.Length - 1], BindingFlags.Instance | BindingFlags.Public);
+                if (p == null || !typeof(UnityEngine.Events.UnityEventBase).IsAssignableFrom(p.PropertyType) || parts.Length == 2 && c.GetType().Name != parts[0]) continue;
+                ((UnityEngine.Events.UnityEventBase)p.GetValue(c)).AddPersistentListener(target, calls.method);
+                return;
+            }
             throw new ArgumentException("no event " + calls.path);
         }
 

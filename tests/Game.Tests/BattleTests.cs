@@ -232,6 +232,23 @@ namespace Game.Tests
     {
         static Button At(string root, string path) { return GameObject.Find(root).transform.Find(path).GetComponent<Button>(); }
 
+        static void Load(string scene)
+        {
+            SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+            SceneManager.Load(scene, LoadSceneMode.Single);
+        }
+
+        // 場面を閉じて（BattleCalc などの物を残さず）空のゲームに戻す
+        static void Unload()
+        {
+            SceneManager.sceneBuilder = s => true;
+            SceneManager.Load("Empty", LoadSceneMode.Single);
+            PlayerLoop.Frame();
+            SceneManager.sceneBuilder = null;
+            UserDataSet.Save = new UserDataSet();
+            UserDataSet.enemyDivisions = null;
+        }
+
         [Fact]
         public void DirectStartRunsEveryRoundToTheResult()
         {
@@ -241,19 +258,25 @@ namespace Game.Tests
             int battles = UserDataSet.Save.gameData.countBattle;
             float step = PlayerLoop.step;
             PlayerLoop.step = 0.1f;
-            SceneManager.sceneBuilder = Player.SceneBuilder.Build;
-            SceneManager.Load("BattleScene", LoadSceneMode.Single);
+            Load("BattleScene");
             try
             {
                 Button next = At("BattleControl", "next"), start = At("BattleUiHandler", "menuButtons[0]");
                 ResultControl result = Object.FindObjectOfType<ResultControl>();
-                bool closed = false;
+                BattleUiHandler ui = Object.FindObjectOfType<BattleUiHandler>();
+                bool closed = false, aimed = false;
                 for (int f = 0; f < 20000 && UserDataSet.Save.gameData.countBattle == battles; f++)
                 {
                     PlayerLoop.Frame();
                     if (f % 10 != 0) continue;
                     next.onClick.Invoke();                          // 演出の待ちを進めるクリック
-                    if (start.interactable) start.onClick.Invoke(); // コマンド入力：戦闘開始
+                    if (ui.ButtonStatus && !aimed)                   // 最初のコマンド入力：敵ユニット(20)のパネルをクリックして目標に
+                    {
+                        aimed = true;
+                        At("MainPanelControl", "unitStatusParent[3]/STE20/button").onClick.Invoke();
+                        Assert.Equal(20, Object.FindObjectOfType<BattleCalc>().Player2EnemyTargetList[0]);
+                    }
+                    if (ui.ButtonStatus) start.onClick.Invoke();     // コマンド入力：戦闘開始
                     if (result.isViewStart && !closed) { closed = true; result.Close(); }
                 }
                 Assert.Equal(battles + 1, UserDataSet.Save.gameData.countBattle);
@@ -266,7 +289,40 @@ namespace Game.Tests
                 Assert.Equal(code.result.ToString(), values.resultText.text);
                 Assert.Equal("5", Object.FindObjectOfType<FieldPanelControl>().round[0].text);
             }
-            finally { PlayerLoop.step = step; }
+            finally { PlayerLoop.step = step; Unload(); }
+        }
+
+        static void Click(string path)
+        {
+            string[] parts = path.Split(new[] { '/' }, 2);
+            GameObject go = GameObject.Find(parts[0]).transform.Find(parts[1]).gameObject;
+            UnityEngine.EventSystems.ExecuteEvents.Execute(go, new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current), UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+        }
+
+        /// <summary>BattleSelecter：クリックで選んだ師団（自軍 010・敵軍 016）で BattleScene の戦闘が始まる</summary>
+        [Fact]
+        public void SelecterStartsTheBattleWithTheClickedDivisions()
+        {
+            UserDataSet.Save = new UserDataSet();
+            Load("BattleSelecter");
+            try
+            {
+                for (int i = 0; i < 200; i++) PlayerLoop.Frame(); // 戦場の一覧を 1 フレーム 1 件読み終えるまで
+                Click("BattleSelecter/divisionSelector[0]");
+                Click("BattleSelecter/divisionSelector[0]/Dropdown List/Viewport/Content/Item 11: [010]div010");
+                Click("BattleSelecter/divisionSelector[1]");
+                Click("BattleSelecter/divisionSelector[1]/Dropdown List/Viewport/Content/Item 6: [016]div016");
+                var sel = Object.FindObjectOfType<BattleSelecter>();
+                Assert.Equal((1, 1), (sel.playerNumber.Count, sel.enemyNumber.Count));
+                PlayerLoop.Frame(); // 両軍が揃って開始ボタンが押せるようになる
+                Click("BattleSelecter/StartButton");
+                for (int i = 0; i < 60 && Object.FindObjectOfType<BattleControl>() == null; i++) PlayerLoop.Frame();
+                Assert.NotNull(Object.FindObjectOfType<BattleControl>());
+                Assert.True(UserDataSet.Save.gameData.selecter);
+                Assert.Equal(("div010", "div016"), (UserDataSet.Save.divisions.player[0].unique, UserDataSet.Save.divisions.enemy[0].unique));
+                Assert.Equal(6, UserDataSet.Save.divisions.player[0].GetUnitData().Count);
+            }
+            finally { Unload(); }
         }
 
         /// <summary>記録した field タグを BattleView のキューで再生：戦場パネルに出る。知らない動詞は BattleView が読み飛ばし、後のタグとキュー終了の通知は続く</summary>
@@ -274,21 +330,147 @@ namespace Game.Tests
         public void RecordedTagsReachThePanelsAndAnUnknownVerbIsSkipped()
         {
             UserDataSet.Save = new UserDataSet();
-            SceneManager.sceneBuilder = Player.SceneBuilder.Build;
-            SceneManager.Load("BattleScene", LoadSceneMode.Single);
-            Object.FindObjectOfType<BattleControl>().enabled = false; // 戦闘ループは回さず、ビューだけ
-            PlayerLoop.Frame();
-            BattleView view = Object.FindObjectOfType<BattleView>();
-            bool done = false;
-            view.AddCue("unknownVerb side=0");
-            view.AddCue("field round=2/5 week=0 time=0 ratio=0.25 barrier=30/0 wall=0/1000 barrierDamage=0/0/0/0/0/0 division=0;008;0;0;0;0/3;008;0;0;2;0 panelLists=; cutin=0");
-            view.ExecCue(() => done = true);
-            for (int i = 0; i < 120 && !done; i++) PlayerLoop.Frame();
-            Assert.True(done);
-            FieldPanelControl field = Object.FindObjectOfType<FieldPanelControl>();
-            Assert.Equal(("2", "5"), (field.round[0].text, field.round[1].text));
-            Assert.Equal(("30", "1,000"), (field.barrier[0].text, field.wall[1].text));
-            Assert.Equal(("75.00%", "25.00%"), (field.powerRatioText[1].text, field.powerRatioText[0].text));
+            Load("BattleScene");
+            try
+            {
+                Object.FindObjectOfType<BattleControl>().enabled = false; // 戦闘ループは回さず、ビューだけ
+                PlayerLoop.Frame();
+                BattleView view = Object.FindObjectOfType<BattleView>();
+                bool done = false;
+                view.AddCue("unknownVerb side=0");
+                view.AddCue("field round=2/5 week=0 time=0 ratio=0.25 barrier=30/0 wall=0/1000 barrierDamage=0/0/0/0/0/0 division=0;008;0;0;0;0/3;008;0;0;2;0 panelLists=; cutin=0");
+                view.ExecCue(() => done = true);
+                for (int i = 0; i < 120 && !done; i++) PlayerLoop.Frame();
+                Assert.True(done);
+                FieldPanelControl field = Object.FindObjectOfType<FieldPanelControl>();
+                Assert.Equal(("2", "5"), (field.round[0].text, field.round[1].text));
+                Assert.Equal(("30", "1,000"), (field.barrier[0].text, field.wall[1].text));
+                Assert.Equal(("75.00%", "25.00%"), (field.powerRatioText[1].text, field.powerRatioText[0].text));
+            }
+            finally { Unload(); }
+        }
+    }
+}
+
+namespace Game.Tests
+{
+    using DataSet;
+    using UnityEngine;
+
+    /// <summary>
+    /// 戦闘の規則：反撃の可否、全滅判定、勝敗の判定（BattleCalc）
+    /// </summary>
+    [Collection("UserDataSet")]
+    public class BattleRuleTests
+    {
+        // 自軍 1 師団・敵軍 1 師団（各 2 人）を battleDivision の 0 番と 3 番に置いた計算
+        static BattleCalc NewCalc(GameObject go)
+        {
+            UserDataSet.Save = new UserDataSet();
+            BattleCalc calc = go.AddComponent<BattleCalc>();
+            calc.battleDivision = new List<DivisionData>();
+            for (int d = 0; d < DataSetDef.BATTLECALC_BATTLEDIVISION_COUNT_ONESIDE * 2; d++)
+            {
+                int side = d < 3 ? 0 : 1;
+                var div = new DivisionData { index = d, dominion = side, leader = 0, enable = true };
+                if (d % 3 == 0)
+                    for (int i = 0; i < 2; i++)
+                    {
+                        var list = side == 0 ? UserDataSet.Save.unitData.player : UserDataSet.Save.unitData.enemy;
+                        UnitData ud = new UnitData(LDUnitDataSet.Instance[i], list.Count);
+                        ud.skills.Clear();
+                        ud.hp.Full();
+                        list.Add(ud);
+                        div.divs[i] = list.Count - 1;
+                    }
+                (side == 0 ? UserDataSet.Save.divisions.player : UserDataSet.Save.divisions.enemy).Add(div);
+                calc.battleDivision.Add(div);
+            }
+            return calc;
+        }
+
+        [Fact]
+        public void CounterIsLostToAilmentsAndDimensionSlash()
+        {
+            var go = new GameObject(DataSetDef.STR_BATTLECALC);
+            try
+            {
+                BattleCalc calc = NewCalc(go);
+                calc.adi = calc.battleDivision[0]; calc.att = calc.adi.unit[0];
+                calc.ddi = calc.battleDivision[3]; calc.def = calc.ddi.unit[0];
+                Assert.True(calc.CheckCounter());
+
+                calc.def.work.CalcH106[0] = 1; // 防御側が魅了
+                Assert.False(calc.CheckCounter());
+                calc.def.work.CalcH106[0] = 0;
+
+                calc.att.skills.AddSkillsId("I016", true, calc.att, new List<UnitData> { calc.att }); // 攻撃側が次元斬撃
+                Assert.False(calc.CheckCounter());
+            }
+            finally { Object.Destroy(go); UserDataSet.Save = new UserDataSet(); }
+        }
+
+        [Fact]
+        public void InitiativeOrdersEveryLivingUnitOfBothSidesByValue()
+        {
+            var go = new GameObject(DataSetDef.STR_BATTLECALC);
+            try
+            {
+                BattleCalc calc = NewCalc(go);
+                int[] values = { 30, 75, 50, 10 };
+                List<UnitData> units = new List<UnitData>(calc.battleDivision[0].GetUnitData());
+                units.AddRange(calc.battleDivision[3].GetUnitData());
+                for (int i = 0; i < units.Count; i++) units[i].work.initiative = values[i];
+                units[3].hp.SetNow0(); // 倒れたユニットは並ばない
+
+                calc.GetInitiative();
+                Assert.Equal(new List<int> { 75, 50, 30 }, calc.initiativeList.ConvertAll(a => a.value));
+                Assert.Equal(new List<int> { 0, 1, 0 }, calc.initiativeList.ConvertAll(a => a.side));
+            }
+            finally { Object.Destroy(go); UserDataSet.Save = new UserDataSet(); }
+        }
+
+        [Fact]
+        public void PoisonAttackPoisonsUnlessTheDivisionCuresIt()
+        {
+            var go = new GameObject(DataSetDef.STR_BATTLECALC);
+            try
+            {
+                BattleCalc calc = NewCalc(go);
+                DivisionData divTo = calc.battleDivision[3];
+                UnitData from = calc.battleDivision[0].unit[0], to = divTo.unit[0];
+                from.work.CalcH003[0] = 3; // 毒化攻撃
+                List<string> Hit()
+                {
+                    var panelAtt = new List<string>(); var panelDef = new List<string>();
+                    var ret = DataSetDef.SetInitialize<string>(DataSetDef.STR_TAGAILMENT.Count, "");
+                    return calc.SetAilmentBefore(ret, 0, from, to, divTo, 0, ref panelAtt, ref panelDef);
+                }
+
+                divTo.work.CalcG001[0] = 1; // 師団の解毒治療：付かない
+                Assert.Equal("", Hit()[1]);
+                divTo.work.CalcG001[0] = 0;
+                Assert.Equal("H103", Hit()[1]); // 毒
+                Assert.True(to.skills.skills.GetSkillIdActiveCount("H103") > 0);
+            }
+            finally { Object.Destroy(go); UserDataSet.Save = new UserDataSet(); }
+        }
+
+        [Fact]
+        public void WinSkipAndRetreatSetTheResultAndAWipedSideEndsTheBattle()
+        {
+            var go = new GameObject(DataSetDef.STR_BATTLECALC);
+            try
+            {
+                BattleCalc calc = NewCalc(go);
+                Assert.False(calc.CheckAllDeath());
+
+                Assert.Equal(3, calc.CheckResult(DataSetDef.ENUM_RESULT.撤退));
+                Assert.Equal(-3, calc.CheckResult(DataSetDef.ENUM_RESULT.skip勝利));
+                foreach (UnitData ud in calc.battleDivision[3].GetUnitData()) ud.hp.SetNow0(); // 敵師団が全滅
+                Assert.True(calc.CheckAllDeath());
+            }
+            finally { Object.Destroy(go); UserDataSet.Save = new UserDataSet(); }
         }
     }
 }
