@@ -361,7 +361,7 @@ namespace Game.Tests
     /// 戦闘の規則：反撃の可否、全滅判定、勝敗の判定（BattleCalc）
     /// </summary>
     [Collection("UserDataSet")]
-    public class BattleRuleTests
+    public class BattleRuleTests : FreshStart
     {
         // 自軍 1 師団・敵軍 1 師団（各 2 人）を battleDivision の 0 番と 3 番に置いた計算
         static BattleCalc NewCalc(GameObject go)

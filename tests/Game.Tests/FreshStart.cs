@@ -10,7 +10,8 @@ namespace Game.Tests
 	/// <summary>
 	/// Every test class derives from it: before each test (ahead of the class's own constructor) the engine stand-in and
 	/// the game's static state are as a fresh start of the program has them, so that no test reads what another left
-	/// (the game keeps its state in statics, as Unity games do). The tests act as the host here, as stubs/Player does.
+	/// (the game keeps its state in statics, as Unity games do), and no save slot is on disk. Reset alone is a second start
+	/// of the program (the saves stay). The tests act as the host here, as stubs/Player does.
 	/// </summary>
 	public abstract class FreshStart
 	{
@@ -19,9 +20,19 @@ namespace Game.Tests
 
 		protected FreshStart()
 		{
+			// no save slot from an earlier test or run (the slot numbers have three digits)
+			for (int slot = 0; slot < 1000; slot++)
+			{
+				string path = GameDatas.GetSaveFilePath(slot);
+				if (System.IO.File.Exists(path))
+				{
+					System.IO.File.Delete(path);
+				}
+			}
 			Reset();
 		}
 
+		/// <summary>A start of the program: the saves on disk stay.</summary>
 		public static void Reset()
 		{
 			// a dialog a failed test left open (its queue is static) is answered through its own buttons first
@@ -58,16 +69,6 @@ namespace Game.Tests
 			MissionScene.MissionControl.selectMission = -1;
 			UnitListHandler.switchs = new UnitListHandler.SwitchFlag();
 			BattleSystem.EffectData.effectCache.Clear();
-
-			// no save slot from an earlier test or run (the slot numbers have three digits)
-			for (int slot = 0; slot < 1000; slot++)
-			{
-				string path = GameDatas.GetSaveFilePath(slot);
-				if (System.IO.File.Exists(path))
-				{
-					System.IO.File.Delete(path);
-				}
-			}
 
 			// the rule sets (FunctionSet / FunctionDataSet) keep settings such as the recovery rate: new ones, made by
 			// their own (private) constructors, which install themselves as Instance
