@@ -904,7 +904,7 @@ namespace BattleSystem
             {
                 List<string> materials = new List<string>();
                 List<string> equips = new List<string>();
-                List<int> rate = new List<int>();
+                List<int> rate = new List<int> { 0, 0 }; // ItemDrop.GetDrop が [0] 下限・[1] 上限のレートを書く
                 int trehun = 0;
                 CALC.CreateDropItems(ref materials, ref equips, ref trehun, ref rate);
                 resultCode.materials = materials.FindAll(a => !string.IsNullOrEmpty(a));
