@@ -1639,7 +1639,7 @@ namespace BattleSystem
                                 procWaitSwitch = 1;
                                 SoundManager5.Instance.StopAtoms();
                                 CDebug.Logx(CDEnum.BTL, "コマンド入力待ち");
-                                CDebug.Logx(CDEnum.BTL, CoreModalControl.Instance.Top.name);
+                                CDebug.Logx(CDEnum.BTL, CoreModalControl.Instance.avtiveGameObject.name);
                                 ui.ButtonsFullSwitch(true);
                                 isInput = true;
                             }

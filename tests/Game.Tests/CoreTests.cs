@@ -50,7 +50,7 @@ namespace Game.Tests
 		{
 			var a = Open("A");
 			Assert.True(a.IsShow && a.IsInput);
-			Assert.Same(a.gameObject, CoreModalControl.Instance.Top);
+			Assert.Same(a.gameObject, CoreModalControl.Instance.avtiveGameObject);
 
 			var b = Open("B");
 			Assert.False(a.IsInput);
@@ -61,7 +61,7 @@ namespace Game.Tests
 			Frames();
 			Assert.False(b.IsShow);
 			Assert.True(a.IsInput);
-			Assert.Same(a.gameObject, CoreModalControl.Instance.Top);
+			Assert.Same(a.gameObject, CoreModalControl.Instance.avtiveGameObject);
 			Close(a, b);
 		}
 

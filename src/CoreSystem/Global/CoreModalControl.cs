@@ -57,7 +57,7 @@ public class CoreModalControl : MonoBehaviour
 	}
 
 	/// <summary>一番上の画面</summary>
-	public GameObject Top
+	public GameObject avtiveGameObject
 	{
 		get
 		{
@@ -82,7 +82,7 @@ public class CoreModalControl : MonoBehaviour
 	public void ActiveModal(GameObject obj)
 	{
 		this.Prune();
-		GameObject below = this.Top;
+		GameObject below = this.avtiveGameObject;
 		if (below == obj)
 		{
 			return;
