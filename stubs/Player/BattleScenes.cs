@@ -116,10 +116,6 @@ namespace Player
             new Program.Holds("ResultControl/FadePanel", typeof(Image)),
             new Program.Many("ResultControl/resultWindow.rewardText", 5, typeof(TextMeshProUGUI)),
             new Program.Many("ResultControl/resultWindow.markImage", 6),
-            // 戦利品の一覧：装備・素材の札のプレハブ、装備種別のアイコン（DataSetDef.STR_EQUIPTYPE_NAME の 18 種）
-            new Program.Prefab("ResultControl/itmeWindow.equipPrefab", "equipPrefab", typeof(ResultItemControl)),
-            new Program.Prefab("ResultControl/itmeWindow.materialPrefab", "materialPrefab", typeof(ResultItemControl)),
-            new Program.Many("ResultControl/itmeWindow.icons", 18),
             new Program.Holds("ResultControl/close", typeof(Button)),
             new Program.Calls("ResultControl/close.onClick", "ResultControl", typeof(ResultControl), "Close"),
             new Program.Many("UnitSpriteControl.commonPrefab", 3) { prefab = true },
