@@ -456,6 +456,127 @@ namespace Game.Tests
             finally { Object.Destroy(go); UserDataSet.Save = new UserDataSet(); }
         }
 
+        // 次の UnityEngine.Random.Range(0, 100) が want を満たす種を入れる
+        static void SeedRoll(System.Func<int, bool> want)
+        {
+            for (int s = 0; ; s++)
+            {
+                Random.InitState(s);
+                if (want(Random.Range(0, 100))) { Random.InitState(s); return; }
+            }
+        }
+
+        /// <summary>通常攻撃(SkillExecAttack)：必殺率は期待値を 5～50 に収めた値、必殺はダメージを増やし「!」付きで出る。回避は回避スキル持ちの攻撃だけを受け流し、ダメージも反撃も無い</summary>
+        [Fact]
+        public void CriticalChanceRaisesDamageAndEvadeTurnsTheAttackAside()
+        {
+            var go = new GameObject(DataSetDef.STR_BATTLECALC);
+            try
+            {
+                BattleCalc calc = NewCalc(go);
+                BattleExec exec = go.AddComponent<BattleExec>();
+                DivisionData adi = calc.battleDivision[0], ddi = calc.battleDivision[3];
+                UnitData att = adi.unit[0], def = ddi.unit[0];
+                ActionCode Attack()
+                {
+                    att.hp.Full(); def.hp.Full();
+                    att.work.BattleDamagesInit(); def.work.BattleDamagesInit(); // ラウンドごとのパネル
+                    List<string> tags = exec.SkillExecAttack(adi, ddi, att, new List<UnitData> { def }, false);
+                    ActionCode ac = new ActionCode();
+                    ac.Decode(tags.Find(t => t.StartsWith("action ") && t.Contains(" type=1")).Split(' '));
+                    Assert.Equal(def.HP, ac.hp[0]);
+                    return ac;
+                }
+
+                att.work.CalcI014[0] = 100;      // 必殺増加：率は上限 50
+                SeedRoll(r => r >= 30 && r < 50);
+                ActionCode crit = Attack();
+                Assert.EndsWith("!", crit.value);
+                int up = att.work.criticalDamageUP;
+                Assert.True(up >= 50);
+
+                att.work.CalcI014[0] = 0;
+                def.work.CalcJ025[0] = 100;      // 防御側の必殺耐性：率は下限 5
+                SeedRoll(r => r >= 5 && r < 30);
+                ActionCode normal = Attack();
+                Assert.Equal(0, att.work.criticalDamageUP);
+                int dmg = int.Parse(normal.value), cdmg = int.Parse(crit.value.TrimEnd('!'));
+                Assert.Equal("Hit", normal.mode);
+                Assert.InRange(cdmg, (int)(dmg * (1 + up / 100d)) - 1, (int)((dmg + 1) * (1 + up / 100d)));
+                Assert.Equal(def.MAXHP - dmg, def.HP);
+
+                def.work.CalcJ013_[0] = 100;     // 回避値 100：回避スキルの無い攻撃には効かない
+                Assert.Equal("Hit", Attack().mode);
+                att.skills.AddSkillsId("I012", true, att, new List<UnitData> { att }); // 攻撃側が遠隔攻撃
+                ActionCode evade = Attack();
+                Assert.Equal("Evade", evade.mode);
+                Assert.Equal((def.MAXHP, att.MAXHP), (def.HP, att.HP)); // ダメージも反撃も無い
+                def.work.CalcJ013_[0] = 0;
+                Assert.NotEqual("Evade", Attack().mode);
+            }
+            finally { Object.Destroy(go); UserDataSet.Save = new UserDataSet(); }
+        }
+
+        /// <summary>属性補正：戦術の属性と防御側の神格が同じなら -75、対立なら +50（回復は逆）、戦術ダメージがその順に並ぶ。職相性は勝つ職だけ 1.5 倍</summary>
+        [Fact]
+        public void AttributeAndJobPairsRaiseOrLowerDamage()
+        {
+            var go = new GameObject(DataSetDef.STR_BATTLECALC);
+            try
+            {
+                BattleCalc calc = NewCalc(go);
+                DivisionData ddi = calc.battleDivision[3];
+                UnitData att = calc.battleDivision[0].unit[0], def = ddi.unit[0];
+                UserDataSet.Save.divisionField[1].wall = 0;
+                int Correction(DataSetDef.ENUM_EFFECT_ATTRIBUTE atr, params int[] divine)
+                {
+                    def.divine = new List<int>(divine);
+                    return calc.GetAttackCorrection(atr, def);
+                }
+                Assert.Equal(-75, Correction(DataSetDef.ENUM_EFFECT_ATTRIBUTE.火, (int)DataSetDef.ENUM_EFFECT_ATTRIBUTE.火, -1));
+                Assert.Equal(50, Correction(DataSetDef.ENUM_EFFECT_ATTRIBUTE.火, (int)DataSetDef.ENUM_EFFECT_ATTRIBUTE.水, -1));
+                Assert.Equal(50, Correction(DataSetDef.ENUM_EFFECT_ATTRIBUTE.光, (int)DataSetDef.ENUM_EFFECT_ATTRIBUTE.闇, -1));
+                Assert.Equal(0, Correction(DataSetDef.ENUM_EFFECT_ATTRIBUTE.火, (int)DataSetDef.ENUM_EFFECT_ATTRIBUTE.風, -1));
+                Assert.Equal(-25, Correction(DataSetDef.ENUM_EFFECT_ATTRIBUTE.風, (int)DataSetDef.ENUM_EFFECT_ATTRIBUTE.風, (int)DataSetDef.ENUM_EFFECT_ATTRIBUTE.土));
+                def.divine = new List<int> { (int)DataSetDef.ENUM_EFFECT_ATTRIBUTE.風, -1 };
+                Assert.Equal(-75, calc.GetRecoveryCorrection(DataSetDef.ENUM_EFFECT_ATTRIBUTE.土, def));
+
+                int Tactics(params int[] divine)
+                {
+                    def.divine = new List<int>(divine);
+                    return calc.GetTacticsDamage(att, ddi, def, "火", 100);
+                }
+                int same = Tactics((int)DataSetDef.ENUM_EFFECT_ATTRIBUTE.火, -1), none = Tactics(-1, -1), other = Tactics((int)DataSetDef.ENUM_EFFECT_ATTRIBUTE.水, -1);
+                Assert.True(same < none && none < other, same + " < " + none + " < " + other);
+
+                // 職相性：ランサー(u001)はブレイダー(u000)に 1.5 倍、逆向きは 1 倍
+                UnitData lancer = ddi.unit[1];
+                var panel = new List<string>();
+                Assert.Equal(150d, (double)lancer.BTL_JobCorrect(att, (DOUBLE)100d, ref panel));
+                Assert.Equal(new List<string> { "V002" }, panel);
+                Assert.Equal(100d, (double)att.BTL_JobCorrect(lancer, (DOUBLE)100d, ref panel));
+            }
+            finally { Object.Destroy(go); UserDataSet.Save = new UserDataSet(); }
+        }
+
+        /// <summary>地形補正：戦場の種族別効果（平原：男 +10・人 -10）を足した百分率。先陣(J023)では有利な効果だけ。能力値にその率が掛かる</summary>
+        [Fact]
+        public void TerrainCorrectionFollowsTheFieldAndTheTribe()
+        {
+            var go = new GameObject(DataSetDef.STR_BATTLECALC);
+            try
+            {
+                BattleCalc calc = NewCalc(go);
+                UnitData man = calc.battleDivision[0].unit[0], woman = calc.battleDivision[0].unit[1]; // 男人・女人
+                UserDataSet.Save.gameData.battleData.battleField = -1;
+                Assert.Equal(100, man.GetGeographEffect(false));
+                UserDataSet.Save.gameData.battleData.battleField = 0;  // 平原
+                Assert.Equal((100, 110), (man.GetGeographEffect(false), man.GetGeographEffect(true)));
+                Assert.Equal((90, 100), (woman.GetGeographEffect(false), woman.GetGeographEffect(true)));
+            }
+            finally { Object.Destroy(go); UserDataSet.Save = new UserDataSet(); }
+        }
+
         [Fact]
         public void WinSkipAndRetreatSetTheResultAndAWipedSideEndsTheBattle()
         {
