@@ -494,16 +494,20 @@ namespace Game.Tests
                 Assert.EndsWith("!", crit.value);
                 int up = att.work.criticalDamageUP;
                 Assert.True(up >= 50);
-
-                att.work.CalcI014[0] = 0;
-                def.work.CalcJ025[0] = 100;      // 防御側の必殺耐性：率は下限 5
-                SeedRoll(r => r >= 5 && r < 30);
+                SeedRoll(r => r >= 50);
                 ActionCode normal = Attack();
                 Assert.Equal(0, att.work.criticalDamageUP);
                 int dmg = int.Parse(normal.value), cdmg = int.Parse(crit.value.TrimEnd('!'));
                 Assert.Equal("Hit", normal.mode);
                 Assert.InRange(cdmg, (int)(dmg * (1 + up / 100d)) - 1, (int)((dmg + 1) * (1 + up / 100d)));
                 Assert.Equal(def.MAXHP - dmg, def.HP);
+
+                att.work.CalcI014[0] = 0;
+                def.work.CalcJ025_[0] = 100;     // 防御側の必殺耐性：率は下限 5
+                SeedRoll(r => r < 5);
+                Assert.EndsWith("!", Attack().value);
+                SeedRoll(r => r >= 5);
+                Assert.DoesNotContain("!", Attack().value);
 
                 def.work.CalcJ013_[0] = 100;     // 回避値 100：回避スキルの無い攻撃には効かない
                 Assert.Equal("Hit", Attack().mode);
