@@ -222,6 +222,7 @@ namespace Game.Tests
     using UnityEngine;
     using UnityEngine.SceneManagement;
     using UnityEngine.UI;
+    using DataSet;
 
     /// <summary>
     /// BattleScene の直起動（師団 10 対 16・戦場 13）：BattleControl の全ラウンドを Player の場面で回し、
@@ -288,6 +289,78 @@ namespace Game.Tests
                 Assert.Equal(code.text, values.markText.text);
                 Assert.Equal(code.result.ToString(), values.resultText.text);
                 Assert.Equal("5", Object.FindObjectOfType<FieldPanelControl>().round[0].text);
+            }
+            finally { PlayerLoop.step = step; Unload(); }
+        }
+
+        /// <summary>直起動(種 7)の戦闘をコマンド入力まで進め、BattleExec が作った通常攻撃と勝利の結果のタグを BattleView で再生：
+        /// 対戦パネル・ダメージ数字・ユニットの HP・結果画面の経験値と戦利品に、タグの値が出る</summary>
+        [Fact]
+        public void RecordedAttackAndResultTagsShowTheirValues()
+        {
+            UnityEngine.Random.InitState(7);
+            UserDataSet.Save.itemData.Set(LDItemDataSet.Instance); // 新しいゲームの所持品表（戦利品の抽選が引く）
+            float step = PlayerLoop.step;
+            PlayerLoop.step = 0.1f;
+            Load("BattleScene");
+            try
+            {
+                Button next = At("BattleControl", "next");
+                BattleUiHandler ui = Object.FindObjectOfType<BattleUiHandler>();
+                for (int f = 0; f < 5000 && !ui.ButtonStatus; f++)
+                {
+                    PlayerLoop.Frame();
+                    if (f % 10 == 0) next.onClick.Invoke();
+                }
+                Assert.True(ui.ButtonStatus);
+                Object.FindObjectOfType<BattleControl>().enabled = false; // ここからはビューだけ
+
+                // 記録：自軍先頭のユニットが敵軍先頭のユニットを通常攻撃し、勝利で終わる
+                BattleCalc calc = Object.FindObjectOfType<BattleCalc>();
+                BattleExec exec = Object.FindObjectOfType<BattleExec>();
+                DivisionData adi = calc.BTL_Player.Find(d => d.ENABLE && d.CheckUnit() > 0), ddi = calc.BTL_Enemy.Find(d => d.ENABLE && d.CheckUnit() > 0);
+                UnitData att = adi.GetAliveUnitData()[0], def = ddi.GetAliveUnitData()[0];
+                var tags = new List<string>(exec.SkillExecAttack(adi, ddi, att, new List<UnitData> { def }, false));
+                foreach (DivisionData d in calc.BTL_Enemy) foreach (UnitData u in d.GetUnitData()) u.hp.SetNow0();
+                UserDataSet.Save.gameData.battleData.result = (int)ResultCode.Result.Win2;
+                var rc = new ResultCode();
+                tags.AddRange(exec.CreateResultTag(ref rc));
+                Assert.Equal(new[] { "vsPanel", "action", "action", "unitUpdate", "unitUpdate", "diviUpdate", "diviUpdate", "result" }, tags.ConvertAll(t => t.Split(' ')[0]));
+
+                BattleView view = Object.FindObjectOfType<BattleView>();
+                bool done = false;
+                var numbers = new HashSet<string>();
+                foreach (string t in tags) view.AddCue(t);
+                view.ExecCue(() => done = true);
+                ResultControl result = Object.FindObjectOfType<ResultControl>();
+                for (int f = 0; f < 3000 && !(done && result.isViewStart); f++)
+                {
+                    PlayerLoop.Frame();
+                    foreach (DamageView dv in Object.FindObjectsOfType<DamageView>()) numbers.Add(dv.GetComponent<TMPro.TextMeshProUGUI>().text);
+                    if (f % 10 == 0) next.onClick.Invoke();
+                }
+                Assert.True(done && result.isViewStart);
+                for (int f = 0; f < 100; f++) PlayerLoop.Frame();
+
+                // 対戦パネル：攻撃側と防御側の名前と攻撃前の HP
+                VersusPanelCode vpc = new VersusPanelCode();
+                vpc.Decode(tags[0].Split(' '));
+                VersusPanelControl versus = Object.FindObjectOfType<VersusPanelControl>();
+                Assert.Equal((att.unique, def.unique), (versus.unique[0].text, versus.unique[1].text));
+                Assert.Equal(vpc.units[1].hp[0].ToString(), versus.hpText[1].text);
+                // 防御側の action：ダメージ数字と、unitUpdate が HP 表示に残り HP を出す
+                ActionCode ac = new ActionCode();
+                ac.Decode(tags[2].Split(' '));
+                Assert.Contains(ac.value.TrimEnd('!'), numbers);
+                UnitStatusControl status = Object.FindObjectOfType<MainPanelControl>().statusUnitPanels[ac.num].GetComponent<UnitStatusControl>();
+                Assert.Equal(string.Format("{0,4}/{1,4}", ac.hp[0], ac.hp[1]), status.hpText.text);
+                // 結果：勝利・経験値・戦利品
+                ResultValueControl values = result.GetComponentInChildren<ResultValueControl>(true);
+                Assert.Equal(("勝利", rc.exp.ToString("+0")), (values.markText.text, values.expText.text));
+                Assert.True(rc.exp > 0);
+                List<string> loot = rc.equips.FindAll(id => UserDataSet.itemDataSet.Exists(a => a.id == id)).ConvertAll(id => UserDataSet.itemDataSet.Find(a => a.id == id).name);
+                Assert.NotEmpty(loot);
+                Assert.Equal(loot, new List<ResultItemControl>(result.GetComponentsInChildren<ResultItemControl>(true)).ConvertAll(a => a.itemName.text).FindAll(loot.Contains));
             }
             finally { PlayerLoop.step = step; Unload(); }
         }
