@@ -5,7 +5,7 @@ using System.Runtime.Serialization;
 
 namespace DataSet
 {
-	public partial class BattleSkillWork : DataSetBase
+	public partial class BattleSkillWork : BSW
 	{
 		public void InitJ001007()
 		{

@@ -4,7 +4,7 @@ namespace DataSet
     using System.Collections.Generic;
     using System.Runtime.Serialization;
 
-    public partial class BattleSkillWork : DataSetBase
+    public partial class BattleSkillWork : BSW
     {
         [IgnoreDataMember]
         public List<int> CalcJ002Unit { get { _CalcJ002Unit = DataSetDef.SetList(_CalcJ002Unit, DataSetDef.DIVISIONDATASET_DIVS * 2); DataSetDef.CompListInt(_CalcJ002Unit, 2,

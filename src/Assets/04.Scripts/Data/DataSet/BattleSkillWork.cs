@@ -8,7 +8,7 @@ namespace DataSet
     /// <summary>
     /// バトルスキル計算用のワーク用のクラスです。
     /// </summary>
-    public partial class BattleSkillWork : DataSetBase
+    public partial class BattleSkillWork : BSW
     {
         public void SetE(BattleSkillWork dat)
         {

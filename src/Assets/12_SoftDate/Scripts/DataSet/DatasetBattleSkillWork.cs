@@ -6,7 +6,7 @@ using static DataSetDef;
 
 namespace DataSet
 {
-    public partial class BattleSkillWork : DataSetBase
+    public partial class BattleSkillWork : BSW
     {
     /// <summary>
         /// 変数[_]の値初期化

@@ -10,7 +10,7 @@ namespace DataSet
     //--------------------------------------------------------
 	// バトルスキルワーク（戦闘スキル）
 	//--------------------------------------------------------
-	public partial class BattleSkillWork : DataSetBase
+	public partial class BattleSkillWork : BSW
     {
 		/// <summary>追加B作成用</summary>
 		[IgnoreDataMember]

@@ -6,7 +6,7 @@ using System.Runtime.Serialization;
 
 namespace DataSet
 {
-    public partial class BattleSkillWork : DataSetBase
+    public partial class BattleSkillWork : BSW
     {
 #region TCS
 
