@@ -73,6 +73,10 @@ namespace Player
         }
 
         const string Employ = "EmpolyControl";
+        const string Medals = Employ + "/MedalCanvas";
+        const string Titles = Medals + "/panel/titlelist";
+        /// <summary>Rows of an item list (EquipListHandler._block): two lines of the 6 a page line holds.</summary>
+        const int Blocks = 12;
 
         public static readonly object[] EmployScene = Entries(
             typeof(GameStarter), typeof(EmployScene.EmpolyControl), Art, UnitInfo(Employ),
@@ -89,14 +93,66 @@ namespace Player
             // 支払いの資源の絵（SetAssets の 4 枚）
             new Program.Many(Employ + "/EmpolyCanvas._unit_pay_sprite", 4),
             // the medal canvas's equip list: the employ scene has no equip screen, its control field is saved empty
-            new Program.Sets(Employ + "/MedalCanvas.EquipListHandler._ctrl", null));
+            new Program.Sets(Employ + "/MedalCanvas.EquipListHandler._ctrl", null),
+            // 退役
+            new Program.Calls(Employ + "/EmpolyCanvas/unit/panel/Delete.onClick", Employ, typeof(EmployScene.EmpolyControl), "OnRejectUnit"),
+            // 母体の行（MotherCanvasHandler が開く時に母体を結ぶ）
+            Each(13, i => new Program.Calls(Employ + "/MotherCanvas/panel/mother" + i + ".onClick", Employ, typeof(EmployScene.EmpolyControl), "OnSetMother")),
+            // ユニット一覧の行：押すと情報に固定し、登用するユニットに選ぶ
+            new Program.Holds(Employ + "/UnitListCanvas/unitlist/block{0}", typeof(EmployUnitInfoReceiver)) { each = 12 },
+            Each(12, i => new Program.Refers(Employ + "/UnitListCanvas/unitlist/block" + i + ".infoHandlerBase", Employ + "/UnitInfoCanvas")),
+            Each(12, i => new Program.Calls(Employ + "/UnitListCanvas/unitlist/block" + i + ".onClick", Employ, typeof(EmployScene.EmpolyControl), "OnSetUnit")),
+            // 勲章の一覧の行（EquipListHandler._block）：押すと選択中の枠に勲章を置く（TitlelistsReceiver）
+            new Program.Holds(Medals + "/_block[{0}]/Button", typeof(EmployScene.TitlelistsReceiver)) { each = Blocks },
+            new Program.Many(Medals + "._block", Blocks, typeof(EquipScene.EquipListBlockHandler)),
+            Each(Blocks, i => new Program.Sets(Medals + "/_block[" + i + "]._medalMode", true)),
+            Each(Blocks, i => new Program.Refers(Medals + "/_block[" + i + "]/Button._ExpanderData", Medals + "/_block[" + i + "]/Button")),
+            // 勲章の枠（選ぶ・外す、buttonIndex が枠の番号）と称号の行（buttonIndex は行が描く称号の番号）
+            Each(2, i => new Program.Sets(Titles + "/medal" + i + "/Button.buttonIndex", i)),
+            Each(2, i => new Program.Calls(Titles + "/medal" + i + "/Button.onClick", Medals, typeof(EmployScene.MedalCanvasControl), "OnSelectMedal")),
+            new Program.Holds(Titles + "/medal{0}/Delete", typeof(ButtonExpander)) { each = 2 },
+            Each(2, i => new Program.Sets(Titles + "/medal" + i + "/Delete.buttonIndex", i)),
+            Each(2, i => new Program.Calls(Titles + "/medal" + i + "/Delete.onClick", Medals, typeof(EmployScene.MedalCanvasControl), "OnDeleteMedal")),
+            Each(14, i => new Program.Calls(Titles + "/plate_list/list/title" + i + "/panel/Button.onClick", Titles + "/plate_list/list/title" + i, typeof(EmployScene.TitlelistsBlockHandler), "OnSetButton")));
 
         const string Equip = "EquipControl";
+        const string Items = Equip + "/EquipCanvas";
 
         public static readonly object[] EquipScene = Entries(
             typeof(GameStarter), typeof(EquipScene.EquipControl), Art, UnitInfo(Equip),
             new Program.Holds(Equip + "/UnitListCanvas", typeof(EquipScene.UnitListEquipHandler)),
-            new Program.Holds(Equip + "/EquipCanvas/panel/itemInfo/panel/skillItem{0}", typeof(InfoEventHandler)) { each = 2 });
+            new Program.Holds(Equip + "/EquipCanvas/panel/itemInfo/panel/skillItem{0}", typeof(InfoEventHandler)) { each = 2 },
+            // 購入・売却・使用の切り替え（buttonIndex 0, 1, 2）、ユニットの装備枠の選択（3 + 枠）と外す（枠）
+            Each(3, i => new Program.Sets(Items + "/panel/buttonplate/mode" + i + ".buttonIndex", i)),
+            Each(3, i => new Program.Calls(Items + "/panel/buttonplate/mode" + i + ".onClick", Equip, typeof(EquipScene.EquipControl), "OnModeSet")),
+            Each(3, i => new Program.Sets(Items + "/panel/equip" + i + "/Button.buttonIndex", 3 + i)),
+            Each(3, i => new Program.Calls(Items + "/panel/equip" + i + "/Button.onClick", Equip, typeof(EquipScene.EquipControl), "OnUnitSelect")),
+            Each(3, i => new Program.Sets(Items + "/panel/Reject" + i + ".buttonIndex", i)),
+            Each(3, i => new Program.Calls(Items + "/panel/Reject" + i + ".onClick", Equip, typeof(EquipScene.EquipControl), "OnUnitEjectEquip")),
+            // 装備枠に落とす（DropReciever）
+            new Program.Holds(Items + "/panel/equip{0}/Button", typeof(DropReciever)) { each = 3 },
+            Each(3, i => new Program.Calls(Items + "/panel/equip" + i + "/Button.onDrop", Equip, typeof(EquipScene.EquipControl), "OnDropEquip" + i)),
+            // 品物の一覧の行：押すと情報に固定し、同じ品をもう一度押すと今の切り替え（購入・売却・使用・装備）を行う
+            new Program.Holds(Items + "/_block[{0}]/Button", typeof(EquipScene.EquipInfoReceiver), typeof(DrugExpander)) { each = Blocks },
+            new Program.Many(Items + "._block", Blocks, typeof(EquipScene.EquipListBlockHandler)),
+            Each(Blocks, i => new Program.Refers(Items + "/_block[" + i + "]/Button.infoHandlerBase", Items + "/panel/itemInfo")),
+            Each(Blocks, i => new Program.Calls(Items + "/_block[" + i + "]/Button.InfoReceiverBase.onClick", Equip, typeof(EquipScene.EquipControl), "OnSetEquip")),
+            // 情報に固定した品の購入・売却・使用
+            new Program.Holds(Items + "/panel/itemInfo/panel/bay", typeof(ButtonExpander)),
+            new Program.Holds(Items + "/panel/itemInfo/panel/sale", typeof(ButtonExpander)),
+            new Program.Holds(Items + "/panel/itemInfo/panel/use", typeof(ButtonExpander)),
+            new Program.Calls(Items + "/panel/itemInfo/panel/bay.onClick", Equip, typeof(EquipScene.EquipControl), "OnEquipBay"),
+            new Program.Calls(Items + "/panel/itemInfo/panel/sale.onClick", Equip, typeof(EquipScene.EquipControl), "OnEquipSale"),
+            new Program.Calls(Items + "/panel/itemInfo/panel/use.onClick", Equip, typeof(EquipScene.EquipControl), "OnEquipUse"),
+            // ユニット一覧の行：押すと情報に固定し、装備の枠を出す
+            new Program.Holds(Equip + "/UnitListCanvas/unitlist/block{0}", typeof(UnitInfoReceiver)) { each = 12 },
+            Each(12, i => new Program.Refers(Equip + "/UnitListCanvas/unitlist/block" + i + ".infoHandlerBase", Equip + "/UnitInfoCanvas")),
+            Each(12, i => new Program.Calls(Equip + "/UnitListCanvas/unitlist/block" + i + ".onClick", Equip, typeof(EquipScene.EquipControl), "SetUnitStack")),
+            // 師団の一括装備・一括解除（師団表示の行、buttonIndex は UnitListHandler が師団の番号にする）、全ユニットの解除
+            Each(6, i => new Program.Calls(Equip + "/UnitListCanvas/unitlist/divbutton/set" + i + ".onClick", Equip, typeof(EquipScene.EquipControl), "OnDivisionSetEquip")),
+            Each(6, i => new Program.Calls(Equip + "/UnitListCanvas/unitlist/divbutton/delete" + i + ".onClick", Equip, typeof(EquipScene.EquipControl), "OnDivisionEjectEquip")),
+            new Program.Holds(Equip + "/UnitListCanvas/buttonplate/allreject", typeof(ButtonExpander)),
+            new Program.Calls(Equip + "/UnitListCanvas/buttonplate/allreject.onClick", Equip, typeof(EquipScene.EquipControl), "OnUnitAllEjectEquip"));
 
         const string Mission = "MissionControl";
         const string Rows = Mission + "/EventCanvas/eventlist/plate_list/List/row{0}";
@@ -116,6 +172,8 @@ namespace Player
 
         const string Operation = "OperationControl";
         const string Investments = Operation + "/OperationCanvas/panel/controlplate/resource{0}";
+        const string Divs = Operation + "/DivisionCanvas/divinfo/divblock{0}";
+        const string TacRows = Operation + "/TacticsSelectCanvas/panel/SkillSelecter/UnitList{0}";
 
         public static readonly object[] OperationScene = Entries(
             typeof(GameStarter), typeof(OperationScene.OperationControl), Art, UnitInfo(Operation),
@@ -135,14 +193,37 @@ namespace Player
             new Program.Refers("MapDivisionsHealHandler._pages", "ValueControl"),
             // 師団の入れ替えのドラッグ（DivisionsHandler が GetComponent で取る）
             new Program.Holds(Operation + "/DivisionCanvas/divinfo/divblock{0}/panel/divspanel/stor", typeof(DrugExpander)) { each = 6 },
-            // 師団の枠の選択ボタン・表示：この画面の枠には無い（保存は空、DivisionsHandler は null を確かめて飛ばす）
-            Each(6, i => Blank(Operation + "/DivisionCanvas/divinfo/divblock" + i)),
+            // 師団の枠の選択ボタン・表示：戦術（_skillselect、buttonIndex は DivisionsHandler が師団の番号にする）と
+            // 行動方針（_targetselect、1 頁目の師団の番号）のほかは、この画面の枠には無い（保存は空）
+            Each(6, i => Blank(Operation + "/DivisionCanvas/divinfo/divblock" + i, "_skillselect", "_targetselect")),
+            new Program.Holds(Divs + "/panel/skill", typeof(ButtonExpander)) { each = 6 },
+            new Program.Holds(Divs + "/panel/target", typeof(ButtonExpander)) { each = 6 },
+            Each(6, i => new Program.Refers(string.Format(Divs, i) + "._skillselect", string.Format(Divs, i) + "/panel/skill")),
+            Each(6, i => new Program.Refers(string.Format(Divs, i) + "._targetselect", string.Format(Divs, i) + "/panel/target")),
+            Each(6, i => new Program.Sets(string.Format(Divs, i) + "/panel/target.buttonIndex", i)),
+            Each(6, i => new Program.Calls(string.Format(Divs, i) + "/panel/skill.onClick", Operation, typeof(OperationScene.OperationControl), "OnSetSkill")),
+            Each(6, i => new Program.Calls(string.Format(Divs, i) + "/panel/target.onClick", Operation, typeof(OperationScene.OperationControl), "OnSetStrategy")),
+            // 全師団の行動方針（buttonIndex が方針の番号）、回復の割合の頁送り
+            new Program.Holds(Operation + "/OperationCanvas/button/target{0}", typeof(ButtonExpander)) { each = 3 },
+            Each(3, i => new Program.Sets(Operation + "/OperationCanvas/button/target" + i + ".buttonIndex", i)),
+            Each(3, i => new Program.Calls(Operation + "/OperationCanvas/button/target" + i + ".onClick", Operation, typeof(OperationScene.OperationControl), "OnAllDivisionTarget")),
+            new Program.Holds(Operation + "/OperationCanvas/button/paradd", typeof(ButtonExpander)),
+            new Program.Calls(Operation + "/OperationCanvas/button/paradd.onClick", Operation, typeof(OperationScene.OperationControl), "OnParAdd"),
+            new Program.Holds(Operation + "/OperationCanvas/button/parsub", typeof(ButtonExpander)),
+            new Program.Calls(Operation + "/OperationCanvas/button/parsub.onClick", Operation, typeof(OperationScene.OperationControl), "OnParSub"),
+            // 戦術の選択：行の戦術ボタン（buttonIndex が戦術の番号）、決定。行の親は画面の下の戦術選択（保存された参照）
+            Each(6, i => Each(5, n => new Program.Sets(string.Format(TacRows, i) + "/panel/skill" + n + ".buttonIndex", n))),
+            Each(6, i => Each(5, n => new Program.Calls(string.Format(TacRows, i) + "/panel/skill" + n + ".onClick", string.Format(TacRows, i), typeof(OperationScene.OperationTacSkillBlockHandler), "OnSetSkill"))),
+            Each(6, i => new Program.Refers(string.Format(TacRows, i) + "._parent", Operation + "/TacticsSelectCanvas")),
+            new Program.Holds(Operation + "/TacticsSelectCanvas/panel/Menu/Apply", typeof(ButtonExpander)),
+            new Program.Calls(Operation + "/TacticsSelectCanvas/panel/Menu/Apply.onClick", Operation + "/TacticsSelectCanvas", typeof(OperationScene.OperationTacSkillControl), "OnApply"),
             Blank("MapDivisionsHealHandler/divmapblock0"));
 
-        /// <summary>A division block (DivisionsHandler) whose selection buttons and texts the scene file saved empty.</summary>
-        static object[] Blank(string block)
+        /// <summary>A division block (DivisionsHandler) whose selection buttons and texts the scene file saved empty
+        /// (but those held).</summary>
+        static object[] Blank(string block, params string[] held)
         {
-            return new[] { "_statusselect", "_targetselect", "_skillselect", "_detailselect", "_production" }
+            return new[] { "_statusselect", "_targetselect", "_skillselect", "_detailselect", "_production" }.Except(held)
                 .Select(f => (object)new Program.Sets(block + "." + f, null)).ToArray();
         }
     }

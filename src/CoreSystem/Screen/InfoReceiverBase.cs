@@ -1,4 +1,6 @@
+using System;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using CoreSystem.Expander;
 
@@ -6,9 +8,13 @@ namespace CoreSystem
 {
 	/// <summary>
 	/// 一覧の項目に付き、ポインタが重なると項目のデータ（同じオブジェクトの ExpanderData）を情報パネルに出す。
+	/// 押すとデータを情報パネルに固定し、onClick にデータを渡す（EquipControl.OnSetEquip(object) などの受け口）。
 	/// </summary>
-	public abstract class InfoReceiverBase : CoreMonoBehaviour, IPointerEnterHandler, IPointerExitHandler
+	public abstract class InfoReceiverBase : CoreMonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerClickHandler
 	{
+		/// <summary>項目を押した時、項目のデータを受ける処理（シーンで結び付ける）</summary>
+		public InfoReceiverEvent onClick = new InfoReceiverEvent();
+
 		/// <summary>項目のデータ（同じオブジェクトの ExpanderData、無ければ付ける）</summary>
 		protected ExpanderData _ExpanderData
 		{
@@ -66,5 +72,26 @@ namespace CoreSystem
 				this.infoHandlerBase.OnHide();
 			}
 		}
+
+		/// <summary>押した時：項目のデータを情報パネルに固定し、onClick に渡す。空き行は何もしない。</summary>
+		public virtual void OnPointerClick(PointerEventData ev)
+		{
+			object data = this._ExpanderData.Data;
+			if (data == null)
+			{
+				return;
+			}
+			if (this.infoHandlerBase != null)
+			{
+				this.infoHandlerBase.SetDataStack(data);
+			}
+			this.onClick.Invoke(data);
+		}
+	}
+
+	/// <summary>項目のデータを受ける処理の並び（シーンで結び付ける）</summary>
+	[Serializable]
+	public class InfoReceiverEvent : UnityEvent<object>
+	{
 	}
 }

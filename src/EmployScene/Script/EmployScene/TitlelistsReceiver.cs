@@ -42,6 +42,6 @@ namespace EmployScene
 		protected ExpanderData _ExpanderData;
 
 		[SerializeField]
-		private MedalCanvasHandler _medalCanvas;
+		private MedalCanvasControl _medalCanvas;
 	}
 }
