@@ -193,16 +193,17 @@ namespace Player
             new Program.Refers("MapDivisionsHealHandler._pages", "ValueControl"),
             // 師団の入れ替えのドラッグ（DivisionsHandler が GetComponent で取る）
             new Program.Holds(Operation + "/DivisionCanvas/divinfo/divblock{0}/panel/divspanel/stor", typeof(DrugExpander)) { each = 6 },
-            // 師団の枠の選択ボタン・表示：戦術（_skillselect、buttonIndex は DivisionsHandler が師団の番号にする）と
-            // 行動方針（_targetselect、1 頁目の師団の番号）のほかは、この画面の枠には無い（保存は空）
+            new Program.Holds("MapDivisionsHealHandler/divmapblock0/panel/divspanel/stor", typeof(DrugExpander)),
+            // 師団の枠の選択ボタン・表示：戦術（_skillselect）と行動方針（_targetselect）のほかは、この画面の枠には無い
+            // （保存は空）。二つのボタンは状態の枠（panel/status：隊長の居る師団だけ出る）の中、buttonIndex は
+            // DivisionsHandler が師団の番号にする
             Each(6, i => Blank(Operation + "/DivisionCanvas/divinfo/divblock" + i, "_skillselect", "_targetselect")),
-            new Program.Holds(Divs + "/panel/skill", typeof(ButtonExpander)) { each = 6 },
-            new Program.Holds(Divs + "/panel/target", typeof(ButtonExpander)) { each = 6 },
-            Each(6, i => new Program.Refers(string.Format(Divs, i) + "._skillselect", string.Format(Divs, i) + "/panel/skill")),
-            Each(6, i => new Program.Refers(string.Format(Divs, i) + "._targetselect", string.Format(Divs, i) + "/panel/target")),
-            Each(6, i => new Program.Sets(string.Format(Divs, i) + "/panel/target.buttonIndex", i)),
-            Each(6, i => new Program.Calls(string.Format(Divs, i) + "/panel/skill.onClick", Operation, typeof(OperationScene.OperationControl), "OnSetSkill")),
-            Each(6, i => new Program.Calls(string.Format(Divs, i) + "/panel/target.onClick", Operation, typeof(OperationScene.OperationControl), "OnSetStrategy")),
+            new Program.Holds(Divs + "/panel/status/skill", typeof(ButtonExpander)) { each = 6 },
+            new Program.Holds(Divs + "/panel/status/target", typeof(ButtonExpander)) { each = 6 },
+            Each(6, i => new Program.Refers(string.Format(Divs, i) + "._skillselect", string.Format(Divs, i) + "/panel/status/skill")),
+            Each(6, i => new Program.Refers(string.Format(Divs, i) + "._targetselect", string.Format(Divs, i) + "/panel/status/target")),
+            Each(6, i => new Program.Calls(string.Format(Divs, i) + "/panel/status/skill.onClick", Operation, typeof(OperationScene.OperationControl), "OnSetSkill")),
+            Each(6, i => new Program.Calls(string.Format(Divs, i) + "/panel/status/target.onClick", Operation, typeof(OperationScene.OperationControl), "OnSetStrategy")),
             // 全師団の行動方針（buttonIndex が方針の番号）、回復の割合の頁送り
             new Program.Holds(Operation + "/OperationCanvas/button/target{0}", typeof(ButtonExpander)) { each = 3 },
             Each(3, i => new Program.Sets(Operation + "/OperationCanvas/button/target" + i + ".buttonIndex", i)),
@@ -215,6 +216,11 @@ namespace Player
             Each(6, i => Each(5, n => new Program.Sets(string.Format(TacRows, i) + "/panel/skill" + n + ".buttonIndex", n))),
             Each(6, i => Each(5, n => new Program.Calls(string.Format(TacRows, i) + "/panel/skill" + n + ".onClick", string.Format(TacRows, i), typeof(OperationScene.OperationTacSkillBlockHandler), "OnSetSkill"))),
             Each(6, i => new Program.Refers(string.Format(TacRows, i) + "._parent", Operation + "/TacticsSelectCanvas")),
+            Each(6, i => new Program.Holds(string.Format(TacRows, i) + "/panel/reg{0}", typeof(InfoEventHandler)) { each = 2 }),
+            new Program.Holds(Operation + "/TacticsSelectCanvas/panel/Menu/Leader/reg{0}", typeof(InfoEventHandler)) { each = 2 },
+            // 補佐・隊長の選択の第二の並び（6 人分、要素は空：コードは null を確かめて飛ばす）
+            new Program.Many(Operation + "/TacticsSelectCanvas._Assistss", 6) { blank = true },
+            new Program.Many(Operation + "/TacticsSelectCanvas._Leaderss", 6) { blank = true },
             new Program.Holds(Operation + "/TacticsSelectCanvas/panel/Menu/Apply", typeof(ButtonExpander)),
             new Program.Calls(Operation + "/TacticsSelectCanvas/panel/Menu/Apply.onClick", Operation + "/TacticsSelectCanvas", typeof(OperationScene.OperationTacSkillControl), "OnApply"),
             Blank("MapDivisionsHealHandler/divmapblock0"));

@@ -216,6 +216,106 @@ namespace Game.Tests
 			Assert.Equal(item.attach[0].id, unit.skillItem[0].id);
 		}
 	
+		// the block of an item list (EquipListHandler._block) that shows the item
+		static string Row(string list, ItemData item)
+		{
+			for (int i = 0; ; i++)
+				if (GameObject.Find(list + "/_block[" + i + "]").GetComponent<EquipScene.EquipListBlockHandler>()._data == item) return list + "/_block[" + i + "]/Button";
+		}
+
+		[Fact]
+		public void EmployRowsSetTheMotherMedalAndTitle()
+		{
+			NewGame();
+			var control = Open<EmployScene.EmpolyControl>("EmployScene");
+			var employ = FunctionSet.Instance.employ;
+			var save = UserDataSet.Save;
+			const string E = "EmpolyControl/";
+			Click(E + "EmpolyCanvas/buttonplate/mother");
+			HeroineData hd = save.heroineData.GetHeroineEnableIndex().FindLast(h => h != null);
+			Click(E + "MotherCanvas/panel/mother" + hd.mother);
+			Assert.Same(hd, employ.employData.heroineData);
+
+			UnitData unit = save.unitData.player.Find(u => u.category != 0 && u.IsStandbyEnable);
+			unit.release = 1; // employed: it may also be rejected
+			control.OnSetUnit((object)new FunctionSets.DivUnitData { unit = unit }); // a row of the unit list
+			ItemData medal = save.itemData.Find(i => i.equipType.id == 17 && employ.GetEmployGrowth(unit, i)
+				&& LDTitleDataSet.Instance.Exists(t => t.medal[0] == FunctionSets.EmployData.GetMedalId(i) && t.pos <= 1));
+			medal.open = true;
+			medal.max = 1;
+			Click(E + "EmpolyCanvas/buttonplate/medalbutton"); // the medal list, the first slot chosen
+			Click(Row(E + "MedalCanvas", medal));
+			Assert.Same(medal, employ.employData.tmedal[0]);
+			Click(E + "MedalCanvas/panel/titlelist/plate_list/list/title0/panel/Button");
+			Assert.Same(medal, employ.employData.medal[0]);
+			Assert.Equal(FunctionSets.EmployData.GetMedalId(medal), employ.employData.titles[0].medal[0]);
+			Click(E + "MedalCanvas/panel/titlelist/medal0/Delete");
+			Assert.Null(employ.employData.medal[0]);
+			Assert.Null(employ.employData.titles[0]);
+
+			Click(E + "EmpolyCanvas/unit/panel/Delete"); // asks first
+			Assert.Equal("退役させますか？", Text("DialogCanvas/Panel/Text"));
+			Click("DialogCanvas/Panel/No");
+			Assert.False(DialogControl.isDialog);
+		}
+
+		[Fact]
+		public void EquipRowsEquipAndEjectThroughTheUnitsSlot()
+		{
+			NewGame();
+			var control = Open<EquipScene.EquipControl>("EquipScene");
+			var save = UserDataSet.Save;
+			UnitData unit = save.unitData.player[0];
+			unit.release = 1;
+			ItemData item = save.itemData.Find(i => i.equipType.id == unit.unitDatas.equipID[0] && !i.id.IsEmpty());
+			item.open = true;
+			item.max = 1;
+			control.OnUpdateData();
+			const string Q = "EquipControl/EquipCanvas";
+			Click("EquipControl/UnitListCanvas/unitlist/block0"); // the unit, held in the info
+			Click(Q + "/panel/equip0/Button"); // its first slot: the list shows what fits it
+			Assert.Equal(3, control.EquipMode);
+			Click(Row(Q, item));
+			Assert.Equal(-1, unit.equips[0].index); // the first click only chooses
+			Click(Row(Q, item));
+			Assert.Equal(item.index, unit.equips[0].index);
+			Assert.Equal(1, item.equips);
+			Click(Q + "/panel/Reject0");
+			Assert.Equal(-1, unit.equips[0].index);
+			Assert.Equal(0, item.equips);
+		}
+
+		[Fact]
+		public void OperationButtonsSetTheStrategyTacticsAndRecoveryShare()
+		{
+			NewGame();
+			var save = UserDataSet.Save;
+			// a unit that can use its first tactics
+			UnitData unit = save.unitData.player.Find(u => UserDataSet.tacticsDataSet.Exists(t => t.id == u.unitDatas.tactics[0].id && u.LEVEL >= t.level));
+			unit.release = 1;
+			save.divisions.player[0].SetUnitPlayer(0, unit); // the first division, led by the unit
+			FunctionSet.Instance.division.SetLeaderIntegrity(save.divisions.player[0]);
+			Open<OperationScene.OperationControl>("OperationScene");
+			DivisionData div = save.divisions.player[0];
+			const string O = "OperationControl/";
+			int target = div.target;
+			Click(O + "DivisionCanvas/divinfo/divblock0/panel/status/target");
+			Assert.Equal((target + 1) % 3, div.target);
+			Click(O + "OperationCanvas/button/target2");
+			Assert.Equal(2, div.target);
+
+			Click(O + "DivisionCanvas/divinfo/divblock0/panel/status/skill"); // the tactics of the division's units
+			Click(O + "TacticsSelectCanvas/panel/SkillSelecter/UnitList" + div.divs.IndexOf(unit.index) + "/panel/skill0");
+			Click(O + "TacticsSelectCanvas/panel/Menu/Apply");
+			Assert.Equal(unit.unitDatas.tactics[0].id, div.tactics.id);
+
+			var recovery = FunctionSet.Instance.recovery;
+			int par = recovery.parIndex;
+			Click(O + "OperationCanvas/button/paradd");
+			Assert.Equal((par + recovery.parVal.Length - 1) % recovery.parVal.Length, recovery.parIndex);
+			Assert.Equal(recovery.parStr[recovery.parIndex], GameObject.Find("ValueControl").GetComponent<ValueControl>().text);
+		}
+
 		[Fact]
 		public void BottomMenuOpensTheScreensAndCommandReturns()
 		{
