@@ -1398,6 +1398,7 @@ namespace BattleSystem
                 gamedata.battleData.battleField = 13;
                 UserDataSet.enemyDivisions ??= CoreSystem.AssetLoad.ReadDataSet<LDDivisionDataSet>("dataset/LDDivisionDataSet_" + gamedata.difficulty);
                 if (unitdata.player.Count == 0) unitdata.CreateUnitData(unitDataSet);
+                if (UserDataSet.Save.itemData.Count == 0) UserDataSet.Save.itemData.Set(LDItemDataSet.Instance);
                 CreateDivisionDataTest(new() { 10 });
                 CreateDivisionDataTest(new() { 16 });
                 legionScope[0] = 1;

@@ -29,8 +29,11 @@ namespace CoreSystem.RootManager
 				return;
 			}
 			this._direct = true;
-			// タイトルの「はじめから」と同じ新しいゲームの状態
-			TitleScene.TitleControl.CreateNewGameData();
+			// タイトルの「はじめから」と同じ新しいゲームの状態（まだ無い時だけ：直接起動したシーンから別のシーンへ移っても続く）
+			if (UserDataSet.Save.unitData.player.Count == 0)
+			{
+				TitleScene.TitleControl.CreateNewGameData();
+			}
 			foreach (IGameStarterCallback cb in this.Callbacks())
 			{
 				cb.AwakeCallBack();
