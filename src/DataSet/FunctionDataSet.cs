@@ -24,12 +24,6 @@ namespace DataSet
 		public ItemDataFunction itemDataF;
 		/// <summary>スキル制御</summary>
 		public SkillsControlFunction skillsControlF;
-		/// <summary>師団データ</summary>
-		public DivisionDataFunction divisionDataF;
-		/// <summary>ステータス計算</summary>
-		public CalcStatusFunction calcStatusF;
-		/// <summary>戦闘計算</summary>
-		public BattleCalcFunction battleCalcF;
 
 		private FunctionDataSet()
 		{
@@ -38,9 +32,6 @@ namespace DataSet
 			partyDataF = new PartyDataFunction();
 			itemDataF = new ItemDataFunction();
 			skillsControlF = new SkillsControlFunction();
-			divisionDataF = new DivisionDataFunction();
-			calcStatusF = new CalcStatusFunction();
-			battleCalcF = new BattleCalcFunction();
 		}
 	}
 }
