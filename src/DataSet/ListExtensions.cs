@@ -10,9 +10,7 @@ namespace DataSet
         /// <summary>count 個の value で埋めた新しいリスト</summary>
         public static List<T> New<T>(int count, T value)
         {
-            var list = new List<T>(count);
-            for (int i = 0; i < count; i++) list.Add(value);
-            return list;
+            return DataSetDef.SetInitialize(count, value);
         }
     }
 }

@@ -58,7 +58,7 @@ namespace _ExtensionMethods
         /// <summary>count 個の 0 で埋めた int のリスト（例：6.SetInitialize() は6項目のステータス合計の初期値）</summary>
         public static List<int> SetInitialize(this int count)
         {
-            return new List<int>(new int[count]);
+            return DataSetDef.SetInitialize(count, 0);
         }
 
         /// <summary>要素を写した新しいリスト（配列の要素は配列ごと複製する）</summary>
