@@ -40,11 +40,6 @@ namespace CoreSystem
         /// <param name="thumbnail">サムネイル画像</param>
         public void SaveUserDatasCall(int slot, string thumbnail)
         {
-            SaveUserDatas(slot, thumbnail);
-        }
-
-        public static void SaveUserDatas(int slot, string thumbnail)
-        {
             UserDatasSlot dat = new UserDatasSlot
             {
                 slot = slot,

@@ -201,7 +201,7 @@ namespace Game.Tests
 
 				// 保存と読込でマップの状態（Vector3 の位置も）が戻る
 				Map.position = new Vector3(1f, 2f, 3f);
-				GameDatas.SaveUserDatas(199, "");
+				GameDatas.Instance.SaveUserDatasCall(199, "");
 				UserDataSet.Save = new UserDataSet();
 				Assert.True(GameDatas.LoadUserDatas(199));
 				Assert.Equal(new Vector3(1f, 2f, 3f), Map.position);
