@@ -3,9 +3,9 @@
 /// </summary>
 public partial class DataSetDef
 {
-    /// <summary>勢力：自軍 / 敵軍（ENUM_DOMINION の 自軍勢力 / 敵軍勢力）</summary>
+    /// <summary>勢力：自軍（PLYER_DOMINION の別名） / 敵軍（ENUM_DOMINION の 敵軍勢力）</summary>
     public static readonly int
-    DOMINION_PLAYER = (int)ENUM_DOMINION.自軍勢力,
+    DOMINION_PLAYER = PLYER_DOMINION,
     DOMINION_ENEMY = (int)ENUM_DOMINION.敵軍勢力;
 
     /// <summary>編成の側：自軍 / 敵軍、側の数（PARTY_PLAYER..PARTY_ENEMY）</summary>
