@@ -142,8 +142,6 @@ namespace Player
         /// <summary>Length of one frame (Unity's default target of 60 frames a second).</summary>
         public const float FrameStep = 1f / 60f;
 
-        static bool quit;
-
         public static int Main(string[] args)
         {
             string scene = FirstScene;
@@ -156,7 +154,6 @@ namespace Player
             }
             PlayerLoop.step = FrameStep;
             SceneManager.sceneBuilder = SceneBuilder.Build;
-            Application.quitHandler = () => quit = true;
 
             object[] roots;
             if (!Scenes.TryGetValue(scene, out roots)) roots = Type.EmptyTypes;
@@ -170,7 +167,7 @@ namespace Player
                 if (!Console.IsInputRedirected) { Console.WriteLine(count + " frame(s) run"); return 0; }
             }
             string line;
-            while (!quit && (line = Console.ReadLine()) != null)
+            while ((line = Console.ReadLine()) != null)
             {
                 line = line.Trim();
                 if (line.Length == 0) continue;
@@ -184,7 +181,7 @@ namespace Player
         static int Run(int frames)
         {
             int n = 0;
-            for (; n < frames && !quit; n++) PlayerLoop.Frame();
+            for (; n < frames; n++) PlayerLoop.Frame();
             return n;
         }
 

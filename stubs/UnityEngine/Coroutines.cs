@@ -69,7 +69,6 @@ namespace UnityEngine
     {
         internal Action onActivate;
         bool done;
-        public bool isDone { get { return this.done; } }
         /// <summary>0 → 0.9 while loading; 0.9 until allowSceneActivation; 1 when done (as Unity reports it).</summary>
         public float progress { get { return this.done ? 1f : 0.9f; } }
         public bool allowSceneActivation { get; set; } = true;

@@ -155,9 +155,8 @@ namespace DG.Tweening
 
     public abstract class Tween
     {
-        internal object id;
         internal object target;
-        internal TweenCallback onStart, onUpdate, onComplete;
+        internal TweenCallback onStart, onComplete;
 
         internal float duration;
         internal float delay;
@@ -212,7 +211,6 @@ namespace DG.Tweening
                 DOTween.KillTween(this, false);
                 return;
             }
-            if (fireCallbacks) Fire(this.onUpdate, this);
             if (ended && !this.isComplete)
             {
                 this.isComplete = true;
@@ -410,10 +408,10 @@ namespace DG.Tweening
 
         static bool Matches(Tween t, object targetOrId)
         {
-            return Equals(t.target, targetOrId) || (t.id != null && Equals(t.id, targetOrId));
+            return Equals(t.target, targetOrId);
         }
 
-        /// <summary>Kills the tweens whose target or id is targetOrId; returns how many.</summary>
+        /// <summary>Kills the tweens whose target is targetOrId; returns how many.</summary>
         public static int Kill(object targetOrId, bool complete = false)
         {
             int n = 0;
@@ -456,10 +454,8 @@ namespace DG.Tweening
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween { if (t != null && !t.playedOnce) { t.loops = loops == 0 ? 1 : loops; t.loopType = loopType; } return t; }
         public static T SetRelative<T>(this T t) where T : Tween { return t.SetRelative(true); }
         public static T SetRelative<T>(this T t, bool isRelative) where T : Tween { if (t != null && !t.startupDone) t.isRelative = isRelative; return t; }
-        public static T SetId<T>(this T t, object objectId) where T : Tween { if (t != null) t.id = objectId; return t; }
         public static T SetTarget<T>(this T t, object target) where T : Tween { if (t != null) t.target = target; return t; }
         public static T OnStart<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onStart = action; return t; }
-        public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onUpdate = action; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onComplete = action; return t; }
 
         /// <summary>Sets the target to the given value now and tweens back to where it was.</summary>
@@ -482,11 +478,6 @@ namespace DG.Tweening
     public static class TweenExtensions
     {
         public static T Play<T>(this T t) where T : Tween { if (t != null && t.active && !t.isComplete) t.isPlaying = true; return t; }
-        public static T Pause<T>(this T t) where T : Tween
-        {
-            if (t != null && t.active) t.isPlaying = false;
-            return t;
-        }
         public static void Kill(this Tween t, bool complete = false) { if (t != null) DOTween.KillTween(t, complete); }
         public static void Complete(this Tween t) { t.Complete(false); }
         public static void Complete(this Tween t, bool withCallbacks) { if (t != null) DOTween.CompleteTween(t, withCallbacks); }

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.EventSystems: the pointer/drag/select handler interfaces, BaseEventData and
-// PointerEventData, EventSystem (current, selected object), ExecuteEvents.Execute calling a handler interface on
+// PointerEventData, EventSystem (current), ExecuteEvents.Execute calling a handler interface on
 // the enabled components of the target object, UIBehaviour, and the raycasters (hold state only: the host
 // delivers pointer events straight to objects, see stubs/Player).
 using System;
@@ -31,13 +31,7 @@ namespace UnityEngine.EventSystems
 
     public class BaseEventData : AbstractEventData
     {
-        readonly EventSystem m_EventSystem;
-        public BaseEventData(EventSystem eventSystem) { this.m_EventSystem = eventSystem; }
-        public GameObject selectedObject
-        {
-            get { return this.m_EventSystem?.currentSelectedGameObject; }
-            set { this.m_EventSystem?.SetSelectedGameObject(value, this); }
-        }
+        public BaseEventData(EventSystem eventSystem) { }
     }
 
     public class PointerEventData : BaseEventData
@@ -65,7 +59,6 @@ namespace UnityEngine.EventSystems
     public class EventSystem : UIBehaviour
     {
         static readonly List<EventSystem> systems = new List<EventSystem>();
-        GameObject selected;
 
         /// <summary>The event system of the loaded scenes (the first enabled one), or null when the scene has none.</summary>
         public static EventSystem current
@@ -80,18 +73,6 @@ namespace UnityEngine.EventSystems
         internal override void OnEnabled() { if (!systems.Contains(this)) systems.Add(this); base.OnEnabled(); }
         internal override void OnDisabled() { systems.Remove(this); base.OnDisabled(); }
 
-        public GameObject currentSelectedGameObject { get { return this.selected; } }
-        public bool alreadySelecting { get; private set; }
-        public void SetSelectedGameObject(GameObject selected) { this.SetSelectedGameObject(selected, new BaseEventData(this)); }
-        public void SetSelectedGameObject(GameObject selected, BaseEventData pointer)
-        {
-            if (this.alreadySelecting || selected == this.selected) return;
-            this.alreadySelecting = true;
-            ExecuteEvents.Execute(this.selected, pointer, ExecuteEvents.deselectHandler);
-            this.selected = selected;
-            ExecuteEvents.Execute(this.selected, pointer, ExecuteEvents.selectHandler);
-            this.alreadySelecting = false;
-        }
     }
 
     public static class ExecuteEvents
@@ -105,17 +86,8 @@ namespace UnityEngine.EventSystems
         }
 
         public static EventFunction<IPointerClickHandler> pointerClickHandler { get; } = (h, d) => h.OnPointerClick(ValidateEventData<PointerEventData>(d));
-        public static EventFunction<IPointerEnterHandler> pointerEnterHandler { get; } = (h, d) => h.OnPointerEnter(ValidateEventData<PointerEventData>(d));
-        public static EventFunction<IPointerExitHandler> pointerExitHandler { get; } = (h, d) => h.OnPointerExit(ValidateEventData<PointerEventData>(d));
         public static EventFunction<IPointerDownHandler> pointerDownHandler { get; } = (h, d) => h.OnPointerDown(ValidateEventData<PointerEventData>(d));
         public static EventFunction<IPointerUpHandler> pointerUpHandler { get; } = (h, d) => h.OnPointerUp(ValidateEventData<PointerEventData>(d));
-        public static EventFunction<IBeginDragHandler> beginDragHandler { get; } = (h, d) => h.OnBeginDrag(ValidateEventData<PointerEventData>(d));
-        public static EventFunction<IDragHandler> dragHandler { get; } = (h, d) => h.OnDrag(ValidateEventData<PointerEventData>(d));
-        public static EventFunction<IEndDragHandler> endDragHandler { get; } = (h, d) => h.OnEndDrag(ValidateEventData<PointerEventData>(d));
-        public static EventFunction<IDropHandler> dropHandler { get; } = (h, d) => h.OnDrop(ValidateEventData<PointerEventData>(d));
-        public static EventFunction<IScrollHandler> scrollHandler { get; } = (h, d) => h.OnScroll(ValidateEventData<PointerEventData>(d));
-        public static EventFunction<ISelectHandler> selectHandler { get; } = (h, d) => h.OnSelect(d);
-        public static EventFunction<IDeselectHandler> deselectHandler { get; } = (h, d) => h.OnDeselect(d);
 
         static List<T> Handlers<T>(GameObject target) where T : IEventSystemHandler
         {

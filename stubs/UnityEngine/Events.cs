@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Events: UnityAction delegates and UnityEvent / UnityEvent<T0> / UnityEvent<T0, T1> holding listeners
-// added at run time (AddListener/RemoveListener/RemoveAllListeners/Invoke), and the calls a scene file saves with
+// added at run time (AddListener/Invoke), and the calls a scene file saves with
 // the event (persistent listeners: a method of an object, kept by Instantiate pointing at the copy).
 using System;
 using System.Collections.Generic;
@@ -16,8 +16,6 @@ namespace UnityEngine.Events
     {
         internal readonly List<Delegate> calls = new List<Delegate>();
         internal void Add(Delegate d) { if (d != null) this.calls.Add(d); }
-        internal void Remove(Delegate d) { int i = this.calls.LastIndexOf(d); if (i >= 0) this.calls.RemoveAt(i); }
-        public void RemoveAllListeners() { this.calls.Clear(); }
         readonly List<KeyValuePair<Object, MethodInfo>> persistent = new List<KeyValuePair<Object, MethodInfo>>();
 
         /// <summary>A call saved with the scene (what Unity's inspector or UnityEventTools.AddPersistentListener
@@ -59,7 +57,6 @@ namespace UnityEngine.Events
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) { this.Add(call); }
-        public void RemoveListener(UnityAction call) { this.Remove(call); }
         public void Invoke() { this.CallPersistent(null); foreach (Delegate d in this.Snapshot()) ((UnityAction)d)(); }
     }
 
@@ -67,7 +64,6 @@ namespace UnityEngine.Events
     public class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) { this.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { this.Remove(call); }
         public void Invoke(T0 arg0) { this.CallPersistent(new object[] { arg0 }); foreach (Delegate d in this.Snapshot()) ((UnityAction<T0>)d)(arg0); }
     }
 
@@ -75,7 +71,6 @@ namespace UnityEngine.Events
     public class UnityEvent<T0, T1> : UnityEventBase
     {
         public void AddListener(UnityAction<T0, T1> call) { this.Add(call); }
-        public void RemoveListener(UnityAction<T0, T1> call) { this.Remove(call); }
         public void Invoke(T0 arg0, T1 arg1) { this.CallPersistent(new object[] { arg0, arg1 }); foreach (Delegate d in this.Snapshot()) ((UnityAction<T0, T1>)d)(arg0, arg1); }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.MonoBehaviour: the script messages Unity sends (Awake, OnEnable, Start, Update,
-// LateUpdate, OnDisable, OnDestroy, found by name as Unity does), coroutines and Invoke/InvokeRepeating.
+// LateUpdate, OnDisable, OnDestroy, found by name as Unity does), coroutines and Invoke.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -107,11 +107,9 @@ namespace UnityEngine
         public void StopAllCoroutines() { foreach (Coroutine c in this.coroutines.ToArray()) c.Stop(); }
 
         // ---- Invoke ----
-        public void Invoke(string methodName, float time) { this.AddInvoke(methodName, time, -1f); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { this.AddInvoke(methodName, time, repeatRate); }
-        void AddInvoke(string methodName, float time, float repeat)
+        public void Invoke(string methodName, float time)
         {
-            var timer = new PlayerLoop.Timer { owner = this, name = methodName, due = Time.time + Math.Max(0f, time), repeat = repeat };
+            var timer = new PlayerLoop.Timer { owner = this, due = Time.time + Math.Max(0f, time) };
             timer.action = () =>
             {
                 MethodInfo m = Find(this.GetType(), methodName);
@@ -123,7 +121,6 @@ namespace UnityEngine
             PlayerLoop.timers.Add(timer);
         }
         public void CancelInvoke() { foreach (PlayerLoop.Timer t in this.invokes.ToArray()) t.Cancel(); }
-        public void CancelInvoke(string methodName) { foreach (PlayerLoop.Timer t in this.invokes.ToArray()) if (t.name == methodName) t.Cancel(); }
 
     }
 }

@@ -257,7 +257,6 @@ namespace UnityEngine
                 return p == null || p.gameObject.activeInHierarchy;
             }
         }
-        public bool CompareTag(string tag) { return this.tag == tag; }
 
         public void SetActive(bool value)
         {
@@ -323,48 +322,26 @@ namespace UnityEngine
         public Component GetComponentInChildren(Type type) { return this.GetComponentInChildren(type, false); }
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
-            foreach (Component c in this.Collect(type, includeInactive, true)) return c;
+            foreach (Component c in this.Collect(type, includeInactive)) return c;
             return null;
         }
         public T[] GetComponentsInChildren<T>() { return this.GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             var list = new List<T>();
-            foreach (Component c in this.Collect(typeof(T), includeInactive, true)) list.Add((T)(object)c);
+            foreach (Component c in this.Collect(typeof(T), includeInactive)) list.Add((T)(object)c);
             return list.ToArray();
         }
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { results.Clear(); results.AddRange(this.GetComponentsInChildren<T>(includeInactive)); }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return new List<Component>(this.Collect(type, includeInactive, true)).ToArray(); }
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return new List<Component>(this.Collect(type, includeInactive)).ToArray(); }
 
-        public T GetComponentInParent<T>() { return this.GetComponentInParent<T>(false); }
-        public T GetComponentInParent<T>(bool includeInactive) { return (T)(object)this.GetComponentInParent(typeof(T), includeInactive); }
-        public Component GetComponentInParent(Type type, bool includeInactive = false)
-        {
-            foreach (Component c in this.Collect(type, includeInactive, false)) return c;
-            return null;
-        }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var list = new List<T>();
-            foreach (Component c in this.Collect(typeof(T), includeInactive, false)) list.Add((T)(object)c);
-            return list.ToArray();
-        }
-
-        IEnumerable<Component> Collect(Type type, bool includeInactive, bool down)
+        IEnumerable<Component> Collect(Type type, bool includeInactive)
         {
             if (!includeInactive && !this.activeInHierarchy) yield break;
-            if (down)
+            foreach (GameObject g in this.Tree())
             {
-                foreach (GameObject g in this.Tree())
-                {
-                    if (!includeInactive && !g.activeInHierarchy) continue;
-                    foreach (Component c in g.components.ToArray()) if (type.IsInstanceOfType(c)) yield return c;
-                }
-            }
-            else
-            {
-                for (Transform t = this.transform; t != null; t = t.parent)
-                    foreach (Component c in t.gameObject.components.ToArray()) if (type.IsInstanceOfType(c)) yield return c;
+                if (!includeInactive && !g.activeInHierarchy) continue;
+                foreach (Component c in g.components.ToArray()) if (type.IsInstanceOfType(c)) yield return c;
             }
         }
 
@@ -434,7 +411,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return this.go; } }
         public Transform transform { get { return this.go?.transform; } }
         public string tag { get { return this.go.tag; } set { this.go.tag = value; } }
-        public bool CompareTag(string tag) { return this.go.tag == tag; }
 
         internal virtual Component CloneFor(GameObject owner)
         {
@@ -458,8 +434,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>() { return this.go.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return this.go.GetComponentsInChildren<T>(includeInactive); }
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { this.go.GetComponentsInChildren(includeInactive, results); }
-        public T GetComponentInParent<T>() { return this.go.GetComponentInParent<T>(); }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) { return this.go.GetComponentsInParent<T>(includeInactive); }
     }
 
     public class Behaviour : Component

@@ -1,5 +1,5 @@
-// Stand-in for Unity's platform services: Application (dataPath, persistentDataPath under the working directory,
-// Quit), Screen and Resolution (a fixed 1920x1080 window), SystemInfo, PlayerPrefs (in memory), and Input with
+// Stand-in for Unity's platform services: Application (dataPath, persistentDataPath under the working directory),
+// Screen and Resolution (a fixed 1920x1080 window), SystemInfo, and Input with
 // no device attached (no key, button or touch is down unless the host presses one for a frame).
 using System;
 using System.Collections.Generic;
@@ -21,9 +21,6 @@ namespace UnityEngine
                 return p;
             }
         }
-        /// <summary>Set by the host: called when the game asks to quit.</summary>
-        public static Action quitHandler;
-        public static void Quit() { quitHandler?.Invoke(); }
     }
 
     public struct Resolution
@@ -49,21 +46,6 @@ namespace UnityEngine
         public static GraphicsDeviceType graphicsDeviceType { get { return GraphicsDeviceType.Null; } }
         public static string graphicsDeviceName { get { return "Null Device"; } }
         public static int graphicsMemorySize { get { return 0; } }
-    }
-
-    public static class PlayerPrefs
-    {
-        static readonly Dictionary<string, object> values = new Dictionary<string, object>();
-        public static void SetInt(string key, int value) { values[key] = value; }
-        public static int GetInt(string key, int defaultValue = 0) { return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
-        public static void SetFloat(string key, float value) { values[key] = value; }
-        public static float GetFloat(string key, float defaultValue = 0f) { return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
-        public static void SetString(string key, string value) { values[key] = value; }
-        public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { values.Remove(key); }
-        public static void DeleteAll() { values.Clear(); }
-        public static void Save() { }
     }
 
     public enum KeyCode

@@ -12,12 +12,9 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
-        public static float unscaledTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
-        /// <summary>The frames' real time: the sum of the host's unscaled steps.</summary>
+        /// <summary>The frames' real time: the sum of the host's steps.</summary>
         public static float realtimeSinceStartup { get; internal set; }
         public static int frameCount { get; internal set; }
-        public static float timeScale { get; set; } = 1f;
     }
 
     public static class PlayerLoop
@@ -25,9 +22,7 @@ namespace UnityEngine
         internal sealed class Timer
         {
             internal MonoBehaviour owner;
-            internal string name;
             internal float due;
-            internal float repeat = -1f;
             internal Action action;
             internal void Cancel()
             {
@@ -65,15 +60,13 @@ namespace UnityEngine
             catch (Exception e) { Debug.LogException(e, context); }
         }
 
-        /// <summary>Runs one frame of the given length (seconds, before Time.timeScale).</summary>
+        /// <summary>Runs one frame of the given length (seconds).</summary>
         public static void Frame() { Frame(step); }
         public static void Frame(float dt)
         {
             Time.frameCount++;
-            Time.unscaledDeltaTime = dt;
-            Time.unscaledTime += dt;
             Time.realtimeSinceStartup += dt;
-            Time.deltaTime = dt * Time.timeScale;
+            Time.deltaTime = dt;
             Time.time += Time.deltaTime;
 
             SceneManagement.SceneManager.RunPending();
@@ -86,8 +79,8 @@ namespace UnityEngine
             foreach (Timer t in timers.ToArray())
             {
                 if (!timers.Contains(t) || t.due > Time.time) continue;
-                if (t.owner != null && (t.owner.destroyed || !t.owner.gameObject.activeInHierarchy && t.repeat < 0f)) { t.Cancel(); continue; }
-                if (t.repeat > 0f) t.due += t.repeat; else t.Cancel();
+                if (t.owner != null && (t.owner.destroyed || !t.owner.gameObject.activeInHierarchy)) { t.Cancel(); continue; }
+                t.Cancel();
                 Safe(t.action, t.owner);
             }
 
@@ -133,9 +126,8 @@ namespace UnityEngine
             pendingDestroy.Clear();
             SceneManagement.SceneManager.Reset();
             Input.Reset();
-            Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = 0f;
+            Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0f;
             Time.frameCount = 0;
-            Time.timeScale = 1f;
             levelLoadTime = 0f;
             step = 1f / 60f;
         }

@@ -16,7 +16,6 @@ namespace UnityEngine.SceneManagement
         public int handle { get { return this.m_Handle; } }
         public string name { get { return SceneManager.NameOf(this.handle); } }
         public bool isLoaded { get { return SceneManager.IsLoaded(this.handle); } }
-        public bool IsValid() { return this.handle != 0; }
         public GameObject[] GetRootGameObjects()
         {
             var roots = new List<GameObject>();

@@ -28,11 +28,10 @@ namespace UnityEngine
             return t;
         }
 
-        public bool hasChanged { get; set; }
 
-        public Vector3 localPosition { get { return this.m_LocalPosition; } set { this.m_LocalPosition = value; this.hasChanged = true; } }
-        public Quaternion localRotation { get { return this.m_LocalRotation; } set { this.m_LocalRotation = value; this.hasChanged = true; } }
-        public Vector3 localScale { get { return this.m_LocalScale; } set { this.m_LocalScale = value; this.hasChanged = true; } }
+        public Vector3 localPosition { get { return this.m_LocalPosition; } set { this.m_LocalPosition = value; } }
+        public Quaternion localRotation { get { return this.m_LocalRotation; } set { this.m_LocalRotation = value; } }
+        public Vector3 localScale { get { return this.m_LocalScale; } set { this.m_LocalScale = value; } }
         public Vector3 localEulerAngles { get { return this.m_LocalRotation.eulerAngles; } set { this.localRotation = Quaternion.Euler(value); } }
 
         public Vector3 position
@@ -66,13 +65,7 @@ namespace UnityEngine
             return new Vector3(Div(v.x, this.m_LocalScale.x), Div(v.y, this.m_LocalScale.y), Div(v.z, this.m_LocalScale.z));
         }
         static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
-        public Vector3 TransformDirection(Vector3 d) { return this.rotation * d; }
 
-        public void Translate(Vector3 translation) { this.Translate(translation, Space.Self); }
-        public void Translate(Vector3 translation, Space relativeTo)
-        {
-            this.position += relativeTo == Space.World ? translation : this.TransformDirection(translation);
-        }
         public void Rotate(Vector3 eulers) { this.Rotate(eulers, Space.Self); }
         public void Rotate(Vector3 eulers, Space relativeTo)
         {
@@ -154,7 +147,6 @@ namespace UnityEngine
         }
 
         List<Transform> Siblings() { return this.parentTransform?.children; }
-        public int GetSiblingIndex() { List<Transform> s = this.Siblings(); return s == null ? RootIndex(this) : s.IndexOf(this); }
         public void SetSiblingIndex(int index)
         {
             List<Transform> s = this.Siblings();
@@ -162,7 +154,6 @@ namespace UnityEngine
             s.Remove(this);
             s.Insert(Mathf.Clamp(index, 0, s.Count), this);
         }
-        public void SetAsFirstSibling() { this.SetSiblingIndex(0); }
         public void SetAsLastSibling() { this.SetSiblingIndex(int.MaxValue); }
         static int RootIndex(Transform t)
         {

@@ -121,16 +121,13 @@ namespace UnityEngine.UI
 
         float m_Value;
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
-        public float minValue { get; set; }
         public float maxValue { get; set; } = 1f;
-        public bool wholeNumbers { get; set; }
         public float value
         {
             get { return this.m_Value; }
             set
             {
-                float v = Mathf.Clamp(value, this.minValue, this.maxValue);
-                if (this.wholeNumbers) v = Mathf.Round(v);
+                float v = Mathf.Clamp(value, 0f, this.maxValue);
                 if (this.m_Value == v) return;
                 this.m_Value = v;
                 this.onValueChanged.Invoke(v);
