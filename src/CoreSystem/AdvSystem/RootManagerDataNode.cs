@@ -30,10 +30,9 @@ namespace CoreSystem.AdvSystem
 		/// <summary>出口（出口の名前 → 次のノードの名前）。ふつうは "next" で出る</summary>
 		public Dictionary<string, string> next = new Dictionary<string, string>();
 
-		/// <summary>ルートのデータの１行を読む</summary>
-		public static RootManagerDataNode Parse(string line)
+		/// <summary>ルートのデータの１行（列に分けた物）を読む</summary>
+		public static RootManagerDataNode Parse(string[] c)
 		{
-			string[] c = line.Split(',');
 			RootManagerDataNode node = new RootManagerDataNode();
 			node.guid = c[1].Trim();
 			node.Name = c[2].Trim();

@@ -69,17 +69,8 @@ namespace CoreSystem.RootManager
 		/// <summary>ルートのデータを読む</summary>
 		private static void LoadRoot(string root)
 		{
-			TextAsset text = Resources.Load<TextAsset>(ROOT_PATH + root);
 			var nodes = new List<RootManagerDataNode>();
-			foreach (string line in text.text.Split('\n'))
-			{
-				string l = line.TrimEnd('\r');
-				if (l.Trim().Length == 0 || l.StartsWith("#"))
-				{
-					continue;
-				}
-				nodes.Add(RootManagerDataNode.Parse(l));
-			}
+			BinaryLoad.LoadCsv(ROOT_PATH + root, (string[] c) => nodes.Add(RootManagerDataNode.Parse(c)));
 			_nodes = nodes;
 			_root = root;
 		}
