@@ -36,9 +36,6 @@ namespace CoreSystem.SoundManager
 		/// <summary>鳴らし続けている効果音・ボイス（StopAllwoBgm で止める）</summary>
 		public readonly List<string> sounds = new List<string>();
 
-		/// <summary>最後に鳴らした物</summary>
-		public string last { get; private set; }
-
 		/// <summary>効果音</summary>
 		public void PlaySound(string key, AudioClip clip, float delay = 0f, bool loop = false)
 		{
@@ -94,7 +91,6 @@ namespace CoreSystem.SoundManager
 				return;
 			}
 			this.bgm = name;
-			this.last = name;
 			Debug.Log("[Sound] bgm " + name + (fade > 0f ? " (fade " + fade + "s)" : ""));
 		}
 
@@ -146,7 +142,6 @@ namespace CoreSystem.SoundManager
 			{
 				return;
 			}
-			this.last = name;
 			if (kind != "atoms" && option == "loop")
 			{
 				this.sounds.Add(name);
