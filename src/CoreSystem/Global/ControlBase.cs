@@ -19,12 +19,6 @@ public class ControlBase : ComponentsBase
 	/// <summary>入力を受け付けているか</summary>
 	public bool IsInput { get; private set; }
 
-	/// <summary>開き終えたか（初回の入力受付を済ませたか）</summary>
-	public bool IsOpened { get; private set; }
-
-	/// <summary>この画面を開いた時に下にあった画面</summary>
-	protected GameObject _returnObject;
-
 	/// <summary>モーダル遷移時（開く・戻る）</summary>
 	public virtual IEnumerator OnOpen()
 	{
@@ -51,7 +45,6 @@ public class ControlBase : ComponentsBase
 	/// <summary>開く直前（robj：下にある画面）</summary>
 	public virtual void OnPreOpen(GameObject robj)
 	{
-		this._returnObject = robj;
 	}
 
 	/// <summary>キー入力（一番上の画面に毎フレーム）</summary>
@@ -84,7 +77,6 @@ public class ControlBase : ComponentsBase
 	/// <summary>開き終えて初めて入力を受け付ける</summary>
 	public void OnUnlockInputFirst()
 	{
-		this.IsOpened = true;
-		this.IsInput = true;
+		this.OnUnlockInput();
 	}
 }
