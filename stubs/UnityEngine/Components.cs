@@ -85,29 +85,20 @@ namespace UnityEngine
             }
         }
         public float fieldOfView { get; set; } = 60f;
-        public float orthographicSize { get; set; } = 5f;
-        public bool orthographic { get; set; }
-        public float aspect { get { return (float)Screen.width / Screen.height; } }
-        public int pixelWidth { get { return Screen.width; } }
-        public int pixelHeight { get { return Screen.height; } }
 
-        /// <summary>Perspective (or orthographic) projection of a world point to the viewport (0..1, z = depth).</summary>
+        /// <summary>Perspective projection of a world point to the viewport (0..1, z = depth).</summary>
         public Vector3 WorldToViewportPoint(Vector3 position)
         {
             Vector3 local = Quaternion.Inverse(this.transform.rotation) * (position - this.transform.position);
-            if (this.orthographic)
-            {
-                float h = this.orthographicSize;
-                return new Vector3(local.x / (h * this.aspect) * 0.5f + 0.5f, local.y / h * 0.5f + 0.5f, local.z);
-            }
+            float aspect = (float)Screen.width / Screen.height;
             float t = Mathf.Tan(this.fieldOfView * 0.5f * Mathf.Deg2Rad);
             float z = local.z == 0f ? 1E-05f : local.z;
-            return new Vector3(local.x / (z * t * this.aspect) * 0.5f + 0.5f, local.y / (z * t) * 0.5f + 0.5f, local.z);
+            return new Vector3(local.x / (z * t * aspect) * 0.5f + 0.5f, local.y / (z * t) * 0.5f + 0.5f, local.z);
         }
         public Vector3 WorldToScreenPoint(Vector3 position)
         {
             Vector3 v = this.WorldToViewportPoint(position);
-            return new Vector3(v.x * this.pixelWidth, v.y * this.pixelHeight, v.z);
+            return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
         }
     }
 
@@ -160,7 +151,6 @@ namespace UnityEngine
     {
         public float alpha { get; set; } = 1f;
         public bool interactable { get; set; } = true;
-        public bool ignoreParentGroups { get; set; }
     }
 
     public class Collider : Component

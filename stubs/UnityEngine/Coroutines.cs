@@ -1,5 +1,5 @@
 // Stand-in for Unity's coroutine machinery: Coroutine, YieldInstruction, WaitForSeconds, WaitForSecondsRealtime,
-// WaitForEndOfFrame, WaitUntil, WaitWhile, CustomYieldInstruction, AsyncOperation.
+// WaitForEndOfFrame, WaitUntil, CustomYieldInstruction, AsyncOperation.
 // A coroutine is a stack of IEnumerators: yielding an IEnumerator runs it nested, yielding a Coroutine waits for it.
 using System;
 using System.Collections;
@@ -56,13 +56,6 @@ namespace UnityEngine
         readonly Func<bool> predicate;
         public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting { get { return !this.predicate(); } }
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return this.predicate(); } }
     }
 
     public class AsyncOperation : YieldInstruction

@@ -1,4 +1,4 @@
-// Stand-in for Unity's value types and math: Mathf, Vector2/3/4, Quaternion, Color, Color32, Rect,
+// Stand-in for Unity's value types and math: Mathf, Vector2/3/4, Quaternion, Color, Rect,
 // Ray, with the same formulas as Unity (Lerp clamped, Euler in Z-X-Y order, degrees).
 using System;
 
@@ -301,19 +301,6 @@ namespace UnityEngine
         public override bool Equals(object other) { return other is Color c && this.Equals(c); }
         public override int GetHashCode() { return ((Vector4)this).GetHashCode(); }
         public override string ToString() { return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", this.r, this.g, this.b, this.a); }
-    }
-
-    public struct Color32
-    {
-        public byte r, g, b, a;
-        public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-        public static implicit operator Color(Color32 c) { return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f); }
-        public static implicit operator Color32(Color c)
-        {
-            return new Color32((byte)Math.Round(Mathf.Clamp01(c.r) * 255f), (byte)Math.Round(Mathf.Clamp01(c.g) * 255f),
-                (byte)Math.Round(Mathf.Clamp01(c.b) * 255f), (byte)Math.Round(Mathf.Clamp01(c.a) * 255f));
-        }
-        public override string ToString() { return string.Format("RGBA({0}, {1}, {2}, {3})", this.r, this.g, this.b, this.a); }
     }
 
     public struct Rect : IEquatable<Rect>

@@ -69,7 +69,6 @@ namespace UnityEngine.UI
                 {
                     if (!g.enabled) continue;
                     if (!g.interactable) return false;
-                    if (g.ignoreParentGroups) return true;
                 }
             }
             return true;
