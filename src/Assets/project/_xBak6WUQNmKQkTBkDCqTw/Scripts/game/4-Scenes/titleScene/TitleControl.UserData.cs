@@ -15,8 +15,8 @@ namespace TitleScene
 		/// <summary>新しいゲームの初めの軍団の師団の数（マップの自軍の師団 p0000..p0003）</summary>
 		private const int ARMY_DIVISIONS = 4;
 
-		/// <summary>新しいゲーム</summary>
-		partial void CreateNewGame()
+		/// <summary>新しいゲームの状態を作る</summary>
+		private void CreateNewGame()
 		{
 			CreateNewGameData();
 			CreateFirstArmy();
@@ -51,14 +51,16 @@ namespace TitleScene
 			GameDatas.isLoaded = false;
 		}
 
-		partial void HasSaveData(ref bool saved)
+		/// <summary>セーブがあるか</summary>
+		private static bool HasSaveData()
 		{
-			saved = LastSlot() >= 0;
+			return LastSlot() >= 0;
 		}
 
-		partial void LoadLastSave(ref bool loaded)
+		/// <summary>最後のセーブを読む</summary>
+		private static bool LoadLastSave()
 		{
-			loaded = GameDatas.LoadUserDatas(LastSlot());
+			return GameDatas.LoadUserDatas(LastSlot());
 		}
 
 		/// <summary>最後に書いたセーブの枠（無ければ -1）</summary>

@@ -34,9 +34,7 @@ namespace TitleScene
 		private void Start()
 		{
 			this._view.SetInitialize(null);
-			bool saved = false;
-			this.HasSaveData(ref saved);
-			this._continue.interactable = saved;
+			this._continue.interactable = HasSaveData();
 			CoreModalControl.Instance.ActiveModal(this.gameObject);
 		}
 
@@ -81,21 +79,10 @@ namespace TitleScene
 		private IEnumerator Continue()
 		{
 			yield return this.StartCoroutine(this._view.DirectStartMotion());
-			bool loaded = false;
-			this.LoadLastSave(ref loaded);
-			if (loaded)
+			if (LoadLastSave())
 			{
 				RootManager.Instance.ContinueFlow();
 			}
 		}
-
-		/// <summary>新しいゲームの状態を作る</summary>
-		partial void CreateNewGame();
-
-		/// <summary>セーブがあるか</summary>
-		partial void HasSaveData(ref bool saved);
-
-		/// <summary>最後のセーブを読む</summary>
-		partial void LoadLastSave(ref bool loaded);
 	}
 }
