@@ -1,5 +1,5 @@
 // Stand-in for Unity's coroutine machinery: Coroutine, YieldInstruction, WaitForSeconds, WaitForSecondsRealtime,
-// WaitForEndOfFrame, WaitUntil, WaitWhile, CustomYieldInstruction, AsyncOperation.
+// WaitForEndOfFrame, WaitUntil, CustomYieldInstruction, AsyncOperation.
 // A coroutine is a stack of IEnumerators: yielding an IEnumerator runs it nested, yielding a Coroutine waits for it.
 using System;
 using System.Collections;
@@ -58,18 +58,10 @@ namespace UnityEngine
         public override bool keepWaiting { get { return !this.predicate(); } }
     }
 
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return this.predicate(); } }
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal Action onActivate;
         bool done;
-        public bool isDone { get { return this.done; } }
         /// <summary>0 → 0.9 while loading; 0.9 until allowSceneActivation; 1 when done (as Unity reports it).</summary>
         public float progress { get { return this.done ? 1f : 0.9f; } }
         public bool allowSceneActivation { get; set; } = true;
