@@ -207,6 +207,14 @@ namespace Player
                 case "click":
                     Click(arg);
                     return 0;
+                case "hover":
+                    Hover(arg);
+                    return 0;
+                case "set":
+                    int sp = arg.LastIndexOf(' ');
+                    if (sp < 0) { Console.WriteLine("usage: set PATH VALUE"); return 0; }
+                    Set(arg.Substring(0, sp), arg.Substring(sp + 1));
+                    return 0;
                 case "key":
                     KeyCode key;
                     if (!Enum.TryParse(arg, true, out key)) { Console.WriteLine("key: no key " + arg); return 0; }
@@ -215,7 +223,7 @@ namespace Player
                     Input.SetKey(key, false);
                     return ran;
                 default:
-                    Console.WriteLine("commands: click PATH | key NAME (held for one frame) | frames N | scene NAME | tree | quit");
+                    Console.WriteLine("commands: click PATH | hover PATH | set PATH VALUE | key NAME (held for one frame) | frames N | scene NAME | tree | quit");
                     return 0;
             }
         }
@@ -255,6 +263,44 @@ namespace Player
             if (handler == null) { Console.WriteLine("click: nothing at " + path + " takes a click"); return; }
             data.pointerClick = handler;
             ExecuteEvents.Execute(handler, data, ExecuteEvents.pointerClickHandler);
+        }
+
+        static GameObject hovered;
+
+        /// <summary>The pointer moves onto the object: pointer exit to the objects it leaves (the one hovered before and
+        /// its parents up to the common parent), then pointer enter to the ones it enters, as Unity's input module sends them.</summary>
+        static void Hover(string path)
+        {
+            GameObject target = FindPath(path);
+            if (target == null) { Console.WriteLine("hover: no object at " + path); return; }
+            var data = new PointerEventData(EventSystem.current);
+            var entered = new List<Transform>();
+            for (Transform t = target.transform; t != null; t = t.parent) entered.Add(t);
+            for (Transform t = hovered != null ? hovered.transform : null; t != null && !entered.Contains(t); t = t.parent)
+                ExecuteEvents.Execute(t.gameObject, data, ExecuteEvents.pointerExitHandler);
+            var left = new List<Transform>();
+            for (Transform t = hovered != null ? hovered.transform : null; t != null; t = t.parent) left.Add(t);
+            foreach (Transform t in entered)
+                if (!left.Contains(t)) ExecuteEvents.Execute(t.gameObject, data, ExecuteEvents.pointerEnterHandler);
+            hovered = target;
+        }
+
+        /// <summary>A user's input into a control at the path: a Slider's value, a Toggle's state (on / off), a Dropdown's
+        /// option (its index) or an InputField's text (then its end of editing); each raises its events as in Unity.</summary>
+        static void Set(string path, string value)
+        {
+            GameObject target = FindPath(path);
+            if (target == null) { Console.WriteLine("set: no object at " + path); return; }
+            if (!target.activeInHierarchy) { Console.WriteLine("set: " + path + " is not active"); return; }
+            var slider = target.GetComponent<UnityEngine.UI.Slider>();
+            var toggle = target.GetComponent<UnityEngine.UI.Toggle>();
+            var dropdown = target.GetComponent<UnityEngine.UI.Dropdown>();
+            var input = target.GetComponent<UnityEngine.UI.InputField>();
+            if (slider != null && float.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float f)) slider.value = f;
+            else if (toggle != null && (value == "on" || value == "off")) toggle.isOn = value == "on";
+            else if (dropdown != null && int.TryParse(value, out int i)) dropdown.value = i;
+            else if (input != null) { input.text = value; input.onEndEdit.Invoke(input.text); }
+            else Console.WriteLine("set: nothing at " + path + " takes " + value + " (a Slider takes a number, a Toggle on / off, a Dropdown an index, an InputField text)");
         }
 
         /// <summary>Prints the hierarchy of the loaded scenes: each object, whether it is active, and its texts.</summary>

@@ -212,9 +212,12 @@ namespace UnityEngine.UI
     public class InputField : Selectable
     {
         [Serializable] public class OnChangeEvent : UnityEvent<string> { }
+        [Serializable] public class SubmitEvent : UnityEvent<string> { }
 
         string m_Text = "";
         public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
+        /// <summary>Raised when the user ends editing (the host's typed value).</summary>
+        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
         public Text textComponent { get; set; }
         public Color caretColor { get; set; } = new Color(0.196f, 0.196f, 0.196f, 1f);
         public string text
