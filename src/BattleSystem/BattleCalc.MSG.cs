@@ -1,10 +1,11 @@
-namespace BattleSystem;
-
-public partial class BattleCalc
+namespace BattleSystem
 {
-    /// <summary>ログ区分(CDebug.Logx に渡す CDEnum)</summary>
-    private static class MSG
+    public partial class BattleCalc
     {
-        public const CDEnum BTL = CDEnum.BTL;
+        /// <summary>ログ区分(CDebug.Logx に渡す CDEnum)</summary>
+        private static class MSG
+        {
+            public const CDEnum BTL = CDEnum.BTL;
+        }
     }
 }

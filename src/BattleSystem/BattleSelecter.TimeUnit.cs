@@ -1,11 +1,12 @@
-namespace BattleSystem;
-
-public partial class BattleSelecter
+namespace BattleSystem
 {
-    /// <summary>時刻(times / gameData.weekTime.time の値)</summary>
-    public static class TIME_UNIT
+    public partial class BattleSelecter
     {
-        public const int DAY = (int)DataSetDef.ENUM_TIME.昼;
-        public const int NIGHT = (int)DataSetDef.ENUM_TIME.夜;
+        /// <summary>時刻(times / gameData.weekTime.time の値)</summary>
+        public static class TIME_UNIT
+        {
+            public const int DAY = (int)DataSetDef.ENUM_TIME.昼;
+            public const int NIGHT = (int)DataSetDef.ENUM_TIME.夜;
+        }
     }
 }

@@ -12,9 +12,11 @@ namespace Game.Tests
     {
         static string[] Cue(string line) { return line.Split(' '); }
 
+        // タグ行の往復：空白・区切り文字を含む文字列、リスト、空の項目、フラグが元に戻る
         [Fact]
-        public void ActionTagKeepsTargetsPanelsAndFreeText()
+        public void TagCodesRoundTripThroughTheirLines()
         {
+            // 行動
             var ac = new ActionCode { type = 1, locate = 7, num = 20, division = 3, mode = "Block", value = "120!", life = "Death", range = true, dawn = true, delay = 2 };
             ac.target = new List<int> { 1, 4 };
             ac.hp = new List<int> { 0, 350 };
@@ -35,11 +37,8 @@ namespace Game.Tests
             Assert.Empty(back.panels.att);
             Assert.Equal(ac.ailment, back.ailment);
             Assert.True(back.range && back.dawn && !back.protect);
-        }
 
-        [Fact]
-        public void StatusTagsKeepHpStatusAndRecovery()
-        {
+            // ユニット・師団の状態
             var usc = new UnitSpriteCode { num = 19, dominion = 1, index = 5, legion = 2, name = "名前", job = 3, leader = true, enable = true };
             usc.hp = new List<int> { 80, 100 };
             usc.divine = new List<int> { 0, -1 };
@@ -70,11 +69,8 @@ namespace Game.Tests
             Assert.Equal(60, dub.recovery[0].now);
             Assert.Equal("Death", dub.life[1]);
             Assert.Equal((4, 1), (dub.division, dub.att));
-        }
 
-        [Fact]
-        public void FieldAndPanelTagsKeepDivisions()
-        {
+            // 戦場・師団プレート・戦術アイコン
             var fdc = new FieldDatacode { week = 2, time = 1, ratio = 0.25f, cutin = true };
             fdc.round = new List<int> { 2, 5 };
             fdc.division.Add(new FieldDatacode.Division { num = 3, icon = "u01", alignment = 2, policy = 1, force = 250, correction = -5 });
@@ -97,11 +93,8 @@ namespace Game.Tests
             var teb = new TacticsEffectIconCode();
             teb.Decode(Cue(tec.Encode()));
             Assert.Equal((1, "愚", "愚 30"), (teb.eff[0].side, teb.eff[0].icon, teb.eff[0].text));
-        }
 
-        [Fact]
-        public void CutinVersusAndScriptTagsRoundTrip()
-        {
+            // カットイン・対戦パネル・台詞
             var cc = new CutinCode { divi = 4, unit = 2, id = "U010", type = 1, image = "cg.png", text = "必殺 戦術！" };
             var cb = new CutinCode();
             cb.Decode(Cue(cc.Encode()));
@@ -147,11 +140,8 @@ namespace Game.Tests
             var gb = new GeographicCode();
             gb.Decode(Cue(gc.Encode()));
             Assert.Equal((13, "平原"), (gb.field, gb.name));
-        }
 
-        [Fact]
-        public void ResultTagsRoundTrip()
-        {
+            // 戦闘結果・最終結果
             var rc = new ResultCode { result = 1200, damage = 300, exp = 45, score = 12, gold = 7, image = 0, text = "勝利", trehun = 3, side = 0, unique = "勇者", comment = "やった;勝った" };
             rc.reward = new List<int> { 1, 2, 3, 4, 0 };
             rc.equips.Add("E001");

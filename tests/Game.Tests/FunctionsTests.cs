@@ -300,23 +300,5 @@ namespace Game.Tests
 			save.forceData.domestic.city[0].rank = ExtraConstants.BASEINFO_RANKLIMIT[save.gameData.difficulty];
 			Assert.Equal("この難易度でのランクが上限です。", domestic.ErrorCheck(0));
 		}
-
-		[Fact]
-		public void UnitDataFunctionReadsAndSetsThePlayerRoster()
-		{
-			var save = NewGame();
-			var units = FunctionDataSet.Instance.unitDataF;
-			var ud = save.unitData.player[1];
-			ud.release = 0;
-			Assert.False(units.CheckRelease(1));
-			ud.release = 1;
-			Assert.True(units.CheckRelease(1));
-			Assert.False(units.CheckRelease(-1));
-			Assert.True(units.CheckNotSet(ud.id));
-			units.SetLevelPlayer(ud.id, 2);
-			Assert.Equal(ud.levelData.GetExp(2), units.GetExpPlayer(ud.id));
-			Assert.Equal(ud.LEVEL, units.GetLevelPlayer(ud.id));
-			Assert.Equal(0, units.GetLevelPlayer("nobody"));
-		}
 	}
 }

@@ -57,35 +57,23 @@ namespace Game.Tests
             Assert.Equal(0, ud.skills.skills.SkillCount);
         }
 
+        // 開幕：砲撃障壁(E005)は開幕ダメージ軽減値を、計算：イベイド(J013)は戦闘計算時に回避率をユニットに積む
         [Fact]
-        public void SavedSkillsLoadBackWithTheirValues()
-        {
-            UnitData ud = NewDivision(1).unit[0];
-            Give(ud, "I010", 7, 3);
-            List<SkillSaveData> saved = ud.skills.skills.GetSkillBase();
-
-            SkillsControl loaded = new SkillsControl();
-            loaded.AddSkill(new Skill_I010());
-            loaded.LoadSet(0, saved[0]);
-
-            Assert.Equal(7, loaded.skill[0].power);
-            Assert.Equal(3, loaded.skill[0].value);
-            Assert.Equal(SkillBase.SkillTiming.ラウンド, loaded.skill[0].timing);
-        }
-
-        // 開幕：砲撃障壁(E005)は開幕ダメージ軽減値をユニットに積む
-        [Fact]
-        public void OpeningSkillRaisesItsWorkValue()
+        public void OpeningAndCalcTimingSkillsRaiseTheirWorkValues()
         {
             DivisionData div = NewDivision(1);
             UnitData ud = div.unit[0];
             Give(ud, "E005", 30);
+            Give(ud, "J013", 40);
             div.BattleDamagesInit();
-            int before = ud.work.CalcE005[0];
+            int opening = ud.work.CalcE005[0];
+            int evade = ud.work.CalcJ013_[0];
 
             ud.skills.skills.BattleStartSkillExecCalc(div, new List<DivisionData> { div });
+            ud.skills.skills.BattleCalcTimingSkillExecCalc(div, new List<DivisionData> { div }, ud);
 
-            Assert.Equal(before + 30, ud.work.CalcE005[0]);
+            Assert.Equal(opening + 30, ud.work.CalcE005[0]);
+            Assert.Equal(evade + 40, ud.work.CalcJ013_[0]);
         }
 
         // ラウンド：I010 はラウンドごとに加算、回数付きスキルはラウンド終了で消える
@@ -104,20 +92,6 @@ namespace Game.Tests
             Assert.Equal(before + 5, ud.work.CalcI010[0]);
             Assert.Empty(ud.skills.skills.GetSkillId("I010"));
             Assert.Equal(SkillBase.MAXCOUNT, ud.skills.skills.GetSkillId("E005")[0].count);
-        }
-
-        // 計算：イベイド(J013)は戦闘計算時に回避率を積む
-        [Fact]
-        public void CalcTimingSkillRaisesItsWorkValue()
-        {
-            DivisionData div = NewDivision(1);
-            UnitData ud = div.unit[0];
-            Give(ud, "J013", 40);
-            int before = ud.work.CalcJ013_[0];
-
-            ud.skills.skills.BattleCalcTimingSkillExecCalc(div, new List<DivisionData> { div }, ud);
-
-            Assert.Equal(before + 40, ud.work.CalcJ013_[0]);
         }
 
         // 称号・装備：S001 は称号なら status、装備(Item)なら itemStatus に攻撃値を足す

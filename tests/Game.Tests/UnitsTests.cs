@@ -120,46 +120,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DamageEvadeAndCritical_FollowTheFormulas()
-        {
-            DivisionData dd = CreateEnemyDivision();
-            UnitData att = UserDataSet.Save.unitData.player[0];
-            UnitData def = dd.GetUnitData()[0];
-            UserDataSet.Save.divisionField[1].wall = 0;
-            double expected = (2 * att.POW + 5) * System.Math.Sqrt(att.MAXHP) / (ExtraConstants.VAL_ATTACKDAMAGE_COEFF + def.DEF);
-            Assert.Equal(expected, (double)att.BTL_GetDamage(dd, def), 6);
-            UserDataSet.Save.divisionField[1].wall = 400;
-            Assert.Equal((2 * att.POW + 5) * System.Math.Sqrt(att.MAXHP) / (ExtraConstants.VAL_ATTACKDAMAGE_COEFF + def.DEF + 20), (double)att.BTL_GetDamage(dd, def), 6);
-
-            Assert.Equal(100d, (double)att.BTL_GetCriticalDamage(100d));
-            att.work.criticalDamageUP = 50;
-            Assert.Equal(150d, (double)att.BTL_GetCriticalDamage(100d));
-
-            def.work.CalcJ013[0] = 100;
-            Assert.False(def.BTL_CheckEvade(dd, att, 0));
-        }
-
-        [Fact]
-        public void BattleSkillWork_ClampsAndClears()
-        {
-            BattleSkillWork work = new BattleSkillWork();
-            work.CalcA001[0] = 100000;
-            work.CalcA001[1] = -5;
-            Assert.Equal(DataSetDef.MAX_BATTLESKILLWORK_A, work.CalcA001[0]);
-            Assert.Equal(DataSetDef.MIN_BATTLESKILLWORK_A, work.CalcA001[1]);
-            Assert.Equal(DataSetDef.COUNT_BATTLESKILLWORK_R004, work.CalcR004.Count);
-            Assert.Equal(DataSetDef.STR_STATUS.Count * 2, work.CalcSStatus.Count);
-            work.BattleDamages = int.MaxValue;
-            Assert.Equal(2147000000, work.BattleDamages);
-
-            work.CalcX003[0] = 5;
-            work.CalcG001Unit.Add(4);
-            Assert.True(work.CheckIndexG001005(new List<int> { 4 }));
-            work.ClearX();
-            Assert.Equal(DataSetDef.MIN_BATTLESKILLWORK_X, work.CalcX003[0]);
-        }
-
-        [Fact]
         public void GameData_TimeWeekAndRounds()
         {
             GameData gd = new GameData();

@@ -64,17 +64,11 @@ namespace CoreSystem.AdvSystem
 			return new AdvScenario(name, text.text, CreateUser(), onTag, onEnd);
 		}
 
-		/// <summary>[AdvEventUserClass] の付いたクラス（まだビルドに無い時は基底）</summary>
+		/// <summary>[AdvEventUserClass] の付いたクラス</summary>
 		public static AdvEventUserBase CreateUser()
 		{
-			foreach (Type t in typeof(AdvScenario).Assembly.GetTypes())
-			{
-				if (typeof(AdvEventUserBase).IsAssignableFrom(t) && Attribute.IsDefined(t, typeof(AdvEventUserClassAttribute)))
-				{
-					return (AdvEventUserBase)Activator.CreateInstance(t);
-				}
-			}
-			return new AdvEventUserBase();
+			Type type = Array.Find(typeof(AdvScenario).Assembly.GetTypes(), t => typeof(AdvEventUserBase).IsAssignableFrom(t) && Attribute.IsDefined(t, typeof(AdvEventUserClassAttribute)));
+			return (AdvEventUserBase)Activator.CreateInstance(type);
 		}
 
 		public AdvScenario(string name, string text, AdvEventUserBase user, Func<string, bool> onTag, Action onEnd)

@@ -23,9 +23,6 @@ namespace CoreSystem.RootManager
 		/// <summary>新しいゲームのルート</summary>
 		public const string FIRST_ROOT = "rootnode";
 
-		/// <summary>ノードのイベントのクラス</summary>
-		public const string EVENT_CLASS = "CoreSystem.RootManager.DefaultNodeEventClass";
-
 		/// <summary>シナリオを再生するシーン</summary>
 		public const string ADV_SCENE = "AdvScene";
 
@@ -108,9 +105,7 @@ namespace CoreSystem.RootManager
 			isStart = true;
 			CoreModalControl.OnGoNode = this.EndNode;
 			LoadRoot(root);
-			// ノードのイベントのクラスがまだビルドに無い時は基底（関数を持たない）で進める
-			Type type = typeof(RootManager).Assembly.GetType(EVENT_CLASS) ?? typeof(RootManagerEvent);
-			this._event = (RootManagerEvent)Activator.CreateInstance(type);
+			this._event = new DefaultNodeEventClass();
 			this._event.OnNodeInitEvent();
 		}
 
