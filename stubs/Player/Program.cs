@@ -39,6 +39,7 @@ namespace Player
         {
             { "MapScene", EffectScenes.MapLines },
             { "BattleScene", EffectScenes.Battle },
+            { "Maps_999", EffectScenes.Daynite },
         };
 
         /// <summary>A root object of a scene holding several of the game's classes, found by the game under its name.</summary>
@@ -121,7 +122,9 @@ namespace Player
         }
 
         /// <summary>A value field ("Root/Child.field" or "Root/Child.Class.field") holds the value the scene file saved;
-        /// null: a reference field the scene file saved empty (None), which the builder would otherwise fill.</summary>
+        /// null: a reference field the scene file saved empty (None), which the builder would otherwise fill. On an engine
+        /// component ("Root/Child.Class.enabled", "Root/Child.terrainData.splatPrototypes"), its property of that name
+        /// (a dotted name: the property of a property).</summary>
         public sealed class Sets
         {
             public readonly string field;

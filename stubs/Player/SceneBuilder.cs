@@ -112,6 +112,7 @@ namespace Player
             }
             foreach (object root in roots)
                 if (root is Program.Refers refer) ReferEngine(refer);
+                else if (root is Program.Sets set) SetEngine(set);
             foreach (object root in roots)
                 if (root is Program.Calls calls)
                 {
@@ -272,6 +273,22 @@ namespace Player
                 if (c.GetType().Assembly != typeof(Component).Assembly) continue;
                 PropertyInfo p = c.GetType().GetProperty(field, BindingFlags.Instance | BindingFlags.Public);
                 if (p != null && p.CanWrite) p.SetValue(c, p.PropertyType == typeof(GameObject) ? (object)at : at.GetComponent(p.PropertyType));
+            }
+        }
+
+        /// <summary>A value the scene file saves on an engine component (a Behaviour's enabled, a Terrain's layers): its
+        /// property of that name ("Class.name": on the component of that class only; "a.b": property b of its property a).</summary>
+        static void SetEngine(Program.Sets set)
+        {
+            var (path, field) = SplitField(set.field);
+            foreach (Component c in Child(null, "./" + path).GetComponents<Component>())
+            {
+                if (c.GetType().Assembly != typeof(Component).Assembly) continue;
+                string[] parts = field.Split('.');
+                object o = c;
+                for (int i = parts[0] == c.GetType().Name ? 1 : 0; o != null && i < parts.Length - 1; i++) o = o.GetType().GetProperty(parts[i])?.GetValue(o);
+                PropertyInfo p = o?.GetType().GetProperty(parts[parts.Length - 1]);
+                if (p != null && p.CanWrite && p.PropertyType.IsInstanceOfType(set.value)) p.SetValue(o, set.value);
             }
         }
 

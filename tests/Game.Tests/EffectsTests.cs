@@ -1,26 +1,26 @@
-using System.Collections.Generic;
 using System.Reflection;
-using BattleSystem;
-using DataSet;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 using Assert = Xunit.Assert;
 
 namespace Game.Tests
 {
-	/// <summary>The visual effect components: the map's route lines (LineDrawer with the map scene's line prefab) and
-	/// the battle stage's weather (StageData).</summary>
+	/// <summary>The visual effect components as the Player's scenes hold them: the map's route lines and its day and
+	/// night light (MapScene reached from the title), the battle's weather filters and effect objects (BattleScene).</summary>
 	[Collection("PlayerLoop")]
 	public class EffectsTests : FreshStart
 	{
-		static readonly MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-
-		static MapData Town(int id, float x, int dominion, int link)
+		static void Frames(int n)
 		{
-			var m = new MapData { id = id, posX = x, posY = 0f, posZ = 0f, dominion = dominion };
-			m.link[0] = link;
-			return m;
+			for (int i = 0; i < n; i++) PlayerLoop.Frame();
+		}
+
+		static void Click(string path, int frames)
+		{
+			ExecuteEvents.Execute(GameObject.Find(path), new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+			Frames(frames);
 		}
 
 		static T Field<T>(object o, string name)
@@ -33,98 +33,83 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ARouteLineJoinsTwoTownsInTheColourOfTheirSidesAndScrollsItsMoveArrow()
+		public void TheMapsRouteLinesFollowTheTownsAndItsLightTheTimeOfDay()
 		{
-			// MapSceneControl's LineDrawer with the map scene's line prefab (Player.EffectScenes.MapLines)
-			var scene = new List<object> { new Player.Program.On("MapSceneControl", typeof(LineDrawer)), new Player.Program.Prefab("MapSceneControl.LineDrawer._prefab", "line", typeof(SpriteLine2)) };
-			scene.AddRange(Player.EffectScenes.MapLines);
-			Player.Program.Scenes["RouteLines"] = scene.ToArray();
-			var builder = SceneManager.sceneBuilder;
-			SceneManager.sceneBuilder = s => (bool)build.Invoke(null, new object[] { s });
-			try
-			{
-				SceneManager.LoadScene("RouteLines");
-				PlayerLoop.Frame();
-			}
-			finally
-			{
-				SceneManager.sceneBuilder = builder;
-				Player.Program.Scenes.Remove("RouteLines");
-			}
+			// a new game from the title through the prologue and the first mission to its map (README's sequence)
+			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+			SceneManager.Load("TitleScene", LoadSceneMode.Single);
+			Frames(240);
+			Click("TitleControl/Menu/NewGame", 200);
+			foreach (string next in new[] { "Next", "Next", "Next", "Select0", "Next" }) Click("AdvPlayer/" + next, 0);
+			Frames(120);
+			Click("MissionControl/EventCanvas/eventlist/plate_list/List/row0", 0);
+			Click("MissionControl/EventCanvas/info/platetop/Button", 120);
+			Click("AdvPlayer/Next", 600);
+
+			// by day (weekTime.time 0) the stage's light is the day light
+			Light light = Object.FindObjectOfType<Light>();
+			Assert.Equal(0, UserDataSet.Save.gameData.weekTime.time);
+			Assert.Equal((Color.white, 1f), (light.color, light.intensity));
+
+			// the routes between the towns: 王都–東の砦 both the player's, 東の砦–峠 a front line, at its middle
 			LineDrawer drawer = Object.FindObjectOfType<LineDrawer>();
-			MapData own = Town(0, 0f, DataSetDef.PLYER_DOMINION, 1), enemy = Town(1, 10f, 1, 0);
-			drawer.DrawLines(new List<MapData> { own, enemy });
-			PlayerLoop.Frame(); // the lines' Start
+			Assert.Equal(1, drawer.GetSpriteLine(0, 1).lineData.number);
+			SpriteLine2 line = (SpriteLine2)drawer.GetSpriteLine(1, 3);
+			Assert.Equal(3, line.lineData.number);
+			Assert.True(Vector3.Distance(new Vector3(-34.8f, -50.2f, 0f), line.transform.position) < 0.001f);
 
-			SpriteLine2 line = (SpriteLine2)drawer.GetSpriteLine(1, 0);
-			Assert.Equal("line_0", line.name);
-			Assert.Equal(new Vector3(5f, 0f, 0f), line.transform.position);
-			Assert.Equal(3, line.lineData.number); // towns of two sides: the front line's sprite
-			SpriteRenderer sprite = Field<SpriteRenderer>(line, "_object");
-			Assert.Equal(10f, sprite.size.x);
-
-			enemy.dominion = DataSetDef.PLYER_DOMINION;
-			drawer.DrawLinesUpdate();
-			Assert.Equal(1, line.lineData.number); // both the player's
-
-			// the move arrow from the selected town runs along the line, frame by frame
-			SpriteRenderer move = Field<SpriteRenderer>(line, "_move");
-			drawer.SetLineActive(0, new List<int> { 1 }, 0);
+			// attacking the forest fort from the west village: its route's move arrow runs from the village, frame by frame
+			Click("MapSceneControl/_list/target_4/town", 60);
+			Click("MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/dpdivs0", 10);
+			SpriteRenderer move = Field<SpriteRenderer>(drawer.GetSpriteLine(2, 4), "_move");
 			Assert.True(move.gameObject.activeSelf);
-			Assert.True(move.flipX);
 			var block = new MaterialPropertyBlock();
-			PlayerLoop.Frame();
 			move.GetPropertyBlock(block);
 			float first = block.GetVector("_MainTex_ST").z;
-			PlayerLoop.Frame();
+			Frames(1);
 			move.GetPropertyBlock(block);
 			Assert.NotEqual(first, block.GetVector("_MainTex_ST").z);
-			drawer.SetLineActive(0, new List<int> { 1 }, 1);
-			Assert.False(move.flipX);
-			drawer.SetLineActiveAll();
-			Assert.False(move.gameObject.activeSelf);
-			Object.Destroy(drawer.gameObject);
-		}
 
-		static StageData Stage()
-		{
-			var stage = new GameObject("Scenery").AddComponent<StageData>();
-			stage.Scenery = new GameObject("bg");
-			stage.Scenery.AddComponent<SpriteRenderer>();
-			stage.snowEffect = stage.gameObject.AddComponent<CameraFilterPack_3D_Snow>();
-			stage.rainEffect = stage.gameObject.AddComponent<CameraFilterPack_Atmosphere_Rain_Pro>();
-			stage.blizzardEffect = stage.gameObject.AddComponent<CameraFilterPack_Blizzard>();
-			return stage;
-		}
-
-		static void Terrain(string name)
-		{
-			UserDataSet.Save = new UserDataSet();
-			UserDataSet.Save.gameData.battleData.battleField = UserDataSet.geographDataSet.Find(a => a.name == name).id;
+			// the turn ends: the enemy's turn, then night, and the stage's light is a dimmer night light
+			Click("MapSceneControl/BottomCanvas/menu/Turn", 1200);
+			Assert.Equal(1, UserDataSet.Save.gameData.weekTime.time);
+			light = Object.FindObjectOfType<Light>(); // the map stage is loaded anew for the new turn
+			Assert.NotEqual(Color.white, light.color);
+			Assert.True(light.intensity > 0f && light.intensity < 1f);
 		}
 
 		[Fact]
-		public void TheStageWeatherIsOneOfTheTerrainsAndChangesToANeighbourOverTime()
+		public void TheBattleShowsOnlyItsWeathersFilterAndItsEffectsMove()
 		{
-			var sprite = Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero);
-			StageData stage = Stage();
-			Terrain("雪原"); // 雪 only
-			stage.CreateStage(sprite, "bg_d16_12_00");
-			Assert.True(stage.snowEffect.enabled);
-			Assert.Equal(0.5f, stage.snowEffect.Intensity);
-			Assert.Equal(0.25f, stage.snowEffect.Speed);
-			Assert.Same(sprite, stage.Scenery.GetComponent<SpriteRenderer>().sprite);
+			// the direct start's field is 城塞 (晴れ;小雨): this seed draws 小雨
+			Random.InitState(2);
+			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+			SceneManager.Load("BattleScene", LoadSceneMode.Single);
+			Frames(300);
+			GameObject camera = GameObject.Find("BattleView/mainCamera");
+			Assert.True(camera.GetComponent<CameraFilterPack_Atmosphere_Rain_Pro>().enabled);
+			Assert.False(camera.GetComponent<CameraFilterPack_3D_Snow>().enabled);
+			Assert.False(camera.GetComponent<CameraFilterPack_Blizzard>().enabled);
 
-			stage.StageWeatherControl(); // 小雪, 雪 or 大雪
-			Assert.True(stage.snowEffect.enabled);
-			Assert.Contains(stage.snowEffect.Speed, new[] { 0.125f, 0.25f, 0.4f });
+			// the effect objects move frame by frame
+			Transform pingpong = GameObject.Find("Effects/easyPingpong").transform, rotating = GameObject.Find("Effects/Rotating").transform;
+			float y = pingpong.position.y;
+			Quaternion turn = rotating.rotation;
+			Frames(1);
+			Assert.False(float.IsNaN(pingpong.position.y));
+			Assert.NotEqual(y, pingpong.position.y);
+			Assert.NotEqual(turn, rotating.rotation);
 
-			Terrain("荒野"); // 晴れ only
-			stage.CreateStage(sprite, "bg_d16_06_00");
-			Assert.False(stage.snowEffect.enabled);
-			Assert.False(stage.rainEffect.enabled);
-			Assert.False(stage.blizzardEffect.enabled);
-			Object.Destroy(stage.gameObject);
+			// Space swaps the terrain's first texture layer for the overwrite texture
+			SplatPrototype[] layers = Terrain.activeTerrain.terrainData.splatPrototypes;
+			Texture2D overwrite = Object.FindObjectOfType<ChangeTerrTexture>().overwriteTexture;
+			Input.SetKey(KeyCode.Space, true);
+			Frames(1);
+			Input.SetKey(KeyCode.Space, false);
+			SplatPrototype[] swapped = Terrain.activeTerrain.terrainData.splatPrototypes;
+			Assert.NotNull(overwrite);
+			Assert.Same(overwrite, swapped[0].texture);
+			Assert.Same(layers[1].texture, swapped[1].texture);
 		}
 	}
 }
