@@ -117,6 +117,7 @@ namespace Player
 
         const string Equip = "EquipControl";
         const string Items = Equip + "/EquipCanvas";
+        const string UnitEquip = Equip + "/UnitListCanvas/unitequip";
 
         public static readonly object[] EquipScene = Entries(
             typeof(GameStarter), typeof(EquipScene.EquipControl), Art, UnitInfo(Equip),
@@ -132,7 +133,9 @@ namespace Player
             // 装備枠に落とす（DropReciever）
             new Program.Holds(Items + "/panel/equip{0}/Button", typeof(DropReciever)) { each = 3 },
             Each(3, i => new Program.Calls(Items + "/panel/equip" + i + "/Button.onDrop", Equip, typeof(EquipScene.EquipControl), "OnDropEquip" + i)),
-            // 品物の一覧の行：押すと情報に固定し、同じ品をもう一度押すと今の切り替え（購入・売却・使用・装備）を行う
+            // 品物の一覧の行：押すと情報に固定し、同じ品をもう一度押すと今の切り替え（購入・売却・使用・装備）を行う。
+            // 行が指す情報パネル（EquipListHandler.itemInfo）は行より先に置かれている
+            new Program.Holds(Items + "/panel/itemInfo", typeof(EquipScene.EquipInfoHandler)),
             new Program.Holds(Items + "/_block[{0}]/Button", typeof(EquipScene.EquipInfoReceiver), typeof(DrugExpander)) { each = Blocks },
             new Program.Many(Items + "._block", Blocks, typeof(EquipScene.EquipListBlockHandler)),
             Each(Blocks, i => new Program.Refers(Items + "/_block[" + i + "]/Button.infoHandlerBase", Items + "/panel/itemInfo")),
@@ -144,10 +147,21 @@ namespace Player
             new Program.Calls(Items + "/panel/itemInfo/panel/bay.onClick", Equip, typeof(EquipScene.EquipControl), "OnEquipBay"),
             new Program.Calls(Items + "/panel/itemInfo/panel/sale.onClick", Equip, typeof(EquipScene.EquipControl), "OnEquipSale"),
             new Program.Calls(Items + "/panel/itemInfo/panel/use.onClick", Equip, typeof(EquipScene.EquipControl), "OnEquipUse"),
+            // 品の種類の絞り込み（buttonIndex が種類の番号）
+            Each(18, i => new Program.Sets(Items + "/panel/buttonplate/plate/fil" + i + ".buttonIndex", i)),
+            Each(18, i => new Program.Calls(Items + "/panel/buttonplate/plate/fil" + i + ".onClick", Items, typeof(EquipScene.EquipListHandler), "OnFilter")),
             // ユニット一覧の行：押すと情報に固定し、装備の枠を出す
             new Program.Holds(Equip + "/UnitListCanvas/unitlist/block{0}", typeof(UnitInfoReceiver)) { each = 12 },
             Each(12, i => new Program.Refers(Equip + "/UnitListCanvas/unitlist/block" + i + ".infoHandlerBase", Equip + "/UnitInfoCanvas")),
             Each(12, i => new Program.Calls(Equip + "/UnitListCanvas/unitlist/block" + i + ".onClick", Equip, typeof(EquipScene.EquipControl), "SetUnitStack")),
+            // 品をドラッグしてユニットの行に重ねると出る装備の窓（UnitEquipHandler、保存は非表示）：枠に落とすと装備、枠を押すと外す
+            new Program.Holds(Equip + "/UnitListCanvas/unitlist/block{0}", typeof(EquipScene.UnitEquipReceiver), typeof(ButtonExpander)) { each = 12 },
+            Each(12, i => new Program.Refers(Equip + "/UnitListCanvas/unitlist/block" + i + "._ExpanderData", Equip + "/UnitListCanvas/unitlist/block" + i)),
+            Each(12, i => new Program.Calls(Equip + "/UnitListCanvas/unitlist/block" + i + ".onPointerEnter", Equip + "/UnitListCanvas/unitlist/block" + i, typeof(EquipScene.UnitEquipReceiver), "OnPointerEnter")),
+            new Program.Holds(UnitEquip, typeof(EquipScene.UnitEquipHandler)) { prefab = true },
+            new Program.Holds(UnitEquip + "/panel/item{0}", typeof(DropReciever), typeof(ButtonExpander)) { each = 3 },
+            Each(3, i => new Program.Calls(UnitEquip + "/panel/item" + i + ".onDrop", UnitEquip, typeof(EquipScene.UnitEquipHandler), "OnDropEquip" + i)),
+            Each(3, i => new Program.Calls(UnitEquip + "/panel/item" + i + ".onClick", UnitEquip, typeof(EquipScene.UnitEquipHandler), "OnEjectEquip" + i)),
             // 師団の一括装備・一括解除（師団表示の行、buttonIndex は UnitListHandler が師団の番号にする）、全ユニットの解除
             Each(6, i => new Program.Calls(Equip + "/UnitListCanvas/unitlist/divbutton/set" + i + ".onClick", Equip, typeof(EquipScene.EquipControl), "OnDivisionSetEquip")),
             Each(6, i => new Program.Calls(Equip + "/UnitListCanvas/unitlist/divbutton/delete" + i + ".onClick", Equip, typeof(EquipScene.EquipControl), "OnDivisionEjectEquip")),
@@ -218,9 +232,14 @@ namespace Player
             Each(6, i => new Program.Refers(string.Format(TacRows, i) + "._parent", Operation + "/TacticsSelectCanvas")),
             Each(6, i => new Program.Holds(string.Format(TacRows, i) + "/panel/reg{0}", typeof(InfoEventHandler)) { each = 2 }),
             new Program.Holds(Operation + "/TacticsSelectCanvas/panel/Menu/Leader/reg{0}", typeof(InfoEventHandler)) { each = 2 },
-            // 補佐・隊長の選択の第二の並び（6 人分、要素は空：コードは null を確かめて飛ばす）
-            new Program.Many(Operation + "/TacticsSelectCanvas._Assistss", 6) { blank = true },
-            new Program.Many(Operation + "/TacticsSelectCanvas._Leaderss", 6) { blank = true },
+            // 補佐・隊長の選択（_Assistss / _Leaderss）：ユニットの行ごとのボタン（buttonIndex が師団の中の位置）、
+            // 補佐のボタンは補佐スキルの名を出し、選んだ物に印が付く
+            new Program.Many(Operation + "/TacticsSelectCanvas._Assistss", 6, typeof(ButtonExpander)) { at = "./" + TacRows + "/panel/assist" },
+            new Program.Many(Operation + "/TacticsSelectCanvas._Leaderss", 6, typeof(ButtonExpander)) { at = "./" + TacRows + "/panel/leader" },
+            Each(6, i => new Program.Sets(string.Format(TacRows, i) + "/panel/assist.buttonIndex", i)),
+            Each(6, i => new Program.Sets(string.Format(TacRows, i) + "/panel/leader.buttonIndex", i)),
+            Each(6, i => new Program.Calls(string.Format(TacRows, i) + "/panel/assist.onClick", Operation + "/TacticsSelectCanvas", typeof(OperationScene.OperationTacSkillControl), "OnAssiste")),
+            Each(6, i => new Program.Calls(string.Format(TacRows, i) + "/panel/leader.onClick", Operation + "/TacticsSelectCanvas", typeof(OperationScene.OperationTacSkillControl), "OnLeaderSet")),
             new Program.Holds(Operation + "/TacticsSelectCanvas/panel/Menu/Apply", typeof(ButtonExpander)),
             new Program.Calls(Operation + "/TacticsSelectCanvas/panel/Menu/Apply.onClick", Operation + "/TacticsSelectCanvas", typeof(OperationScene.OperationTacSkillControl), "OnApply"),
             Blank("MapDivisionsHealHandler/divmapblock0"));

@@ -57,7 +57,7 @@ namespace Player
             public readonly Type[] types;
             /// <summary>When set, the path holds "{0}" and the entry stands for paths 0 .. each-1.</summary>
             public int each;
-            /// <summary>A prefab: the object stays inactive (out of play, as an asset).</summary>
+            /// <summary>A prefab, or an object the scene saved inactive: the object stays inactive (out of play, as an asset, until the game shows it).</summary>
             public bool prefab;
             public Holds(string path, params Type[] types) { this.path = path; this.types = types; }
         }
@@ -185,8 +185,8 @@ namespace Player
             return n;
         }
 
-        /// <summary>One typed command; returns the frames it ran.</summary>
-        static int Command(string line)
+        /// <summary>One typed command (the tests type theirs here too); returns the frames it ran.</summary>
+        public static int Command(string line)
         {
             int space = line.IndexOf(' ');
             string verb = space < 0 ? line : line.Substring(0, space);
@@ -210,6 +210,11 @@ namespace Player
                 case "hover":
                     Hover(arg);
                     return 0;
+                case "drag":
+                    string[] paths = arg.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    if (paths.Length < 2) { Console.WriteLine("usage: drag FROM [OVER ...] TO"); return 0; }
+                    Drag(paths);
+                    return 0;
                 case "set":
                     int sp = arg.LastIndexOf(' ');
                     if (sp < 0) { Console.WriteLine("usage: set PATH VALUE"); return 0; }
@@ -223,7 +228,7 @@ namespace Player
                     Input.SetKey(key, false);
                     return ran;
                 default:
-                    Console.WriteLine("commands: click PATH | hover PATH | set PATH VALUE | key NAME (held for one frame) | frames N | scene NAME | tree | quit");
+                    Console.WriteLine("commands: click PATH | hover PATH | drag FROM [OVER ...] TO | set PATH VALUE | key NAME (held for one frame) | frames N | scene NAME | tree | quit");
                     return 0;
             }
         }
@@ -268,12 +273,13 @@ namespace Player
         static GameObject hovered;
 
         /// <summary>The pointer moves onto the object: pointer exit to the objects it leaves (the one hovered before and
-        /// its parents up to the common parent), then pointer enter to the ones it enters, as Unity's input module sends them.</summary>
-        static void Hover(string path)
+        /// its parents up to the common parent), then pointer enter to the ones it enters, as Unity's input module sends them
+        /// (with the drag's event data while dragging).</summary>
+        static void Hover(string path, PointerEventData data = null)
         {
             GameObject target = FindPath(path);
             if (target == null) { Console.WriteLine("hover: no object at " + path); return; }
-            var data = new PointerEventData(EventSystem.current);
+            data = data ?? new PointerEventData(EventSystem.current);
             var entered = new List<Transform>();
             for (Transform t = target.transform; t != null; t = t.parent) entered.Add(t);
             for (Transform t = hovered != null ? hovered.transform : null; t != null && !entered.Contains(t); t = t.parent)
@@ -283,6 +289,47 @@ namespace Player
             foreach (Transform t in entered)
                 if (!left.Contains(t)) ExecuteEvents.Execute(t.gameObject, data, ExecuteEvents.pointerEnterHandler);
             hovered = target;
+        }
+
+        /// <summary>A user's drag: the pointer goes down on the first object, the drag begins (its drag handler), moves over
+        /// each object in turn (pointer exit / enter, drag) and is let go on the last: pointer up, drop there (a click when
+        /// it is let go where it was pressed), end of the drag, as Unity's input module sends them.</summary>
+        static void Drag(string[] paths)
+        {
+            GameObject from = FindPath(paths[0]);
+            if (from == null || !from.activeInHierarchy) { Console.WriteLine("drag: no active object at " + paths[0]); return; }
+            Hover(paths[0]);
+            var data = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, clickCount = 1, eligibleForClick = true };
+            data.pointerPress = ExecuteEvents.ExecuteHierarchy(from, data, ExecuteEvents.pointerDownHandler) ?? ExecuteEvents.GetEventHandler<IPointerClickHandler>(from);
+            data.pointerDrag = ExecuteEvents.GetEventHandler<IDragHandler>(from);
+            if (data.pointerDrag == null) { Console.WriteLine("drag: nothing at " + paths[0] + " takes a drag"); }
+            else
+            {
+                ExecuteEvents.Execute(data.pointerDrag, data, ExecuteEvents.beginDragHandler);
+                data.dragging = true;
+                if (data.pointerPress != data.pointerDrag)
+                {
+                    ExecuteEvents.Execute(data.pointerPress, data, ExecuteEvents.pointerUpHandler);
+                    data.eligibleForClick = false;
+                    data.pointerPress = null;
+                }
+                ExecuteEvents.Execute(data.pointerDrag, data, ExecuteEvents.dragHandler);
+            }
+            GameObject over = from;
+            for (int i = 1; i < paths.Length; i++)
+            {
+                over = FindPath(paths[i]);
+                if (over == null) { Console.WriteLine("drag: no object at " + paths[i]); over = hovered; break; }
+                Hover(paths[i], data);
+                if (data.dragging) ExecuteEvents.Execute(data.pointerDrag, data, ExecuteEvents.dragHandler);
+            }
+            ExecuteEvents.Execute(data.pointerPress, data, ExecuteEvents.pointerUpHandler);
+            GameObject clicked = ExecuteEvents.GetEventHandler<IPointerClickHandler>(over);
+            if (data.pointerPress != null && data.pointerPress == clicked && data.eligibleForClick) ExecuteEvents.Execute(clicked, data, ExecuteEvents.pointerClickHandler);
+            else if (data.dragging && ExecuteEvents.ExecuteHierarchy(over, data, ExecuteEvents.dropHandler) == null) Console.WriteLine("drag: nothing at " + paths[paths.Length - 1] + " takes a drop");
+            if (data.dragging) ExecuteEvents.Execute(data.pointerDrag, data, ExecuteEvents.endDragHandler);
+            data.dragging = false;
+            data.pointerDrag = null;
         }
 
         /// <summary>A user's input into a control at the path: a Slider's value, a Toggle's state (on / off), a Dropdown's

@@ -6,9 +6,9 @@ using TMPro;
 namespace CoreSystem.Expander
 {
 	/// <summary>
-	/// ラベル・アイコン・チェック印を持つボタン。クリックで ButtonEventData をシーンが結んだ処理へ渡す。
+	/// ラベル・アイコン・チェック印を持つボタン。クリックとポインタが重なった時に ButtonEventData をシーンが結んだ処理へ渡す。
 	/// </summary>
-	public class ButtonExpander : MonoBehaviour, IPointerClickHandler
+	public class ButtonExpander : MonoBehaviour, IPointerClickHandler, IPointerEnterHandler
 	{
 		/// <summary>同じオブジェクトの Button（無ければ null）</summary>
 		public Button ButtonTarget
@@ -43,6 +43,9 @@ namespace CoreSystem.Expander
 
 		/// <summary>クリックで呼ぶ処理</summary>
 		public ExpanderButtonEvent onClick = new ExpanderButtonEvent();
+
+		/// <summary>ポインタが重なった時に呼ぶ処理（UnitEquipReceiver.OnPointerEnter などの受け口）</summary>
+		public ExpanderButtonEvent onPointerEnter = new ExpanderButtonEvent();
 
 		/// <summary>使えない時の画像（SetSwapSpriteDisble で差し替える）</summary>
 		[SerializeField]
@@ -147,6 +150,17 @@ namespace CoreSystem.Expander
 				return;
 			}
 			this.onClick.Invoke(new ButtonEventData
+			{
+				buttonIndex = this.buttonIndex,
+				expanderData = this.expanderData,
+				selectTarget = this.gameObject,
+				eventData = eventData
+			});
+		}
+
+		public void OnPointerEnter(PointerEventData eventData)
+		{
+			this.onPointerEnter.Invoke(new ButtonEventData
 			{
 				buttonIndex = this.buttonIndex,
 				expanderData = this.expanderData,
