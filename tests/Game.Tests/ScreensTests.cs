@@ -179,41 +179,42 @@ namespace Game.Tests
 			Assert.Equal(1, GameObject.Find("EmpolyControl/UnitListCanvas/unitlist/count/count2").GetComponent<ValueControl>().value1);
 		}
 	
-		[Fact]
-		public void EquipBuysAnItemAndEquipsItOnAUnit()
+		// the map started on its own (DummyData: its resources), then a screen of the bottom menu
+		static void FromTheMap(string button)
 		{
-			NewGame();
-			var control = Open<EquipScene.EquipControl>("EquipScene");
-			Assert.True(control.IsShow);
+			Open<MapScene.MapSceneControl>("MapScene");
+			Frames(60);
+			Click("MapSceneControl/BottomCanvas/menu/" + button);
+			Frames(30);
+		}
+
+		[Fact]
+		public void EquipShopBuysSellsAndUsesThroughTheInfoPanel()
+		{
+			FromTheMap("Button1");
 			var save = UserDataSet.Save;
-			UnitData unit = save.unitData.player[0];
-			unit.release = 1;
-			ItemData item = save.itemData.Find(i => i.id == "E00-01"); // a sword with a skill attached
-			var list = GameObject.Find("EquipControl/EquipCanvas").GetComponent<EquipScene.EquipListHandler>();
-			list.itemInfo.SetDataStack(item); // a row of the item list
-			FunctionSet.Instance.equip.parIndex = 0; // buy one at a time (the count the list's button switches)
+			var gold = save.forceData.resource[3];
+			const string Q = "EquipControl/EquipCanvas", I = Q + "/panel/itemInfo/panel/";
+			ItemData sword = save.itemData.Find(i => i.id == "E00-00");
+			int now = gold.now;
+			Click(Row(Q, sword)); // held in the info panel
+			Assert.Equal(sword.name, Text(I + "name/Text"));
+			Click(I + "bay");
+			Assert.Equal(1, sword.max);
+			Assert.Equal(now - sword.price, gold.now);
+			Click(I + "sale");
+			Assert.Equal(0, sword.max);
+			Assert.Equal(now - sword.price + sword.saleprice, gold.now);
 
-			save.forceData.resource[3].now = item.price - 1; // gold short of the price
-			control.OnEquipBay(null);
-			AssertDialog("コストが足りません。");
-			Assert.Equal(0, item.max);
-
-			save.forceData.resource[3].now = item.price;
-			control.OnEquipBay(null); // what the buy button calls
-			Assert.Equal(1, item.max);
-			Assert.Equal(0, save.forceData.resource[3].now);
-
-			// the item dragged from the list onto the unit's first slot
-			var info = GameObject.Find("EquipControl/UnitInfoCanvas").GetComponent<UnitInfoHandler>();
-			info.SetDataStack(new FunctionSets.DivUnitData { unit = unit });
-			var slot = new GameObject("slot0").AddComponent<DropReciever>();
-			slot.onDrop.AddListener(control.OnDropEquip0);
-			var dragged = new GameObject("item").AddComponent<ExpanderData>();
-			dragged.Set(item);
-			slot.OnDrop(new PointerEventData(EventSystem.current) { pointerDrag = dragged.gameObject });
-			Assert.Equal(item.index, unit.equips[0].index);
-			Assert.Equal(1, item.equips);
-			Assert.Equal(item.attach[0].id, unit.skillItem[0].id);
+			Click(Q + "/panel/buttonplate/plate/fil16"); // the consumables
+			ItemData food = save.itemData.Find(i => i.id == "E16-01");
+			int foods = save.forceData.resource[0].now;
+			Click(Row(Q, food));
+			Click(I + "bay");
+			Click(I + "use");
+			Assert.Equal(0, food.max);
+			Assert.Equal(foods + 5000, save.forceData.resource[0].now);
+			Assert.Equal("食料 5000 を手に入れた！", Text("InformationCutinCanvas/Cutin/Text"));
 		}
 	
 		// the block of an item list (EquipListHandler._block) that shows the item
@@ -260,29 +261,63 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void EquipRowsEquipAndEjectThroughTheUnitsSlot()
+		public void EquipSlotsAndTheDropPopupEquipAndEjectAUnit()
 		{
 			NewGame();
-			var control = Open<EquipScene.EquipControl>("EquipScene");
 			var save = UserDataSet.Save;
 			UnitData unit = save.unitData.player[0];
-			unit.release = 1;
-			ItemData item = save.itemData.Find(i => i.equipType.id == unit.unitDatas.equipID[0] && !i.id.IsEmpty());
-			item.open = true;
-			item.max = 1;
-			control.OnUpdateData();
-			const string Q = "EquipControl/EquipCanvas";
-			Click("EquipControl/UnitListCanvas/unitlist/block0"); // the unit, held in the info
+			unit.release = 1; // a unit the player holds, the only one in the list
+			var control = Open<EquipScene.EquipControl>("EquipScene");
+			const string Q = "EquipControl/EquipCanvas", U = "EquipControl/UnitListCanvas/unitlist/", P = "EquipControl/UnitListCanvas/unitequip/panel/";
+			Click(U + "block1"); // an empty row holds nothing: its slot buttons do nothing
+			Click(Q + "/panel/equip0/Button");
+			Assert.Equal(-1, control.EquipMode);
+
+			Click(U + "block0"); // the unit, held in the info
 			Click(Q + "/panel/equip0/Button"); // its first slot: the list shows what fits it
 			Assert.Equal(3, control.EquipMode);
-			Click(Row(Q, item));
-			Assert.Equal(-1, unit.equips[0].index); // the first click only chooses
+			ItemData item = GameObject.Find(Q + "/_block[0]").GetComponent<EquipScene.EquipListBlockHandler>()._data;
+			Assert.Equal(unit.unitDatas.equipID[0], item.equipType.id);
+			Click(Row(Q, item)); // the first click only chooses
+			Click(Q + "/panel/itemInfo/panel/bay"); // no gold
+			AssertDialog("コストが足りません。");
+			Assert.Equal(0, item.max);
+			save.forceData.resource[3].now = item.price;
+			Click(Q + "/panel/itemInfo/panel/bay");
+			Assert.Equal(1, item.max);
+			Assert.Equal(-1, unit.equips[0].index);
 			Click(Row(Q, item));
 			Assert.Equal(item.index, unit.equips[0].index);
 			Assert.Equal(1, item.equips);
 			Click(Q + "/panel/Reject0");
 			Assert.Equal(-1, unit.equips[0].index);
 			Assert.Equal(0, item.equips);
+
+			// dragged over the unit's row, the item opens the unit's slots; dropped on the first, it is equipped
+			Player.Program.Command("drag " + Row(Q, item) + " " + U + "block0 " + P + "item0");
+			Assert.Equal(item.index, unit.equips[0].index);
+			Assert.Null(GameObject.Find(P + "item0")); // the slots close
+			Player.Program.Command("drag " + Row(Q, item) + " " + U + "block0"); // let go on the row: the slots stay
+			Click(P + "item0");
+			Assert.Equal(-1, unit.equips[0].index);
+			Assert.Equal(0, item.equips);
+		}
+
+		[Fact]
+		public void OperationTacticsSetTheDivisionsAssistAndLeader()
+		{
+			FromTheMap("Button3");
+			DivisionData div = UserDataSet.Save.divisions.player[0];
+			const string O = "OperationControl/", T = O + "TacticsSelectCanvas/panel/";
+			Click(O + "DivisionCanvas/divinfo/divblock0/panel/status/skill");
+			Assert.True(div.unit[1].assist[0].id.Length > 0 && div.unit[0].assist[0].id.Length == 0);
+			Click(T + "SkillSelecter/UnitList1/panel/assist");
+			Click(T + "SkillSelecter/UnitList0/panel/assist"); // no assist skill: stays on the one chosen
+			Assert.True(GameObject.Find(T + "SkillSelecter/UnitList1/panel/assist/Check").activeSelf);
+			Click(T + "SkillSelecter/UnitList2/panel/leader");
+			Click(T + "Menu/Apply");
+			Assert.Equal(1, div.assistUnitPosition[0]);
+			Assert.Equal(2, div.leader);
 		}
 
 		[Fact]
