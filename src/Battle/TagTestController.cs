@@ -145,7 +145,7 @@ namespace BattleSystem
 				_view.standby[i].SetActive(false);
 			}
 			StartCoroutine(effectTestPanel.GetComponent<EffectTestController>().Init());
-			_ctrl.battleProc = BattleControl.BattleProc.テスト終了;
+			_ctrl.battleProc = BattleControl.BattleProc.テスト入力;
 			_ctrl.procWaitSwitch = (int)TagExecRequest.実行待機;
 		}
 

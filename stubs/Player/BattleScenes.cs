@@ -125,6 +125,25 @@ namespace Player
             new Program.Holds("UnitSpriteControl/standby[{0}]/skillPanelPrefab", typeof(Image), typeof(PlateView)) { each = 36, prefab = true },
             new Program.Holds("UnitSpriteControl/battles[{0}]/skillPanelPrefab", typeof(Image), typeof(PlateView)) { each = 36, prefab = true },
             new Program.Many("UnitSpriteControl/battles[{0}].damageTextPrefab", 3, typeof(TextMeshProUGUI), typeof(DamageView)) { each = 36, prefab = true, at = "./UnitSpriteControl/prefabs/damageText{0}" },
+            // テストツール（issue 21：直起動の戦闘で表示）：タグテスト（effTest：エフェクトテスト、damTest：ダメージテスト＝行動タグ 0:通常 1:カットイン）、
+            // エフェクトテストのパネル（EffectTestController の物：エフェクト選択・効果範囲・表示位置・自動再生・再生・戻る、タグ選択とリピート・ソート）
+            new Program.Refers("TagTestController.effectTestPanel", "EffectTestController"),
+            new Program.Calls("TagTestController/effTest.onClick", "TagTestController", typeof(TagTestController), "OnEffectTestButton"),
+            new Program.Calls("TagTestController/damTest.onClick", "TagTestController", typeof(TagTestController), "OnDamageTestButton"),
+            new Program.Calls("TagTestController/damageTestPanel/normal", typeof(BattleControl), "ActionTagTest") { arg = 0 },
+            new Program.Calls("TagTestController/damageTestPanel/cutin", typeof(BattleControl), "ActionTagTest") { arg = 1 },
+            new Program.Calls("TagTestController/damageTestPanel/return", typeof(TagTestController), "OnDamageTestReturn"),
+            new Program.Holds("EffectTestController/effectSelecter", typeof(Dropdown), typeof(EffectSelect)),
+            new Program.Calls("EffectTestController/effectSelecter.onValueChanged", "EffectTestController", typeof(EffectTestController), "OnValueChanged"),
+            new Program.Many("EffectTestController.rangeTarget", 5, typeof(Toggle)), new Program.Many("EffectTestController.displayType", 2, typeof(Toggle)),
+            new Program.Calls("EffectTestController/play", typeof(EffectTestController), "OnPlayEffect"),
+            new Program.Calls("EffectTestController/return", typeof(TagTestController), "OnEffectTestReturn"),
+            new Program.Holds("EffectTestController/effectTag", typeof(Dropdown), typeof(EffectTagSelect), typeof(DropdownCallback)),
+            new Program.Refers("EffectTestController/effectTag.effectSelecter", "EffectTestController/effectSelecter"),
+            new Program.Calls("EffectTestController/effectTag.onValueChanged", "EffectTestController/effectTag", typeof(EffectTagSelect), "OnValueChanged"),
+            new Program.Holds("EffectTestController/effectTag/repeat/Text", typeof(Text)), new Program.Holds("EffectTestController/effectTag/sort/Text", typeof(Text)),
+            new Program.Calls("EffectTestController/effectTag/repeat", typeof(DropdownCallback), "OnRepeat"),
+            new Program.Calls("EffectTestController/effectTag/sort", typeof(DropdownCallback), "OnSort"),
         };
 
         public static readonly object[] Selecter =
@@ -148,6 +167,20 @@ namespace Player
             new Program.Calls("BattleSelecter/field.onValueChanged", "BattleSelecter/field", typeof(FieldSelecter), "OnValueChanged"),
             // 戦闘開始ボタン
             new Program.Calls("BattleSelecter/StartButton.onClick", "BattleSelecter", typeof(BattleSelecter), "BattleStart"),
+            // 戦闘の設定（issue 21）：難易度・狂化度・曜日・時間帯のスライダー（各値の上限まで）、エンカウント切替、
+            // レベル補正の入力（入力の終わりで反映）、HP 全回復ボタン
+            new Program.Sets("BattleSelecter/difficulty.maxValue", DataSetDef.MAX_DIFFICULTY),
+            new Program.Sets("BattleSelecter/berserk.maxValue", DataSetDef.MAX_DIFFICULTY2),
+            new Program.Sets("BattleSelecter/week.maxValue", DataSetDef.MAX_WEEK),
+            new Program.Sets("BattleSelecter/time.maxValue", DataSetDef.MAX_TIME),
+            new Program.Calls("BattleSelecter/difficulty.onValueChanged", "BattleSelecter", typeof(BattleSelecter), "OnChangeDifficulty"),
+            new Program.Calls("BattleSelecter/berserk.onValueChanged", "BattleSelecter", typeof(BattleSelecter), "OnChangeBerserk"),
+            new Program.Calls("BattleSelecter/week.onValueChanged", "BattleSelecter", typeof(BattleSelecter), "OnChangeWeek"),
+            new Program.Calls("BattleSelecter/time.onValueChanged", "BattleSelecter", typeof(BattleSelecter), "OnChangTime"),
+            new Program.Calls("BattleSelecter/encount.onValueChanged", "BattleSelecter", typeof(BattleSelecter), "OnChangeEncount"),
+            new Program.Calls("BattleSelecter/addPlayerLevel.onEndEdit", "BattleSelecter", typeof(BattleSelecter), "OnAddPlayerLevel"),
+            new Program.Calls("BattleSelecter/addEnemyLevel.onEndEdit", "BattleSelecter", typeof(BattleSelecter), "OnAddEnemyLevel"),
+            new Program.Calls("BattleSelecter/hpFull", typeof(BattleSelecter), "HpFullSet"),
         };
     }
 }

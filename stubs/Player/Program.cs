@@ -71,6 +71,8 @@ namespace Player
             public readonly Type type;
             public readonly string method;
             public Calls(string path, Type type, string method) { this.path = path; this.type = type; this.method = method; }
+            /// <summary>When set, the method takes this one argument, saved with the call (Unity's static parameter).</summary>
+            public object arg;
 
             /// <summary>The object whose component's method a UnityEvent field calls (with the form below).</summary>
             public readonly string target;
@@ -121,7 +123,8 @@ namespace Player
         }
 
         /// <summary>A value field ("Root/Child.field" or "Root/Child.Class.field") holds the value the scene file saved;
-        /// null: a reference field the scene file saved empty (None), which the builder would otherwise fill.</summary>
+        /// null: a reference field the scene file saved empty (None), which the builder would otherwise fill. On an engine
+        /// component ("Root/Child.maxValue" of a Slider), its property of that name.</summary>
         public sealed class Sets
         {
             public readonly string field;
@@ -296,9 +299,15 @@ namespace Player
             var toggle = target.GetComponent<UnityEngine.UI.Toggle>();
             var dropdown = target.GetComponent<UnityEngine.UI.Dropdown>();
             var input = target.GetComponent<UnityEngine.UI.InputField>();
+            var control = target.GetComponent<UnityEngine.UI.Selectable>();
+            if (control != null && !control.IsInteractable()) { Console.WriteLine("set: " + path + " is not interactable"); return; }
             if (slider != null && float.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float f)) slider.value = f;
             else if (toggle != null && (value == "on" || value == "off")) toggle.isOn = value == "on";
-            else if (dropdown != null && int.TryParse(value, out int i)) dropdown.value = i;
+            else if (dropdown != null && int.TryParse(value, out int i))
+            {
+                if (i < 0 || i >= dropdown.options.Count) Console.WriteLine("set: " + path + " has no option " + i + " (" + dropdown.options.Count + " options)");
+                else dropdown.value = i;
+            }
             else if (input != null) { input.text = value; input.onEndEdit.Invoke(input.text); }
             else Console.WriteLine("set: nothing at " + path + " takes " + value + " (a Slider takes a number, a Toggle on / off, a Dropdown an index, an InputField text)");
         }

@@ -112,6 +112,7 @@ namespace Player
             }
             foreach (object root in roots)
                 if (root is Program.Refers refer) ReferEngine(refer);
+                else if (root is Program.Sets set) SetEngine(set);
             foreach (object root in roots)
                 if (root is Program.Calls calls)
                 {
@@ -124,6 +125,12 @@ namespace Player
                     GameObject go = Child(null, "./" + calls.path);
                     var button = go.GetComponent<UnityEngine.UI.Button>() ?? go.AddComponent<UnityEngine.UI.Button>();
                     Component target = SceneComponent(calls.type);
+                    if (calls.arg != null)
+                    {
+                        MethodInfo withArg = calls.type.GetMethod(calls.method, new[] { calls.arg.GetType() });
+                        button.onClick.AddListener(() => withArg.Invoke(target, new[] { calls.arg }));
+                        continue;
+                    }
                     MethodInfo method = calls.type.GetMethod(calls.method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
                     if (method != null) { button.onClick.AddListener(() => method.Invoke(target, null)); continue; }
                     method = calls.type.GetMethod(calls.method, new[] { typeof(CoreSystem.Expander.ButtonEventData) });
@@ -272,6 +279,18 @@ namespace Player
                 if (c.GetType().Assembly != typeof(Component).Assembly) continue;
                 PropertyInfo p = c.GetType().GetProperty(field, BindingFlags.Instance | BindingFlags.Public);
                 if (p != null && p.CanWrite) p.SetValue(c, p.PropertyType == typeof(GameObject) ? (object)at : at.GetComponent(p.PropertyType));
+            }
+        }
+
+        /// <summary>A value the scene file saves on an engine component (e.g. a Slider's maxValue): its property of that name.</summary>
+        static void SetEngine(Program.Sets set)
+        {
+            var (path, field) = SplitField(set.field);
+            foreach (Component c in Child(null, "./" + path).GetComponents<Component>())
+            {
+                if (c.GetType().Assembly != typeof(Component).Assembly) continue;
+                PropertyInfo p = c.GetType().GetProperty(field, BindingFlags.Instance | BindingFlags.Public);
+                if (p != null && p.CanWrite && set.value != null) p.SetValue(c, Convert.ChangeType(set.value, p.PropertyType));
             }
         }
 

@@ -1,4 +1,5 @@
-// Stand-in for Unity's platform services: Application (dataPath, persistentDataPath under the working directory),
+// Stand-in for Unity's platform services: Application (dataPath: the project's src folder, which stands for Unity's
+// Assets folder; persistentDataPath under the working directory),
 // Screen and Resolution (a fixed 1920x1080 window), SystemInfo, and Input with
 // no device attached (no key, button or touch is down unless the host presses one for a frame).
 using System;
@@ -9,8 +10,9 @@ namespace UnityEngine
 {
     public static class Application
     {
-        /// <summary>The game's data folder: the folder of the running program.</summary>
-        public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); } }
+        /// <summary>The game's data folder, as in the editor the project's Assets folder: here src, the folder that holds
+        /// the Resources folder.</summary>
+        public static string dataPath { get { return Path.GetDirectoryName(Resources.RootFolder.TrimEnd('/', '\\')); } }
         /// <summary>Saves go under ./saves of the working directory (created on first use).</summary>
         public static string persistentDataPath
         {

@@ -449,6 +449,9 @@ namespace BattleSystem
             //具体的なデータの設定
             gamedata.battleData.battleField = fieldNumber;
             CDebug.Logx(CDEnum.BTL, "gamedata.battleData.player=" + gamedata.battleData.player.Count);
+            // 前の戦闘の師団番号を残さない（選んだ数より後ろは空き）
+            gamedata.battleData.player = DataSetDef.SetInitialize(DataSetDef.BATTLEDATACONTROL_PLAYER, DataSetDef.NONINDEX);
+            gamedata.battleData.enemy = DataSetDef.SetInitialize(DataSetDef.BATTLEDATACONTROL_ENEMY, DataSetDef.NONINDEX);
             for (int i = 0; i < playerNumber.Count; i++)
             {
                 gamedata.battleData.player[i] = i;
