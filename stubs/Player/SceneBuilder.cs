@@ -125,6 +125,12 @@ namespace Player
                     GameObject go = Child(null, "./" + calls.path);
                     var button = go.GetComponent<UnityEngine.UI.Button>() ?? go.AddComponent<UnityEngine.UI.Button>();
                     Component target = SceneComponent(calls.type);
+                    if (calls.arg != null)
+                    {
+                        MethodInfo withArg = calls.type.GetMethod(calls.method, new[] { calls.arg.GetType() });
+                        button.onClick.AddListener(() => withArg.Invoke(target, new[] { calls.arg }));
+                        continue;
+                    }
                     MethodInfo method = calls.type.GetMethod(calls.method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
                     if (method != null) { button.onClick.AddListener(() => method.Invoke(target, null)); continue; }
                     method = calls.type.GetMethod(calls.method, new[] { typeof(CoreSystem.Expander.ButtonEventData) });
@@ -288,7 +294,9 @@ namespace Player
                 object o = c;
                 for (int i = parts[0] == c.GetType().Name ? 1 : 0; o != null && i < parts.Length - 1; i++) o = o.GetType().GetProperty(parts[i])?.GetValue(o);
                 PropertyInfo p = o?.GetType().GetProperty(parts[parts.Length - 1]);
-                if (p != null && p.CanWrite && p.PropertyType.IsInstanceOfType(set.value)) p.SetValue(o, set.value);
+                if (p == null || !p.CanWrite || set.value == null) continue;
+                if (p.PropertyType.IsInstanceOfType(set.value)) p.SetValue(o, set.value);
+                else if (p.PropertyType.IsPrimitive && set.value is IConvertible) p.SetValue(o, Convert.ChangeType(set.value, p.PropertyType));
             }
         }
 
