@@ -88,15 +88,19 @@ namespace Player
             new Program.Holds(Employ + "/EmpolyCanvas/buttonplate/mother", typeof(ButtonExpander)),
             new Program.Calls(Employ + "/EmpolyCanvas/buttonplate/mother.onClick", Employ, typeof(EmployScene.EmpolyControl), "OnShowMother"),
             // ユニット一覧の相手（UnitListHandler が GetComponent で取る IUnitListHandler）
-            new Program.Holds(Employ + "/UnitListCanvas", typeof(UnitListDivisionHandler)),
+            new Program.Holds(Employ + "/UnitListCanvas", typeof(EmployScene.UnitListEmployHandler)),
             new Program.Holds(Employ + "/MedalCanvas/panel/itemInfo/panel/skillItem{0}", typeof(InfoEventHandler)) { each = 2 },
             // 支払いの資源の絵（SetAssets の 4 枚）
             new Program.Many(Employ + "/EmpolyCanvas._unit_pay_sprite", 4),
             // the medal canvas's equip list: the employ scene has no equip screen, its control field is saved empty
             new Program.Sets(Employ + "/MedalCanvas.EquipListHandler._ctrl", null),
+            // 登用の演出：押すと閉じる
+            new Program.Holds(Employ + "/EmployUnitEventCanvas/Panel/Mask", typeof(ButtonExpander)),
+            new Program.Calls(Employ + "/EmployUnitEventCanvas/Panel/Mask.onClick", Employ + "/EmployUnitEventCanvas", typeof(EmployUnitEventControl), "OnHide"),
             // 退役
             new Program.Calls(Employ + "/EmpolyCanvas/unit/panel/Delete.onClick", Employ, typeof(EmployScene.EmpolyControl), "OnRejectUnit"),
-            // 母体の行（MotherCanvasHandler が開く時に母体を結ぶ）
+            // 母体の行（MotherCanvasHandler が開く時に母体を結び、行の EmployUnitInfoHandler が描く）
+            new Program.Holds(Employ + "/MotherCanvas/panel/mother{0}", typeof(EmployScene.EmployUnitInfoHandler)) { each = 13 },
             Each(13, i => new Program.Calls(Employ + "/MotherCanvas/panel/mother" + i + ".onClick", Employ, typeof(EmployScene.EmpolyControl), "OnSetMother")),
             // ユニット一覧の行：押すと情報に固定し、登用するユニットに選ぶ
             new Program.Holds(Employ + "/UnitListCanvas/unitlist/block{0}", typeof(EmployUnitInfoReceiver)) { each = 12 },

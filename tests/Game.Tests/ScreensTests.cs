@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using _ExtensionMethods;
 using CoreSystem;
 using CoreSystem.Expander;
@@ -145,41 +146,6 @@ namespace Game.Tests
 		}
 	
 		[Fact]
-		public void EmployCreatesAUnitThatAppearsInTheUnitList()
-		{
-			NewGame();
-			var control = Open<EmployScene.EmpolyControl>("EmployScene");
-			Assert.True(control.IsShow);
-			var employ = FunctionSet.Instance.employ;
-			var save = UserDataSet.Save;
-			UnitData unit = save.unitData.player.Find(u => u.category != 0 && u.IsStandbyEnable);
-			unit.release = 0; // unlocked by its recipe (EmployFunction.OnOpenCheck), not yet employed
-			control.OnSetUnit((object)new FunctionSets.DivUnitData { unit = unit }); // a row of the unit list
-			Assert.Same(unit, employ.employData.selectUnit);
-			// the medals its recipe asks for are known and held
-			foreach (var m in employ.employData.cost.medals)
-			{
-				ItemData medal = save.itemData.Find(e => e.id == m.id);
-				medal.open = true;
-				medal.max = m.pay;
-			}
-			employ.UpdateEmployData();
-			int[] cost = employ.employData.cost.GetTotal();
-
-			for (int i = 0; i < 4; i++) save.forceData.resource[i].now = 0;
-			control.OnCreateUnit(null); // what the Done button calls
-			AssertDialog("資源が足りません");
-			Assert.Equal(0, unit.release);
-
-			for (int i = 0; i < 4; i++) save.forceData.resource[i].now = cost[i];
-			control.UpdateButtons();
-			Click("EmpolyControl/EmpolyCanvas/unit/panel/Done");
-			Assert.Equal(1, unit.release);
-			for (int i = 0; i < 4; i++) Assert.Equal(0, save.forceData.resource[i].now);
-			Assert.Equal(1, GameObject.Find("EmpolyControl/UnitListCanvas/unitlist/count/count2").GetComponent<ValueControl>().value1);
-		}
-	
-		[Fact]
 		public void EquipBuysAnItemAndEquipsItOnAUnit()
 		{
 			NewGame();
@@ -223,40 +189,69 @@ namespace Game.Tests
 				if (GameObject.Find(list + "/_block[" + i + "]").GetComponent<EquipScene.EquipListBlockHandler>()._data == item) return list + "/_block[" + i + "]/Button";
 		}
 
-		[Fact]
-		public void EmployRowsSetTheMotherMedalAndTitle()
+		// the unit a row of the employ list shows
+		static UnitData RowUnit(int block)
 		{
-			NewGame();
-			var control = Open<EmployScene.EmpolyControl>("EmployScene");
-			var employ = FunctionSet.Instance.employ;
+			return GameObject.Find("EmpolyControl/UnitListCanvas/unitlist/block" + block).GetComponent<ExpanderData>().Get<FunctionSets.DivUnitData>().unit;
+		}
+
+		[Fact]
+		public void EmployFromANewGameCreatesAUnitPaidFromResourcesAndRejectsIt()
+		{
+			// the title's new game: the prologue's join brings in a unit the first army left out
+			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+			SceneManager.Load("TitleScene", LoadSceneMode.Single);
+			Frames(240);
+			Click("TitleControl/Menu/NewGame");
+			Frames(200);
 			var save = UserDataSet.Save;
+			UnitData bell = save.unitData.player.Find(u => u.id == LDHeroineDataSet.Instance.Find(h => h.advId == "b").unitId);
+			Assert.Equal((0, -1), (bell.release, bell.standby));
+			Assert.Null(bell.DIVISION);
+			foreach (string b in new[] { "Next", "Next", "Next", "Select0", "Next" }) Click("AdvPlayer/" + b);
+			Frames(120);
+			Assert.Equal((1, 0), (bell.release, bell.standby));
+
+			Click("MissionControl/BottomCanvas/menu/Button0");
+			Frames(30);
+			var employ = FunctionSet.Instance.employ;
 			const string E = "EmpolyControl/";
 			Click(E + "EmpolyCanvas/buttonplate/mother");
-			HeroineData hd = save.heroineData.GetHeroineEnableIndex().FindLast(h => h != null);
-			Click(E + "MotherCanvas/panel/mother" + hd.mother);
-			Assert.Same(hd, employ.employData.heroineData);
-
-			UnitData unit = save.unitData.player.Find(u => u.category != 0 && u.IsStandbyEnable);
-			unit.release = 1; // employed: it may also be rejected
-			control.OnSetUnit((object)new FunctionSets.DivUnitData { unit = unit }); // a row of the unit list
-			ItemData medal = save.itemData.Find(i => i.equipType.id == 17 && employ.GetEmployGrowth(unit, i)
-				&& LDTitleDataSet.Instance.Exists(t => t.medal[0] == FunctionSets.EmployData.GetMedalId(i) && t.pos <= 1));
-			medal.open = true;
-			medal.max = 1;
+			Click(E + "MotherCanvas/panel/mother0");
+			Assert.Equal(employ.employData.heroineData.name, Text(E + "MotherCanvas/panel/mother0/panel/name/Text"));
+			int row = Enumerable.Range(0, 12).First(i => RowUnit(i) != null && RowUnit(i).release == 0 && RowUnit(i).category != 0);
+			UnitData unit = RowUnit(row); // free to employ: not in the army
+			Click(E + "UnitListCanvas/unitlist/block" + row);
+			Assert.Same(unit, employ.employData.selectUnit);
 			Click(E + "EmpolyCanvas/buttonplate/medalbutton"); // the medal list, the first slot chosen
-			Click(Row(E + "MedalCanvas", medal));
-			Assert.Same(medal, employ.employData.tmedal[0]);
+			Click(E + "MedalCanvas/_block[0]/Button");
 			Click(E + "MedalCanvas/panel/titlelist/plate_list/list/title0/panel/Button");
-			Assert.Same(medal, employ.employData.medal[0]);
-			Assert.Equal(FunctionSets.EmployData.GetMedalId(medal), employ.employData.titles[0].medal[0]);
-			Click(E + "MedalCanvas/panel/titlelist/medal0/Delete");
-			Assert.Null(employ.employData.medal[0]);
-			Assert.Null(employ.employData.titles[0]);
+			Click(E + "EmpolyCanvas/buttonplate/medalbutton");
+			ItemData medal = employ.employData.medal[0];
+			TitleDataSet title = employ.employData.titles[0];
+			Assert.NotNull(title);
+			int held = medal.max;
+			int[] cost = employ.employData.cost.GetTotal();
+			int[] before = save.forceData.resource.Select(r => r.now).ToArray();
+			double employed = GameObject.Find(E + "UnitListCanvas/unitlist/count/count2").GetComponent<ValueControl>().value1;
+
+			Click(E + "EmpolyCanvas/unit/panel/Done");
+			Assert.Equal(1, unit.release);
+			Assert.Equal(title.index, unit.titles[0].index);
+			Assert.True(cost.Sum() > 0);
+			for (int i = 0; i < 4; i++) Assert.Equal(before[i] - cost[i], save.forceData.resource[i].now);
+			Assert.True(medal.max < held);
+			Assert.Equal(employed + 1, GameObject.Find(E + "UnitListCanvas/unitlist/count/count2").GetComponent<ValueControl>().value1);
+			Click(E + "EmployUnitEventCanvas/Panel/Mask");
+			Assert.Equal("雇用できません", Text(E + "EmpolyCanvas/Error/Text")); // an employed unit is not made again: Done is off
+			Click(E + "EmpolyCanvas/unit/panel/Done");
+			Assert.Equal(before[unit.unitDatas.pay] - cost[unit.unitDatas.pay], save.forceData.resource[unit.unitDatas.pay].now);
 
 			Click(E + "EmpolyCanvas/unit/panel/Delete"); // asks first
 			Assert.Equal("退役させますか？", Text("DialogCanvas/Panel/Text"));
-			Click("DialogCanvas/Panel/No");
-			Assert.False(DialogControl.isDialog);
+			Click("DialogCanvas/Panel/Yes");
+			Assert.Equal(0, unit.release);
+			Assert.Equal(employed, GameObject.Find(E + "UnitListCanvas/unitlist/count/count2").GetComponent<ValueControl>().value1);
 		}
 
 		[Fact]

@@ -6,7 +6,7 @@ namespace CoreSystem.Expander
 {
 	/// <summary>
 	/// 開閉するパネル（母体選択リストなど）。
-	/// 開く時、母体の行（母体の番号ごとのボタン）に居る母体のデータを結ぶ（押すと EmpolyControl.OnSetMother が読む）。
+	/// 開く時、母体の行（母体の番号ごとのボタン）に居る母体のデータを結び（押すと EmpolyControl.OnSetMother が読む）、行を描く。
 	/// </summary>
 	public class MotherCanvasHandler : MonoBehaviour
 	{
@@ -40,6 +40,13 @@ namespace CoreSystem.Expander
 				this._mother[i].buttonIndex = i;
 				this._mother[i].expanderData.Set(d);
 				this._mother[i].interactable = d != null;
+				// 行の表示（名前・顔・出産数・好感度・LP）は行の EmployUnitInfoHandler が描く
+				EmployScene.EmployUnitInfoHandler row = this._mother[i].GetComponent<EmployScene.EmployUnitInfoHandler>();
+				row.PanelActive(d != null);
+				if (d != null)
+				{
+					row.UpdateDraw();
+				}
 			}
 		}
 

@@ -23,16 +23,34 @@ namespace TitleScene
 		}
 
 		/// <summary>
-		/// 初めの軍団：マップが置く自軍の師団（p0000..）を、軍団表の自軍側の先頭の行から作る（シーンを直接起動した時は DummyData が作る）。
-		/// 軍団表は各師団が別のユニットを持つ難易度 1 の表とした
+		/// 初めの軍団：DummyDataScriptableObject.StartCallBack のとおり、資源とアイテム（各 10 個、上限まで）を持ち、ユニットは全て解放済で雇用前、
+		/// マップが置く自軍の師団（p0000..）に軍団表（難易度 1）の自軍側の先頭の行のユニットを置き（雇用中・編成中）、師団は全て行動できる。
+		/// 置かれないユニットはシナリオの加入（AdvEventUser.AddSlgUnit）か雇用（EmployFunction.OnCreateUnit）で軍に入る（シーンを直接起動した時は DummyData が作る）
 		/// </summary>
 		public static void CreateFirstArmy()
 		{
+			UserDataSet save = UserDataSet.Save;
+			int[] resources = { 999990, 999991, 999992, 999993 };
+			for (int i = 0; i < resources.Length; i++)
+			{
+				save.forceData.resource[i].now = resources[i];
+			}
+			foreach (UnitData ud in save.unitData.player)
+			{
+				ud.standby = -1;
+				ud.release = 0;
+			}
 			LDDivisionDataSet army = AssetLoad.ReadDataSet<LDDivisionDataSet>("dataset/LDDivisionDataSet_1");
 			for (int i = 0; i < ARMY_DIVISIONS; i++)
 			{
-				UserDataSet.Save.divisions.CreateDivisionDataTest(UserDataSet.Save.divisions.player[i], army[i]);
-				UserDataSet.Save.divisions.player[i].index = i;
+				save.divisions.CreateDivisionDataTest(save.divisions.player[i], army[i]);
+				save.divisions.player[i].index = i;
+				save.divisions.player[i].SetStandby(1);
+			}
+			FunctionSet.Instance.division.UnLockDivision(true);
+			foreach (ItemData item in save.itemData)
+			{
+				item.max = System.Math.Min(item.max + 10, item.limit);
 			}
 		}
 
