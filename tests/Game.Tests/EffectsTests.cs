@@ -41,6 +41,9 @@ namespace Game.Tests
 			Frames(240);
 			Click("TitleControl/Menu/NewGame", 200);
 			foreach (string next in new[] { "Next", "Next", "Next", "Select0", "Next" }) Click("AdvPlayer/" + next, 0);
+			Frames(60);
+			Click("AdvPlayer/Select1", 60); // the difficulty
+			foreach (string next in new[] { "Next", "Next", "Next", "Next", "Next" }) Click("AdvPlayer/" + next, 0);
 			Frames(120);
 			Click("MissionControl/EventCanvas/eventlist/plate_list/List/row0", 0);
 			Click("MissionControl/EventCanvas/info/platetop/Button", 120);

@@ -41,7 +41,7 @@ namespace Game.Tests
 			NewGame();
 			Assert.Equal("s0000", Current);
 			UserDataSet.Save.gameData.route = 1; // the prologue's choice (set route 1)
-			Flow.EndNode("next"); // EndAdv(s0000) opens the heroines' scenarios; Chapter0 autosaves and passes on
+			for (int i = 0; i < 3; i++) Flow.EndNode("next"); // EndAdv(s0000) opens the heroines' scenarios; osystem, s0204_2; Chapter0 autosaves and passes on
 			Assert.Equal("MissionSelect", Current);
 			Assert.True(UserDataSet.Save.heroineData.Find(h => h.advId == "b").scenarioSelectable);
 
@@ -57,7 +57,7 @@ namespace Game.Tests
 			Assert.True(System.IO.File.Exists(GameDatas.GetSaveFilePath(110)));
 
 			NewGame();
-			Flow.EndNode("next");
+			for (int i = 0; i < 3; i++) Flow.EndNode("next");
 			ChooseMission("M01");
 			Flow.OnTag("startJump;");
 			Flow.EndNode("next");
@@ -128,7 +128,7 @@ namespace Game.Tests
 			Assert.NotEqual(0, UserDataSet.Save.divisions.player[3].CheckUnit()); // the first army, the map's p0003 too
 			UserDataSet.Save.gameData.route = 2;
 			GameDataSaveSet.Instance.userControlDataSet.Flg["clearMaxDiff"] = 3;
-			Flow.EndNode("next"); // Chapter0: ActAutoSave writes slot 100 + chapter
+			for (int i = 0; i < 3; i++) Flow.EndNode("next"); // osystem, s0204_2, then Chapter0: ActAutoSave writes slot 100 + chapter
 			string path = GameDatas.GetSaveFilePath(100 + UserDataSet.Save.gameData.chapter);
 			System.DateTime saved = System.IO.File.GetLastWriteTimeUtc(path);
 			ChooseMission("M01");
@@ -156,66 +156,88 @@ namespace Game.Tests
 			ExecuteEvents.Execute(GameObject.Find(path), new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
 		}
 
-		const string Scenario = @"
-# test
-text A|zero
-call Join b
-text A|one
-select law -> law
-select chaos -> chaos
-label law
-set route 1
-jump go
-label chaos
-set route 2
-label go
-call IsRoute 2 -> chaosline
-text A|law
-tag EoS;
-text A|after
-label chaosline
-if route 2 -> end
-text A|never
-label end
-text A|chaos";
-
-		// The scenario's calls reach this class's public methods; its parameters are the route
-		class User : AdvEventUserBase
+		static string Text(string path)
 		{
-			public int route;
-			public List<string> joined = new List<string>();
+			return GameObject.Find(path).GetComponent<TMPro.TMP_Text>().text;
+		}
 
-			public int Join(string id) { this.joined.Add(id); return -1; }
-			public int IsRoute(int r) { return this.route == r ? 0 : -1; }
-			public override void ParameterSetter(Dictionary<string, object> pam) { pam.Add("route", this.route); }
-			public override void ParameterGetter(string name, object value) { if (name == "route") this.route = (int)value; }
+		static void Read(params string[] buttons)
+		{
+			foreach (string b in buttons) Click("AdvPlayer/" + b);
 		}
 
 		[Fact]
-		public void ScenarioLinesBranchOnSelectsCallsAndParameters()
+		public void TheTitlesNewGameOnTheLawRouteReachesTheFlowsHooks()
 		{
-			GameDataSaveSet.Reset();
-			var tags = new List<string>();
-			int ends = 0;
-			var law = new AdvScenario("test", Scenario, new User(), t => { tags.Add(t); return true; }, () => ends++);
-			law.Run();
-			law.Next();
-			law.Next(); // a select waits for its choice
-			Assert.True(law.IsWaiting);
-			law.Select(0);
-			Assert.Equal("law", law.stage.window.text);
-			law.Next(); // the node event takes the tag and ends the scenario there
-			Assert.Equal(new[] { "EoS;" }, tags);
-			Assert.True(law.IsEnd);
-			Assert.Equal(1, ends);
+			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+			SceneManager.Load("TitleScene", LoadSceneMode.Single);
+			Frames(240);
+			Click("TitleControl/Menu/NewGame");
+			Frames(200);
+			UserDataSet save = UserDataSet.Save;
+			UnitData gina = save.unitData.player.Find(u => u.id == "u006");
+			DivisionData ginas = gina.DIVISION; // the first army's division she is in
+			Read("Next", "Next", "Next", "Next"); // the route's choice waits for a select
+			Assert.Equal("どちらの道を進みますか？", Text("AdvPlayer/Window/Text"));
+			Read("Select0"); // the law route: set route 1, AddParam law, IsRoute law
+			Assert.Equal("法の道を行きましょう。まずは任務を選びます。", Text("AdvPlayer/Window/Text"));
+			Read("Next");
+			Assert.Equal((1, 1, 0), (save.gameData.route, save.gameData.law, save.gameData.chaos));
+			Assert.True(save.heroineData[1].joinedAdv); // AddSlgUnit b
+			Frames(60);
 
-			var user = new User();
-			var chaos = new AdvScenario("test", Scenario, user, t => true, () => ends++);
-			chaos.Run();
-			chaos.Next();
-			chaos.Select(1);
-			Assert.Equal(2, user.route);
-			Assert.Equal("chaos", chaos.stage.window.text); // the call's label, then the if's
+			// osystem: ConfigAdvSelect shows the difficulty setDifficulty gave, the top two only when they are it
+			Assert.Equal("現在の難易度はふつうです。", Text("AdvPlayer/Window/Text"));
+			Assert.NotNull(GameObject.Find("AdvPlayer/Select3"));
+			Assert.Null(GameObject.Find("AdvPlayer/Select4"));
+			Read("Select1"); // ふつう: the map's win button is there up to it
+			Assert.Equal(1, save.gameData.difficulty);
+			Frames(60);
+
+			// s0204_2: ChkHeroine sees Bell, AddUnitTitle, AddSlgUnit g1 takes Gina's place (ChangeSlgUnit), AddBonusUnit
+			Read("Next", "Next", "Next", "Next", "Next");
+			UnitData bell = save.unitData.player.Find(u => u.id == "u001");
+			Assert.Equal(("若き", "の乙女"), (bell.titles[0].name, bell.titles[1].name));
+			Assert.Same(ginas, save.unitData.player.Find(u => u.id == "m1021").DIVISION);
+			Assert.Equal(2, gina.release);
+			Assert.Equal(1, save.unitData.player.Find(u => u.id == "m1048").release);
+			Assert.Equal(1, save.heroineData[8].love);
+			Frames(120);
+
+			// the node's end (EndAdv) joins Dorothy and Iris; Iris shows in the mission select's lover list
+			Assert.Equal("MissionSelect", Current);
+			Assert.True(save.heroineData[3].joinedAdv && save.heroineData[8].joinedAdv);
+			Assert.Equal(1, save.unitData.player.Find(u => u.id == "m1024").release);
+			Click("MissionControl/LoveCanvas/lovers/bottom/Button1");
+			Assert.Equal("イリス", Text("MissionControl/LoveCanvas/lovers/List/block0/panel/name/Text"));
+			Assert.True(System.IO.File.Exists(GameDatas.GetSaveFilePath(100))); // Chapter0: ActAutoSave, then SetSaveName
+			Assert.Equal("魔王復活編", GameDataSaveSet.Instance.rootNode.SaveSubName);
+
+			// the first mission, won from its map: MissionClear raises the progress by the mission's situation
+			Click("MissionControl/EventCanvas/eventlist/plate_list/List/row0");
+			Click("MissionControl/EventCanvas/info/platetop/Button");
+			Frames(120);
+			Read("Next");
+			Frames(600);
+			Click("MapSceneControl/BottomCanvas/menu/Win");
+			Frames(600);
+			Click("FinalResultControl/close");
+			Frames(600);
+			Input.SetKey(KeyCode.Return, true);
+			Frames(1);
+			Input.SetKey(KeyCode.Return, false);
+			Frames(600);
+			Assert.Equal((20, "ui_story_m000"), (save.gameData.progress, save.gameData.storyLog));
+			Assert.True(System.IO.File.Exists(GameDatas.GetSaveFilePath(110))); // SlgAutoSave
+
+			// ChkRoute: the law ending, RemoveSlgUnit and SetClearData, then EventAutoSave and the title
+			Assert.Equal("law", Current);
+			Read("Next", "Next", "Next", "Next");
+			Frames(300);
+			Assert.True((bool)GameDataSaveSet.Instance.userControlDataSet.Flg["clearLaw"]);
+			Assert.Equal(1, save.gameData.clear);
+			Assert.True(System.IO.File.Exists(GameDatas.GetSaveFilePath(109)));
+			Assert.Equal("Title", Current);
 		}
 	}
 }
