@@ -210,8 +210,12 @@ namespace Game.Tests
 			Assert.Equal((0, -1), (bell.release, bell.standby));
 			Assert.Null(bell.DIVISION);
 			foreach (string b in new[] { "Next", "Next", "Next", "Select0", "Next" }) Click("AdvPlayer/" + b);
-			Frames(120);
+			Frames(60);
 			Assert.Equal((1, 0), (bell.release, bell.standby));
+			Click("AdvPlayer/Select1"); // the difficulty (osystem)
+			Frames(60);
+			for (int i = 0; i < 5; i++) Click("AdvPlayer/Next"); // the heroines' scene (s0204_2)
+			Frames(120);
 
 			Click("MissionControl/BottomCanvas/menu/Button0");
 			Frames(30);
