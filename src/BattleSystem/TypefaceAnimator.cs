@@ -33,17 +33,24 @@ namespace BattleSystem
 			}
 		}
 
+		/// <summary>頭から出し始める（隠れている時は進めようがないので、すぐ全部を見せて終わる）</summary>
 		public void Play()
 		{
 			this._time = 0f;
-			this._progress = 0f;
-			this.isPlaying = true;
+			this._progress = this.isActiveAndEnabled ? 0f : 1f;
+			this.isPlaying = this.isActiveAndEnabled;
 			this.Draw();
 		}
 
 		public void Stop()
 		{
 			this.isPlaying = false;
+		}
+
+		/// <summary>隠されたら全部を見せて止まる（隠れている間は進まないので、終わりを待つ側が止まらないように）</summary>
+		private void OnDisable()
+		{
+			this.progress = 1f;
 		}
 
 		private void Update()

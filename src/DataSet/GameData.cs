@@ -53,11 +53,11 @@ namespace DataSet
         }
 
         /// <summary>
-        /// 曜日補正：神の種族が曜日と同じ属性なら大、相反する属性（火水・風土・光闇）なら小を加える
+        /// 曜日補正（百分率：等倍 100）：神の種族が曜日と同じ属性なら大、相反する属性（火水・風土・光闇）なら小を加える
         /// </summary>
         public int GetWeekCoef(List<int> divine)
         {
-            int ret = 0;
+            int ret = 100;
             foreach (int d in divine)
             {
                 if (d < DataSetDef.MIN_WEEK) continue;

@@ -125,6 +125,25 @@ namespace Player
             new Program.Holds("UnitSpriteControl/standby[{0}]/skillPanelPrefab", typeof(Image), typeof(PlateView)) { each = 36, prefab = true },
             new Program.Holds("UnitSpriteControl/battles[{0}]/skillPanelPrefab", typeof(Image), typeof(PlateView)) { each = 36, prefab = true },
             new Program.Many("UnitSpriteControl/battles[{0}].damageTextPrefab", 3, typeof(TextMeshProUGUI), typeof(DamageView)) { each = 36, prefab = true, at = "./UnitSpriteControl/prefabs/damageText{0}" },
+            // ---- 戦闘の各局面（issue 20）：戦闘会話・戦術効果アイコン・戦術カットイン・死亡したユニットのモノクロ表示 ----
+            // 戦闘会話のウィンドウ（BattleView.battleScript の ScriptControl：左右の立ち絵、名前、一字ずつ出る台詞）
+            new Program.Holds("BattleView/battleScript", typeof(ScriptControl)),
+            new Program.Many("BattleView/battleScript.image", 2, typeof(Image)),
+            new Program.Holds("BattleView/battleScript/lines", typeof(Text), typeof(TypefaceAnimator)),
+            // 戦術効果アイコン（プレハブ：アイコンと説明文）と、効果名ごとのアイコン画像（TacticsEffectControl.icons の 27 種）
+            new Program.Prefab("TacticsEffectControl.TacticsEffectPrefab", "tacticsEffect", typeof(TacticsEffectIconControl)),
+            new Program.Many("TacticsEffectControl.images", 27),
+            // 戦術カットイン（CutinControl：ユニットの立ち絵と台詞、一枚絵と文、タイトル、背景の流れ、レーザー）
+            new Program.Holds("CutinControl/image", typeof(Image)),
+            new Program.Holds("CutinControl/text", typeof(TextMeshProUGUI)),
+            new Program.Holds("CutinControl/title", typeof(Text), typeof(TypefaceAnimator), typeof(TypefaceAnimator)),
+            new Program.Holds("CutinControl/cutinBG", typeof(RawImage), typeof(UVScroll)),
+            new Program.Many("CutinControl.laser", 1, typeof(RawImage)),
+            new Program.Holds("CutinControl/cutinGrp", typeof(Image)),
+            new Program.Holds("CutinControl/text2", typeof(Text), typeof(TypefaceAnimator), typeof(TypefaceAnimator)),
+            new Program.Holds("CutinControl/particle", typeof(ParticleSystem)),
+            // 死亡したユニットの立ち絵・アイコンに掛けるマテリアル（[0] モノクロ、[1] カード用）
+            new Program.Many("MainPanelControl.materials", 2),
         };
 
         public static readonly object[] Selecter =

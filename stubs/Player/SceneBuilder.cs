@@ -10,7 +10,7 @@
 //  - a field of a UI element or renderer type (Image, Text, Button, SpriteRenderer, ...) gets its own child object
 //    named after the field; the scene table's Holds / Many entries add what else the saved scene holds (components
 //    at paths, the elements of list fields, prefabs kept under an inactive "prefabs" child);
-//  - art (Sprite, Texture, AudioClip, Material, ...) stays blank; strings, arrays, lists, UnityEvents and
+//  - art (Sprite, Texture, AudioClip, Material, ...) stays blank (a list of art given a count holds blank placeholders); strings, arrays, lists, UnityEvents and
 //    [Serializable] classes that are null get an empty value, as Unity's serializer gives them.
 using System;
 using System.Collections;
@@ -286,7 +286,8 @@ namespace Player
             {
                 if (many.blank || et != typeof(GameObject) && !typeof(Component).IsAssignableFrom(et))
                 {
-                    object blank = et.IsValueType ? Activator.CreateInstance(et) : null;
+                    // a list of art the scene fills: each element a blank placeholder of its type, named after its slot
+                    object blank = et.IsValueType ? Activator.CreateInstance(et) : !many.blank && IsArt(et) ? Resources.Load(f.Name + "[" + i + "]", et) : null;
                     if (ft.IsArray) list[i] = blank; else list.Add(blank);
                     continue;
                 }

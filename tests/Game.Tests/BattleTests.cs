@@ -250,8 +250,11 @@ namespace Game.Tests
             UserDataSet.enemyDivisions = null;
         }
 
+        /// <summary>直起動(種 7)の戦闘を、画面のクリック（演出の待ちを進める next、コマンド入力の戦闘開始）だけで終わりまで進める：
+        /// 戦闘前の会話、敵軍の戦術（カットインと戦術効果アイコン）、ユニットの死亡とリバイブ、全滅での決着と戦闘後の会話、結果画面。
+        /// タグはゲームの開発用ログ（OptionDecoder が書く "Tag Encoded"）から読む</summary>
         [Fact]
-        public void DirectStartRunsEveryRoundToTheResult()
+        public void DirectStartReachesEveryPhaseAndEndsByAWipeOut()
         {
             UnityEngine.Random.InitState(7);
             UserDataSet.Save = new UserDataSet();
@@ -259,38 +262,70 @@ namespace Game.Tests
             int battles = UserDataSet.Save.gameData.countBattle;
             float step = PlayerLoop.step;
             PlayerLoop.step = 0.1f;
+            var log = new System.IO.StringWriter();
+            System.IO.TextWriter console = System.Console.Out;
+            System.Console.SetOut(log);
+            CoreSystem.GameDatas.debugLevel = 1;
             Load("BattleScene");
             try
             {
                 Button next = At("BattleControl", "next"), start = At("BattleUiHandler", "menuButtons[0]");
                 ResultControl result = Object.FindObjectOfType<ResultControl>();
                 BattleUiHandler ui = Object.FindObjectOfType<BattleUiHandler>();
-                bool closed = false, aimed = false;
+                BattleCalc calc = Object.FindObjectOfType<BattleCalc>();
+                TacticsEffectControl icons = Object.FindObjectOfType<TacticsEffectControl>();
+                var talk = new HashSet<string>();
+                bool closed = false, aimed = false, iconShown = false;
                 for (int f = 0; f < 20000 && UserDataSet.Save.gameData.countBattle == battles; f++)
                 {
                     PlayerLoop.Frame();
+                    ScriptControl script = Object.FindObjectOfType<ScriptControl>();
+                    if (script != null) talk.Add(script.namePlate.text + "「" + script.lines.GetComponent<Text>().text);
+                    iconShown |= icons.effects.Count > 0;
                     if (f % 10 != 0) continue;
                     next.onClick.Invoke();                          // 演出の待ちを進めるクリック
                     if (ui.ButtonStatus && !aimed)                   // 最初のコマンド入力：敵ユニット(20)のパネルをクリックして目標に
                     {
                         aimed = true;
                         At("MainPanelControl", "unitStatusParent[3]/STE20/button").onClick.Invoke();
-                        Assert.Equal(20, Object.FindObjectOfType<BattleCalc>().Player2EnemyTargetList[0]);
+                        Assert.Equal(20, calc.Player2EnemyTargetList[0]);
                     }
                     if (ui.ButtonStatus) start.onClick.Invoke();     // コマンド入力：戦闘開始
                     if (result.isViewStart && !closed) { closed = true; result.Close(); }
                 }
                 Assert.Equal(battles + 1, UserDataSet.Save.gameData.countBattle);
-                Assert.Equal(1, UserDataSet.Save.gameData.battleCount); // 残りラウンドを 5 から数え下ろして最終ラウンドまで
-                // 勝敗：計算の結果(battleData.result)と result タグの文字が結果画面に出る
-                ResultCode code = result.resultCode;
-                Assert.Equal((2, "敗北"), (UserDataSet.Save.gameData.battleData.result, code.text));
+                var tags = new List<string[]>();
+                foreach (string line in log.ToString().Split('\n'))
+                    if (line.StartsWith("[BTL] Tag Encoded [ ")) tags.Add(line.Substring(20).TrimEnd(' ', ']', '\r').Split(' '));
+                List<string[]> Tags(string verb) { return tags.FindAll(t => t[0] == verb); }
+                string Lines(string[] t) { var c = new ScriptCode(); c.Decode(t); return c.lines; }
+                bool FireIcon(string[] t) { var c = new TacticsEffectIconCode(); c.Decode(t); return c.eff.Exists(e => e.side == 1 && e.icon == "炎"); }
+
+                // 会話：敵軍師団（div016）の script 番の戦闘開始時の台詞が流れ、窓に出る
+                Assert.Equal(new[] { "援護します", "人間どもめ" }, Tags("script").GetRange(0, 2).ConvertAll(Lines));
+                Assert.Contains("妖魔「人間どもめ", talk);
+                // 戦術：敵軍の師団のフォースが戦術のコスト分減り、使用者のカットインと戦術効果アイコンが出る
+                DivisionData enemy = calc.BTL_Enemy[0];
+                Assert.Equal(150 - 100, enemy.force);
+                CutinCode cutin = new CutinCode();
+                cutin.Decode(Tags("cutin")[0]);
+                Assert.Equal(("u009", "燃え上がれ"), (cutin.id, cutin.text));
+                Assert.Contains(Tags("tacticsIcons"), FireIcon);
+                Assert.True(iconShown);
+                // 戦術で倒れた自軍のユニットを同じ師団のリバイブ（スキル値 50）が半分の HP で起こす
+                ActionCode revived = new ActionCode();
+                revived.Decode(tags.Find(t => t[0] == "action" && System.Array.IndexOf(t, "life=Recovery") > 0));
+                Assert.Equal(revived.hp[1] / 2, revived.hp[0]);
+                // 通常攻撃でユニットが倒れ、自軍が全滅して完敗：敵軍は生き残り、戦闘後の会話（敗北時）と結果画面
+                Assert.Contains(Tags("action"), t => System.Array.IndexOf(t, "life=Death") > 0 && System.Array.IndexOf(t, "type=1") > 0);
+                Assert.All(calc.BTL_Player, d => Assert.Empty(d.GetAliveUnitData()));
+                Assert.NotEmpty(enemy.GetAliveUnitData());
+                Assert.Equal((int)ResultCode.Result.Fail2, UserDataSet.Save.gameData.battleData.result);
+                Assert.Equal("脆いものよ", Lines(Tags("script")[Tags("script").Count - 1]));
                 ResultValueControl values = result.GetComponentInChildren<ResultValueControl>(true);
-                Assert.Equal(code.text, values.markText.text);
-                Assert.Equal(code.result.ToString(), values.resultText.text);
-                Assert.Equal("5", Object.FindObjectOfType<FieldPanelControl>().round[0].text);
+                Assert.Equal(result.resultCode.text, values.markText.text);
             }
-            finally { PlayerLoop.step = step; Unload(); }
+            finally { System.Console.SetOut(console); CoreSystem.GameDatas.debugLevel = 0; PlayerLoop.step = step; Unload(); }
         }
 
         /// <summary>直起動(種 7)の戦闘をコマンド入力まで進め、BattleExec が作った通常攻撃と勝利の結果のタグを BattleView で再生：

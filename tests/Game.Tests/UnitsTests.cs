@@ -165,8 +165,8 @@ namespace Game.Tests
             GameData gd = new GameData();
             gd.weekTime.week = (int)DataSetDef.ENUM_WEEK.火;
             Assert.True(gd.Day);
-            Assert.Equal(DataSetDef.ENH_WEEK, gd.weekTime.GetWeekCoef(new List<int> { (int)DataSetDef.ENUM_WEEK.火 }));
-            Assert.Equal(DataSetDef.DEG_WEEK, gd.weekTime.GetWeekCoef(new List<int> { (int)DataSetDef.ENUM_WEEK.水 }));
+            Assert.Equal(100 + DataSetDef.ENH_WEEK, gd.weekTime.GetWeekCoef(new List<int> { (int)DataSetDef.ENUM_WEEK.火 }));
+            Assert.Equal(100 + DataSetDef.DEG_WEEK, gd.weekTime.GetWeekCoef(new List<int> { (int)DataSetDef.ENUM_WEEK.水 }));
             gd.weekTime.IncTime();
             Assert.False(gd.Day);
             gd.weekTime.IncTime();
