@@ -254,5 +254,40 @@ namespace Game.Tests
 				SceneManager.sceneBuilder = null;
 			}
 		}
+
+		[Fact]
+		public void ADivisionMovesBetweenOwnTownsThroughTheDialogAndTheMapStaysAfterABaseScreen()
+		{
+			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+			try
+			{
+				SceneManager.LoadScene("MapScene");
+				for (int i = 0; i < 300; i++) PlayerLoop.Frame();
+				// 東の砦の窓で頁を送り（待機師団 → 王都 → 西の村）、西の村の第四師団を加えて決定
+				const string list = "MapSceneControl/DivStatusCanvas/playerstatus";
+				Click("MapSceneControl/_list/target_1/town");
+				Click(list + "/paneldivs/pages/add");
+				Click(list + "/paneldivs/pages/add");
+				Click(list + "/paneldivs/dpdivs0");
+				Click(list + "/_buttomMode[0]/apply");
+				Assert.Equal(new[] { "p0002", "p0003" }, Map.GetID(1).GetCorpsList());
+				Assert.Empty(Map.GetID(2).GetCorpsList());
+				Assert.False(UserDataSet.Save.divisions.FindDivision("p0003").enable); // この手番はもう動けない
+
+				// 下のメニューから登用の画面へ行き、コマンドで戻るとマップ（同じ状態）
+				Click("MapSceneControl/BottomCanvas/menu/Button0");
+				Assert.NotNull(Object.FindObjectOfType<EmployScene.EmpolyControl>());
+				Click("EmpolyControl/BottomCanvas/menu/Command");
+				for (int i = 0; i < 600; i++) PlayerLoop.Frame();
+				Assert.NotNull(Object.FindObjectOfType<MapSceneControl>());
+				Assert.Equal(UIMapState.standby, Map.mapstate);
+				Assert.Equal(new[] { "p0002", "p0003" }, Map.GetID(1).GetCorpsList());
+				Assert.False(UserDataSet.Save.divisions.FindDivision("p0003").enable);
+			}
+			finally
+			{
+				SceneManager.sceneBuilder = null;
+			}
+		}
 	}
 }

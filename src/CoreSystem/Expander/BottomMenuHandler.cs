@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 namespace CoreSystem.Expander
 {
@@ -9,6 +8,7 @@ namespace CoreSystem.Expander
 	/// 勝利ボタン（WinLock）とターン終了ボタン（TurnLock）は止められる。
 	/// 画面のボタン（menu/Button0..）で登用・装備・ミッション選択・作戦の画面へ移り、
 	/// コマンドボタン（menu/Command）で画面に入る前のシーン（マップ・ミッション選択）へ戻る。
+	/// 勢力の資源（食料・魔力・資材・資金）を出し、払った後の UpdateData で描き直す。
 	/// </summary>
 	public class BottomMenuHandler : CoreMonoBehaviour
 	{
@@ -30,6 +30,11 @@ namespace CoreSystem.Expander
 		private ButtonExpander[] _menus;
 
 		/// <summary>メニューの buttonIndex ごとの移り先のシーン名（シーンで設定、既定は四つの画面）</summary>
+		/// <summary>勢力の資源（forceData.resource の並び：食料・魔力・資材・資金）</summary>
+		[SerializeField]
+		[SetComponent("resource/value{0}", 4)]
+		private ValueControl[] _resources;
+
 		[SerializeField]
 		public string[] menuScenes = new string[] { "EmployScene", "EquipScene", "MissionScene", "OperationScene" };
 
@@ -61,9 +66,22 @@ namespace CoreSystem.Expander
 		/// <summary>ターン終了ボタンを止めるか</summary>
 		public bool TurnLock { get; set; }
 
-		/// <summary>ボタンの状態を描き直す</summary>
+		/// <summary>このメニューが載るシーン（マップでは追加で読んだ Maps_999 が active なので、それではなくこちら）</summary>
+		private string Current
+		{
+			get { return this.gameObject.scene.name; }
+		}
+
+		/// <summary>資源とボタンの状態を描き直す</summary>
 		public void UpdateData()
 		{
+			for (int i = 0; i < this._resources.Length; i++)
+			{
+				if (this._resources[i] != null)
+				{
+					this._resources[i].value1 = UserDataSet.Save.forceData.resource[i].now;
+				}
+			}
 			if (this._win != null)
 			{
 				this._win.SetInteractable(!this.WinLock);
@@ -72,7 +90,7 @@ namespace CoreSystem.Expander
 			{
 				this._turn.SetInteractable(!this.TurnLock);
 			}
-			string current = SceneManager.GetActiveScene().name;
+			string current = this.Current;
 			for (int i = 0; i < this._menus.Length; i++)
 			{
 				if (this._menus[i] != null)
@@ -93,7 +111,7 @@ namespace CoreSystem.Expander
 			{
 				return;
 			}
-			string current = SceneManager.GetActiveScene().name;
+			string current = this.Current;
 			string next = this.menuScenes[e.buttonIndex];
 			if (next == current)
 			{
@@ -112,7 +130,7 @@ namespace CoreSystem.Expander
 		/// <summary>コマンドボタン：画面を閉じて入る前のシーンへ戻る</summary>
 		public void OnCommand(ButtonEventData e)
 		{
-			string current = SceneManager.GetActiveScene().name;
+			string current = this.Current;
 			if (!_inMenu || string.IsNullOrEmpty(_homeScene) || _homeScene == current)
 			{
 				return;

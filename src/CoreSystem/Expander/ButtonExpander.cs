@@ -31,12 +31,16 @@ namespace CoreSystem.Expander
 		/// <summary>ボタンの番号</summary>
 		public int buttonIndex;
 
-		/// <summary>ボタンに付いたデータ（同じオブジェクトの ExpanderData、無ければ付ける）</summary>
+		/// <summary>ボタンに付いたデータ（同じオブジェクトの ExpanderData、無ければボタンが載る枠（親）の物、それも無ければ付ける）</summary>
 		public ExpanderData expanderData
 		{
 			get
 			{
 				ExpanderData ed = this.GetComponent<ExpanderData>();
+				if (ed == null && this.transform.parent != null)
+				{
+					ed = this.transform.parent.GetComponent<ExpanderData>();
+				}
 				return (ed != null) ? ed : this.gameObject.AddComponent<ExpanderData>();
 			}
 		}
