@@ -29,12 +29,12 @@ namespace CoreSystem.Expander
 		[SetComponent("menu/Button{0}", 4)]
 		private ButtonExpander[] _menus;
 
-		/// <summary>メニューの buttonIndex ごとの移り先のシーン名（シーンで設定、既定は四つの画面）</summary>
 		/// <summary>勢力の資源（forceData.resource の並び：食料・魔力・資材・資金）</summary>
 		[SerializeField]
 		[SetComponent("resource/value{0}", 4)]
 		private ValueControl[] _resources;
 
+		/// <summary>メニューの buttonIndex ごとの移り先のシーン名（シーンで設定、既定は四つの画面）</summary>
 		[SerializeField]
 		public string[] menuScenes = new string[] { "EmployScene", "EquipScene", "MissionScene", "OperationScene" };
 
