@@ -125,7 +125,68 @@ namespace Player
             new Program.Holds("UnitSpriteControl/standby[{0}]/skillPanelPrefab", typeof(Image), typeof(PlateView)) { each = 36, prefab = true },
             new Program.Holds("UnitSpriteControl/battles[{0}]/skillPanelPrefab", typeof(Image), typeof(PlateView)) { each = 36, prefab = true },
             new Program.Many("UnitSpriteControl/battles[{0}].damageTextPrefab", 3, typeof(TextMeshProUGUI), typeof(DamageView)) { each = 36, prefab = true, at = "./UnitSpriteControl/prefabs/damageText{0}" },
+            // --- issue 19: 敵の攻撃（エンカウント戦闘） ---
+            // エンカウントパネル（自軍・敵軍の攻・防・速・知、総 HP、軍旗と軍名（勢力 14）、6 師団の戦術名とチェック）
+            new Program.Many("EncountPanelControl.statusTexts", 8, typeof(TextMeshProUGUI)),
+            new Program.Many("EncountPanelControl.hp", 2, typeof(Image)), new Program.Many("EncountPanelControl.hpText", 2, typeof(TextMeshProUGUI)),
+            new Program.Many("EncountPanelControl.flags", 2, typeof(Image)), new Program.Many("EncountPanelControl.flagsImageList", 14),
+            new Program.Many("EncountPanelControl.dominion", 2, typeof(TextMeshProUGUI)),
+            new Program.Many("EncountPanelControl.tacticalSkillNames", 6, typeof(TextMeshProUGUI)), new Program.Many("EncountPanelControl.tacticalSkillCheckMarks", 6, typeof(Image)),
+            // 待機ユニットの台詞の目印（UnitMotionControl.Start が子 "SkillPanel" を探す）
+            new Program.Holds("UnitSpriteControl/standby[{0}]/SkillPanel") { each = 36 },
+            // --- issue 19: コマンド入力のメニュー（[0] 戦闘開始 [1] 撤退 [2] 戦術 [3] ステータス切替 [4] 勝利スキップ）、設定・スキル情報のボタン ---
+            new Program.Holds("BattleUiHandler/menuButtons[1]", typeof(CoreSystem.Expander.ButtonExpander)),
+            new Program.Calls("BattleUiHandler/menuButtons[1].onClick", "BattleUiHandler", typeof(BattleUiHandler), "Escape"),
+            new Program.Calls("BattleUiHandler/menuButtons[2].onClick", "BattleUiHandler", typeof(BattleUiHandler), "OpenTactical"),
+            new Program.Calls("BattleUiHandler/menuButtons[3].onClick", "BattleUiHandler", typeof(BattleUiHandler), "Status"),
+            new Program.Holds("BattleUiHandler/Option", typeof(Button)),
+            new Program.Calls("BattleUiHandler/Option.onClick", "BattleUiHandler", typeof(BattleUiHandler), "Option"),
+            new Program.Holds("BattleUiHandler/Information", typeof(Button)),
+            new Program.Calls("BattleUiHandler/Information.onClick", "SkillInformationControl", typeof(SkillInformationControl), "View"),
+            // 自動戦闘中の表示：クリックで自動戦闘を止める（BattleControl.OnClick）
+            new Program.Holds("BattleControl/auto", typeof(Button)),
+            new Program.Calls("BattleControl/auto.onClick", "BattleControl", typeof(BattleControl), "OnClick"),
+            // 設定画面（OptionControl：戦闘の設定ごとの部品はそのクラスの SetComponent）
+            typeof(CoreSystem.Expander.OptionControl),
+            // 戦術選択パネル：行（6）のクリックでその戦術を設定して閉じる
+            typeof(CoreSystem.Expander.TacticalInterfaceControl),
+            Each(6, i => new Program.Calls("TacticalInterfaceControl/Window/row" + i + ".onClick", "TacticalInterfaceControl", typeof(CoreSystem.Expander.TacticalInterfaceControl), "OnSelect")),
+            Each(6, i => new Program.Calls("TacticalInterfaceControl/Window/row" + i + ".onClick", "BattleUiHandler", typeof(BattleUiHandler), "CloseTactical")),
+            // ツールチップ（プレハブ）と、ユニット・師団のパネルに乗る／離れる（EventTrigger）
+            new Program.Prefab("MainPanelControl.toolTipPrefab", "toolTip", typeof(TooltipControl)),
+            Each(2, s => new Program.Calls("MainPanelControl/prefabs/statusUnitPrefab[" + s + "]/button.PointerEnter", "MainPanelControl/prefabs/statusUnitPrefab[" + s + "]", typeof(UnitStatusControl), "OnEnterPanel")),
+            Each(2, s => new Program.Calls("MainPanelControl/prefabs/statusUnitPrefab[" + s + "]/button.PointerExit", "MainPanelControl/prefabs/statusUnitPrefab[" + s + "]", typeof(UnitStatusControl), "OnExitPanel")),
+            Each(12, i => new Program.Calls("MainPanelControl/prefabs/statusDiviPrefab[" + i / 6 + "]/units[" + i % 6 + "].PointerEnter", "MainPanelControl/prefabs/statusDiviPrefab[" + i / 6 + "]", typeof(DivisionStatusController), "OnEnterPanel") { arg = i % 6 }),
+            Each(12, i => new Program.Calls("MainPanelControl/prefabs/statusDiviPrefab[" + i / 6 + "]/units[" + i % 6 + "].PointerExit", "MainPanelControl/prefabs/statusDiviPrefab[" + i / 6 + "]", typeof(DivisionStatusController), "OnExitPanel") { arg = i % 6 }),
+            // スキル情報の窓：両軍の選んだ師団（切替アイコン 2 組 x 6）のスキル、師団の選択ボタン（6）、地形補正（13）、閉じる
+            typeof(SkillInformationControl),
+            new Program.Many("SkillInformationControl.iconSwitch", 2, typeof(DivisionSwitchController)),
+            new Program.Many("SkillInformationControl/iconSwitch[{0}].icons", 6, typeof(Image)) { each = 2 },
+            new Program.Many("SkillInformationControl.textAreaPlayers", 2, typeof(TextMeshProUGUI)),
+            new Program.Many("SkillInformationControl.textAreaEnemys", 2, typeof(TextMeshProUGUI)),
+            new Program.Many("SkillInformationControl.selsectButtons", 6, typeof(Button)),
+            Each(6, d => new Program.Calls("SkillInformationControl/selsectButtons[" + d + "].onClick", "SkillInformationControl", typeof(SkillInformationControl), "SelsectDivision") { arg = d }),
+            new Program.Many("SkillInformationControl.TerrainCorrection", 13, typeof(TextMeshProUGUI)),
+            new Program.Holds("SkillInformationControl/Window/close", typeof(Button)),
+            new Program.Calls("SkillInformationControl/Window/close.onClick", "SkillInformationControl", typeof(SkillInformationControl), "Close"),
+            new Program.Calls("SkillInformationControl/Window/close.onClick", "BattleUiHandler", typeof(BattleUiHandler), "CloseInformation"),
+            // ユニット情報カード（パネルに乗ると出る）：神格 2、装備 2 枠、絵の表（神格 8・職 7・方針 8・陣形 8、装備と親は 32）
+            new Program.Many("UnitInformationCardControl.divine", 2, typeof(Image)), new Program.Many("UnitInformationCardControl.divineImage", 8),
+            new Program.Many("UnitInformationCardControl.jobImage", 7), new Program.Many("UnitInformationCardControl.equipImage", 32),
+            new Program.Many("UnitInformationCardControl.equips", 2, typeof(Image)), new Program.Many("UnitInformationCardControl.equipText", 2, typeof(TextMeshProUGUI)),
+            new Program.Many("UnitInformationCardControl.policyImage", 8), new Program.Many("UnitInformationCardControl.alignmentImage", 8),
+            new Program.Many("UnitInformationCardControl.parentIcons", 32),
+            // 戦闘のカメラは立ち絵の面から離れて置かれ（Unity の既定の位置）、数値・スキルパネルの親は画面（1280 x 720）の大きさ
+            new Program.Sets("BattleView/mainCamera.localPosition", new Vector3(0f, 1f, -10f)),
+            new Program.Sets("BattleView/damageParent.sizeDelta", new Vector2(1280f, 720f)),
+            new Program.Sets("BattleView/variousParent.sizeDelta", new Vector2(1280f, 720f)),
         };
+
+        /// <summary>Entries for the indexes 0 .. count-1.</summary>
+        static object[] Each(int count, System.Func<int, object> entry)
+        {
+            return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Range(0, count), entry));
+        }
 
         public static readonly object[] Selecter =
         {

@@ -75,10 +75,14 @@ namespace Player
             /// <summary>The object whose component's method a UnityEvent field calls (with the form below).</summary>
             public readonly string target;
 
-            /// <summary>A UnityEvent field or property (a Button's onClick) ("Root/Child.field" or "Root/Child.Class.field") calls, as the scene file wires
-            /// it, a public method of the component of that type on the object at the target path (with the event's
+            /// <summary>A UnityEvent field or property (a Button's onClick) ("Root/Child.field" or "Root/Child.Class.field"; an EventTrigger's
+            /// entry: "Root/Child.PointerEnter") calls, as the scene file wires it, a public method of the component of that type on the object at the target path (with the event's
             /// arguments, or none). Calls saved on a prefab are kept by its copies.</summary>
             public Calls(string field, string target, Type type, string method) { this.path = field; this.target = target; this.type = type; this.method = method; }
+
+            /// <summary>The argument the scene file saves with the call (Unity's int / float / string / bool argument):
+            /// the method takes it instead of the event's arguments.</summary>
+            public object arg;
         }
 
         /// <summary>A list or array field ("Root/Child.field") of objects or components holds this many elements, each
@@ -121,7 +125,8 @@ namespace Player
         }
 
         /// <summary>A value field ("Root/Child.field" or "Root/Child.Class.field") holds the value the scene file saved;
-        /// null: a reference field the scene file saved empty (None), which the builder would otherwise fill.</summary>
+        /// null: a reference field the scene file saved empty (None), which the builder would otherwise fill. On an engine
+        /// component ("Root/Child.localPosition" of its Transform), its property of that name.</summary>
         public sealed class Sets
         {
             public readonly string field;

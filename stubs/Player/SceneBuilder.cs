@@ -44,6 +44,7 @@ namespace Player
         {
             if (!Program.Scenes.TryGetValue(scene, out object[] roots)) return false;
             if (Program.Parts.TryGetValue(scene, out object[] parts)) roots = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(roots, parts));
+            roots = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.SelectMany(roots, r => r as object[] ?? new[] { r })); // a run of entries (object[]) in the table
             built.Clear();
             counts.Clear();
             prefabs.Clear();
@@ -112,6 +113,7 @@ namespace Player
             }
             foreach (object root in roots)
                 if (root is Program.Refers refer) ReferEngine(refer);
+                else if (root is Program.Sets set) SetEngine(set);
             foreach (object root in roots)
                 if (root is Program.Calls calls)
                 {
@@ -240,6 +242,14 @@ namespace Player
             GameObject go = Child(null, "./" + path);
             Component target = Child(null, "./" + calls.target).GetComponent(calls.type);
             if (target == null) throw new ArgumentException("no " + calls.type.Name + " at " + calls.target);
+            if (Enum.TryParse(field, out UnityEngine.EventSystems.EventTriggerType id))
+            {
+                var trigger = go.GetComponent<UnityEngine.EventSystems.EventTrigger>() ?? go.AddComponent<UnityEngine.EventSystems.EventTrigger>();
+                var entry = trigger.triggers.Find(e => e.eventID == id);
+                if (entry == null) trigger.triggers.Add(entry = new UnityEngine.EventSystems.EventTrigger.Entry { eventID = id });
+                Persist(entry.callback, target, calls);
+                return;
+            }
             foreach (Component c in go.GetComponents<Component>())
                 for (Type t = c.GetType(); t != null && t.Assembly != typeof(Component).Assembly; t = t.BaseType)
                 {
@@ -248,17 +258,36 @@ namespace Player
                     if (f == null || !typeof(UnityEngine.Events.UnityEventBase).IsAssignableFrom(f.FieldType)) continue;
                     var ev = (UnityEngine.Events.UnityEventBase)f.GetValue(c);
                     if (ev == null) f.SetValue(c, ev = (UnityEngine.Events.UnityEventBase)Activator.CreateInstance(f.FieldType, true));
-                    ev.AddPersistentListener(target, calls.method);
+                    Persist(ev, target, calls);
                     return;
                 }
             foreach (Component c in go.GetComponents<Component>())
             {
                 PropertyInfo p = c.GetType().GetProperty(parts[parts.Length - 1], BindingFlags.Instance | BindingFlags.Public);
                 if (p == null || !typeof(UnityEngine.Events.UnityEventBase).IsAssignableFrom(p.PropertyType) || parts.Length == 2 && c.GetType().Name != parts[0]) continue;
-                ((UnityEngine.Events.UnityEventBase)p.GetValue(c)).AddPersistentListener(target, calls.method);
+                Persist((UnityEngine.Events.UnityEventBase)p.GetValue(c), target, calls);
                 return;
             }
             throw new ArgumentException("no event " + calls.path);
+        }
+
+        static void Persist(UnityEngine.Events.UnityEventBase ev, Component target, Program.Calls calls)
+        {
+            if (calls.arg != null) ev.AddPersistentListener(target, calls.method, calls.arg);
+            else ev.AddPersistentListener(target, calls.method);
+        }
+
+        /// <summary>A value the scene file saves on an engine component (e.g. a Transform's localPosition): its
+        /// writable property of that name.</summary>
+        static void SetEngine(Program.Sets set)
+        {
+            var (path, field) = SplitField(set.field);
+            foreach (Component c in Child(null, "./" + path).GetComponents<Component>())
+            {
+                if (c.GetType().Assembly != typeof(Component).Assembly) continue;
+                PropertyInfo p = c.GetType().GetProperty(field, BindingFlags.Instance | BindingFlags.Public);
+                if (p != null && p.CanWrite) p.SetValue(c, set.value);
+            }
         }
 
         /// <summary>A reference the scene file saves on an engine component (e.g. a Button's targetGraphic): its

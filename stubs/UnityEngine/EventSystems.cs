@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine.EventSystems: the pointer/drag/select handler interfaces, BaseEventData and
 // PointerEventData, EventSystem (current), ExecuteEvents.Execute calling a handler interface on
-// the enabled components of the target object, UIBehaviour, and the raycasters (hold state only: the host
-// delivers pointer events straight to objects, see stubs/Player).
+// the enabled components of the target object, UIBehaviour, EventTrigger (callbacks on pointer enter / exit), and
+// the raycasters (hold state only: the host delivers pointer events straight to objects, see stubs/Player).
 using System;
 using System.Collections.Generic;
 
@@ -126,6 +126,31 @@ namespace UnityEngine.EventSystems
                 if (CanHandleEvent<T>(t.gameObject)) return t.gameObject;
             return null;
         }
+    }
+
+    /// <summary>The pointer events an EventTrigger entry answers (Unity's numbering).</summary>
+    public enum EventTriggerType { PointerEnter = 0, PointerExit = 1 }
+
+    /// <summary>The EventTrigger component: each entry's callback (calls the scene saved) runs on that pointer event.</summary>
+    public class EventTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
+    {
+        [Serializable] public class TriggerEvent : Events.UnityEvent<BaseEventData> { }
+
+        [Serializable]
+        public class Entry
+        {
+            public EventTriggerType eventID = EventTriggerType.PointerEnter;
+            public TriggerEvent callback = new TriggerEvent();
+        }
+
+        public List<Entry> triggers = new List<Entry>();
+
+        void Execute(EventTriggerType id, BaseEventData eventData)
+        {
+            foreach (Entry e in this.triggers) if (e.eventID == id) e.callback.Invoke(eventData);
+        }
+        public virtual void OnPointerEnter(PointerEventData eventData) { this.Execute(EventTriggerType.PointerEnter, eventData); }
+        public virtual void OnPointerExit(PointerEventData eventData) { this.Execute(EventTriggerType.PointerExit, eventData); }
     }
 
     public abstract class BaseRaycaster : UIBehaviour { }

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Events: UnityAction delegates and UnityEvent / UnityEvent<T0> / UnityEvent<T0, T1> holding listeners
 // added at run time (AddListener/Invoke), and the calls a scene file saves with
-// the event (persistent listeners: a method of an object, kept by Instantiate pointing at the copy).
+// the event (persistent listeners: a method of an object, with the event's arguments or one saved argument, kept by
+// Instantiate pointing at the copy).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -16,7 +17,7 @@ namespace UnityEngine.Events
     {
         internal readonly List<Delegate> calls = new List<Delegate>();
         internal void Add(Delegate d) { if (d != null) this.calls.Add(d); }
-        readonly List<KeyValuePair<Object, MethodInfo>> persistent = new List<KeyValuePair<Object, MethodInfo>>();
+        readonly List<(Object target, MethodInfo method, object[] argument)> persistent = new List<(Object, MethodInfo, object[])>();
 
         /// <summary>A call saved with the scene (what Unity's inspector or UnityEventTools.AddPersistentListener
         /// sets): the target's public method of that name, taking the event's arguments or none.</summary>
@@ -27,16 +28,25 @@ namespace UnityEngine.Events
                 if (t.IsGenericType) { args = t.GetGenericArguments(); break; }
             MethodInfo m = target.GetType().GetMethod(methodName, args) ?? target.GetType().GetMethod(methodName, Type.EmptyTypes);
             if (m == null) throw new ArgumentException(target.GetType().Name + " has no method " + methodName);
-            this.persistent.Add(new KeyValuePair<Object, MethodInfo>(target, m));
+            this.persistent.Add((target, m, null));
+        }
+
+        /// <summary>A saved call with the argument the inspector gives it (Unity's int, float, string, bool or object
+        /// argument): the target's public method of that name taking one argument of that type, called with it.</summary>
+        public void AddPersistentListener(Object target, string methodName, object argument)
+        {
+            MethodInfo m = target.GetType().GetMethod(methodName, new[] { argument.GetType() });
+            if (m == null) throw new ArgumentException(target.GetType().Name + " has no method " + methodName + "(" + argument.GetType().Name + ")");
+            this.persistent.Add((target, m, new[] { argument }));
         }
 
         /// <summary>The saved calls first (on live targets), then the listeners added at run time, as Unity calls them.</summary>
         internal void CallPersistent(object[] args)
         {
-            foreach (KeyValuePair<Object, MethodInfo> p in this.persistent.ToArray())
-                if (p.Key != null)
+            foreach (var p in this.persistent.ToArray())
+                if (p.target != null)
                 {
-                    try { p.Value.Invoke(p.Key, p.Value.GetParameters().Length == 0 ? null : args); }
+                    try { p.method.Invoke(p.target, p.argument ?? (p.method.GetParameters().Length == 0 ? null : args)); }
                     catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
                 }
         }
@@ -46,8 +56,8 @@ namespace UnityEngine.Events
         internal UnityEventBase CopyPersistent(Dictionary<Object, Object> map)
         {
             UnityEventBase copy = (UnityEventBase)Activator.CreateInstance(this.GetType(), true);
-            foreach (KeyValuePair<Object, MethodInfo> p in this.persistent)
-                copy.persistent.Add(new KeyValuePair<Object, MethodInfo>(p.Key != null && map.TryGetValue(p.Key, out Object n) ? n : p.Key, p.Value));
+            foreach (var p in this.persistent)
+                copy.persistent.Add((p.target != null && map.TryGetValue(p.target, out Object n) ? n : p.target, p.method, p.argument));
             return copy;
         }
         internal Delegate[] Snapshot() { return this.calls.ToArray(); }

@@ -6,9 +6,9 @@ using TMPro;
 namespace CoreSystem.Expander
 {
 	/// <summary>
-	/// ラベル・アイコン・チェック印を持つボタン。クリックで ButtonEventData をシーンが結んだ処理へ渡す。
+	/// ラベル・アイコン・チェック印を持つボタン。クリック（ポインタが乗る・離れる時も）で ButtonEventData をシーンが結んだ処理へ渡す。
 	/// </summary>
-	public class ButtonExpander : MonoBehaviour, IPointerClickHandler
+	public class ButtonExpander : MonoBehaviour, IPointerClickHandler, IPointerEnterHandler, IPointerExitHandler
 	{
 		/// <summary>同じオブジェクトの Button（無ければ null）</summary>
 		public Button ButtonTarget
@@ -43,6 +43,10 @@ namespace CoreSystem.Expander
 
 		/// <summary>クリックで呼ぶ処理</summary>
 		public ExpanderButtonEvent onClick = new ExpanderButtonEvent();
+
+		/// <summary>ポインタが乗った時・離れた時に呼ぶ処理</summary>
+		public ExpanderButtonEvent onEnter = new ExpanderButtonEvent();
+		public ExpanderButtonEvent onExit = new ExpanderButtonEvent();
 
 		/// <summary>使えない時の画像（SetSwapSpriteDisble で差し替える）</summary>
 		[SerializeField]
@@ -146,13 +150,28 @@ namespace CoreSystem.Expander
 			{
 				return;
 			}
-			this.onClick.Invoke(new ButtonEventData
+			this.onClick.Invoke(this.EventData(eventData));
+		}
+
+		public void OnPointerEnter(PointerEventData eventData)
+		{
+			this.onEnter.Invoke(this.EventData(eventData));
+		}
+
+		public void OnPointerExit(PointerEventData eventData)
+		{
+			this.onExit.Invoke(this.EventData(eventData));
+		}
+
+		private ButtonEventData EventData(PointerEventData eventData)
+		{
+			return new ButtonEventData
 			{
 				buttonIndex = this.buttonIndex,
 				expanderData = this.expanderData,
 				selectTarget = this.gameObject,
 				eventData = eventData
-			});
+			};
 		}
 	}
 }
