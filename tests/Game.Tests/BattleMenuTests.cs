@@ -1,0 +1,134 @@
+using System.Linq;
+using BattleSystem;
+using CoreSystem;
+using DataSet;
+using MapScene;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using Xunit;
+using Assert = Xunit.Assert;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// 戦闘を利用者の手順で：マップから攻めて撤退する、敵の手番の攻撃で戦闘になりマップに戻る（Player のシーン表で組み、クリックで進める）
+	/// </summary>
+	[Collection("PlayerLoop")]
+	public class BattleMenuTests : FreshStart, System.IDisposable
+	{
+		public void Dispose()
+		{
+			SceneManager.sceneBuilder = null;
+			UserDataSet.Save = new UserDataSet();
+			CoreSystem.RootManager.RootManager.isStart = false;
+		}
+
+		static MapDataControl Map { get { return UserDataSet.Save.mapData; } }
+
+		static void Frames(int n)
+		{
+			for (int i = 0; i < n; i++) PlayerLoop.Frame();
+		}
+
+		// 利用者のクリック（その物が有って表に出ている時だけ）
+		static bool Click(string path)
+		{
+			GameObject go = GameObject.Find(path);
+			if (go == null || !go.activeInHierarchy) return false;
+			ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left }, ExecuteEvents.pointerClickHandler);
+			return true;
+		}
+
+		static void ClickFrames(string path, int n)
+		{
+			Assert.True(Click(path), path);
+			Frames(n);
+		}
+
+		// マップの攻撃：森の砦を選び、西の村の第四師団を加えて戦闘へ
+		static void AttackTheForestFort()
+		{
+			const string list = "MapSceneControl/DivStatusCanvas/playerstatus";
+			ClickFrames("MapSceneControl/_list/target_4/town", 60);
+			ClickFrames(list + "/paneldivs/dpdivs0", 60);
+			ClickFrames(list + "/_buttomMode[1]/apply", 300);
+			Assert.NotNull(Object.FindObjectOfType<BattleControl>());
+		}
+
+		/// <summary>戦闘を一つ、利用者として終わりまで：演出の待ちを画面のクリックで進め、コマンド入力では command の
+		/// ボタン（null：押さない）を押し、確かめの窓は「はい」、結果の窓は閉じる。マップに戻ると終わる</summary>
+		static void PlayBattle(string command)
+		{
+			for (int f = 0; f < 30000 && Object.FindObjectOfType<MapSceneControl>() == null; f++)
+			{
+				PlayerLoop.Frame();
+				if (f % 10 != 0) continue;
+				Click("BattleControl/next");
+				BattleUiHandler ui = Object.FindObjectOfType<BattleUiHandler>();
+				if (ui != null && ui.ButtonStatus && command != null) Click(command);
+				Click("DialogCanvas/Panel/Yes");
+				ResultControl result = Object.FindObjectOfType<ResultControl>();
+				if (result != null && result.isViewStart) Click("ResultControl/close");
+			}
+			Assert.NotNull(Object.FindObjectOfType<MapSceneControl>());
+			Frames(600);
+		}
+
+		[Fact]
+		public void EscapeEndsTheBattleAsARetreatAndTheTownStaysTheEnemys()
+		{
+			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+			SceneManager.LoadScene("MapScene");
+			Frames(300);
+			AttackTheForestFort();
+			PlayBattle("BattleUiHandler/menuButtons[1]"); // 撤退
+			Assert.Equal((int)DataSetDef.ENUM_RESULT.撤退, UserDataSet.Save.gameData.battleData.result);
+			Assert.Equal(UIMapState.standby, Map.mapstate);
+			Assert.Equal(1, Map.GetID(4).dominion); // 森の砦は敵のまま、第四師団は西の村に残る
+			Assert.Equal(new[] { "d015" }, Map.GetID(4).GetCorpsList());
+			Assert.Equal(new[] { "p0003" }, Map.GetID(2).GetCorpsList());
+		}
+
+		[Fact]
+		public void TheEnemysAttackFromTheMapRunsABattleAndTheMapAppliesIt()
+		{
+			// タイトルの新しいゲーム（README の手順）からマップへ
+			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+			SceneManager.Load("TitleScene", LoadSceneMode.Single);
+			Frames(240);
+			ClickFrames("TitleControl/Menu/NewGame", 200);
+			foreach (string next in new[] { "Next", "Next", "Next", "Select0", "Next" }) ClickFrames("AdvPlayer/" + next, 1);
+			Frames(120);
+			ClickFrames("MissionControl/EventCanvas/eventlist/plate_list/List/row0", 1);
+			ClickFrames("MissionControl/EventCanvas/info/platetop/Button", 120);
+			ClickFrames("AdvPlayer/Next", 600);
+
+			// 森の砦を勝利スキップで取る：魔獣の巣（魔獣の群れ）が砦に接する
+			AttackTheForestFort();
+			PlayBattle("BattleUiHandler/menuButtons[4]");
+			Assert.Equal(0, Map.GetID(4).dominion);
+
+			// 手番を終える（一度目の敵の手番は増援だけ）、二度目の敵の手番で魔獣の群れが砦を攻める
+			for (int turn = 0; turn < 2 && Map.mapstate != UIMapState.enemybattle; turn++)
+			{
+				ClickFrames("MapSceneControl/BottomCanvas/menu/Turn", 1);
+				for (int f = 0; f < 3000 && Map.mapstate != UIMapState.enemybattle && GameObject.Find("FinalResultControl/close") == null; f++) PlayerLoop.Frame();
+				if (Map.mapstate != UIMapState.enemybattle) ClickFrames("FinalResultControl/close", 1200); // 手番の結果を閉じて次の手番
+			}
+			Assert.Equal(UIMapState.enemybattle, Map.mapstate);
+			for (int f = 0; f < 3000 && Object.FindObjectOfType<BattleControl>() == null; f++) PlayerLoop.Frame();
+			Assert.NotNull(Object.FindObjectOfType<BattleControl>());
+			Assert.False(UserDataSet.Save.gameData.battleData.mode); // エンカウント：自動で進む
+
+			// 戦闘はコマンド入力なしに終わり、マップに戻る：守りに負ければ砦は魔獣の群れの物
+			PlayBattle(null);
+			int result = UserDataSet.Save.gameData.battleData.result;
+			Assert.NotEqual(0, result);
+			Assert.NotEqual(UIMapState.enemybattle, Map.mapstate);
+			bool lost = result == (int)DataSetDef.ENUM_RESULT.完敗;
+			Assert.Equal(lost ? 1 : 0, Map.GetID(4).dominion);
+			Assert.Equal(lost, Map.GetID(4).GetCorpsList().Contains("d012"));
+		}
+	}
+}
