@@ -33,6 +33,12 @@ namespace CoreSystem.Expander
 		// 行ごとの（隊員の位置, 戦術）
 		private readonly List<KeyValuePair<int, TacticsData>> _list = new List<KeyValuePair<int, TacticsData>>();
 
+		private void Awake()
+		{
+			// 閉じた状態で始まる
+			this._window.SetActive(false);
+		}
+
 		public void View(int n)
 		{
 			this.division = n;
