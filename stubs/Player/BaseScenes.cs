@@ -161,7 +161,7 @@ namespace Player
             // 品をドラッグしてユニットの行に重ねると出る装備の窓（UnitEquipHandler、保存は非表示）：枠に落とすと装備、枠を押すと外す
             new Program.Holds(Equip + "/UnitListCanvas/unitlist/block{0}", typeof(EquipScene.UnitEquipReceiver), typeof(ButtonExpander)) { each = 12 },
             Each(12, i => new Program.Refers(Equip + "/UnitListCanvas/unitlist/block" + i + "._ExpanderData", Equip + "/UnitListCanvas/unitlist/block" + i)),
-            Each(12, i => new Program.Calls(Equip + "/UnitListCanvas/unitlist/block" + i + ".onPointerEnter", Equip + "/UnitListCanvas/unitlist/block" + i, typeof(EquipScene.UnitEquipReceiver), "OnPointerEnter")),
+            Each(12, i => new Program.Calls(Equip + "/UnitListCanvas/unitlist/block" + i + ".onEnter", Equip + "/UnitListCanvas/unitlist/block" + i, typeof(EquipScene.UnitEquipReceiver), "OnPointerEnter")),
             new Program.Holds(UnitEquip, typeof(EquipScene.UnitEquipHandler)) { prefab = true },
             new Program.Holds(UnitEquip + "/panel/item{0}", typeof(DropReciever), typeof(ButtonExpander)) { each = 3 },
             Each(3, i => new Program.Calls(UnitEquip + "/panel/item" + i + ".onDrop", UnitEquip, typeof(EquipScene.UnitEquipHandler), "OnDropEquip" + i)),
@@ -180,6 +180,9 @@ namespace Player
             // ミッション一覧の行（行番号と、選ぶボタン）
             new Program.Holds(Rows, typeof(MissionScene.ListButtonHandler), typeof(SimpleListBaseExpanderReciever), typeof(ButtonExpander)) { each = 16 },
             Each(16, i => new Program.Calls(string.Format(Rows, i) + ".onClick", Mission, typeof(MissionScene.MissionControl), "OnSelectSet")),
+            // 行に乗るとその任務の情報、離れると選んだ任務の情報（issue 19）
+            Each(16, i => new Program.Calls(string.Format(Rows, i) + ".onEnter", Mission, typeof(MissionScene.MissionControl), "OnInfoView")),
+            Each(16, i => new Program.Calls(string.Format(Rows, i) + ".onExit", Mission, typeof(MissionScene.MissionControl), "OnSelectView")),
             // 出撃
             new Program.Holds(Mission + "/EventCanvas/info/platetop/Button", typeof(ButtonExpander)),
             new Program.Calls(Mission + "/EventCanvas/info/platetop/Button.onClick", Mission, typeof(MissionScene.MissionControl), "OnDone"),
