@@ -19,6 +19,7 @@ namespace Player
         const string Dialog = Control + "/DivStatusCanvas";
         const string Players = Dialog + "/playerstatus";
         const string Enemies = Dialog + "/enemystatus";
+        const string Modes = Players + "/paneldivs/_buttomMode"; // 一覧（_panel）の中：一覧を隠すと（窓を閉じても）隠れる
 
         const string Tactics = "TacticsSelectCanvas";
         const string Heal = Tactics + "/panel/heal/divmapblock0";
@@ -53,7 +54,7 @@ namespace Player
             // 町の師団の窓（ActiveModal("DivStatusCanvas") が開く）
             new Program.Holds(Dialog, typeof(DivStatusControl)),
             new Program.Refers(Dialog + ".DivStatusControl._func", Control),
-            new Program.Holds(Dialog + "/Return", typeof(ButtonExpander)),
+            new Program.Holds(Dialog + "/Return", typeof(ButtonExpander)) { prefab = true }, // 開くと出る
             new Program.Calls(Dialog + "/Return.onClick", Dialog, typeof(DivStatusControl), "CancelDivision"),
             // 師団の一覧：選んだ師団（bdivs：外す）と出せる師団（dpdivs：加える）
             new Program.Sets(Enemies + "._menuMode", MapDivisionsListHandler.MenuMode.enemy),
@@ -69,14 +70,14 @@ namespace Player
             new Program.Calls(Players + "/paneldivs/dpdivs4.onClick", Dialog, typeof(DivStatusControl), "AddDivision"),
             new Program.Calls(Players + "/paneldivs/dpdivs5.onClick", Dialog, typeof(DivStatusControl), "AddDivision"),
             // 決定のボタン（ButtomMode ごと：0 自軍の町へ配置・1 戦闘・2 駐屯）
-            new Program.Many(Players + "._buttomMode", 3),
-            new Program.Many(Players + "._buttomModeApply", 3, typeof(ButtonExpander)) { at = "./" + Players + "/_buttomMode[{0}]/apply" },
-            new Program.Calls(Players + "/_buttomMode[0]/apply.onClick", Dialog, typeof(DivStatusControl), "ApplyDivisionClose"),
-            new Program.Calls(Players + "/_buttomMode[1]/apply.onClick", Dialog, typeof(DivStatusControl), "ApplyDivisionBattle"),
-            new Program.Calls(Players + "/_buttomMode[2]/apply.onClick", Dialog, typeof(DivStatusControl), "ApplyDivisionHeld"),
-            new Program.Holds(Players + "/_buttomModeLose", typeof(ButtonExpander)),
-            new Program.Refers(Players + "._buttomModeLose", Players + "/_buttomModeLose"),
-            new Program.Calls(Players + "/_buttomModeLose.onClick", Control, typeof(MapSceneControl), "OnLose"),
+            new Program.Many(Players + "._buttomMode", 3) { at = "./" + Modes + "[{0}]" },
+            new Program.Many(Players + "._buttomModeApply", 3, typeof(ButtonExpander)) { at = "./" + Modes + "[{0}]/apply" },
+            new Program.Calls(Modes + "[0]/apply.onClick", Dialog, typeof(DivStatusControl), "ApplyDivisionClose"),
+            new Program.Calls(Modes + "[1]/apply.onClick", Dialog, typeof(DivStatusControl), "ApplyDivisionBattle"),
+            new Program.Calls(Modes + "[2]/apply.onClick", Dialog, typeof(DivStatusControl), "ApplyDivisionHeld"),
+            new Program.Holds(Players + "/paneldivs/_buttomModeLose", typeof(ButtonExpander)),
+            new Program.Refers(Players + "._buttomModeLose", Players + "/paneldivs/_buttomModeLose"),
+            new Program.Calls(Players + "/paneldivs/_buttomModeLose.onClick", Control, typeof(MapSceneControl), "OnLose"),
             new Program.Holds(Enemies + "/_buttomModeLose", typeof(ButtonExpander)),
             new Program.Refers(Enemies + "._buttomModeLose", Enemies + "/_buttomModeLose"),
             // 表示の切り替え（ズーム・移動済み師団）
@@ -108,16 +109,16 @@ namespace Player
                 }
                 // 戦闘の決定の横の勝利数（ButtomMode 1）
                 yield return new Program.Refers(list + "._buttomCount", list + "/_buttomCount");
-                // 一覧の表示（divs）と隠す（status）
-                string side = list == Players ? "" : "Enemy";
-                yield return new Program.Holds(list + "/divs", typeof(ButtonExpander));
-                yield return new Program.Calls(list + "/divs.onClick", Dialog, typeof(DivStatusControl), "Switch" + side + "Division");
-                yield return new Program.Holds(list + "/status", typeof(ButtonExpander));
-                yield return new Program.Calls(list + "/status.onClick", Dialog, typeof(DivStatusControl), "Switch" + side + "DivisionStatus");
+                // 一覧の表示（divs）と隠す（status）：窓の町の情報（開くと出て閉じると隠れる）の上、自軍（player）と敵（enemy）
+                string side = list == Players ? "" : "Enemy", sw = Dialog + "/townstatus2/panel/" + (list == Players ? "player" : "enemy");
+                yield return new Program.Holds(sw + "/divs", typeof(ButtonExpander));
+                yield return new Program.Calls(sw + "/divs.onClick", Dialog, typeof(DivStatusControl), "Switch" + side + "Division");
+                yield return new Program.Holds(sw + "/status", typeof(ButtonExpander));
+                yield return new Program.Calls(sw + "/status.onClick", Dialog, typeof(DivStatusControl), "Switch" + side + "DivisionStatus");
             }
             // 師団の交代（窓を閉じない決定）
-            yield return new Program.Holds(Players + "/_buttomMode[0]/change", typeof(ButtonExpander));
-            yield return new Program.Calls(Players + "/_buttomMode[0]/change.onClick", Dialog, typeof(DivStatusControl), "ApplyDivision");
+            yield return new Program.Holds(Modes + "[0]/change", typeof(ButtonExpander));
+            yield return new Program.Calls(Modes + "[0]/change.onClick", Dialog, typeof(DivStatusControl), "ApplyDivision");
             // 師団の枠：戦術ボタン（buttonIndex は UnitGroupHandler が師団の番号にする）、ユニットの顔（重ねるとユニット情報
             // DivStatusFunction._unitInfo に出す）
             yield return new Program.Holds(UnitInfo, typeof(UnitInfoHandler));

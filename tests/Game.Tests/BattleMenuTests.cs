@@ -52,7 +52,7 @@ namespace Game.Tests
 			const string list = "MapSceneControl/DivStatusCanvas/playerstatus";
 			ClickFrames("MapSceneControl/_list/target_4/town", 60);
 			ClickFrames(list + "/paneldivs/dpdivs0", 60);
-			ClickFrames(list + "/_buttomMode[1]/apply", 300);
+			ClickFrames(list + "/paneldivs/_buttomMode[1]/apply", 300);
 			Assert.NotNull(Object.FindObjectOfType<BattleControl>());
 		}
 

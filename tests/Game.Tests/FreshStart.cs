@@ -69,6 +69,10 @@ namespace Game.Tests
 			MissionScene.MissionControl.selectMission = -1;
 			UnitListHandler.switchs = new UnitListHandler.SwitchFlag();
 			BattleSystem.EffectData.effectCache.Clear();
+			// the bottom menu's way back (no screen entered from it yet)
+			const System.Reflection.BindingFlags statics = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+			typeof(CoreSystem.Expander.BottomMenuHandler).GetField("_homeScene", statics).SetValue(null, null);
+			typeof(CoreSystem.Expander.BottomMenuHandler).GetField("_inMenu", statics).SetValue(null, false);
 
 			// the rule sets (FunctionSet / FunctionDataSet) keep settings such as the recovery rate: new ones, made by
 			// their own (private) constructors, which install themselves as Instance

@@ -194,7 +194,7 @@ namespace Game.Tests
 				const string list = "MapSceneControl/DivStatusCanvas/playerstatus";
 				Click("MapSceneControl/_list/target_4/town");
 				Click(list + "/paneldivs/dpdivs0");
-				Click(list + "/_buttomMode[1]/apply");
+				Click(list + "/paneldivs/_buttomMode[1]/apply");
 				Assert.Equal(UIMapState.battle, Map.mapstate);
 				Assert.Equal(3, UserDataSet.Save.gameData.battleData.player[0]);
 				Assert.Equal("BattleScene", asked.Last());
@@ -226,7 +226,7 @@ namespace Game.Tests
 				for (int i = 0; i < 300; i++) PlayerLoop.Frame();
 				Click("MapSceneControl/_list/target_4/town");
 				Click("MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/dpdivs0");
-				Click("MapSceneControl/DivStatusCanvas/playerstatus/_buttomMode[1]/apply");
+				Click("MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/_buttomMode[1]/apply");
 				Assert.NotNull(Object.FindObjectOfType<BattleSystem.BattleControl>());
 
 				int dialog = 0;
@@ -269,7 +269,8 @@ namespace Game.Tests
 				Click(list + "/paneldivs/pages/add");
 				Click(list + "/paneldivs/pages/add");
 				Click(list + "/paneldivs/dpdivs0");
-				Click(list + "/_buttomMode[0]/apply");
+				Click(list + "/paneldivs/_buttomMode[0]/apply");
+				Assert.Null(GameObject.Find(list + "/paneldivs/_buttomMode[0]/change")); // 閉じた窓のボタンは隠れる
 				Assert.Equal(new[] { "p0002", "p0003" }, Map.GetID(1).GetCorpsList());
 				Assert.Empty(Map.GetID(2).GetCorpsList());
 				Assert.False(UserDataSet.Save.divisions.FindDivision("p0003").enable); // この手番はもう動けない
