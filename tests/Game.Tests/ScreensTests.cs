@@ -106,43 +106,107 @@ namespace Game.Tests
 			finally { CoreModalControl.OnGoNode = old; }
 		}
 	
+		// the title's new game (README's clicks): the army as the game's own start makes it
+		static void TitleNewGame()
+		{
+			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+			SceneManager.Load("TitleScene", LoadSceneMode.Single);
+			Frames(240);
+			Click("TitleControl/Menu/NewGame");
+			Frames(200);
+		}
+
+		// the prologue on the law route, the difficulty ふつう (osystem), the heroines' scene (s0204_2): on to the mission select
+		static void ReadThePrologue()
+		{
+			foreach (string b in new[] { "Next", "Next", "Next", "Select0", "Next" }) Click("AdvPlayer/" + b);
+			Frames(60);
+			Click("AdvPlayer/Select1");
+			Frames(60);
+			for (int i = 0; i < 5; i++) Click("AdvPlayer/Next");
+			Frames(120);
+		}
+
 		[Fact]
 		public void OperationInvestsInATownAndGoldPaysTheRecovery()
 		{
-			NewGame();
-			var control = Open<OperationScene.OperationControl>("OperationScene");
-			Assert.True(control.IsShow);
+			// a new game's first mission: after one turn on its map the units' levels rise past their HP
+			TitleNewGame();
+			ReadThePrologue();
+			Click("MissionControl/EventCanvas/eventlist/plate_list/List/row0");
+			Click("MissionControl/EventCanvas/info/platetop/Button");
+			Frames(120);
+			Click("AdvPlayer/Next");
+			Frames(600);
+			Click("MapSceneControl/BottomCanvas/menu/Turn");
+			Frames(1200);
+			Click("MapSceneControl/BottomCanvas/menu/Button3");
+			Frames(30);
 			var force = UserDataSet.Save.forceData;
 			var domestic = FunctionSet.Instance.domestic;
 			BaseInfo farm = force.domestic.city[0];
-			int rank = farm.rank, production = domestic.GetAllPproduction()[0];
+			int rank = farm.rank, next = farm.next, food = force.resource[0].now, production = domestic.GetAllPproduction()[0];
 
-			force.resource[0].now = farm.next - 1; // food short of the next rank
-			Click("OperationControl/OperationCanvas/panel/controlplate/resource0");
-			AssertDialog("コストが足りません。");
-			Assert.Equal(rank, farm.rank);
-
-			force.resource[0].now = farm.next;
-			Click("OperationControl/OperationCanvas/panel/controlplate/resource0");
+			const string O = "OperationControl/OperationCanvas/";
+			Click(O + "panel/controlplate/resource0"); // paid in food
 			Assert.Equal(rank + 1, farm.rank);
-			Assert.Equal(0, force.resource[0].now);
+			Assert.Equal(food - next, force.resource[0].now);
 			Assert.True(domestic.GetAllPproduction()[0] > production);
+			for (int i = 0; i < 10 && farm.rank < farm.rankLimit; i++) Click(O + "panel/controlplate/resource0");
+			Click(O + "panel/controlplate/resource0"); // the difficulty's top rank
+			AssertDialog("この難易度でのランクが上限です。");
+			Assert.Equal(farm.rankLimit, farm.rank);
 
-			UnitData unit = UserDataSet.Save.unitData.player[0];
-			unit.release = 1; // a unit the player holds, wounded
-			unit.hp.now = unit.hp.max / 2;
-			FunctionSet.Instance.recovery.parIndex = 0; // recover in full (the rate the health button switches)
-			int cost = FunctionSet.Instance.recovery.GetAllUnitCost();
+			// the employed units' recovery, paid in gold
+			var units = UserDataSet.Save.unitData.player.Where(u => u.release == 1).ToList();
+			double cost = GameObject.Find(O + "button/unitscost").GetComponent<ValueControl>().value1;
+			int gold = force.resource[3].now;
+			Assert.True(cost > 0 && units.Any(u => u.hp.now < u.hp.max));
+			Click(O + "button/units");
+			Assert.Equal(gold - cost, force.resource[3].now);
+			Assert.All(units, u => Assert.Equal(u.hp.max, u.hp.now));
+			Assert.Equal(0, GameObject.Find(O + "button/unitscost").GetComponent<ValueControl>().value1);
+		}
+
+		[Fact]
+		public void OperationRecoveryIsRefusedWhenGoldIsShort()
+		{
+			// the map started on its own: its fourth division hurt in the forest fort's battle, fought round by round
+			Open<MapScene.MapSceneControl>("MapScene");
+			Frames(300);
+			const string P = "MapSceneControl/DivStatusCanvas/playerstatus/";
+			Click("MapSceneControl/_list/target_4/town");
+			Click(P + "paneldivs/dpdivs0");
+			Click(P + "_buttomMode[1]/apply");
+			Frames(300);
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<BattleSystem.BattleControl>());
+			for (int f = 0; f < 3000 && UnityEngine.Object.FindObjectOfType<MapScene.MapSceneControl>() == null; f++)
+			{
+				Frames(10);
+				var ui = UnityEngine.Object.FindObjectOfType<BattleSystem.BattleUiHandler>();
+				var result = UnityEngine.Object.FindObjectOfType<BattleSystem.ResultControl>();
+				string b = ui != null && ui.ButtonStatus ? "BattleUiHandler/menuButtons[0]" : result != null && result.isViewStart ? "ResultControl/close" : "BattleControl/next";
+				if (GameObject.Find(b) != null) Click(b);
+			}
+			Frames(600);
+
+			// the gold spent down in the shop (資材箱, the dearest item open)
+			Click("MapSceneControl/BottomCanvas/menu/Button1");
+			Frames(30);
+			const string Q = "EquipControl/EquipCanvas";
+			Click(Q + "/panel/buttonplate/plate/fil16");
+			Click(Row(Q, UserDataSet.Save.itemData.Find(i => i.id == "E16-03")));
+			var gold = UserDataSet.Save.forceData.resource[3];
+			int cost = FunctionSet.Instance.recovery.GetAllDivisionCost();
 			Assert.True(cost > 0);
-			force.resource[3].now = cost - 1; // gold short of the cost
-			Click("OperationControl/OperationCanvas/button/units");
+			for (int i = 0; i < 99 && gold.now >= cost; i++) Click(Q + "/panel/itemInfo/panel/bay");
+			Click("EquipControl/BottomCanvas/menu/Button3");
+			Frames(30);
+			DivisionData div = UserDataSet.Save.divisions.player[3];
+			int hp = div.HP, now = gold.now;
+			Click("OperationControl/OperationCanvas/button/divs");
 			AssertDialog("コストが足りません。");
-			Assert.Equal(unit.hp.max / 2, unit.hp.now);
-
-			force.resource[3].now = cost;
-			Click("OperationControl/OperationCanvas/button/units");
-			Assert.Equal(unit.hp.max, unit.hp.now);
-			Assert.Equal(0, force.resource[3].now);
+			Assert.Equal((hp, now), (div.HP, gold.now));
 		}
 	
 		// the map started on its own (DummyData: its resources), then a screen of the bottom menu
@@ -200,22 +264,13 @@ namespace Game.Tests
 		public void EmployFromANewGameCreatesAUnitPaidFromResourcesAndRejectsIt()
 		{
 			// the title's new game: the prologue's join brings in a unit the first army left out
-			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
-			SceneManager.Load("TitleScene", LoadSceneMode.Single);
-			Frames(240);
-			Click("TitleControl/Menu/NewGame");
-			Frames(200);
+			TitleNewGame();
 			var save = UserDataSet.Save;
 			UnitData bell = save.unitData.player.Find(u => u.id == LDHeroineDataSet.Instance.Find(h => h.advId == "b").unitId);
 			Assert.Equal((0, -1), (bell.release, bell.standby));
 			Assert.Null(bell.DIVISION);
-			foreach (string b in new[] { "Next", "Next", "Next", "Select0", "Next" }) Click("AdvPlayer/" + b);
-			Frames(60);
+			ReadThePrologue();
 			Assert.Equal((1, 0), (bell.release, bell.standby));
-			Click("AdvPlayer/Select1"); // the difficulty (osystem)
-			Frames(60);
-			for (int i = 0; i < 5; i++) Click("AdvPlayer/Next"); // the heroines' scene (s0204_2)
-			Frames(120);
 
 			Click("MissionControl/BottomCanvas/menu/Button0");
 			Frames(30);
@@ -262,28 +317,25 @@ namespace Game.Tests
 		[Fact]
 		public void EquipSlotsAndTheDropPopupEquipAndEjectAUnit()
 		{
-			NewGame();
-			var save = UserDataSet.Save;
-			UnitData unit = save.unitData.player[0];
-			unit.release = 1; // a unit the player holds, the only one in the list
-			var control = Open<EquipScene.EquipControl>("EquipScene");
 			const string Q = "EquipControl/EquipCanvas", U = "EquipControl/UnitListCanvas/unitlist/", P = "EquipControl/UnitListCanvas/unitequip/panel/";
-			Click(U + "block1"); // an empty row holds nothing: its slot buttons do nothing
+			var control = Open<EquipScene.EquipControl>("EquipScene"); // by name: no army, the rows are empty
+			Click(U + "block0"); // an empty row holds nothing: its slot buttons do nothing
 			Click(Q + "/panel/equip0/Button");
 			Assert.Equal(-1, control.EquipMode);
 
+			// a new game's army and its items (ten of each), from the mission select's bottom menu
+			TitleNewGame();
+			ReadThePrologue();
+			Click("MissionControl/BottomCanvas/menu/Button1");
+			Frames(30);
+			control = UnityEngine.Object.FindObjectOfType<EquipScene.EquipControl>();
+			UnitData unit = GameObject.Find(U + "block0").GetComponent<ExpanderData>().Get<FunctionSets.DivUnitData>().unit;
 			Click(U + "block0"); // the unit, held in the info
 			Click(Q + "/panel/equip0/Button"); // its first slot: the list shows what fits it
 			Assert.Equal(3, control.EquipMode);
 			ItemData item = GameObject.Find(Q + "/_block[0]").GetComponent<EquipScene.EquipListBlockHandler>()._data;
 			Assert.Equal(unit.unitDatas.equipID[0], item.equipType.id);
 			Click(Row(Q, item)); // the first click only chooses
-			Click(Q + "/panel/itemInfo/panel/bay"); // no gold
-			AssertDialog("コストが足りません。");
-			Assert.Equal(0, item.max);
-			save.forceData.resource[3].now = item.price;
-			Click(Q + "/panel/itemInfo/panel/bay");
-			Assert.Equal(1, item.max);
 			Assert.Equal(-1, unit.equips[0].index);
 			Click(Row(Q, item));
 			Assert.Equal(item.index, unit.equips[0].index);

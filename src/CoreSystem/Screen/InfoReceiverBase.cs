@@ -73,11 +73,12 @@ namespace CoreSystem
 			}
 		}
 
-		/// <summary>押した時：項目のデータを情報パネルに固定し、onClick に渡す。空き行（データが無い、または自身とも同じ物でない：ユニットの無い行）は何もしない。</summary>
+		/// <summary>押した時：項目のデータを情報パネルに固定し、onClick に渡す。空き行（データが無い、またはユニットの無い DivUnitData の行）は何もしない。</summary>
 		public virtual void OnPointerClick(PointerEventData ev)
 		{
 			object data = this._ExpanderData.Data;
-			if (data == null || !this.CheckEqualsStack(data, data))
+			FunctionSets.DivUnitData row = data as FunctionSets.DivUnitData;
+			if (data == null || (row != null && !row.IsUnit))
 			{
 				return;
 			}
