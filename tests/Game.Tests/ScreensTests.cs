@@ -374,26 +374,22 @@ namespace Game.Tests
 		[Fact]
 		public void OperationButtonsSetTheStrategyTacticsAndRecoveryShare()
 		{
-			NewGame();
-			var save = UserDataSet.Save;
-			// a unit that can use its first tactics
-			UnitData unit = save.unitData.player.Find(u => UserDataSet.tacticsDataSet.Exists(t => t.id == u.unitDatas.tactics[0].id && u.LEVEL >= t.level));
-			unit.release = 1;
-			save.divisions.player[0].SetUnitPlayer(0, unit); // the first division, led by the unit
-			FunctionSet.Instance.division.SetLeaderIntegrity(save.divisions.player[0]);
-			Open<OperationScene.OperationControl>("OperationScene");
-			DivisionData div = save.divisions.player[0];
+			TitleNewGame();
+			ReadThePrologue();
+			Click("MissionControl/BottomCanvas/menu/Button3");
+			Frames(30);
+			DivisionData div = UserDataSet.Save.divisions.player[1]; // the second division, its leader able to use its first tactics
 			const string O = "OperationControl/";
 			int target = div.target;
-			Click(O + "DivisionCanvas/divinfo/divblock0/panel/status/target");
+			Click(O + "DivisionCanvas/divinfo/divblock1/panel/status/target");
 			Assert.Equal((target + 1) % 3, div.target);
 			Click(O + "OperationCanvas/button/target2");
 			Assert.Equal(2, div.target);
 
-			Click(O + "DivisionCanvas/divinfo/divblock0/panel/status/skill"); // the tactics of the division's units
-			Click(O + "TacticsSelectCanvas/panel/SkillSelecter/UnitList" + div.divs.IndexOf(unit.index) + "/panel/skill0");
+			Click(O + "DivisionCanvas/divinfo/divblock1/panel/status/skill"); // the tactics of the division's units
+			Click(O + "TacticsSelectCanvas/panel/SkillSelecter/UnitList0/panel/skill0");
 			Click(O + "TacticsSelectCanvas/panel/Menu/Apply");
-			Assert.Equal(unit.unitDatas.tactics[0].id, div.tactics.id);
+			Assert.Equal(div.unit[0].unitDatas.tactics[0].id, div.tactics.id);
 
 			var recovery = FunctionSet.Instance.recovery;
 			int par = recovery.parIndex;
