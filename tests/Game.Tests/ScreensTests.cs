@@ -177,7 +177,7 @@ namespace Game.Tests
 			const string P = "MapSceneControl/DivStatusCanvas/playerstatus/";
 			Click("MapSceneControl/_list/target_4/town");
 			Click(P + "paneldivs/dpdivs0");
-			Click(P + "_buttomMode[1]/apply");
+			Click(P + "paneldivs/_buttomMode[1]/apply");
 			Frames(300);
 			Assert.NotNull(UnityEngine.Object.FindObjectOfType<BattleSystem.BattleControl>());
 			for (int f = 0; f < 3000 && UnityEngine.Object.FindObjectOfType<MapScene.MapSceneControl>() == null; f++)
