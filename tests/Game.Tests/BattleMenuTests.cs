@@ -121,14 +121,12 @@ namespace Game.Tests
 			Assert.NotNull(Object.FindObjectOfType<BattleControl>());
 			Assert.False(UserDataSet.Save.gameData.battleData.mode); // エンカウント：自動で進む
 
-			// 戦闘はコマンド入力なしに終わり、マップに戻る：守りに負ければ砦は魔獣の群れの物
+			// 戦闘はコマンド入力なしに終わり、マップに戻る：守りに負け（完敗）、砦は魔獣の群れの物
 			PlayBattle(null);
-			int result = UserDataSet.Save.gameData.battleData.result;
-			Assert.NotEqual(0, result);
+			Assert.Equal((int)DataSetDef.ENUM_RESULT.完敗, UserDataSet.Save.gameData.battleData.result);
 			Assert.NotEqual(UIMapState.enemybattle, Map.mapstate);
-			bool lost = result == (int)DataSetDef.ENUM_RESULT.完敗;
-			Assert.Equal(lost ? 1 : 0, Map.GetID(4).dominion);
-			Assert.Equal(lost, Map.GetID(4).GetCorpsList().Contains("d012"));
+			Assert.Equal(1, Map.GetID(4).dominion);
+			Assert.Contains("d012", Map.GetID(4).GetCorpsList());
 		}
 	}
 }
