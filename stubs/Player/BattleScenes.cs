@@ -186,6 +186,11 @@ namespace Player
             new Program.Calls("BattleControl/auto.onClick", "BattleControl", typeof(BattleControl), "OnClick"),
             // 設定画面（OptionControl：戦闘の設定ごとの部品はそのクラスの SetComponent）
             typeof(CoreSystem.Expander.OptionControl),
+            // スライダーの幅：待ちの秒数（waitTime は演出の時間の倍率、1 が書かれた速さ）は 0..2、statusMode は 0（ユニット）..1（師団）、script は 0（出す）..1
+            new Program.Sets("OptionControl/panel/clickWait.maxValue", 2f), new Program.Sets("OptionControl/panel/waitTime.maxValue", 2f),
+            new Program.Sets("OptionControl/panel/tooltip.maxValue", 2f),
+            new Program.Sets("OptionControl/panel/statusMode.maxValue", (float)BattleView.STATUS_MODE_DIVISION),
+            new Program.Sets("OptionControl/panel/script.maxValue", 1f),
             // 戦術選択パネル：行（6）のクリックでその戦術を設定して閉じる
             typeof(CoreSystem.Expander.TacticalInterfaceControl),
             Each(6, i => new Program.Calls("TacticalInterfaceControl/Window/row" + i + ".onClick", "TacticalInterfaceControl", typeof(CoreSystem.Expander.TacticalInterfaceControl), "OnSelect")),
