@@ -86,6 +86,8 @@ namespace CoreSystem.Expander
 			KeyValuePair<int, TacticsData> row = this._list[e.buttonIndex];
 			int tdi = dd.tacticsDS.FindIndex(a => a.id == row.Value.id);
 			dd.SetTacticsData(row.Key, tdi, DataSetDef.ENUM_TACTICSDATASET_TIMING.チャージ後, false, this._calc.BTL_Player, this._calc.BTL_Enemy, DataSetDef.NONINDEX, DataSetDef.NONINDEX);
+			// 戦術のコストはラウンドの初めに読まれている：設定した戦術のコストで読み直す
+			this._calc.InitTactics();
 			int p = this._calc.GetDivisionLocation(dd);
 			if (this._main.divisionNamePanels[p] != null)
 			{
