@@ -969,10 +969,11 @@ namespace BattleSystem
         }
 
         /// <summary>
-        /// 最終結果画面に出す、この戦闘の記録タグ
+        /// 最終結果画面に出す、この戦闘の記録タグ(この戦闘の結果は最終結果の集計にも足す)
         /// </summary>
         public string FinalBattleTag(ResultCode resultCode)
         {
+            AddFinalResult(resultCode);
             FinalResultBattleCode fbc = new FinalResultBattleCode();
             fbc.index = gamedata.finalViewList.Count + 1;
             fbc.side = gamedata.battleData.attacker;
@@ -984,6 +985,33 @@ namespace BattleSystem
             fbc.players = CALC.BTL_Player.FindAll(a => a.CheckUnit() > 0).ConvertAll(FinalDivision);
             fbc.enemys = CALC.BTL_Enemy.FindAll(a => a.CheckUnit() > 0).ConvertAll(FinalDivision);
             return fbc.Encode();
+        }
+
+        /// <summary>
+        /// 最終結果画面(FinalResultControl)の集計：この戦闘の支払い・戦果・被害を
+        /// gamedata.finalRewardList (ENUM_FINALREWARDLIST 順) に足し、戦利品を gamedata.finalItemList に積む
+        /// </summary>
+        private void AddFinalResult(ResultCode resultCode)
+        {
+            List<int> total = gamedata.finalRewardList;
+            for (int i = (int)DataSetDef.ENUM_FINALREWARDLIST.食料; i <= (int)DataSetDef.ENUM_FINALREWARDLIST.資金; i++)
+            {
+                total[i] += resultCode.reward[i];
+            }
+            total[(int)DataSetDef.ENUM_FINALREWARDLIST.戦果ダメージ累計] += resultCode.result;
+            total[(int)DataSetDef.ENUM_FINALREWARDLIST.被害ダメージ累計] += resultCode.damage;
+
+            List<string> items = new List<string>(resultCode.materials);
+            items.AddRange(resultCode.equips);
+            foreach (string id in items)
+            {
+                ItemDataSet item = UserDataSet.itemDataSet.Find(a => a.id == id);
+                FinalResultTreasureCode treasure = new FinalResultTreasureCode();
+                treasure.id = id;
+                treasure.count = 1;
+                treasure.name = item == null ? id : item.name;
+                gamedata.finalItemList.Add(treasure.Encode());
+            }
         }
 
         private FinalResultBattleCode.Divisions FinalDivision(DivisionData dd)

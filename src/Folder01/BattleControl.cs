@@ -1396,9 +1396,6 @@ namespace BattleSystem
                 gamedata.battleData.enemy = new() { 0 };
                 gamedata.battleData.player = new() { 0 };
                 gamedata.battleData.battleField = 13;
-                UserDataSet.enemyDivisions ??= CoreSystem.AssetLoad.ReadDataSet<LDDivisionDataSet>("dataset/LDDivisionDataSet_" + gamedata.difficulty);
-                if (unitdata.player.Count == 0) unitdata.CreateUnitData(unitDataSet);
-                if (UserDataSet.Save.itemData.Count == 0) UserDataSet.Save.itemData.Set(LDItemDataSet.Instance);
                 CreateDivisionDataTest(new() { 10 });
                 CreateDivisionDataTest(new() { 16 });
                 legionScope[0] = 1;
@@ -2171,7 +2168,6 @@ namespace BattleSystem
                             tagCode = exec.CreateResultTag(ref resultCode);
                             string tag = exec.FinalBattleTag(resultCode);
                             gamedata.finalViewList.Add(tag);
-                            FinalResultTotals.Add(gamedata, resultCode);
 
 
                             loopEndFlg = true;

@@ -12,7 +12,7 @@ namespace Player
     {
         public static readonly object[] Battle =
         {
-            typeof(BattleControl), typeof(BattleView), typeof(BattleUiHandler),
+            typeof(CoreSystem.RootManager.GameStarter), typeof(BattleControl), typeof(BattleView), typeof(BattleUiHandler),
             new Program.On(DataSetDef.STR_BATTLECALC, typeof(BattleCalc), typeof(BattleExec)),
             typeof(MainPanelControl), typeof(FieldPanelControl), typeof(EncountPanelControl), typeof(UnitSpriteControl), typeof(ResultControl),
             // 自動戦闘表示・メニュー
@@ -228,7 +228,7 @@ namespace Player
 
         public static readonly object[] Selecter =
         {
-            typeof(BattleSelecter),
+            typeof(CoreSystem.RootManager.GameStarter), typeof(BattleSelecter),
             // 自軍・敵軍の師団選択（ドロップダウン：選ぶと DivisionSelecter.OnValueChanged）、各 3 師団の表示とアシスト
             new Program.Many("BattleSelecter.divisionSelector", 2, typeof(Dropdown), typeof(DivisionSelecter)),
             new Program.Refers("BattleSelecter.player", "BattleSelecter/divisionSelector[0]"),

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using BattleSystem;
 using CoreSystem.RootManager;
@@ -76,13 +77,50 @@ namespace Game.Tests
 				battle.players.Add(new FinalResultBattleCode.Divisions { name = "第1大隊", damage = 300, hp = 700, percent = 0.7f });
 				battle.enemys.Add(new FinalResultBattleCode.Divisions { name = "敵大隊", damage = 500, hp = 0 });
 				gamedata.finalViewList.Add(battle.Encode());
-				var code = new ResultCode { result = 500, damage = 300, reward = new List<int> { 10, 20, 30, 40, 0 } };
-				code.materials.Add("E14-03");
-				FinalResultTotals.Add(gamedata, code);
+				// what each battle adds to the totals (BattleExec.FinalBattleTag): payments, damage dealt and taken, loot
+				for (int r = 0; r < 4; r++) gamedata.finalRewardList[r] += (r + 1) * 10;
+				gamedata.finalRewardList[4] += 500;
+				gamedata.finalRewardList[5] += 300;
+				gamedata.finalItemList.Add(new FinalResultTreasureCode { id = "E14-03", count = 1 }.Encode());
 				gamedata.missionBattleDatas[0]++;
 				gamedata.missionBattleDatas[1]++;
 			}
 			return gamedata;
+		}
+
+		[Fact]
+		public void AMapsBattleAddsItsResultToTheFinalTotals()
+		{
+			// the map started on its own (DummyData): the forest fort attacked by clicks, the battle fought with the
+			// round's start button, then the map won with its Win button
+			ResultCode code = null;
+			Run("MapScene", () =>
+			{
+				Frames(300);
+				foreach (string path in new[] { "MapSceneControl/_list/target_4/town", "MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/dpdivs0", "MapSceneControl/DivStatusCanvas/playerstatus/_buttomMode[1]/apply" })
+				{
+					CoreModalControl.ExecuteEventClick(path);
+					Frames(60);
+				}
+				for (int f = 0; f < 30000 && (code == null || Object.FindObjectOfType<MapScene.MapSceneControl>() == null); f++)
+				{
+					PlayerLoop.Frame();
+					ResultControl result = Object.FindObjectOfType<ResultControl>();
+					if (f % 10 != 0 || result == null) continue;
+					CoreModalControl.ExecuteEventClick("BattleControl/next");
+					if (Object.FindObjectOfType<BattleUiHandler>().ButtonStatus) CoreModalControl.ExecuteEventClick("BattleUiHandler/menuButtons[0]");
+					if (result.isViewStart && code == null) { code = result.resultCode; CoreModalControl.ExecuteEventClick("ResultControl/close"); }
+				}
+				Frames(600);
+				CoreModalControl.ExecuteEventClick("MapSceneControl/BottomCanvas/menu/Win");
+				Frames(600);
+				List<int> paid = new List<int>(code.reward.GetRange(0, 4)) { code.result, code.damage };
+				for (int i = 0; i < paid.Count; i++) Assert.Equal(paid[i].ToString("#,0"), Text("FinalResultControl/payment[" + i + "]"));
+				List<string> loot = new List<string>(code.materials);
+				loot.AddRange(code.equips);
+				Assert.Equal(loot.Distinct().Count(), GameObject.Find("FinalResultControl/treasureDataParent").transform.childCount);
+			});
+			Assert.True(code.result > 0);
 		}
 
 		[Fact]

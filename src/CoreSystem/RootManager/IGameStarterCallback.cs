@@ -34,6 +34,8 @@ namespace CoreSystem.RootManager
 			{
 				TitleScene.TitleControl.CreateNewGameData();
 			}
+			// 難易度の軍団表（マップが読む前に直接起動した戦闘が師団を作る）
+			UserDataSet.enemyDivisions ??= AssetLoad.ReadDataSet<DataSet.LDDivisionDataSet>("dataset/LDDivisionDataSet_" + UserDataSet.Save.gameData.difficulty);
 			foreach (IGameStarterCallback cb in this.Callbacks())
 			{
 				cb.AwakeCallBack();

@@ -143,7 +143,6 @@ namespace BattleSystem
         {
             yield return new WaitForSecondsSkipFunc(-1, () => UserDataSet.Save.gameData.IsNull());/// 入っているのはタイムアウトです //
 
-            if (unitdata.player.Count == 0) unitdata.CreateUnitData(UserDataSet.unitDataSet);
             D1 = UserDataSet.Save.gameData.difficulty;
             D2 = UserDataSet.Save.gameData.difficulty2;
             weekNumber = UserDataSet.Save.gameData.weekTime.week;
