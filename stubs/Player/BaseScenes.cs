@@ -177,6 +177,8 @@ namespace Player
 
         public static readonly object[] MissionScene = Entries(
             typeof(GameStarter), typeof(MissionScene.MissionControl), Art,
+            // デバッグ表示（混沌・秩序・行動力・進行）の四つ
+            new Program.Many(Mission + "._addvalue", 4, typeof(ValueControl)),
             // ミッション一覧の行（行番号と、選ぶボタン）
             new Program.Holds(Rows, typeof(MissionScene.ListButtonHandler), typeof(SimpleListBaseExpanderReciever), typeof(ButtonExpander)) { each = 16 },
             Each(16, i => new Program.Calls(string.Format(Rows, i) + ".onClick", Mission, typeof(MissionScene.MissionControl), "OnSelectSet")),

@@ -65,8 +65,7 @@ namespace MissionScene
 		UnityEngine.UI.Image _storyImage = null;
 		[SerializeField, SetComponent("LoveCanvas/lovers/bottom/Button{0}", 2)]
 		ButtonExpander[] _listButton = null;
-		// デバッグ表示（混沌・秩序・行動力・進行）の四つ
-		[SerializeField, SetComponent("DebugCanvas/addvalue{0}", 4)]
+		[SerializeField]
 		ValueControl[] _addvalue = null;
 
 
