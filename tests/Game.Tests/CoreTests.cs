@@ -1,35 +1,47 @@
-using System.Collections.Generic;
-using CoreSystem.Expander;
 using DataSet;
+using MapScene;
+using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using Xunit;
+using Assert = Xunit.Assert;
 
 namespace Game.Tests
 {
 	[CollectionDefinition("PlayerLoop", DisableParallelization = true)]
 	public class PlayerLoopCollection { }
 
-	/// <summary>The screen stack (CoreModalControl) and the dialog, through TempControl, the first commit's bare modal screen.</summary>
+	/// <summary>The screen stack (CoreModalControl), the dialog and the screen guides, through the screens the game
+	/// opens (the map and its town window, the equip shop, the mission select) built as the Player builds their scenes.</summary>
 	[Collection("PlayerLoop")]
-	public class CoreTests : FreshStart
+	public class CoreTests : FreshStart, System.IDisposable
 	{
-		// TempControl with its right-click counted (TempControl's own is empty)
-		class Screen : TempControl
+		public void Dispose()
 		{
-			public int rightClicks;
-			public override void OnRightClick() { this.rightClicks++; }
+			SceneManager.sceneBuilder = null;
+			UserDataSet.Save = new UserDataSet();
+			CoreSystem.RootManager.RootManager.isStart = false;
 		}
 
-		static Screen Open(string name)
-		{
-			var s = new GameObject(name).AddComponent<Screen>();
-			PlayerLoop.Frame(); // TempControl.Start: CoreModalControl.Instance.ActiveModal(gameObject)
-			return s;
-		}
-
-		static void Frames(int n = 3)
+		static void Frames(int n = 5)
 		{
 			for (int i = 0; i < n; i++) PlayerLoop.Frame();
+		}
+
+		static void Load(string scene, int frames)
+		{
+			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+			SceneManager.LoadScene(scene);
+			Frames(frames);
+		}
+
+		static void Click(string path)
+		{
+			GameObject go = GameObject.Find(path);
+			Assert.NotNull(go);
+			ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+			Frames();
 		}
 
 		static void RightClick()
@@ -37,127 +49,99 @@ namespace Game.Tests
 			Input.SetKey(KeyCode.Mouse1, true);
 			PlayerLoop.Frame();
 			Input.SetKey(KeyCode.Mouse1, false);
-			PlayerLoop.Frame();
+			Frames();
 		}
 
-		static void Close(params Component[] screens)
+		static T Find<T>() where T : Object
 		{
-			foreach (var s in screens) Object.DestroyImmediate(s.gameObject);
+			return Object.FindObjectOfType<T>();
+		}
+
+		static string Text(string path)
+		{
+			return GameObject.Find(path).GetComponent<TMP_Text>().text;
 		}
 
 		[Fact]
-		public void OpeningLocksTheScreenBelowAndRestoringGivesItBack()
+		public void OpeningLocksTheScreenBelowAndInputGoesToTheTopScreenOnly()
 		{
-			var a = Open("A");
-			Assert.True(a.IsShow && a.IsInput);
-			Assert.Same(a.gameObject, CoreModalControl.Instance.avtiveGameObject);
+			Load("MapScene", 300);
+			Click("MapSceneControl/BottomCanvas/menu/Button3"); // the operation screen from the map's bottom menu
+			Frames(60);
+			var operation = Find<OperationScene.OperationControl>();
+			var tactics = Find<OperationScene.OperationTacSkillControl>();
+			Assert.True(operation.IsInput);
 
-			var b = Open("B");
-			Assert.False(a.IsInput);
-			Assert.True(a.IsShow);
-			Assert.True(b.IsShow && b.IsInput);
+			Click("OperationControl/DivisionCanvas/divinfo/divblock1/panel/status/skill"); // a division's tactics open over it
+			Frames(30);
+			Assert.True(tactics.IsShow && tactics.IsInput);
+			Assert.False(operation.IsInput);
+			Assert.Same(tactics.gameObject, CoreModalControl.Instance.avtiveGameObject);
+			RightClick(); // the tactics' (none): the operation's own (back to the map) is not reached
+			Assert.Equal("OperationScene", SceneManager.GetActiveScene().name);
 
-			CoreModalControl.Instance.RestorModal();
-			Frames();
-			Assert.False(b.IsShow);
-			Assert.True(a.IsInput);
-			Assert.Same(a.gameObject, CoreModalControl.Instance.avtiveGameObject);
-			Close(a, b);
+			Click("OperationControl/TacticsSelectCanvas/panel/Menu/Apply");
+			Frames(30);
+			Assert.False(tactics.IsShow);
+			Assert.True(operation.IsInput);
+			RightClick();
+			Frames(30);
+			Assert.NotNull(Find<MapSceneControl>());
 		}
 
 		[Fact]
 		public void RestoringWithoutReopenLeavesTheScreenBelowLocked()
 		{
-			var a = Open("A");
-			var b = Open("B");
-			CoreModalControl.Instance.RestorModal(b.gameObject, false);
-			Frames();
-			Assert.False(b.IsShow);
-			Assert.False(a.IsInput);
-			Close(a, b);
+			Load("MapScene", 300);
+			var map = Find<MapSceneControl>();
+			var town = Find<DivStatusControl>();
+			Click("MapSceneControl/_list/target_4/town"); // the town's window over the map
+			Frames(60);
+			Click("MapSceneControl/BottomCanvas/menu/Turn"); // it closes without giving the map back its input
+			Frames(30); // the window's closing (0.5 s), before the enemy's turn takes the map
+			Assert.False(town.IsShow);
+			Assert.Same(map.gameObject, CoreModalControl.Instance.avtiveGameObject);
+			Assert.False(map.IsInput);
 		}
 
 		[Fact]
-		public void InputGoesToTheTopScreenOnlyAndNotWhenLocked()
+		public void DialogsAnswerThroughTheirButtonsInQueueOrderAndACheckHasOnlyOk()
 		{
-			var a = Open("A");
-			var b = Open("B");
-			RightClick();
-			Assert.Equal(1, b.rightClicks);
-			Assert.Equal(0, a.rightClicks);
-
-			CoreModalControl.Instance.SetLock(true);
-			RightClick();
-			Assert.Equal(1, b.rightClicks);
-			Close(a, b);
-		}
-
-		[Fact]
-		public void DialogAnswersYesAndNoThroughItsButtonsInQueueOrder()
-		{
-			var a = Open("A");
-			var answers = new List<string>();
-			DialogControl.QueueDialog("Q1", "first", r => answers.Add("1:" + r), DialogControl.Mode.YesNo);
-			DialogControl.QueueDialog("Q2", "second", r => answers.Add("2:" + r), DialogControl.Mode.YesNo);
-			Frames();
-			Assert.True(DialogControl.isDialog);
-			Assert.False(a.IsInput);
-
-			CoreModalControl.ExecuteEventClick("DialogCanvas/Panel/Yes");
-			Frames();
-			Assert.Equal(new[] { "1:True" }, answers);
-			Assert.False(a.IsInput); // the second dialog is open now
-
-			CoreModalControl.ExecuteEventClick("DialogCanvas/Panel/No");
-			Frames();
-			Assert.Equal(new[] { "1:True", "2:False" }, answers);
-			Assert.False(DialogControl.isDialog);
-			Assert.True(a.IsInput);
-			Close(a);
-		}
-
-		[Fact]
-		public void CheckDialogHasOnlyOkAndAnswersTrue()
-		{
-			var a = Open("A");
-			bool? answer = null;
-			DialogControl.QueueDialog("", "note", r => answer = r, DialogControl.Mode.Check);
-			Frames();
+			Load("MapScene", 60);
+			Click("MapSceneControl/BottomCanvas/menu/Button1"); // the equip shop
+			Frames(30);
+			var shop = Find<EquipScene.EquipControl>();
+			const string I = "EquipControl/EquipCanvas/panel/itemInfo/panel/";
+			Click("EquipControl/EquipCanvas/_block[0]/Button");
+			Click("EquipControl/UnitListCanvas/buttonplate/allreject"); // asks first
+			Click(I + "sale"); // an item not held: refused, after the question
+			Assert.False(shop.IsInput);
+			Assert.Equal("すべてのユニットの装備を;解除しますか？", Text("DialogCanvas/Panel/Text"));
+			Click("DialogCanvas/Panel/No");
+			Assert.Equal("個数が足りません。", Text("DialogCanvas/Panel/Text"));
 			Assert.Null(GameObject.Find("DialogCanvas/Panel/Yes"));
-			CoreModalControl.ExecuteEventClick("DialogCanvas/Panel/OK");
-			Frames();
-			Assert.True(answer);
-			Assert.True(a.IsInput);
-			Close(a);
+			Assert.Null(GameObject.Find("DialogCanvas/Panel/No"));
+			Click("DialogCanvas/Panel/OK");
+			Assert.False(DialogControl.isDialog);
+			Assert.True(shop.IsInput);
 		}
-	
 
 		[Fact]
 		public void ScreenGuidesWaitForTheirScreenAndAreReadWithNext()
 		{
-			var a = Open("A");
-			bool read = false;
-			InformationCutinControl.QueueInfo(3, "bg,icon,Guide,page one", "cutwin");
-			InformationCutinControl.QueueInfo(3, "bg,icon,Guide,page two", "cutwin");
-			Assert.Equal(2, InformationCutinControl.Instance.IsDialogingCount(3));
-			Assert.Equal(0, InformationCutinControl.Instance.IsDialogingCount(5));
-
-			InformationCutinControl.Instance.SetDialogId(3, () => read = true);
-			Frames();
-			Assert.False(a.IsInput);
-			CoreModalControl.ExecuteEventClick("InformationCutinCanvas/Panel/Next");
-			Frames();
-			Assert.False(read);
-			CoreModalControl.ExecuteEventClick("InformationCutinCanvas/Panel/Next");
-			Frames();
-			Assert.True(read);
-			Assert.True(a.IsInput);
-			Assert.Equal(0, InformationCutinControl.Instance.IsDialogingCount(3));
-
-			bool none = false;
-			InformationCutinControl.Instance.SetDialogId(3, () => none = true);
-			Assert.True(none);
-			Close(a);
+			// nothing in the shipped flow queues a guide (DefaultNodeEventClass.SetHowtoQueueInfo has no caller):
+			// two for the mission select (1), queued as it would, wait until that screen opens
+			InformationCutinControl.QueueInfo(1, "bg,icon,Guide,page one", "cutwin");
+			InformationCutinControl.QueueInfo(1, "bg,icon,Guide,page two", "cutwin");
+			Load("MissionScene", 120);
+			var select = Find<MissionScene.MissionControl>();
+			Assert.False(select.IsInput);
+			Assert.Equal("page one", Text("InformationCutinCanvas/Panel/Text"));
+			Click("InformationCutinCanvas/Panel/Next");
+			Assert.Equal("page two", Text("InformationCutinCanvas/Panel/Text"));
+			Click("InformationCutinCanvas/Panel/Next");
+			Assert.True(select.IsInput);
+			Assert.Equal(0, InformationCutinControl.Instance.IsDialogingCount(1));
 		}
 	}
 }
