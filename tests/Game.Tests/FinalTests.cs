@@ -97,7 +97,7 @@ namespace Game.Tests
 			Run("MapScene", () =>
 			{
 				Frames(300);
-				foreach (string path in new[] { "MapSceneControl/_list/target_4/town", "MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/dpdivs0", "MapSceneControl/DivStatusCanvas/playerstatus/_buttomMode[1]/apply" })
+				foreach (string path in new[] { "MapSceneControl/_list/target_4/town", "MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/dpdivs0", "MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/_buttomMode[1]/apply" })
 				{
 					CoreModalControl.ExecuteEventClick(path);
 					Frames(60);
