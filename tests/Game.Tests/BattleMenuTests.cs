@@ -94,15 +94,9 @@ namespace Game.Tests
 		public void TheEnemysAttackFromTheMapRunsABattleAndTheMapAppliesIt()
 		{
 			// タイトルの新しいゲーム（README の手順）からマップへ
-			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
-			SceneManager.Load("TitleScene", LoadSceneMode.Single);
-			Frames(240);
-			ClickFrames("TitleControl/Menu/NewGame", 200);
-			foreach (string next in new[] { "Next", "Next", "Next", "Select0", "Next", "Select1", "Next", "Next", "Next", "Next", "Next" }) ClickFrames("AdvPlayer/" + next, 60);
-			Frames(120);
-			ClickFrames("MissionControl/EventCanvas/eventlist/plate_list/List/row0", 1);
-			ClickFrames("MissionControl/EventCanvas/info/platetop/Button", 120);
-			ClickFrames("AdvPlayer/Next", 600);
+			TitleNewGame();
+			ReadThePrologue();
+			GoToTheFirstMission();
 
 			// 森の砦を勝利スキップで取る：魔獣の巣（魔獣の群れ）が砦に接する
 			AttackTheForestFort();

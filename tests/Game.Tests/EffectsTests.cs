@@ -36,18 +36,9 @@ namespace Game.Tests
 		public void TheMapsRouteLinesFollowTheTownsAndItsLightTheTimeOfDay()
 		{
 			// a new game from the title through the prologue and the first mission to its map (README's sequence)
-			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
-			SceneManager.Load("TitleScene", LoadSceneMode.Single);
-			Frames(240);
-			Click("TitleControl/Menu/NewGame", 200);
-			foreach (string next in new[] { "Next", "Next", "Next", "Select0", "Next" }) Click("AdvPlayer/" + next, 0);
-			Frames(60);
-			Click("AdvPlayer/Select1", 60); // the difficulty
-			foreach (string next in new[] { "Next", "Next", "Next", "Next", "Next" }) Click("AdvPlayer/" + next, 0);
-			Frames(120);
-			Click("MissionControl/EventCanvas/eventlist/plate_list/List/row0", 0);
-			Click("MissionControl/EventCanvas/info/platetop/Button", 120);
-			Click("AdvPlayer/Next", 600);
+			TitleNewGame();
+			ReadThePrologue();
+			GoToTheFirstMission();
 
 			// by day (weekTime.time 0) the stage's light is the day light
 			Light light = Object.FindObjectOfType<Light>();

@@ -32,6 +32,38 @@ namespace Game.Tests
 			Reset();
 		}
 
+		/// <summary>Typed commands of the Player (click, frames, ...), as a user gives them.</summary>
+		protected static void Type(params string[] commands)
+		{
+			foreach (string command in commands)
+			{
+				Player.Program.Command(command);
+			}
+		}
+
+		/// <summary>The title's new game (README's clicks): the army as the game's own start makes it.</summary>
+		protected static void TitleNewGame()
+		{
+			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
+			SceneManager.Load("TitleScene", LoadSceneMode.Single);
+			Type("frames 240", "click TitleControl/Menu/NewGame", "frames 200");
+		}
+
+		/// <summary>The prologue on the law route, the difficulty ふつう (osystem), the heroines' scene (s0204_2): on to the mission select.</summary>
+		protected static void ReadThePrologue()
+		{
+			Type("click AdvPlayer/Next", "click AdvPlayer/Next", "click AdvPlayer/Next", "click AdvPlayer/Select0", "click AdvPlayer/Next", "frames 60",
+				"click AdvPlayer/Select1", "frames 60",
+				"click AdvPlayer/Next", "click AdvPlayer/Next", "click AdvPlayer/Next", "click AdvPlayer/Next", "click AdvPlayer/Next", "frames 120");
+		}
+
+		/// <summary>The mission select's first mission, its departure scene, on to its map.</summary>
+		protected static void GoToTheFirstMission()
+		{
+			Type("click MissionControl/EventCanvas/eventlist/plate_list/List/row0", "click MissionControl/EventCanvas/info/platetop/Button", "frames 120",
+				"click AdvPlayer/Next", "frames 600");
+		}
+
 		/// <summary>A start of the program: the saves on disk stay.</summary>
 		public static void Reset()
 		{

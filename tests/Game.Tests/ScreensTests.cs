@@ -106,38 +106,13 @@ namespace Game.Tests
 			finally { CoreModalControl.OnGoNode = old; }
 		}
 	
-		// the title's new game (README's clicks): the army as the game's own start makes it
-		static void TitleNewGame()
-		{
-			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
-			SceneManager.Load("TitleScene", LoadSceneMode.Single);
-			Frames(240);
-			Click("TitleControl/Menu/NewGame");
-			Frames(200);
-		}
-
-		// the prologue on the law route, the difficulty ふつう (osystem), the heroines' scene (s0204_2): on to the mission select
-		static void ReadThePrologue()
-		{
-			foreach (string b in new[] { "Next", "Next", "Next", "Select0", "Next" }) Click("AdvPlayer/" + b);
-			Frames(60);
-			Click("AdvPlayer/Select1");
-			Frames(60);
-			for (int i = 0; i < 5; i++) Click("AdvPlayer/Next");
-			Frames(120);
-		}
-
 		[Fact]
 		public void OperationInvestsInATownAndGoldPaysTheRecovery()
 		{
 			// a new game's first mission: after one turn on its map the units' levels rise past their HP
 			TitleNewGame();
 			ReadThePrologue();
-			Click("MissionControl/EventCanvas/eventlist/plate_list/List/row0");
-			Click("MissionControl/EventCanvas/info/platetop/Button");
-			Frames(120);
-			Click("AdvPlayer/Next");
-			Frames(600);
+			GoToTheFirstMission();
 			Click("MapSceneControl/BottomCanvas/menu/Turn");
 			Frames(1200);
 			Click("MapSceneControl/BottomCanvas/menu/Button3");
