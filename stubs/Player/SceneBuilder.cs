@@ -126,12 +126,7 @@ namespace Player
                     GameObject go = Child(null, "./" + calls.path);
                     var button = go.GetComponent<UnityEngine.UI.Button>() ?? go.AddComponent<UnityEngine.UI.Button>();
                     Component target = SceneComponent(calls.type);
-                    if (calls.arg != null)
-                    {
-                        MethodInfo withArg = calls.type.GetMethod(calls.method, new[] { calls.arg.GetType() });
-                        button.onClick.AddListener(() => withArg.Invoke(target, new[] { calls.arg }));
-                        continue;
-                    }
+                    if (calls.arg != null) { Persist(button.onClick, target, calls); continue; }
                     MethodInfo method = calls.type.GetMethod(calls.method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
                     if (method != null) { button.onClick.AddListener(() => method.Invoke(target, null)); continue; }
                     method = calls.type.GetMethod(calls.method, new[] { typeof(CoreSystem.Expander.ButtonEventData) });
