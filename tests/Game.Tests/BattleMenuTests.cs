@@ -15,15 +15,8 @@ namespace Game.Tests
 	/// 戦闘を利用者の手順で：マップから攻めて撤退する、敵の手番の攻撃で戦闘になりマップに戻る（Player のシーン表で組み、クリックで進める）
 	/// </summary>
 	[Collection("PlayerLoop")]
-	public class BattleMenuTests : FreshStart, System.IDisposable
+	public class BattleMenuTests : FreshStart
 	{
-		public void Dispose()
-		{
-			SceneManager.sceneBuilder = null;
-			UserDataSet.Save = new UserDataSet();
-			CoreSystem.RootManager.RootManager.isStart = false;
-		}
-
 		static MapDataControl Map { get { return UserDataSet.Save.mapData; } }
 
 		static void Frames(int n)

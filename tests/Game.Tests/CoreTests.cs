@@ -15,15 +15,8 @@ namespace Game.Tests
 	/// <summary>The screen stack (CoreModalControl), the dialog and the screen guides, through the screens the game
 	/// opens (the map and its town window, the equip shop, the mission select) built as the Player builds their scenes.</summary>
 	[Collection("PlayerLoop")]
-	public class CoreTests : FreshStart, System.IDisposable
+	public class CoreTests : FreshStart
 	{
-		public void Dispose()
-		{
-			SceneManager.sceneBuilder = null;
-			UserDataSet.Save = new UserDataSet();
-			CoreSystem.RootManager.RootManager.isStart = false;
-		}
-
 		static void Frames(int n = 5)
 		{
 			for (int i = 0; i < n; i++) PlayerLoop.Frame();

@@ -16,14 +16,9 @@ namespace Game.Tests
 {
 	/// <summary>The strategy map on the shipped map Maps_999h, started as the map scene starts it (DummyData).</summary>
 	[Collection("PlayerLoop")]
-	public class MapTests : FreshStart, System.IDisposable
+	public class MapTests : FreshStart
 	{
 		// 他のテストへマップの状態を残さない
-		public void Dispose()
-		{
-			UserDataSet.Save = new UserDataSet();
-		}
-
 		static MapDataControl Map { get { return UserDataSet.Save.mapData; } }
 
 		static GameLoopEvents Loop { get { return FunctionSet.Instance.gameloop; } }

@@ -15,25 +15,14 @@ namespace Game.Tests
 {
 	/// <summary>The base's screens (employ, equip, mission select, operation) built as the Player builds their scenes.</summary>
 	[Collection("PlayerLoop")]
-	public class ScreensTests : FreshStart, IDisposable
+	public class ScreensTests : FreshStart
 	{
-		bool started = CoreSystem.RootManager.RootManager.isStart;
-
 		// the state the title's new game makes (units, heroines, items from the shipped tables), reached through the root flow
 		static void NewGame()
 		{
 			CoreSystem.RootManager.RootManager.isStart = true;
 			TitleScene.TitleControl.CreateNewGameData();
 			GameDataSaveSet.Instance.userControlDataSet.Flg["lastMainScenario"] = "s0000"; // the opening scenario was seen
-		}
-
-		// the other tests start from an empty game and no scene builder
-		public void Dispose()
-		{
-			CoreSystem.RootManager.RootManager.isStart = this.started;
-			SceneManager.sceneBuilder = null;
-			UserDataSet.Save = new UserDataSet();
-			GameDataSaveSet.Reset();
 		}
 
 		static void Frames(int n = 5)
