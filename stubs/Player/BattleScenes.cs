@@ -244,6 +244,13 @@ namespace Player
             new Program.Many("BattleSelecter/divisionSelector[{0}].assistUse", 3, typeof(Toggle)) { each = 2 },
             new Program.Calls("BattleSelecter/divisionSelector[0].onValueChanged", "BattleSelecter/divisionSelector[0]", typeof(DivisionSelecter), "OnValueChanged"),
             new Program.Calls("BattleSelecter/divisionSelector[1].onValueChanged", "BattleSelecter/divisionSelector[1]", typeof(DivisionSelecter), "OnValueChanged"),
+            // アシスト：自軍は師団ごとのドロップダウン（AssistSelectValue）、敵軍は師団ごとの使用の切替（AssistSelectEnemy）、引数は師団の枠
+            Each(6, i => new Program.Calls("BattleSelecter/divisionSelector[" + i / 3 + "]/assistSelect[" + i % 3 + "].onValueChanged", "BattleSelecter/divisionSelector[" + i / 3 + "]", typeof(DivisionSelecter), "AssistSelectValue") { arg = i % 3 }),
+            Each(6, i => new Program.Calls("BattleSelecter/divisionSelector[" + i / 3 + "]/assistUse[" + i % 3 + "].onValueChanged", "BattleSelecter/divisionSelector[" + i / 3 + "]", typeof(DivisionSelecter), "AssistSelectEnemy") { arg = i % 3 }),
+            // 一覧の絞り込み：軍団番号のスライダー（0..12：dominions の番号）とテスト軍のみの切替、どちらも一覧を作り直す
+            Each(2, s => new Program.Sets("BattleSelecter/divisionSelector[" + s + "]/armyNumbers.maxValue", 12f)),
+            Each(2, s => new Program.Calls("BattleSelecter/divisionSelector[" + s + "]/armyNumbers.onValueChanged", "BattleSelecter/divisionSelector[" + s + "]", typeof(DivisionSelecter), "OnChangeArmyNumber")),
+            Each(2, s => new Program.Calls("BattleSelecter/divisionSelector[" + s + "]/testDivisionOnly.onValueChanged", "BattleSelecter/divisionSelector[" + s + "]", typeof(DivisionSelecter), "Start")),
             new Program.Many("BattleSelecter.playerData", 3, typeof(Text)), new Program.Many("BattleSelecter.enemyData", 3, typeof(Text)),
             new Program.Holds("BattleSelecter/addPlayerLevel/Placeholder", typeof(Text)), new Program.Holds("BattleSelecter/addEnemyLevel/Placeholder", typeof(Text)),
             // 戦場選択（ドロップダウン：選ぶと FieldSelecter.OnValueChanged）
