@@ -14,8 +14,6 @@ public class UnitListHandler : CoreMonoBehaviour, IModalStartDelay, CoreSystem.E
 	[SerializeField]
 	private MenuMode _menuMode;
 
-	// 一覧の枠：一行 6 個（SetMaxHight の 6）を二行とした
-	[SetComponent("unitlist/block{0}", 12)]
 	[SerializeField]
 	private UnitBlockHandler[] _block;
 
