@@ -73,13 +73,23 @@ namespace Player
         }
 
         /// <summary>The unit list (UnitListHandler) under a screen's control: its rows (_block), 12, two lines of the 6
-        /// a line holds (SetMaxHight's 6).</summary>
-        static object[] UnitList(string control)
+        /// a line holds (SetMaxHight's 6), and its page slider (unitlist/Slider); the screen's item list (EquipListHandler)
+        /// has its own (panel/Slider).</summary>
+        static object[] UnitList(string control, string items)
         {
+            string list = control + "/UnitListCanvas";
             return new object[]
             {
-                new Program.Many(control + "/UnitListCanvas._block", 12, typeof(UnitBlockHandler)) { at = "./" + control + "/UnitListCanvas/unitlist/block{0}" },
+                new Program.Many(list + "._block", 12, typeof(UnitBlockHandler)) { at = "./" + list + "/unitlist/block{0}" },
+                Pages(list + "._slider", list + "/unitlist/Slider"),
+                Pages(items + ".EquipListHandler._slider", items + "/panel/Slider"),
             };
+        }
+
+        /// <summary>A list's page slider (ValuePagesSlider2Control) at the path, driving the Slider there.</summary>
+        static object[] Pages(string field, string path)
+        {
+            return new object[] { new Program.Holds(path, typeof(Slider), typeof(ValuePagesSlider2Control)), new Program.Refers(field, path) };
         }
 
         const string Employ = "EmpolyControl";
@@ -113,7 +123,7 @@ namespace Player
             new Program.Holds(Employ + "/MotherCanvas/panel/mother{0}", typeof(EmployScene.EmployUnitInfoHandler)) { each = 13 },
             Each(13, i => new Program.Calls(Employ + "/MotherCanvas/panel/mother" + i + ".onClick", Employ, typeof(EmployScene.EmpolyControl), "OnSetMother")),
             // ユニット一覧の行：押すと情報に固定し、登用するユニットに選ぶ
-            UnitList(Employ),
+            UnitList(Employ, Medals),
             new Program.Holds(Employ + "/UnitListCanvas/unitlist/block{0}", typeof(EmployUnitInfoReceiver)) { each = 12 },
             Each(12, i => new Program.Refers(Employ + "/UnitListCanvas/unitlist/block" + i + ".infoHandlerBase", Employ + "/UnitInfoCanvas")),
             Each(12, i => new Program.Calls(Employ + "/UnitListCanvas/unitlist/block" + i + ".onClick", Employ, typeof(EmployScene.EmpolyControl), "OnSetUnit")),
@@ -166,7 +176,7 @@ namespace Player
             Each(18, i => new Program.Sets(Items + "/panel/buttonplate/plate/fil" + i + ".buttonIndex", i)),
             Each(18, i => new Program.Calls(Items + "/panel/buttonplate/plate/fil" + i + ".onClick", Items, typeof(EquipScene.EquipListHandler), "OnFilter")),
             // ユニット一覧の行：押すと情報に固定し、装備の枠を出す
-            UnitList(Equip),
+            UnitList(Equip, Items),
             new Program.Holds(Equip + "/UnitListCanvas/unitlist/block{0}", typeof(UnitInfoReceiver)) { each = 12 },
             Each(12, i => new Program.Refers(Equip + "/UnitListCanvas/unitlist/block" + i + ".infoHandlerBase", Equip + "/UnitInfoCanvas")),
             Each(12, i => new Program.Calls(Equip + "/UnitListCanvas/unitlist/block" + i + ".onClick", Equip, typeof(EquipScene.EquipControl), "SetUnitStack")),
