@@ -188,6 +188,11 @@ namespace Player
             new Program.Holds(UnitEquip + "/panel/item{0}", typeof(DropReciever), typeof(ButtonExpander)) { each = 3 },
             Each(3, i => new Program.Calls(UnitEquip + "/panel/item" + i + ".onDrop", UnitEquip, typeof(EquipScene.UnitEquipHandler), "OnDropEquip" + i)),
             Each(3, i => new Program.Calls(UnitEquip + "/panel/item" + i + ".onClick", UnitEquip, typeof(EquipScene.UnitEquipHandler), "OnEjectEquip" + i)),
+            // 一覧の師団表示（buttonIndex は UnitListHandler.MenuMode.division）：行が師団ごとに並び、師団の行のボタンに番号が付く
+            new Program.Sets(Equip + "/UnitListCanvas/buttonplate/Division.buttonIndex", (int)UnitListHandler.MenuMode.division),
+            new Program.Calls(Equip + "/UnitListCanvas/buttonplate/Division.onClick", Equip + "/UnitListCanvas", typeof(UnitListHandler), "SetMenuSwitch"),
+            // 師団の行の番号（ドラッグで師団を入れ替える DrugExpander を持つ。UnitListHandler が GetComponent で取る）
+            new Program.Holds(Equip + "/UnitListCanvas/unitlist/divbutton/stor{0}", typeof(DrugExpander)) { each = 6 },
             // 師団の一括装備・一括解除（師団表示の行、buttonIndex は UnitListHandler が師団の番号にする）、全ユニットの解除
             Each(6, i => new Program.Calls(Equip + "/UnitListCanvas/unitlist/divbutton/set" + i + ".onClick", Equip, typeof(EquipScene.EquipControl), "OnDivisionSetEquip")),
             Each(6, i => new Program.Calls(Equip + "/UnitListCanvas/unitlist/divbutton/delete" + i + ".onClick", Equip, typeof(EquipScene.EquipControl), "OnDivisionEjectEquip")),

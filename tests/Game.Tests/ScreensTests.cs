@@ -319,6 +319,27 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void EquipDivisionModeEquipsAndEjectsTheSecondDivision()
+		{
+			// a new game's army and its items, from the mission select's bottom menu; the unit list's division mode
+			TitleNewGame();
+			ReadThePrologue();
+			Click("MissionControl/BottomCanvas/menu/Button1");
+			Frames(30);
+			const string U = "EquipControl/UnitListCanvas/";
+			Click(U + "buttonplate/Division");
+			var divs = UserDataSet.Save.divisions.player;
+			var first = divs[0].unit.Where(u => u != null).ToList();
+			var second = divs[1].unit.Where(u => u != null).ToList();
+			Assert.NotEmpty(second);
+			Click(U + "unitlist/divbutton/set1");
+			Assert.All(second, u => Assert.All(u.equips, e => Assert.NotEqual(-1, e.index)));
+			Assert.All(first, u => Assert.All(u.equips, e => Assert.Equal(-1, e.index))); // the first division stays as it was
+			Click(U + "unitlist/divbutton/delete1");
+			Assert.All(second, u => Assert.All(u.equips, e => Assert.Equal(-1, e.index)));
+		}
+
+		[Fact]
 		public void OperationTacticsSetTheDivisionsAssistAndLeader()
 		{
 			FromTheMap("Button3");
