@@ -254,6 +254,12 @@ namespace Player
             Each(6, i => new Program.Refers(string.Format(Divs, i) + "._targetselect", string.Format(Divs, i) + "/panel/status/target")),
             Each(6, i => new Program.Calls(string.Format(Divs, i) + "/panel/status/skill.onClick", Operation, typeof(OperationScene.OperationControl), "OnSetSkill")),
             Each(6, i => new Program.Calls(string.Format(Divs, i) + "/panel/status/target.onClick", Operation, typeof(OperationScene.OperationControl), "OnSetStrategy")),
+            // 師団の枠の回復（師団と各ユニット：行のデータは枠の DivisionUnitHandler が ExpanderData に置く）は画面の回復へ
+            Each(6, i => new Program.Calls(string.Format(Divs, i) + "/panel/recover.onClick", string.Format(Divs, i), typeof(DivisionsHandler), "OnDivisionRecovery")),
+            Each(6, i => new Program.Calls(string.Format(Divs, i) + "._OnDivisionRecovery", Operation, typeof(OperationScene.OperationControl), "OnDivisionRecovery")),
+            Each(6, i => new Program.Holds(string.Format(Divs, i) + "/panel/units/unit{0}", typeof(ExpanderData)) { each = 6 }),
+            Each(36, k => new Program.Calls(string.Format(Divs, k / 6) + "/panel/units/unit" + k % 6 + "/recover.onClick", string.Format(Divs, k / 6), typeof(DivisionsHandler), "OnUnitRecovery")),
+            Each(6, i => new Program.Calls(string.Format(Divs, i) + "._OnUnitRecovery", Operation, typeof(OperationScene.OperationControl), "OnUnitRecovery")),
             // 全師団の行動方針（buttonIndex が方針の番号）、回復の割合の頁送り
             new Program.Holds(Operation + "/OperationCanvas/button/target{0}", typeof(ButtonExpander)) { each = 3 },
             Each(3, i => new Program.Sets(Operation + "/OperationCanvas/button/target" + i + ".buttonIndex", i)),
