@@ -607,6 +607,7 @@ namespace BattleSystem
                 else
                 {
                     dmg = AttackDamage(divFrom, divTo, unitFrom, ud, ref pa, ref pd, ref pe);
+                    CALC.SetAilmentBefore(DataSetDef.SetInitialize(DataSetDef.STR_TAGAILMENT.Count, ""), 0, unitFrom, ud, divTo, t, ref pa, ref pd);
                     if (ud.BTL_CheckBlock(unitFrom.work.CalcI027[0], unitFrom.work.CalcI029[0]))
                     {
                         dmg /= 4;
@@ -618,6 +619,7 @@ namespace BattleSystem
                         ac.mode = dmg > 0 ? "Hit" : "Zero";
                     }
                     ApplyDamage(divTo, defDiv, ud, dmg, defSide);
+                    CALC.SetAilmentAfter(DataSetDef.SetInitialize(DataSetDef.STR_TAGAILMENT.Count, ""), 0, unitFrom, ud, divTo, t, ref pa, ref pd);
                     AddDealt(unitFrom, dmg);
                     unitFrom.ranking.attack = Math.Max(unitFrom.ranking.attack, dmg);
                     ac.value = dmg + (critical ? "!" : "");
@@ -642,7 +644,9 @@ namespace BattleSystem
                     }
                     else
                     {
+                        CALC.SetAilmentBefore(DataSetDef.SetInitialize(DataSetDef.STR_TAGAILMENT.Count, ""), 1, ud, unitFrom, divFrom, t, ref pd, ref pa);
                         ApplyDamage(divFrom, attDiv, unitFrom, cdmg, attSide);
+                        CALC.SetAilmentAfter(DataSetDef.SetInitialize(DataSetDef.STR_TAGAILMENT.Count, ""), 1, ud, unitFrom, divFrom, t, ref pd, ref pa);
                         AddDealt(ud, cdmg);
                         ud.ranking.strike = Math.Max(ud.ranking.strike, cdmg);
                         attAc.mode = cdmg > 0 ? "Hit" : "Zero";

@@ -125,6 +125,9 @@ namespace Player
             new Program.Holds("UnitSpriteControl/standby[{0}]/skillPanelPrefab", typeof(Image), typeof(PlateView)) { each = 36, prefab = true },
             new Program.Holds("UnitSpriteControl/battles[{0}]/skillPanelPrefab", typeof(Image), typeof(PlateView)) { each = 36, prefab = true },
             new Program.Many("UnitSpriteControl/battles[{0}].damageTextPrefab", 3, typeof(TextMeshProUGUI), typeof(DamageView)) { each = 36, prefab = true, at = "./UnitSpriteControl/prefabs/damageText{0}" },
+            // 状態異常の表示（UnitMotionControl.SetAilment の 12 種：H103..H115、共有のプレハブ）
+            new Program.Many("UnitSpriteControl/standby[{0}].ailmentPrefab", 12) { each = 36, prefab = true, at = "./UnitSpriteControl/prefabs/ailment{0}" },
+            new Program.Many("UnitSpriteControl/battles[{0}].ailmentPrefab", 12) { each = 36, prefab = true, at = "./UnitSpriteControl/prefabs/ailment{0}" },
             // テストツール（issue 21：直起動の戦闘で表示）：タグテスト（effTest：エフェクトテスト、damTest：ダメージテスト＝行動タグ 0:通常 1:カットイン）、
             // エフェクトテストのパネル（EffectTestController の物：エフェクト選択・効果範囲・表示位置・自動再生・再生・戻る、タグ選択とリピート・ソート）
             new Program.Refers("TagTestController.effectTestPanel", "EffectTestController"),
