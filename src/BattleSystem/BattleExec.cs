@@ -676,6 +676,7 @@ namespace BattleSystem
             attAc.range = unitTo.Count > 1;
             attAc.hp = new List<int> { unitFrom.HP, unitFrom.MAXHP };
             attAc.life = unitFrom.DEATH ? "Death" : "";
+            attAc.ailment = unitFrom.skills.skills.GetAilmentID();
             attAc.script = new List<string> { unitFrom.unique, AttackScript(unitFrom), "" };
             SetPanels(attAc, attPanels, unitFrom);
 

@@ -84,6 +84,37 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ATacticSetOnTheMapsSecondTurnGoesOff()
+		{
+			TitleNewGame();
+			ReadThePrologue();
+			GoToTheFirstMission();
+			// 手番を終える：配置中の師団はフォースを 100 得る（新しいゲームでは 0 から）
+			ClickFrames("MapSceneControl/BottomCanvas/menu/Turn", 1);
+			for (int f = 0; f < 3000 && GameObject.Find("FinalResultControl/close") == null; f++) PlayerLoop.Frame();
+			ClickFrames("FinalResultControl/close", 1200);
+			DivisionData div = UserDataSet.Save.divisions.player.Find(d => d.unique == "div003");
+			Assert.Equal(100, div.force);
+
+			// 森の砦を攻め、最初のコマンド入力で戦術の一行目（カイの爆炎陣、コスト 100）を師団に付けて戦闘開始
+			AttackTheForestFort();
+			BattleCalc calc = Object.FindObjectOfType<BattleCalc>();
+			for (int f = 0; f < 3000 && !Object.FindObjectOfType<BattleUiHandler>().ButtonStatus; f++) { PlayerLoop.Frame(); if (f % 10 == 0) Click("BattleControl/next"); }
+			ClickFrames("BattleUiHandler/menuButtons[2]", 30);
+			ClickFrames("TacticalInterfaceControl/Window/row0", 30);
+			DivisionData fighting = calc.BTL_Player[0];
+			Assert.Equal("T004", fighting.tactics.id);
+			Frames(120);
+			Click("BattleUiHandler/menuButtons[0]");
+			// 最初のラウンドで戦術が出る：フォースを使い切り、カイのカットイン、そのラウンドはＲ終了で終わる
+			for (int f = 0; f < 3000 && fighting.force == 100; f++) { PlayerLoop.Frame(); if (f % 10 == 0) Click("BattleControl/next"); }
+			Assert.Equal(0, fighting.force);
+			Assert.Equal("爆炎陣", fighting.unit[0].work.useTactics);
+			Assert.True(calc.theWorld);
+			PlayBattle("BattleUiHandler/menuButtons[0]");
+		}
+
+		[Fact]
 		public void TheEnemysAttackFromTheMapRunsABattleAndTheMapAppliesIt()
 		{
 			// タイトルの新しいゲーム（README の手順）からマップへ

@@ -299,9 +299,13 @@ namespace Game.Tests
                 Assert.Equal(150 - 100, enemy.force);
                 CutinCode cutin = new CutinCode();
                 cutin.Decode(Tags("cutin")[0]);
-                Assert.Equal(("u009", "燃え上がれ"), (cutin.id, cutin.text));
+                Assert.Equal(("u009", "燃え尽きよ"), (cutin.id, cutin.text));
                 Assert.Contains(Tags("tacticsIcons"), FireIcon);
                 Assert.True(iconShown);
+                // 戦術の Ｒ終了(TCS200) がそのラウンドを終える（theWorld）。カイの毒化攻撃で毒が付き、ラウンドの終わりに HP を削る
+                Assert.Contains("tag[theWorld]", log.ToString());
+                Assert.Contains(Tags("action"), t => System.Array.IndexOf(t, "ailment=H103") > 0);
+                Assert.Contains("毒化ダメージ:", log.ToString());
                 // 戦術で倒れた自軍のユニットを同じ師団のリバイブ（スキル値 50）が半分の HP で起こす
                 ActionCode revived = new ActionCode();
                 revived.Decode(tags.Find(t => t[0] == "action" && System.Array.IndexOf(t, "life=Recovery") > 0));
