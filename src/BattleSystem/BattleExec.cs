@@ -41,6 +41,11 @@ namespace BattleSystem
         /// </summary>
         private Dictionary<UnitData, int> dealtDamages = new Dictionary<UnitData, int>();
 
+        /// <summary>
+        /// 通常攻撃で倒れたユニット(攻撃の後に死亡判定を行う)
+        /// </summary>
+        private List<UnitData> downs = new List<UnitData>();
+
         private BattleCalc CALC => calc ?? (calc = GetComponent<BattleCalc>());
 
         private BattleControl CTRL => ctrl ?? (ctrl = FindObjectOfType<BattleControl>());
@@ -568,6 +573,7 @@ namespace BattleSystem
             List<int> defLocs = new List<int>();
             List<string>[] attPanels = { new List<string>(), new List<string>(), new List<string>() };
             bool counterDone = false;
+            downs.Clear();
 
             for (int t = 0; t < unitTo.Count; t++)
             {
@@ -659,6 +665,19 @@ namespace BattleSystem
                 defAcs.Add(ac);
             }
 
+            //死亡判定(戦術と同じ：リカバリ・リバイブ、魂魄の導き)。範囲攻撃で同時に倒れたユニットはまとめて判定する
+            if (downs.Count > 0)
+            {
+                CALC.DeathExec();
+                for (int t = 0; t < unitTo.Count; t++)
+                {
+                    defAcs[t].hp = new List<int> { unitTo[t].HP, unitTo[t].MAXHP };
+                    defAcs[t].life = Life(unitTo[t]);
+                    unitTo[t].work.Death = unitTo[t].DEATH;
+                }
+                unitFrom.work.Death = unitFrom.DEATH;
+            }
+
             //かばう：元の目標を守護表示
             if (divTo.work.targetBackUp > DataSetDef.NONINDEX && !defLocs.Contains(divTo.work.targetBackUp) && divTo.CheckUnit(divTo.work.targetBackUp))
             {
@@ -671,7 +690,7 @@ namespace BattleSystem
             attAc.target = defLocs;
             attAc.range = unitTo.Count > 1;
             attAc.hp = new List<int> { unitFrom.HP, unitFrom.MAXHP };
-            attAc.life = unitFrom.DEATH ? "Death" : "";
+            attAc.life = Life(unitFrom);
             attAc.script = new List<string> { unitFrom.unique, AttackScript(unitFrom), "" };
             SetPanels(attAc, attPanels, unitFrom);
 
@@ -687,10 +706,10 @@ namespace BattleSystem
                 tags.Add(dac.Encode());
             }
 
-            tags.Add(CreateUnitUpdate(attDiv, attLoc, unitFrom, 0, false, false).Encode());
+            tags.Add(CreateUnitUpdate(attDiv, attLoc, unitFrom, 0, false, Life(unitFrom) == "Recovery").Encode());
             for (int t = 0; t < unitTo.Count; t++)
             {
-                tags.Add(CreateUnitUpdate(defDiv, defLocs[t], unitTo[t], 1, false, false).Encode());
+                tags.Add(CreateUnitUpdate(defDiv, defLocs[t], unitTo[t], 1, false, Life(unitTo[t]) == "Recovery").Encode());
             }
             DiviUpdateCode attDuc = CreateDiviUpdate(attDiv, new List<int> { attLoc }, false);
             attDuc.att = attLoc;
@@ -756,10 +775,21 @@ namespace BattleSystem
             ud.work.Death = ud.DEATH;
             if (ud.DEATH)
             {
+                //前の復活の回復値(次の初期化まで残る)で二度復活しないように
+                ud.BTL_InitRecovery();
+                downs.Add(ud);
                 ud.ranking.death++;
                 // J021/J023：戦死・撃破の累計
                 UserDataSet.Save.forceData.resultNow[dd.DOMINIONS == 0 ? 3 : 2]++;
             }
+        }
+
+        /// <summary>
+        /// 倒れて死亡判定で復活したユニットは Recovery
+        /// </summary>
+        private string Life(UnitData ud)
+        {
+            return ud.DEATH ? "Death" : downs.Contains(ud) ? "Recovery" : "";
         }
 
         private void AddDealt(UnitData ud, int dmg)

@@ -96,6 +96,48 @@ namespace Game.Tests
 			finally { PlayerLoop.step = step; }
 		}
 
+		/// <summary>A selecter battle on the shipped tables (div000 and div001 against div011, whose ザイン holds リバイブ 50),
+		/// fought by clicks: an enemy unit an ordinary attack strikes down (no player tactic goes off at force 0) is raised
+		/// at half its HP, and its action shows it (life=Recovery, read from the game's debug log).</summary>
+		[Fact]
+		public void AUnitAnAttackStrikesDownIsRaisedByItsDivisionsRevive()
+		{
+			float step = PlayerLoop.step;
+			PlayerLoop.step = 0.1f;
+			var log = new System.IO.StringWriter();
+			System.IO.TextWriter console = System.Console.Out;
+			System.Console.SetOut(log);
+			CoreSystem.GameDatas.debugLevel = 1;
+			Load("BattleSelecter");
+			try
+			{
+				for (int f = 0; f < 200; f++) PlayerLoop.Frame();
+				foreach (string pick in new[] { "[0]/Dropdown List/Viewport/Content/Item 1: [000]div000", "[0]/Dropdown List/Viewport/Content/Item 2: [001]div001", "[1]/Dropdown List/Viewport/Content/Item 1: [011]div011" })
+				{
+					Click("BattleSelecter/divisionSelector" + pick.Substring(0, 3));
+					Click("BattleSelecter/divisionSelector" + pick);
+				}
+				PlayerLoop.Frame();
+				Click("BattleSelecter/StartButton");
+				Assert.True(RunUntil(() =>
+				{
+					BattleUiHandler ui = Object.FindObjectOfType<BattleUiHandler>();
+					if (ui != null && ui.ButtonStatus) Click("BattleUiHandler/menuButtons[0]");
+					return ui != null && Object.FindObjectOfType<ResultControl>().isViewStart;
+				}));
+				ActionCode revived = null;
+				foreach (string line in log.ToString().Split('\n'))
+				{
+					string[] tag = line.StartsWith("[BTL] Tag Encoded [ action ") ? line.Substring(20).TrimEnd(' ', ']', '\r').Split(' ') : null;
+					if (tag != null && System.Array.IndexOf(tag, "life=Recovery") > 0 && System.Array.IndexOf(tag, "division=3") > 0) (revived = new ActionCode()).Decode(tag);
+				}
+				Assert.NotNull(revived);
+				Assert.Equal(("Hit", false), (revived.mode, revived.cutin));
+				Assert.Equal(revived.hp[1] / 2, revived.hp[0]);
+			}
+			finally { System.Console.SetOut(console); CoreSystem.GameDatas.debugLevel = 0; PlayerLoop.step = step; }
+		}
+
 		/// <summary>The tag test's effect test in a directly started battle: the panel lists the shipped particle placeholders,
 		/// and its play runs the test round (テスト入力 → エフェクトテスト) with the chosen particle, range and display: with
 		/// 「足元」 only the first of the two targets shows it.</summary>

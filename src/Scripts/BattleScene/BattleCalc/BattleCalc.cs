@@ -184,53 +184,7 @@ namespace BattleSystem
 					Debug.Logx(CDEnum.BTL, "受動側フォース値[" + battleDivision[enemy].unique + ":" + enemy + "]：" + battleDivision[enemy].force);
 				}
 
-				for (var div = 0; div < battleDivision.Count; div++)
-				{
-					if (battleDivision[div] != null) battleDivision[div].ClearJ021J022();
-					for (var j = 0; j < battleDivision[div].unit.Count; j++)
-					{
-						if (battleDivision[div].CheckDeath(j))
-						{
-							Debug.Logx(CDEnum.BTL, battleDivision[div].unit[j].unique + "死亡判定[" + battleDivision[div].unit[j].unique + "](HP:" + battleDivision[div].unit[j].hp.now + ")");
-
-							battleDivision[div].unit[j].skills.skills.BattleJ021ExecCalc(battleDivision[div], battleDivision[div], battleDivision[div].unit[j], battleDivision[div].unit.ToList());
-							for (var k = 0; k < battleDivision[div].unit.Count; k++)
-							{
-								if (battleDivision[div].CheckUnit(k))
-								{
-									battleDivision[div].unit[k].skills.skills.BattleJ022ExecCalc(battleDivision[div], battleDivision[div].unit[k]);
-
-									if (battleDivision[div].unit[k].work.CalcJ022[0] > 0) break;
-								}
-							}
-							CalcJ022(battleDivision[div], battleDivision[div].unit[j]);
-
-							//[魂の転生]回復
-							RecoveryExec(
-								battleDivision[div],
-								battleDivision[div].unit[j],
-								new List<int>()
-								{
-									battleDivision[div].unit[j].work.CalcJ021[0],
-									battleDivision[div].unit[j].work.CalcJ022_2[0],
-								},
-								new List<string>()
-								{
-									"リカバリ",
-									"リバイブ"
-								},
-								new List<string>()
-								{
-									"J021",
-									"J022"
-								}
-							);
-
-							//[魂魄の導き]回復
-							if (battleDivision[div].unit[j].work.Recoverys > 0) battleDivision[div].unit[j].hp.now += battleDivision[div].unit[j].work.Recoverys;
-						}
-					}
-				}
+				DeathExec();
 
 
 
@@ -277,6 +231,60 @@ namespace BattleSystem
 			}
 
 			return ret;
+		}
+
+		/// <summary>
+		/// 死亡判定：死亡したユニットのリカバリ・リバイブ、魂魄の導き(戦術・通常攻撃のダメージの後)
+		/// </summary>
+		public void DeathExec()
+		{
+			for (var div = 0; div < battleDivision.Count; div++)
+			{
+				if (battleDivision[div] != null) battleDivision[div].ClearJ021J022();
+				for (var j = 0; j < battleDivision[div].unit.Count; j++)
+				{
+					if (battleDivision[div].CheckDeath(j))
+					{
+						Debug.Logx(CDEnum.BTL, battleDivision[div].unit[j].unique + "死亡判定[" + battleDivision[div].unit[j].unique + "](HP:" + battleDivision[div].unit[j].hp.now + ")");
+
+						battleDivision[div].unit[j].skills.skills.BattleJ021ExecCalc(battleDivision[div], battleDivision[div], battleDivision[div].unit[j], battleDivision[div].unit.ToList());
+						for (var k = 0; k < battleDivision[div].unit.Count; k++)
+						{
+							if (battleDivision[div].CheckUnit(k))
+							{
+								battleDivision[div].unit[k].skills.skills.BattleJ022ExecCalc(battleDivision[div], battleDivision[div].unit[k]);
+
+								if (battleDivision[div].unit[k].work.CalcJ022[0] > 0) break;
+							}
+						}
+						CalcJ022(battleDivision[div], battleDivision[div].unit[j]);
+
+						//[魂の転生]回復
+						RecoveryExec(
+							battleDivision[div],
+							battleDivision[div].unit[j],
+							new List<int>()
+							{
+								battleDivision[div].unit[j].work.CalcJ021[0],
+								battleDivision[div].unit[j].work.CalcJ022_2[0],
+							},
+							new List<string>()
+							{
+								"リカバリ",
+								"リバイブ"
+							},
+							new List<string>()
+							{
+								"J021",
+								"J022"
+							}
+						);
+
+						//[魂魄の導き]回復
+						if (battleDivision[div].unit[j].work.Recoverys > 0) battleDivision[div].unit[j].hp.now += battleDivision[div].unit[j].work.Recoverys;
+					}
+				}
+			}
 		}
 
 
