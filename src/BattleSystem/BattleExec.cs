@@ -87,11 +87,12 @@ namespace BattleSystem
             CALC.BackUpHpNow();
 
             List<string> tags = new List<string>();
-            tags.Add(CreateRegistTag());
             tags.Add(CreateGeographicTag());
             tags.AddRange(TagMake(false));
             tags.AddRange(CreateDivisionPlate());
             tags.Add("diviStatus");
+            //戦場作成(BattleInit)はステータス作成(diviStatus)の終わりを待つので、その後に流す
+            tags.Add(CreateRegistTag());
             tags.AddRange(SetFieldTag());
             tags.Add(CreateTacticsEffectTag(CALC.tacticsEffectPanel, false));
             tags.Add("makeStart");

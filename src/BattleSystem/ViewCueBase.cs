@@ -7,8 +7,8 @@ namespace BattleSystem
 {
     /// <summary>
     /// タグ(キュー)で動くビューの基底。
-    /// AddCue で積んだタグ行を ExecCue で先頭から順に OnExecCue へ渡し、
-    /// そこで StartCoroutineSynchronized された演出がすべて終わったらコールバックを呼ぶ。
+    /// AddCue で積んだタグ行を ExecCue で先頭から順に OnExecCue へ渡す。次の行は、前の行で
+    /// StartCoroutineSynchronized された演出が終わってから渡し、すべて終わったらコールバックを呼ぶ。
     /// </summary>
     public abstract class ViewCueBase : MonoBehaviour
     {
@@ -83,7 +83,8 @@ namespace BattleSystem
             {
                 return;
             }
-            while (_cues.Count > 0)
+            //前のキューの演出(同期コルーチン)が終わってから次のキューへ進む
+            while (_cues.Count > 0 && _running == 0)
             {
                 string cue = _cues.Dequeue();
                 if (!string.IsNullOrEmpty(cue))
@@ -91,7 +92,7 @@ namespace BattleSystem
                     OnExecCue(cue.Split(' '));
                 }
             }
-            if (_running > 0)
+            if (_running > 0 || _cues.Count > 0)
             {
                 return;
             }

@@ -76,7 +76,7 @@ namespace Game.Tests
 		public void TheBattleShowsOnlyItsWeathersFilterAndItsEffectsMove()
 		{
 			// the direct start's field is 城塞 (晴れ;小雨): this seed draws 小雨
-			Random.InitState(2);
+			Random.InitState(1);
 			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
 			SceneManager.Load("BattleScene", LoadSceneMode.Single);
 			Frames(300);
