@@ -46,6 +46,11 @@ namespace BattleSystem
         /// </summary>
         private List<UnitData> downs = new List<UnitData>();
 
+        /// <summary>
+        /// 戦闘が終わった時の師団の[HP, 最大HP](経験値でレベルが上がる前。最終結果の記録に使う)
+        /// </summary>
+        private Dictionary<DivisionData, List<int>> resultHP = new Dictionary<DivisionData, List<int>>();
+
         private BattleCalc CALC => calc ?? (calc = GetComponent<BattleCalc>());
 
         private BattleControl CTRL => ctrl ?? (ctrl = FindObjectOfType<BattleControl>());
@@ -896,6 +901,11 @@ namespace BattleSystem
             int result = gamedata.battleData.result;
             resultCode.result = CALC.BTL_Enemy.Sum(a => DivisionDamage(a));
             resultCode.damage = CALC.BTL_Player.Sum(a => DivisionDamage(a));
+            resultHP.Clear();
+            foreach (DivisionData dd in CALC.BTL_Player.Concat(CALC.BTL_Enemy))
+            {
+                resultHP[dd] = new List<int> { dd.HP, dd.MAXHP };
+            }
 
             //経験値(撤退・スキップ勝利では入らない)
             int legion = Math.Max(1, LegionCount()[0]);
@@ -1049,9 +1059,10 @@ namespace BattleSystem
         {
             FinalResultBattleCode.Divisions fd = new FinalResultBattleCode.Divisions();
             fd.name = dd.unique;
-            fd.hp = dd.HP;
-            fd.damage = dd.MAXHP - dd.HP;
-            fd.percent = dd.MAXHP == 0 ? 0f : (float)dd.HP / dd.MAXHP;
+            List<int> hp = resultHP[dd];
+            fd.hp = hp[0];
+            fd.damage = hp[1] - hp[0];
+            fd.percent = hp[1] == 0 ? 0f : (float)hp[0] / hp[1];
             for (int u = 0; u < dd.unit.Count && u < fd.icon.Count; u++)
             {
                 if (dd.CheckUnit(u))

@@ -124,6 +124,32 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheFinalResultsRowShowsTheDamageTheBattleLeft()
+		{
+			// a new game's map (README): div003 attacks the forest fort, the battle fought by clicks; its units level up
+			// after it (their HP rises), the final result's row shows the damage as the battle left it, as the total does
+			TitleNewGame();
+			ReadThePrologue();
+			GoToTheFirstMission();
+			Type("click MapSceneControl/_list/target_4/town", "frames 60", "click MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/dpdivs0", "frames 60",
+				"click MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/_buttomMode[1]/apply", "frames 300");
+			ResultControl result = Object.FindObjectOfType<ResultControl>();
+			DivisionData div = Object.FindObjectOfType<BattleCalc>().BTL_Player[0];
+			int maxhp = div.MAXHP;
+			for (int f = 0; f < 30000 && !result.isViewStart; f++)
+			{
+				PlayerLoop.Frame();
+				if (f % 10 == 0) Type("click BattleControl/next", Object.FindObjectOfType<BattleUiHandler>().ButtonStatus ? "click BattleUiHandler/menuButtons[0]" : "frames 0");
+			}
+			Assert.True(div.MAXHP > maxhp);
+			int damage = result.resultCode.damage;
+			Type("click ResultControl/close", "frames 600", "click MapSceneControl/BottomCanvas/menu/Win", "frames 600");
+			Assert.Equal(damage.ToString("#,0"), Text("FinalResultControl/payment[5]"));
+			VsDivisionPrefabControl row = GameObject.Find("FinalResultControl/vsDataParent").GetComponentInChildren<VsDivisionPrefabControl>();
+			Assert.Equal((div.unique, damage.ToString("#,0")), (row.names[0].text, row.damages[0].text));
+		}
+
+		[Fact]
 		public void AFinishedMissionMapShowsItsTotalsThenTheMissionRewardsAndWins()
 		{
 			GameData gamedata = FinishedMap(0, 1);
