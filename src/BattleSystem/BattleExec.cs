@@ -41,6 +41,16 @@ namespace BattleSystem
         /// </summary>
         private Dictionary<UnitData, int> dealtDamages = new Dictionary<UnitData, int>();
 
+        /// <summary>
+        /// 通常攻撃で倒れたユニット(攻撃の後に死亡判定を行う)
+        /// </summary>
+        private List<UnitData> downs = new List<UnitData>();
+
+        /// <summary>
+        /// 戦闘が終わった時の師団の[HP, 最大HP](経験値でレベルが上がる前。最終結果の記録に使う)
+        /// </summary>
+        private Dictionary<DivisionData, List<int>> resultHP = new Dictionary<DivisionData, List<int>>();
+
         private BattleCalc CALC => calc ?? (calc = GetComponent<BattleCalc>());
 
         private BattleControl CTRL => ctrl ?? (ctrl = FindObjectOfType<BattleControl>());
@@ -82,11 +92,12 @@ namespace BattleSystem
             CALC.BackUpHpNow();
 
             List<string> tags = new List<string>();
-            tags.Add(CreateRegistTag());
             tags.Add(CreateGeographicTag());
             tags.AddRange(TagMake(false));
             tags.AddRange(CreateDivisionPlate());
             tags.Add("diviStatus");
+            //戦場作成(BattleInit)はステータス作成(diviStatus)の終わりを待つので、その後に流す
+            tags.Add(CreateRegistTag());
             tags.AddRange(SetFieldTag());
             tags.Add(CreateTacticsEffectTag(CALC.tacticsEffectPanel, false));
             tags.Add("makeStart");
@@ -568,6 +579,7 @@ namespace BattleSystem
             List<int> defLocs = new List<int>();
             List<string>[] attPanels = { new List<string>(), new List<string>(), new List<string>() };
             bool counterDone = false;
+            downs.Clear();
 
             for (int t = 0; t < unitTo.Count; t++)
             {
@@ -663,6 +675,19 @@ namespace BattleSystem
                 defAcs.Add(ac);
             }
 
+            //死亡判定(戦術と同じ：リカバリ・リバイブ、魂魄の導き)。範囲攻撃で同時に倒れたユニットはまとめて判定する
+            if (downs.Count > 0)
+            {
+                CALC.DeathExec();
+                for (int t = 0; t < unitTo.Count; t++)
+                {
+                    defAcs[t].hp = new List<int> { unitTo[t].HP, unitTo[t].MAXHP };
+                    defAcs[t].life = Life(unitTo[t]);
+                    unitTo[t].work.Death = unitTo[t].DEATH;
+                }
+                unitFrom.work.Death = unitFrom.DEATH;
+            }
+
             //かばう：元の目標を守護表示
             if (divTo.work.targetBackUp > DataSetDef.NONINDEX && !defLocs.Contains(divTo.work.targetBackUp) && divTo.CheckUnit(divTo.work.targetBackUp))
             {
@@ -675,7 +700,7 @@ namespace BattleSystem
             attAc.target = defLocs;
             attAc.range = unitTo.Count > 1;
             attAc.hp = new List<int> { unitFrom.HP, unitFrom.MAXHP };
-            attAc.life = unitFrom.DEATH ? "Death" : "";
+            attAc.life = Life(unitFrom);
             attAc.ailment = unitFrom.skills.skills.GetAilmentID();
             attAc.script = new List<string> { unitFrom.unique, AttackScript(unitFrom), "" };
             SetPanels(attAc, attPanels, unitFrom);
@@ -692,10 +717,10 @@ namespace BattleSystem
                 tags.Add(dac.Encode());
             }
 
-            tags.Add(CreateUnitUpdate(attDiv, attLoc, unitFrom, 0, false, false).Encode());
+            tags.Add(CreateUnitUpdate(attDiv, attLoc, unitFrom, 0, false, Life(unitFrom) == "Recovery").Encode());
             for (int t = 0; t < unitTo.Count; t++)
             {
-                tags.Add(CreateUnitUpdate(defDiv, defLocs[t], unitTo[t], 1, false, false).Encode());
+                tags.Add(CreateUnitUpdate(defDiv, defLocs[t], unitTo[t], 1, false, Life(unitTo[t]) == "Recovery").Encode());
             }
             DiviUpdateCode attDuc = CreateDiviUpdate(attDiv, new List<int> { attLoc }, false);
             attDuc.att = attLoc;
@@ -761,10 +786,21 @@ namespace BattleSystem
             ud.work.Death = ud.DEATH;
             if (ud.DEATH)
             {
+                //前の復活の回復値(次の初期化まで残る)で二度復活しないように
+                ud.BTL_InitRecovery();
+                downs.Add(ud);
                 ud.ranking.death++;
                 // J021/J023：戦死・撃破の累計
                 UserDataSet.Save.forceData.resultNow[dd.DOMINIONS == 0 ? 3 : 2]++;
             }
+        }
+
+        /// <summary>
+        /// 倒れて死亡判定で復活したユニットは Recovery
+        /// </summary>
+        private string Life(UnitData ud)
+        {
+            return ud.DEATH ? "Death" : downs.Contains(ud) ? "Recovery" : "";
         }
 
         private void AddDealt(UnitData ud, int dmg)
@@ -870,6 +906,11 @@ namespace BattleSystem
             int result = gamedata.battleData.result;
             resultCode.result = CALC.BTL_Enemy.Sum(a => DivisionDamage(a));
             resultCode.damage = CALC.BTL_Player.Sum(a => DivisionDamage(a));
+            resultHP.Clear();
+            foreach (DivisionData dd in CALC.BTL_Player.Concat(CALC.BTL_Enemy))
+            {
+                resultHP[dd] = new List<int> { dd.HP, dd.MAXHP };
+            }
 
             //経験値(撤退・スキップ勝利では入らない)
             int legion = Math.Max(1, LegionCount()[0]);
@@ -1023,9 +1064,10 @@ namespace BattleSystem
         {
             FinalResultBattleCode.Divisions fd = new FinalResultBattleCode.Divisions();
             fd.name = dd.unique;
-            fd.hp = dd.HP;
-            fd.damage = dd.MAXHP - dd.HP;
-            fd.percent = dd.MAXHP == 0 ? 0f : (float)dd.HP / dd.MAXHP;
+            List<int> hp = resultHP[dd];
+            fd.hp = hp[0];
+            fd.damage = hp[1] - hp[0];
+            fd.percent = hp[1] == 0 ? 0f : (float)hp[0] / hp[1];
             for (int u = 0; u < dd.unit.Count && u < fd.icon.Count; u++)
             {
                 if (dd.CheckUnit(u))
