@@ -60,7 +60,7 @@ namespace Game.Tests
 			return nodes;
 		}
 
-		/// <summary>A map in progress of mission m000 (mode: 0 a mission, else the main game) after two battles.</summary>
+		/// <summary>A map in progress of mission 1 (M01; mode: 0 a mission, else the main game) after two battles.</summary>
 		static GameData FinishedMap(int mode, int result)
 		{
 			UserDataSet.Save = new UserDataSet();
@@ -69,7 +69,7 @@ namespace Game.Tests
 			UserDataSet.Save.mapData.headData = new MapHeadData { mode = mode };
 			UserDataSet.Save.mapData.result = result;
 			GameData gamedata = UserDataSet.Save.gameData;
-			gamedata.missionData = LDMissionDataSet.Instance.Find(a => a.uid == "m000");
+			gamedata.missionData = LDMissionDataSet.Instance.Find(a => a.uid == "1");
 			RootManager.isStart = true;
 			for (int i = 0; i < 2; i++)
 			{

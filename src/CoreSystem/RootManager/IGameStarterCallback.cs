@@ -33,6 +33,8 @@ namespace CoreSystem.RootManager
 			if (UserDataSet.Save.unitData.player.Count == 0)
 			{
 				TitleScene.TitleControl.CreateNewGameData();
+				// ミッション選択と同じく最初のミッションを置く（難易度 3 からの敵の装備はミッションの uid でランクを引く）
+				FunctionSet.Instance.gameloop.SetMission(DataSet.LDMissionDataSet.Instance[0]);
 			}
 			// 難易度の軍団表（マップが読む前に直接起動した戦闘が師団を作る）
 			UserDataSet.enemyDivisions ??= AssetLoad.ReadDataSet<DataSet.LDDivisionDataSet>("dataset/LDDivisionDataSet_" + UserDataSet.Save.gameData.difficulty);
