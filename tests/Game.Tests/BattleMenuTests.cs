@@ -84,6 +84,19 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ANewGameAtDifficulty3ArmsTheEnemyAndPlaysTheMapsBattle()
+		{
+			// とてもむずかしい：マップを読むと敵のユニットはミッションの uid のランクで装備を引く（ChoicetRandomEquip）
+			TitleNewGame();
+			ReadThePrologue(3);
+			GoToTheFirstMission();
+			Assert.Equal(3, UserDataSet.Save.gameData.difficulty);
+			Assert.Contains(UserDataSet.Save.unitData.enemy, u => u.equips[0].index != DataSetDef.NONINDEX);
+			AttackTheForestFort();
+			PlayBattle("BattleUiHandler/menuButtons[0]");
+		}
+
+		[Fact]
 		public void TheEnemysAttackFromTheMapRunsABattleAndTheMapAppliesIt()
 		{
 			// タイトルの新しいゲーム（README の手順）からマップへ

@@ -49,11 +49,11 @@ namespace Game.Tests
 			Type("frames 240", "click TitleControl/Menu/NewGame", "frames 200");
 		}
 
-		/// <summary>The prologue on the law route, the difficulty ふつう (osystem), the heroines' scene (s0204_2): on to the mission select.</summary>
-		protected static void ReadThePrologue()
+		/// <summary>The prologue on the law route, the difficulty (osystem's choice: 1 ふつう), the heroines' scene (s0204_2): on to the mission select.</summary>
+		protected static void ReadThePrologue(int difficulty = 1)
 		{
 			Type("click AdvPlayer/Next", "click AdvPlayer/Next", "click AdvPlayer/Next", "click AdvPlayer/Select0", "click AdvPlayer/Next", "frames 60",
-				"click AdvPlayer/Select1", "frames 60",
+				"click AdvPlayer/Select" + difficulty, "frames 60",
 				"click AdvPlayer/Next", "click AdvPlayer/Next", "click AdvPlayer/Next", "click AdvPlayer/Next", "click AdvPlayer/Next", "frames 120");
 		}
 

@@ -225,7 +225,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void EmployFromANewGameCreatesAUnitPaidFromResourcesAndRejectsIt()
+		public void EmployFromANewGameCreatesAUnitPaidFromResourcesRejectsItAndEmploysAnother()
 		{
 			// the title's new game: the prologue's join brings in a unit the first army left out
 			TitleNewGame();
@@ -276,6 +276,24 @@ namespace Game.Tests
 			Click("DialogCanvas/Panel/Yes");
 			Assert.Equal(0, unit.release);
 			Assert.Equal(employed, GameObject.Find(E + "UnitListCanvas/unitlist/count/count2").GetComponent<ValueControl>().value1);
+
+			// another free unit further down the list, chosen before the second mother of the list still open: her choice
+			// reads the unit's recipe (the console shows no exception)
+			int next = Enumerable.Range(row + 1, 11 - row).First(i => RowUnit(i) != null && RowUnit(i).release == 0 && RowUnit(i).category != 0);
+			UnitData other = RowUnit(next);
+			var console = new System.IO.StringWriter();
+			var stderr = System.Console.Error;
+			System.Console.SetError(console);
+			try
+			{
+				Click(E + "UnitListCanvas/unitlist/block" + next);
+				Click(E + "MotherCanvas/panel/mother1");
+			}
+			finally { System.Console.SetError(stderr); }
+			Assert.DoesNotContain("[Exception]", console.ToString());
+			Assert.Same(other, employ.employData.selectUnit);
+			Click(E + "EmpolyCanvas/unit/panel/Done");
+			Assert.Equal(1, other.release);
 		}
 
 		[Fact]

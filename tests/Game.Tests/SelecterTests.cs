@@ -96,6 +96,26 @@ namespace Game.Tests
 			finally { PlayerLoop.step = step; }
 		}
 
+		/// <summary>Above difficulty 2 the enemy units draw their equipment by the mission's ranks: a direct start has the
+		/// first mission set (GameStarter), and the battle starts.</summary>
+		[Fact]
+		public void ADirectStartAtDifficulty3StartsItsBattle()
+		{
+			Load("BattleSelecter");
+			for (int f = 0; f < 200; f++) PlayerLoop.Frame();
+			At("BattleSelecter/difficulty").GetComponent<Slider>().value = 3;
+			for (int f = 0; f < 10; f++) PlayerLoop.Frame();
+			Click("BattleSelecter/divisionSelector[0]");
+			Click("BattleSelecter/divisionSelector[0]/Dropdown List/Viewport/Content/Item 1: [000]div000");
+			Click("BattleSelecter/divisionSelector[1]");
+			Click("BattleSelecter/divisionSelector[1]/Dropdown List/Viewport/Content/Item 1: [011]div011");
+			PlayerLoop.Frame();
+			Click("BattleSelecter/StartButton");
+			BattleUiHandler ui = null;
+			Assert.True(RunUntil(() => (ui = Object.FindObjectOfType<BattleUiHandler>()) != null && ui.ButtonStatus));
+			Assert.Contains(UserDataSet.Save.unitData.enemy, u => u.equips[0].index != DataSetDef.NONINDEX);
+		}
+
 		/// <summary>The tag test's effect test in a directly started battle: the panel lists the shipped particle placeholders,
 		/// and its play runs the test round (テスト入力 → エフェクトテスト) with the chosen particle, range and display: with
 		/// 「足元」 only the first of the two targets shows it.</summary>
