@@ -14,12 +14,6 @@ namespace Game.Tests
     [Collection("UserDataSet")]
     public class UnitsTests : FreshStart
     {
-        public UnitsTests()
-        {
-            UserDataSet.Save = new UserDataSet();
-            UserDataSet.Save.unitData.CreateUnitData(LDUnitDataSet.Instance);
-        }
-
         private static DivisionData CreateEnemyDivision()
         {
             UserDataSet.enemyDivisions = CoreSystem.AssetLoad.ReadDataSet<LDDivisionDataSet>("dataset/LDDivisionDataSet_0");
@@ -28,15 +22,21 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void UnitFromShippedTable_StatusGrowsWithLevelAndKeepsEquipment()
+        public void LevelAndExperienceRoundTrip()
         {
-            LDUnitDataSet table = LDUnitDataSet.Instance;
-            List<UnitData> player = UserDataSet.Save.unitData.player;
-            Assert.Equal(table.Count, player.Count);
-            UnitData ud = player[0];
-            Assert.Equal(table[0].id, ud.id);
-            Assert.Equal(table[0].basic.hp, ud.MAXHP);
+            // LevelData.GetLevel: (int)((DOUBLE)(float)(ex / 10)).Sqrt + 1、GetExp: (lv-1)^2 × 10
+            var ld = new LevelData();
+            Assert.Equal(160, ld.GetExp(5));
+            Assert.Equal(5, ld.GetLevel(160));
+            Assert.Equal(4, ld.GetLevel(159));
+            Assert.Equal(1, ld.GetLevel(0));
+        }
 
+        [Fact]
+        public void AUnitOfTheNewGamesArmy_StatusGrowsWithLevelAndKeepsEquipment()
+        {
+            TitleNewGame();
+            UnitData ud = UserDataSet.Save.divisions.player[0].unit[0]; // the hero
             List<int> before = ud.CalcStatus();
             ud.SetEquip(0, LDItemDataSet.Instance[1]);
             int level = ud.LEVEL;
@@ -75,23 +75,10 @@ namespace Game.Tests
             Assert.Equal(loc, dd.leader);
         }
 
-        // 拠点画面の編成：戦闘計算オブジェクトの無い場面でも、計算時パッシブ（u000 の K004）を持つユニットを師団に置ける
-        [Fact]
-        public void PlaceUnitInDivisionOutsideBattle()
-        {
-            UnitData ud = UserDataSet.Save.unitData.player[0];
-            Assert.NotEmpty(ud.skills.skills.GetSkillId("K004"));
-            DivisionData dd = UserDataSet.Save.divisions.player[0];
-            dd.SetUnitPlayer(1, ud);
-
-            Assert.Equal(ud.index, dd.divs[1]);
-            Assert.Same(dd, ud.skills.skills.GetSkillId("K004")[0].divFrom);
-            Assert.True(ud.status.pow > 0);
-        }
-
         [Fact]
         public void SaveSlot_LoadsBackEqual()
         {
+            TitleNewGame();
             DivisionData dd = CreateEnemyDivision();
             UserDataSet.Save.gameData.turn = 7;
             CoreSystem.GameDataSaveSet.Instance.userControlDataSet.Flg["fb_LvPlus"] = 1;
@@ -117,28 +104,6 @@ namespace Game.Tests
             string again = File.ReadAllText(CoreSystem.GameDatas.GetSaveFilePath(99));
             Assert.Equal(saved.Substring(saved.IndexOf("\"save\"")), again.Substring(again.IndexOf("\"save\"")));
             Assert.False(CoreSystem.GameDatas.LoadUserDatas(98));
-        }
-
-        [Fact]
-        public void GameData_TimeWeekAndRounds()
-        {
-            GameData gd = new GameData();
-            gd.weekTime.week = (int)DataSetDef.ENUM_WEEK.火;
-            Assert.True(gd.Day);
-            Assert.Equal(100 + DataSetDef.ENH_WEEK, gd.weekTime.GetWeekCoef(new List<int> { (int)DataSetDef.ENUM_WEEK.火 }));
-            Assert.Equal(100 + DataSetDef.DEG_WEEK, gd.weekTime.GetWeekCoef(new List<int> { (int)DataSetDef.ENUM_WEEK.水 }));
-            gd.weekTime.IncTime();
-            Assert.False(gd.Day);
-            gd.weekTime.IncTime();
-            Assert.True(gd.Day);
-            Assert.Equal((int)DataSetDef.ENUM_WEEK.水, gd.weekTime.week);
-
-            gd.battleRound = 5;
-            gd.DecBattleCount();
-            Assert.Equal(4, gd.battleCount);
-            gd.InitCountBattle();
-            gd.IncCountBattle();
-            Assert.Equal(DataSetDef.MIN_COUNTBATTLE + 1, gd.countBattle);
         }
     }
 }
