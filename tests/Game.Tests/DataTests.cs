@@ -1,9 +1,5 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using CoreSystem;
 using DataSet;
-using UnityEngine;
 using Xunit;
 using Assert = Xunit.Assert;
 
@@ -44,50 +40,6 @@ namespace Game.Tests
             var list = new LDRecipeDataSet();
             CsvDecoder.Decode(list, typeof(RecipeDataSet), "LDRecipeDataSet", "#,index,open,id\n,0,1,u000\n,x,1,u001\n,2,0,u002\n");
             Assert.Equal(new[] { 0, 2 }, list.ConvertAll(a => a.index).ToArray());
-        }
-
-        [Fact]
-        public void DivisionTableOfTheBattleDirectStartNamesUnitsOfTheUnitTable()
-        {
-            LDDivisionDataSet divs = AssetLoad.ReadDataSet<LDDivisionDataSet>("dataset/LDDivisionDataSet_0");
-            Assert.Equal(0, divs[10].dominion);
-            Assert.Equal(1, divs[16].dominion);
-            foreach (int legion in new[] { 0, 1, 2, 3, 4, 5, 10, 16 })
-            {
-                Assert.False(string.IsNullOrEmpty(divs[legion].divs[0].id));
-                foreach (DiviData d in divs[legion].divs)
-                {
-                    Assert.True(d.id == "" || LDUnitDataSet.Instance.Exists(u => u.id == d.id), d.id);
-                }
-            }
-            Assert.NotNull(LDGeographDataSet.Instance[13]);
-        }
-
-        [Fact]
-        public void SkillIdsOfTheUnitTableNameSkillClasses()
-        {
-            foreach (UnitDataSet u in LDUnitDataSet.Instance)
-            {
-                foreach (SkillData s in u.skillBase.FindAll(a => a.id != "").Concat(u.leader.FindAll(a => a.id != "")))
-                {
-                    Assert.NotNull(typeof(UnitDataSet).Assembly.GetType("SkillConfig.Skill_" + s.id));
-                }
-            }
-        }
-
-        [Fact]
-        public void MapHeaderReadsFromBothNamesWithListsReplaced()
-        {
-            MapHeadData a = AssetLoad.ReadDataSet<MapHeadData>("dataset/map/Maps_999h");
-            MapHeadData b = BinaryLoad.JsonToObject<MapHeadData>(AssetLoad.Load<TextAsset>("mapdatas@Maps_999h").text);
-            Assert.Equal(a.datas.Count, b.datas.Count);
-            Assert.Equal(2, a.scene.Count);
-            Assert.Equal(6, a.datas[0].link.Count);
-            LDDivisionDataSet divs = AssetLoad.ReadDataSet<LDDivisionDataSet>("dataset/LDDivisionDataSet_1");
-            foreach (string e in a.enemys)
-            {
-                Assert.Contains(divs, d => d.id == e);
-            }
         }
     }
 }

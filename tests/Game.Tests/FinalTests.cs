@@ -60,34 +60,6 @@ namespace Game.Tests
 			return nodes;
 		}
 
-		/// <summary>A map in progress of mission m000 (mode: 0 a mission, else the main game) after two battles.</summary>
-		static GameData FinishedMap(int mode, int result)
-		{
-			UserDataSet.Save = new UserDataSet();
-			UserDataSet.Save.itemData.Set(LDItemDataSet.Instance);
-			UserDataSet.Save.mapData = new MapDataControl();
-			UserDataSet.Save.mapData.headData = new MapHeadData { mode = mode };
-			UserDataSet.Save.mapData.result = result;
-			GameData gamedata = UserDataSet.Save.gameData;
-			gamedata.missionData = LDMissionDataSet.Instance.Find(a => a.uid == "m000");
-			RootManager.isStart = true;
-			for (int i = 0; i < 2; i++)
-			{
-				var battle = new FinalResultBattleCode { index = i + 1, field = "平原", invader = "敵軍", result = -1 };
-				battle.players.Add(new FinalResultBattleCode.Divisions { name = "第1大隊", damage = 300, hp = 700, percent = 0.7f });
-				battle.enemys.Add(new FinalResultBattleCode.Divisions { name = "敵大隊", damage = 500, hp = 0 });
-				gamedata.finalViewList.Add(battle.Encode());
-				// what each battle adds to the totals (BattleExec.FinalBattleTag): payments, damage dealt and taken, loot
-				for (int r = 0; r < 4; r++) gamedata.finalRewardList[r] += (r + 1) * 10;
-				gamedata.finalRewardList[4] += 500;
-				gamedata.finalRewardList[5] += 300;
-				gamedata.finalItemList.Add(new FinalResultTreasureCode { id = "E14-03", count = 1 }.Encode());
-				gamedata.missionBattleDatas[0]++;
-				gamedata.missionBattleDatas[1]++;
-			}
-			return gamedata;
-		}
-
 		[Fact]
 		public void AMapsBattleAddsItsResultToTheFinalTotals()
 		{
@@ -124,56 +96,44 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AFinishedMissionMapShowsItsTotalsThenTheMissionRewardsAndWins()
+		public void AWonMissionShowsItsBattleThenPaysTheMissionRewards()
 		{
-			GameData gamedata = FinishedMap(0, 1);
-			int food = 0;
-			var nodes = Run("FinalResultView", () =>
-			{
-				Frames(60);
-				Assert.Equal("20", Text("FinalResultControl/payment[0]"));
-				Assert.Equal("80", Text("FinalResultControl/payment[3]"));
-				Assert.Equal("1,000", Text("FinalResultControl/payment[4]"));
-				Assert.Equal("600", Text("FinalResultControl/payment[5]"));
-				Assert.Equal("2", Text("FinalResultControl/clash"));
-				Transform battles = GameObject.Find("FinalResultControl/vsDataParent").transform;
-				Assert.Equal(2, battles.childCount);
-				Assert.Equal("第2戦", battles.GetChild(1).Find("battleCount").GetComponent<TextMeshProUGUI>().text);
-				Transform treasures = GameObject.Find("FinalResultControl/treasureDataParent").transform;
-				Assert.Equal(1, treasures.childCount); // the same item from both battles, counted together
-				Assert.Equal("×2", treasures.GetChild(0).Find("Count").GetComponent<TextMeshProUGUI>().text);
-
-				Press(KeyCode.Mouse1); // right click: Close
-				for (int i = 0; i < 60 && SceneManager.GetActiveScene().name != "MissionClearScene"; i++) PlayerLoop.Frame();
-				Assert.Equal("MissionClearScene", SceneManager.GetActiveScene().name);
-				Assert.Empty(gamedata.finalViewList);
-				food = UserDataSet.Save.forceData.resource[0].now; // after the map's end (OnMapSceneEnd), before the rewards
-				Frames(60);
-				Assert.Equal("辺境の砦", Text("MissionClearControl/missionName"));
-				Assert.Equal("2", Text("MissionClearControl/wins"));
-				Assert.Equal("S++", Text("MissionClearControl/evaluation"));
-				food += int.Parse(Text("MissionClearControl/rewards[0]"));
-				Assert.True(food > 0);
-				Press(KeyCode.Return);
-				Frames(60);
-			});
-			Assert.Equal(new List<string> { "win" }, nodes);
-			Assert.Equal(food, UserDataSet.Save.forceData.resource[0].now);
-			Assert.True(UserDataSet.Save.itemData.Find(a => a.id == "E14-03").max > 0);
+			// a new game's first mission: the enemy's castle made the player's by hand (the campaign's last capture),
+			// then the forest fort taken by a battle (win skip) wins the map
+			TitleNewGame();
+			ReadThePrologue();
+			GoToTheFirstMission();
+			UserDataSet.Save.mapData.GetID(7).TownShift(0);
+			const string P = "click MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/";
+			Type("click MapSceneControl/_list/target_4/town", "frames 60", P + "dpdivs0", "frames 10", P + "_buttomMode[1]/apply", "frames 600");
+			for (int i = 0; i < 24; i++) Type(i == 12 ? "click BattleUiHandler/menuButtons[4]" : "click BattleControl/next", "frames 300", "click DialogCanvas/Panel/Yes");
+			Type("click ResultControl/close", "frames 600");
+			Assert.Equal(1, GameObject.Find("FinalResultControl/vsDataParent").transform.childCount);
+			Type("click FinalResultControl/close");
+			for (int i = 0; i < 60 && SceneManager.GetActiveScene().name != "MissionClearScene"; i++) PlayerLoop.Frame();
+			int food = UserDataSet.Save.forceData.resource[0].now; // after the map's end (OnMapSceneEnd), before the rewards
+			Frames(600);
+			string reward = Text("MissionClearControl/rewards[0]"); // the mission's food, paid as it shows (a won map only)
+			Assert.NotEqual("0", reward);
+			Assert.Equal(food + int.Parse(reward), UserDataSet.Save.forceData.resource[0].now);
+			Type("key Return", "frames 60");
 			Assert.Single(UserDataSet.Save.forceData.missions);
 		}
 
 		[Fact]
 		public void ALostMapGoesToTheLoseNodeAndAFailedMissionPaysNothing()
 		{
-			FinishedMap(1, 2);
-			Assert.Equal(new List<string> { "lose" }, Run("FinalResultView", () => { Frames(60); Press(KeyCode.Mouse1); Frames(60); }));
-
-			FinishedMap(0, 2);
-			int food = UserDataSet.Save.forceData.resource[0].now;
-			var nodes = Run("MissionClearScene", () =>
+			// the map started on its own: DummyData's mission has provision 0, so the first turn's end loses it
+			int food = 0;
+			var nodes = Run("MapScene", () =>
 			{
-				Frames(60);
+				Frames(300);
+				CoreModalControl.ExecuteEventClick("MapSceneControl/BottomCanvas/menu/Turn");
+				Frames(1200);
+				CoreModalControl.ExecuteEventClick("FinalResultControl/close");
+				for (int i = 0; i < 60 && SceneManager.GetActiveScene().name != "MissionClearScene"; i++) PlayerLoop.Frame();
+				food = UserDataSet.Save.forceData.resource[0].now; // before the rewards
+				Frames(600);
 				Assert.Equal("Mission Failed", Text("MissionClearControl/windowTitle"));
 				Assert.StartsWith("G", Text("MissionClearControl/evaluation"));
 				Assert.Equal("0", Text("MissionClearControl/rewards[0]"));

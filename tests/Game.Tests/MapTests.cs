@@ -14,7 +14,7 @@ using Assert = Xunit.Assert;
 
 namespace Game.Tests
 {
-	/// <summary>The strategy map on the shipped map Maps_999h, started as the map scene starts it (DummyData).</summary>
+	/// <summary>The strategy map on the shipped map Maps_999h: a new game's first mission, or the map scene started on its own (DummyData).</summary>
 	[Collection("PlayerLoop")]
 	public class MapTests : FreshStart
 	{
@@ -23,17 +23,12 @@ namespace Game.Tests
 
 		static GameLoopEvents Loop { get { return FunctionSet.Instance.gameloop; } }
 
-		/// <summary>A new game (as the title makes it), then DummyData seeds the map as on a direct launch.</summary>
+		/// <summary>The map of a new game's first mission (the title's new game, the prologue, the mission select).</summary>
 		static void StartMap()
 		{
-			UserDataSet save = new UserDataSet();
-			save.unitData.CreateUnitData(LDUnitDataSet.Instance);
-			save.heroineData.Set(LDHeroineDataSet.Instance);
-			save.mapData = save.mapData ?? new MapDataControl();
-			UserDataSet.Save = save;
-			new GameObject("DummyData").AddComponent<DummyData>().StartCallBack();
-			Loop.OnMapSceneStart();
-			Map.SetDiv2TownPosion();
+			TitleNewGame();
+			ReadThePrologue();
+			GoToTheFirstMission();
 		}
 
 		static UIMapData Select(int town, params int[] slots)
@@ -51,7 +46,6 @@ namespace Game.Tests
 		public void APlayerTurnMovesCapturesAndTheEnemyAnswers()
 		{
 			StartMap();
-			UserDataSet.Save.gameData.missionData.provision = 10; // DummyData の任務は補給 0（最初の手番の終わりで負け）
 			Assert.Equal(8, Map.GetEnable().Count);
 			Assert.Equal(new[] { "p0000", "p0001" }, Map.GetID(0).GetCorpsList());
 

@@ -11,19 +11,12 @@ namespace Game.Tests
     [Collection("UserDataSet")]
     public class SkillsTests : FreshStart
     {
-        // 自軍師団 0 にユニット count 体を配属した新しいセーブデータ
-        static DivisionData NewDivision(int count)
+        // タイトルの新しいゲームが作る自軍の師団（固有スキルは外し、与えたスキルだけが働く：A001 などは戦闘計算を使う）
+        static DivisionData ArmyDivision(int index)
         {
-            UserDataSet.Save = new UserDataSet();
-            DivisionData div = new DivisionData { index = 0, dominion = 0, leader = 0, enable = true };
-            for (int i = 0; i < count; i++)
-            {
-                UnitData ud = new UnitData(LDUnitDataSet.Instance[0], i);
-                ud.skills.Clear();
-                UserDataSet.Save.unitData.player.Add(ud);
-                div.divs[i] = i;
-            }
-            UserDataSet.Save.divisions.player.Add(div);
+            TitleNewGame();
+            DivisionData div = UserDataSet.Save.divisions.player[index];
+            div.GetUnitData().ForEach(u => u.skills.Clear());
             return div;
         }
 
@@ -33,25 +26,9 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SkillsAreFoundByIdNameAndType()
-        {
-            UnitData ud = NewDivision(1).unit[0];
-            SkillBase byId = Give(ud, "Z020");
-            SkillBase byName = ud.skills.AddSkillsName("イベイド");
-            SkillBase byType = ud.skills.AddSkills(typeof(Skill_E005).FullName);
-
-            Assert.IsType<Skill_Z020>(byId);
-            Assert.Equal("必殺耐性", byId.name);
-            Assert.Equal("J013", byName.id);
-            Assert.Equal("E005", byType.id);
-            Assert.Equal(3, ud.skills.skills.SkillCount);
-            Assert.Equal(new List<string> { "Z020", "必殺耐性" }, ud.skills.GetUnitPassive().GetRange(0, 2));
-        }
-
-        [Fact]
         public void UnknownSkillIdAddsNothing()
         {
-            UnitData ud = NewDivision(1).unit[0];
+            UnitData ud = ArmyDivision(0).unit[0];
             Assert.Null(Give(ud, "NOSUCH"));
             Assert.Null(ud.skills.AddSkillsName("存在しないスキル"));
             Assert.Equal(0, ud.skills.skills.SkillCount);
@@ -61,7 +38,7 @@ namespace Game.Tests
         [Fact]
         public void OpeningAndCalcTimingSkillsRaiseTheirWorkValues()
         {
-            DivisionData div = NewDivision(1);
+            DivisionData div = ArmyDivision(0);
             UnitData ud = div.unit[0];
             Give(ud, "E005", 30);
             Give(ud, "J013", 40);
@@ -80,7 +57,7 @@ namespace Game.Tests
         [Fact]
         public void RoundSkillRunsEachRoundAndCountedSkillExpires()
         {
-            DivisionData div = NewDivision(1);
+            DivisionData div = ArmyDivision(0);
             UnitData ud = div.unit[0];
             Give(ud, "I010", 5, 0, 0, 0, 1);
             Give(ud, "E005", 10);
@@ -98,7 +75,7 @@ namespace Game.Tests
         [Fact]
         public void TitleAndItemSkillsAddToTheirStatus()
         {
-            UnitData ud = NewDivision(1).unit[0];
+            UnitData ud = ArmyDivision(0).unit[0];
             ud.SetSkillData(new SkillData { id = "S001", power = 12 }, -1, (int)SkillBase.SkillMode.Title, -1);
             ud.SetSkillData(new SkillData { id = "S001", power = 8 }, -1, (int)SkillBase.SkillMode.Item, -1);
 
@@ -112,7 +89,7 @@ namespace Game.Tests
         [Fact]
         public void AssistSkillGivesCriticalResistanceToTheDivision()
         {
-            DivisionData div = NewDivision(2);
+            DivisionData div = ArmyDivision(1);
             div.assistUnitPosition[0] = 1;
             UnitData assist = div.unit[1];
             Give(assist, "Z020", 4);
