@@ -41,8 +41,8 @@ namespace Game.Tests
 			return done();
 		}
 
-		// one selecter battle: the divisions chosen from the dropdowns, start, win skip at the command input, result closed
-		static void SelecterBattle(int players, int battles)
+		// the player's first divisions and the enemy's div011 chosen from the dropdowns, then start
+		static void PickAndStart(int players)
 		{
 			for (int i = 1; i <= players; i++)
 			{
@@ -53,6 +53,12 @@ namespace Game.Tests
 			Click("BattleSelecter/divisionSelector[1]/Dropdown List/Viewport/Content/Item 1: [011]div011");
 			PlayerLoop.Frame();
 			Click("BattleSelecter/StartButton");
+		}
+
+		// one selecter battle: the divisions chosen, start, win skip at the command input, result closed
+		static void SelecterBattle(int players, int battles)
+		{
+			PickAndStart(players);
 			BattleUiHandler ui = null;
 			Assert.True(RunUntil(() => (ui = Object.FindObjectOfType<BattleUiHandler>()) != null && ui.ButtonStatus));
 			BattleCalc calc = Object.FindObjectOfType<BattleCalc>();
@@ -112,13 +118,7 @@ namespace Game.Tests
 			try
 			{
 				for (int f = 0; f < 200; f++) PlayerLoop.Frame();
-				foreach (string pick in new[] { "[0]/Dropdown List/Viewport/Content/Item 1: [000]div000", "[0]/Dropdown List/Viewport/Content/Item 2: [001]div001", "[1]/Dropdown List/Viewport/Content/Item 1: [011]div011" })
-				{
-					Click("BattleSelecter/divisionSelector" + pick.Substring(0, 3));
-					Click("BattleSelecter/divisionSelector" + pick);
-				}
-				PlayerLoop.Frame();
-				Click("BattleSelecter/StartButton");
+				PickAndStart(2);
 				Assert.True(RunUntil(() =>
 				{
 					BattleUiHandler ui = Object.FindObjectOfType<BattleUiHandler>();
@@ -147,12 +147,7 @@ namespace Game.Tests
 			for (int f = 0; f < 200; f++) PlayerLoop.Frame();
 			At("BattleSelecter/difficulty").GetComponent<Slider>().value = 3;
 			for (int f = 0; f < 10; f++) PlayerLoop.Frame();
-			Click("BattleSelecter/divisionSelector[0]");
-			Click("BattleSelecter/divisionSelector[0]/Dropdown List/Viewport/Content/Item 1: [000]div000");
-			Click("BattleSelecter/divisionSelector[1]");
-			Click("BattleSelecter/divisionSelector[1]/Dropdown List/Viewport/Content/Item 1: [011]div011");
-			PlayerLoop.Frame();
-			Click("BattleSelecter/StartButton");
+			PickAndStart(1);
 			BattleUiHandler ui = null;
 			Assert.True(RunUntil(() => (ui = Object.FindObjectOfType<BattleUiHandler>()) != null && ui.ButtonStatus));
 			Assert.Contains(UserDataSet.Save.unitData.enemy, u => u.equips[0].index != DataSetDef.NONINDEX);
