@@ -250,12 +250,7 @@ namespace Game.Tests
             UserDataSet.Save = new UserDataSet();
             UserDataSet.enemyDivisions = null;
             int battles = UserDataSet.Save.gameData.countBattle;
-            float step = PlayerLoop.step;
-            PlayerLoop.step = 0.1f;
-            var log = new System.IO.StringWriter();
-            System.IO.TextWriter console = System.Console.Out;
-            System.Console.SetOut(log);
-            CoreSystem.GameDatas.debugLevel = 1;
+            using var log = new GameLog();
             Load("BattleScene");
             try
             {
@@ -284,9 +279,7 @@ namespace Game.Tests
                     if (result.isViewStart && !closed) { closed = true; result.Close(); }
                 }
                 Assert.Equal(battles + 1, UserDataSet.Save.gameData.countBattle);
-                var tags = new List<string[]>();
-                foreach (string line in log.ToString().Split('\n'))
-                    if (line.StartsWith("[BTL] Tag Encoded [ ")) tags.Add(line.Substring(20).TrimEnd(' ', ']', '\r').Split(' '));
+                List<string[]> tags = log.Tags();
                 List<string[]> Tags(string verb) { return tags.FindAll(t => t[0] == verb); }
                 string Lines(string[] t) { var c = new ScriptCode(); c.Decode(t); return c.lines; }
                 bool FireIcon(string[] t) { var c = new TacticsEffectIconCode(); c.Decode(t); return c.eff.Exists(e => e.side == 1 && e.icon == "炎"); }
@@ -319,7 +312,7 @@ namespace Game.Tests
                 ResultValueControl values = result.GetComponentInChildren<ResultValueControl>(true);
                 Assert.Equal(result.resultCode.text, values.markText.text);
             }
-            finally { System.Console.SetOut(console); CoreSystem.GameDatas.debugLevel = 0; PlayerLoop.step = step; Unload(); }
+            finally { Unload(); }
         }
 
         /// <summary>直起動(種 7)の戦闘をコマンド入力まで進め、BattleExec が作った通常攻撃と勝利の結果のタグを BattleView で再生：
@@ -399,32 +392,6 @@ namespace Game.Tests
             string[] parts = path.Split(new[] { '/' }, 2);
             GameObject go = GameObject.Find(parts[0]).transform.Find(parts[1]).gameObject;
             UnityEngine.EventSystems.ExecuteEvents.Execute(go, new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current), UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
-        }
-
-        /// <summary>BattleSelecter：クリックで選んだ師団（自軍 010・敵軍 016）で BattleScene の戦闘が始まる</summary>
-        [Fact]
-        public void SelecterStartsTheBattleWithTheClickedDivisions()
-        {
-            UserDataSet.Save = new UserDataSet();
-            Load("BattleSelecter");
-            try
-            {
-                for (int i = 0; i < 200; i++) PlayerLoop.Frame(); // 戦場の一覧を 1 フレーム 1 件読み終えるまで
-                Click("BattleSelecter/divisionSelector[0]");
-                Click("BattleSelecter/divisionSelector[0]/Dropdown List/Viewport/Content/Item 11: [010]div010");
-                Click("BattleSelecter/divisionSelector[1]");
-                Click("BattleSelecter/divisionSelector[1]/Dropdown List/Viewport/Content/Item 6: [016]div016");
-                var sel = Object.FindObjectOfType<BattleSelecter>();
-                Assert.Equal((1, 1), (sel.playerNumber.Count, sel.enemyNumber.Count));
-                PlayerLoop.Frame(); // 両軍が揃って開始ボタンが押せるようになる
-                Click("BattleSelecter/StartButton");
-                for (int i = 0; i < 60 && Object.FindObjectOfType<BattleControl>() == null; i++) PlayerLoop.Frame();
-                Assert.NotNull(Object.FindObjectOfType<BattleControl>());
-                Assert.True(UserDataSet.Save.gameData.selecter);
-                Assert.Equal(("div010", "div016"), (UserDataSet.Save.divisions.player[0].unique, UserDataSet.Save.divisions.enemy[0].unique));
-                Assert.Equal(6, UserDataSet.Save.divisions.player[0].GetUnitData().Count);
-            }
-            finally { Unload(); }
         }
 
         /// <summary>記録した field タグを BattleView のキューで再生：戦場パネルに出る。知らない動詞は BattleView が読み飛ばし、後のタグとキュー終了の通知は続く</summary>

@@ -32,6 +32,39 @@ namespace Game.Tests
 			Reset();
 		}
 
+		/// <summary>The game's debug log (debugLevel 1) read while a battle plays at a tenth of a second a frame, until
+		/// disposed; Tags() are the battle's tags as OptionDecoder logs them ("Tag Encoded").</summary>
+		protected sealed class GameLog : IDisposable
+		{
+			readonly System.IO.StringWriter log = new System.IO.StringWriter();
+			readonly System.IO.TextWriter console = Console.Out;
+			readonly float step = PlayerLoop.step;
+
+			public GameLog()
+			{
+				PlayerLoop.step = 0.1f;
+				Console.SetOut(log);
+				GameDatas.debugLevel = 1;
+			}
+
+			public override string ToString() { return log.ToString(); }
+
+			public System.Collections.Generic.List<string[]> Tags()
+			{
+				var tags = new System.Collections.Generic.List<string[]>();
+				foreach (string line in log.ToString().Split('\n'))
+					if (line.StartsWith("[BTL] Tag Encoded [ ")) tags.Add(line.Substring(20).TrimEnd(' ', ']', '\r').Split(' '));
+				return tags;
+			}
+
+			public void Dispose()
+			{
+				Console.SetOut(console);
+				GameDatas.debugLevel = 0;
+				PlayerLoop.step = step;
+			}
+		}
+
 		/// <summary>Typed commands of the Player (click, frames, ...), as a user gives them.</summary>
 		protected static void Type(params string[] commands)
 		{

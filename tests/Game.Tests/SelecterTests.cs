@@ -108,34 +108,24 @@ namespace Game.Tests
 		[Fact]
 		public void AUnitAnAttackStrikesDownIsRaisedByItsDivisionsRevive()
 		{
-			float step = PlayerLoop.step;
-			PlayerLoop.step = 0.1f;
-			var log = new System.IO.StringWriter();
-			System.IO.TextWriter console = System.Console.Out;
-			System.Console.SetOut(log);
-			CoreSystem.GameDatas.debugLevel = 1;
+			using var log = new GameLog();
 			Load("BattleSelecter");
-			try
+			for (int f = 0; f < 200; f++) PlayerLoop.Frame();
+			PickAndStart(2);
+			Assert.True(RunUntil(() =>
 			{
-				for (int f = 0; f < 200; f++) PlayerLoop.Frame();
-				PickAndStart(2);
-				Assert.True(RunUntil(() =>
-				{
-					BattleUiHandler ui = Object.FindObjectOfType<BattleUiHandler>();
-					if (ui != null && ui.ButtonStatus) Click("BattleUiHandler/menuButtons[0]");
-					return ui != null && Object.FindObjectOfType<ResultControl>().isViewStart;
-				}));
-				ActionCode revived = null;
-				foreach (string line in log.ToString().Split('\n'))
-				{
-					string[] tag = line.StartsWith("[BTL] Tag Encoded [ action ") ? line.Substring(20).TrimEnd(' ', ']', '\r').Split(' ') : null;
-					if (tag != null && System.Array.IndexOf(tag, "life=Recovery") > 0 && System.Array.IndexOf(tag, "division=3") > 0) (revived = new ActionCode()).Decode(tag);
-				}
-				Assert.NotNull(revived);
-				Assert.Equal(("Hit", false), (revived.mode, revived.cutin));
-				Assert.Equal(revived.hp[1] / 2, revived.hp[0]);
+				BattleUiHandler ui = Object.FindObjectOfType<BattleUiHandler>();
+				if (ui != null && ui.ButtonStatus) Click("BattleUiHandler/menuButtons[0]");
+				return ui != null && Object.FindObjectOfType<ResultControl>().isViewStart;
+			}));
+			ActionCode revived = null;
+			foreach (string[] tag in log.Tags())
+			{
+				if (tag[0] == "action" && System.Array.IndexOf(tag, "life=Recovery") > 0 && System.Array.IndexOf(tag, "division=3") > 0) (revived = new ActionCode()).Decode(tag);
 			}
-			finally { System.Console.SetOut(console); CoreSystem.GameDatas.debugLevel = 0; PlayerLoop.step = step; }
+			Assert.NotNull(revived);
+			Assert.Equal(("Hit", false), (revived.mode, revived.cutin));
+			Assert.Equal(revived.hp[1] / 2, revived.hp[0]);
 		}
 
 		/// <summary>Above difficulty 2 the enemy units draw their equipment by the mission's ranks: a direct start has the
