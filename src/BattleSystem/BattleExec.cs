@@ -51,6 +51,11 @@ namespace BattleSystem
         /// </summary>
         private Dictionary<DivisionData, List<int>> resultHP = new Dictionary<DivisionData, List<int>>();
 
+        /// <summary>
+        /// 戦闘が始まった時の師団のHP(被害・戦果はこれから戦闘後のHPを引いたもの)
+        /// </summary>
+        private Dictionary<DivisionData, int> startHP = new Dictionary<DivisionData, int>();
+
         private BattleCalc CALC => calc ?? (calc = GetComponent<BattleCalc>());
 
         private BattleControl CTRL => ctrl ?? (ctrl = FindObjectOfType<BattleControl>());
@@ -90,6 +95,11 @@ namespace BattleSystem
             CALC.InitTactics();
             CALC.BackUpDivision();
             CALC.BackUpHpNow();
+            startHP.Clear();
+            foreach (DivisionData dd in battleDivision)
+            {
+                startHP[dd] = dd.HP;
+            }
 
             List<string> tags = new List<string>();
             tags.Add(CreateGeographicTag());
@@ -1011,7 +1021,7 @@ namespace BattleSystem
 
         private int DivisionDamage(DivisionData dd)
         {
-            return dd.CheckUnit() > 0 ? dd.MAXHP - dd.HP : 0;
+            return dd.CheckUnit() > 0 ? startHP[dd] - dd.HP : 0;
         }
 
         /// <summary>
@@ -1066,7 +1076,7 @@ namespace BattleSystem
             fd.name = dd.unique;
             List<int> hp = resultHP[dd];
             fd.hp = hp[0];
-            fd.damage = hp[1] - hp[0];
+            fd.damage = startHP[dd] - hp[0];
             fd.percent = hp[1] == 0 ? 0f : (float)hp[0] / hp[1];
             for (int u = 0; u < dd.unit.Count && u < fd.icon.Count; u++)
             {

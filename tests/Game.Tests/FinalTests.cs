@@ -63,62 +63,38 @@ namespace Game.Tests
 		[Fact]
 		public void AMapsBattleAddsItsResultToTheFinalTotals()
 		{
-			// the map started on its own (DummyData): the forest fort attacked by clicks, the battle fought with the
-			// round's start button, then the map won with its Win button
-			ResultCode code = null;
-			Run("MapScene", () =>
-			{
-				Frames(300);
-				foreach (string path in new[] { "MapSceneControl/_list/target_4/town", "MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/dpdivs0", "MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/_buttomMode[1]/apply" })
-				{
-					CoreModalControl.ExecuteEventClick(path);
-					Frames(60);
-				}
-				for (int f = 0; f < 30000 && (code == null || Object.FindObjectOfType<MapScene.MapSceneControl>() == null); f++)
-				{
-					PlayerLoop.Frame();
-					ResultControl result = Object.FindObjectOfType<ResultControl>();
-					if (f % 10 != 0 || result == null) continue;
-					CoreModalControl.ExecuteEventClick("BattleControl/next");
-					if (Object.FindObjectOfType<BattleUiHandler>().ButtonStatus) CoreModalControl.ExecuteEventClick("BattleUiHandler/menuButtons[0]");
-					if (result.isViewStart && code == null) { code = result.resultCode; CoreModalControl.ExecuteEventClick("ResultControl/close"); }
-				}
-				Frames(600);
-				CoreModalControl.ExecuteEventClick("MapSceneControl/BottomCanvas/menu/Win");
-				Frames(600);
-				List<int> paid = new List<int>(code.reward.GetRange(0, 4)) { code.result, code.damage };
-				for (int i = 0; i < paid.Count; i++) Assert.Equal(paid[i].ToString("#,0"), Text("FinalResultControl/payment[" + i + "]"));
-				List<string> loot = new List<string>(code.materials);
-				loot.AddRange(code.equips);
-				Assert.Equal(loot.Distinct().Count(), GameObject.Find("FinalResultControl/treasureDataParent").transform.childCount);
-			});
-			Assert.True(code.result > 0);
-		}
-
-		[Fact]
-		public void TheFinalResultsRowShowsTheDamageTheBattleLeft()
-		{
-			// a new game's map (README): div003 attacks the forest fort, the battle fought by clicks; its units level up
-			// after it (their HP rises), the final result's row shows the damage as the battle left it, as the total does
+			// a new game's map (README): the first turn ended (its level-ups raise the units' MAXHP, not their HP), then
+			// div003 attacks the forest fort, the battle fought by clicks, and the map won with its Win button; the damage
+			// is the HP the division had when the battle began less the HP the battle left
 			TitleNewGame();
 			ReadThePrologue();
 			GoToTheFirstMission();
-			Type("click MapSceneControl/_list/target_4/town", "frames 60", "click MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/dpdivs0", "frames 60",
+			Type("click MapSceneControl/BottomCanvas/menu/Turn");
+			for (int f = 0; f < 3000 && GameObject.Find("FinalResultControl/close") == null; f++) PlayerLoop.Frame();
+			Type("click FinalResultControl/close", "frames 1200", "click MapSceneControl/_list/target_4/town", "frames 60",
+				"click MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/dpdivs0", "frames 60",
 				"click MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/_buttomMode[1]/apply", "frames 300");
 			ResultControl result = Object.FindObjectOfType<ResultControl>();
 			DivisionData div = Object.FindObjectOfType<BattleCalc>().BTL_Player[0];
-			int maxhp = div.MAXHP;
+			int before = div.HP;
+			Assert.True(before < div.MAXHP);
 			for (int f = 0; f < 30000 && !result.isViewStart; f++)
 			{
 				PlayerLoop.Frame();
 				if (f % 10 == 0) Type("click BattleControl/next", Object.FindObjectOfType<BattleUiHandler>().ButtonStatus ? "click BattleUiHandler/menuButtons[0]" : "frames 0");
 			}
-			Assert.True(div.MAXHP > maxhp);
-			int damage = result.resultCode.damage;
+			ResultCode code = result.resultCode;
 			Type("click ResultControl/close", "frames 600", "click MapSceneControl/BottomCanvas/menu/Win", "frames 600");
-			Assert.Equal(damage.ToString("#,0"), Text("FinalResultControl/payment[5]"));
+			List<int> paid = new List<int>(code.reward.GetRange(0, 4)) { code.result, code.damage };
+			for (int i = 0; i < paid.Count; i++) Assert.Equal(paid[i].ToString("#,0"), Text("FinalResultControl/payment[" + i + "]"));
+			List<string> loot = new List<string>(code.materials);
+			loot.AddRange(code.equips);
+			Assert.Equal(loot.Distinct().Count(), GameObject.Find("FinalResultControl/treasureDataParent").transform.childCount);
 			VsDivisionPrefabControl row = GameObject.Find("FinalResultControl/vsDataParent").GetComponentInChildren<VsDivisionPrefabControl>();
-			Assert.Equal((div.unique, damage.ToString("#,0")), (row.names[0].text, row.damages[0].text));
+			int after = int.Parse(row.hps[0].text, System.Globalization.NumberStyles.AllowThousands);
+			Assert.Equal((div.unique, (before - after).ToString("#,0")), (row.names[0].text, row.damages[0].text));
+			Assert.Equal(before - after, code.damage);
+			Assert.True(code.result > 0);
 		}
 
 		[Fact]
