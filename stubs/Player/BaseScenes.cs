@@ -74,15 +74,21 @@ namespace Player
 
         /// <summary>The unit list (UnitListHandler) under a screen's control: its rows (_block), 12, two lines of the 6
         /// a line holds (SetMaxHight's 6), and its page slider (unitlist/Slider); the screen's item list (EquipListHandler)
-        /// has its own (panel/Slider).</summary>
+        /// has its own (panel/Slider). Its six mode buttons (buttonplate/...: buttonIndex is the UnitListHandler.MenuMode)
+        /// all call SetMenuSwitch; in the division and store views the rows go by division, and each division's number
+        /// (divbutton/stor0..5) holds the DrugExpander that UnitListHandler takes by GetComponent.</summary>
         static object[] UnitList(string control, string items)
         {
             string list = control + "/UnitListCanvas";
+            string[] modes = { "Sub0", "Sub1", "Sub2", "favorite", "Division", "Stor" };
             return new object[]
             {
                 new Program.Many(list + "._block", 12, typeof(UnitBlockHandler)) { at = "./" + list + "/unitlist/block{0}" },
                 Pages(list + "._slider", list + "/unitlist/Slider"),
                 Pages(items + ".EquipListHandler._slider", items + "/panel/Slider"),
+                Each(modes.Length, i => new Program.Sets(list + "/buttonplate/" + modes[i] + ".buttonIndex", i)),
+                Each(modes.Length, i => new Program.Calls(list + "/buttonplate/" + modes[i] + ".onClick", list, typeof(UnitListHandler), "SetMenuSwitch")),
+                new Program.Holds(list + "/unitlist/divbutton/stor{0}", typeof(DrugExpander)) { each = 6 },
             };
         }
 
@@ -188,11 +194,6 @@ namespace Player
             new Program.Holds(UnitEquip + "/panel/item{0}", typeof(DropReciever), typeof(ButtonExpander)) { each = 3 },
             Each(3, i => new Program.Calls(UnitEquip + "/panel/item" + i + ".onDrop", UnitEquip, typeof(EquipScene.UnitEquipHandler), "OnDropEquip" + i)),
             Each(3, i => new Program.Calls(UnitEquip + "/panel/item" + i + ".onClick", UnitEquip, typeof(EquipScene.UnitEquipHandler), "OnEjectEquip" + i)),
-            // 一覧の師団表示（buttonIndex は UnitListHandler.MenuMode.division）：行が師団ごとに並び、師団の行のボタンに番号が付く
-            new Program.Sets(Equip + "/UnitListCanvas/buttonplate/Division.buttonIndex", (int)UnitListHandler.MenuMode.division),
-            new Program.Calls(Equip + "/UnitListCanvas/buttonplate/Division.onClick", Equip + "/UnitListCanvas", typeof(UnitListHandler), "SetMenuSwitch"),
-            // 師団の行の番号（ドラッグで師団を入れ替える DrugExpander を持つ。UnitListHandler が GetComponent で取る）
-            new Program.Holds(Equip + "/UnitListCanvas/unitlist/divbutton/stor{0}", typeof(DrugExpander)) { each = 6 },
             // 師団の一括装備・一括解除（師団表示の行、buttonIndex は UnitListHandler が師団の番号にする）、全ユニットの解除
             Each(6, i => new Program.Calls(Equip + "/UnitListCanvas/unitlist/divbutton/set" + i + ".onClick", Equip, typeof(EquipScene.EquipControl), "OnDivisionSetEquip")),
             Each(6, i => new Program.Calls(Equip + "/UnitListCanvas/unitlist/divbutton/delete" + i + ".onClick", Equip, typeof(EquipScene.EquipControl), "OnDivisionEjectEquip")),
