@@ -139,6 +139,7 @@ namespace Game.Tests
 			AttackTheForestFort();
 			PlayBattle("BattleUiHandler/menuButtons[4]");
 			Assert.Equal(0, Map.GetID(4).dominion);
+			Assert.Equal(new[] { "p0003" }, Map.GetID(4).GetCorpsList()); // 攻めた第四師団が入る
 
 			// 手番を終える（一度目の敵の手番は増援だけ）、二度目の敵の手番で魔獣の群れが砦を攻める
 			for (int turn = 0; turn < 2 && Map.mapstate != UIMapState.enemybattle; turn++)

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using CoreSystem;
 using CoreSystem.AdvSystem;
 using CoreSystem.RootManager;
@@ -40,7 +39,13 @@ namespace Game.Tests
 		{
 			NewGame();
 			Assert.Equal("s0000", Current);
-			UserDataSet.Save.gameData.route = 1; // the prologue's choice (set route 1)
+			AdvScenario s = AdvScenario.Load("s0000", t => false, () => { });
+			s.Run();
+			s.Next();
+			s.Next();
+			s.Next();
+			s.Select(1); // the prologue's chaos route: set route 2, AddParam chaos, IsRoute law fails
+			Assert.Equal("混沌の道を行きましょう。まずは任務を選びます。", s.stage.window.text);
 			for (int i = 0; i < 3; i++) Flow.EndNode("next"); // EndAdv(s0000) opens the heroines' scenarios; osystem, s0204_2; Chapter0 autosaves and passes on
 			Assert.Equal("MissionSelect", Current);
 			Assert.True(UserDataSet.Save.heroineData.Find(h => h.advId == "b").scenarioSelectable);
@@ -52,8 +57,8 @@ namespace Game.Tests
 			Assert.Equal("sM02", Current);
 			Assert.NotEmpty(UserDataSet.Save.mapData.GetEnable()); // the map node loaded the mission's map
 
-			CoreModalControl.Instance.ModalGoNode("win"); // MissionClear, SlgSave, ChkRoute: route 1 selects law
-			Assert.Equal("law", Current);
+			CoreModalControl.Instance.ModalGoNode("win"); // MissionClear, SlgSave, ChkRoute: route 2 selects chaos
+			Assert.Equal("chaos", Current);
 			Assert.True(System.IO.File.Exists(GameDatas.GetSaveFilePath(110)));
 
 			NewGame();
@@ -86,33 +91,6 @@ namespace Game.Tests
 			Assert.True(Flow.OnTag("EoE;"));
 			Flow.EndNode("next");
 			Assert.Equal("Special", Current);
-		}
-
-		[Fact]
-		public void ThePrologueCallsTheGamesEventUser()
-		{
-			TitleScene.TitleControl.CreateNewGameData();
-			UnitData bell = UserDataSet.Save.unitData.player.Find(u => u.unitDatas.id == "u001");
-			Assert.NotEqual(1, bell.release);
-			var tags = new List<string>();
-			int ends = 0;
-			AdvScenario s = AdvScenario.Load("s0000", t => { tags.Add(t); return false; }, () => ends++);
-			s.Run();
-			s.Next();
-			s.Next(); // call AddSlgUnit b: Bell joins
-			Assert.Equal(1, bell.release);
-			Assert.Equal(0, bell.standby);
-			s.Next();
-			Assert.True(s.HasSelect);
-			s.Select(1); // the chaos route: set route 2, setDifficulty 1, IsRoute law fails
-			Assert.Equal(2, UserDataSet.Save.gameData.route);
-			Assert.Equal(1, UserDataSet.Save.gameData.difficulty);
-			Assert.Equal("混沌の道を行きましょう。まずは任務を選びます。", s.stage.window.text);
-			s.Next();
-			Assert.True(s.IsEnd);
-			Assert.Equal(1, ends);
-			Assert.Empty(tags);
-			Assert.True(GameDataSaveSet.Instance.advDataControlUser.CheckSceneLog("S_s0000;saveTagControl;"));
 		}
 
 		[Fact]

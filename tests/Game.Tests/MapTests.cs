@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using CoreSystem;
 using CoreSystem.RootManager;
 using DataSet;
 using FunctionSets;
@@ -164,7 +163,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ADirectLaunchSendsADivisionToBattleByClicksAndSavesTheMap()
+		public void ADirectLaunchSendsADivisionToBattleByClicks()
 		{
 			// マップシーンを直接起動（Player のシーン表で組む）：新しいゲームを作って DummyData が状態を作る
 			MethodInfo build = typeof(Player.Program).Assembly.GetType("Player.SceneBuilder").GetMethod("Build", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
@@ -187,60 +186,11 @@ namespace Game.Tests
 				Assert.Equal(UIMapState.battle, Map.mapstate);
 				Assert.Equal(3, UserDataSet.Save.gameData.battleData.player[0]);
 				Assert.Equal("BattleScene", asked.Last());
-
-				// 保存と読込でマップの状態（Vector3 の位置も）が戻る
-				Map.position = new Vector3(1f, 2f, 3f);
-				GameDatas.Instance.SaveUserDatasCall(199, "");
-				UserDataSet.Save = new UserDataSet();
-				Assert.True(GameDatas.LoadUserDatas(199));
-				Assert.Equal(new Vector3(1f, 2f, 3f), Map.position);
-				Assert.Equal(UIMapState.battle, Map.mapstate);
-				System.IO.File.Delete(GameDatas.GetSaveFilePath(199));
 			}
 			finally
 			{
 				SceneManager.sceneBuilder = builder;
 				RootManager.isStart = false;
-			}
-		}
-	
-		[Fact]
-		public void TheAttacksBattleHandsBackToTheMapWithTheTownTaken()
-		{
-			// マップの攻撃 → BattleScene（勝利スキップ）→ 結果を閉じると MapScene に戻り、勝ちが地図に入る
-			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
-			try
-			{
-				SceneManager.LoadScene("MapScene");
-				for (int i = 0; i < 300; i++) PlayerLoop.Frame();
-				Click("MapSceneControl/_list/target_4/town");
-				Click("MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/dpdivs0");
-				Click("MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/_buttomMode[1]/apply");
-				Assert.NotNull(Object.FindObjectOfType<BattleSystem.BattleControl>());
-
-				int dialog = 0;
-				bool skipped = false, closed = false;
-				for (int f = 0; f < 20000 && Object.FindObjectOfType<MapSceneControl>() == null; f++)
-				{
-					PlayerLoop.Frame();
-					var ui = Object.FindObjectOfType<BattleSystem.BattleUiHandler>();
-					var result = Object.FindObjectOfType<BattleSystem.ResultControl>();
-					if (f % 10 != 0 || ui == null) continue;
-					Object.FindObjectOfType<BattleSystem.BattleControl>().OnNext(); // 演出の待ちを進めるクリック
-					if (ui.ButtonStatus && !skipped && (skipped = true)) CoreModalControl.ExecuteEventClick("BattleUiHandler/menuButtons[4]"); // 勝利スキップ
-					if (DialogControl.isDialog && ++dialog == 10) CoreModalControl.ExecuteEventClick("DialogCanvas/Panel/Yes");
-					if (result.isViewStart && !closed) { closed = true; result.Close(); } // 結果の窓を閉じる
-				}
-				for (int i = 0; i < 600; i++) PlayerLoop.Frame();
-				Assert.Equal(-3, UserDataSet.Save.gameData.battleData.result);
-				Assert.Equal(UIMapState.standby, Map.mapstate);
-				Assert.Equal(0, Map.GetID(4).dominion); // 森の砦を占領、攻めた第四師団が入る
-				Assert.Equal(new[] { "p0003" }, Map.GetID(4).GetCorpsList());
-				Assert.Empty(Map.GetID(2).GetCorpsList());
-			}
-			finally
-			{
-				SceneManager.sceneBuilder = null;
 			}
 		}
 

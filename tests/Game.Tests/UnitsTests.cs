@@ -82,6 +82,7 @@ namespace Game.Tests
             DivisionData dd = CreateEnemyDivision();
             UserDataSet.Save.gameData.turn = 7;
             CoreSystem.GameDataSaveSet.Instance.userControlDataSet.Flg["fb_LvPlus"] = 1;
+            UserDataSet.Save.mapData.position = new UnityEngine.Vector3(1f, 2f, 3f);
             List<string> skillIds = UserDataSet.Save.unitData.player[0].skills.skills.skill.ConvertAll(a => a.id + ":" + a.power + ":" + a.count);
             Assert.NotEmpty(skillIds);
             CoreSystem.GameDatas.Instance.SaveUserDatasCall(99, "thumsave/test.jpg");
@@ -94,6 +95,7 @@ namespace Game.Tests
             Assert.Equal(7, UserDataSet.Save.gameData.turn);
             Assert.Equal(dd.unique, UserDataSet.Save.divisions.enemy[0].unique);
             Assert.Equal(1, (int)CoreSystem.GameDataSaveSet.Instance.userControlDataSet.Flg["fb_LvPlus"]);
+            Assert.Equal(new UnityEngine.Vector3(1f, 2f, 3f), UserDataSet.Save.mapData.position); // マップの位置（Vector3）も戻る
             // スキルは種類名と保存文字列から作り直され、持ち主のユニットに結び直される
             UnitData loaded = UserDataSet.Save.unitData.player[0];
             Assert.Equal(skillIds, loaded.skills.skills.skill.ConvertAll(a => a.id + ":" + a.power + ":" + a.count));
