@@ -185,7 +185,7 @@ namespace DataSet
 
         public void SetM050(BattleSkillWork dat)
         {
-            _CalcM050 = DataSetDef.ListCopy(dat.CalcM051);
+            _CalcM050 = DataSetDef.ListCopy(dat.CalcM050);
             _CalcM051 = DataSetDef.ListCopy(dat.CalcM051);
             _CalcM052 = DataSetDef.ListCopy(dat.CalcM052);
             _CalcM053 = DataSetDef.ListCopy(dat.CalcM053);
@@ -196,7 +196,7 @@ namespace DataSet
 
         public void SetM060(BattleSkillWork dat)
         {
-            _CalcM060 = DataSetDef.ListCopy(dat.CalcM061);
+            _CalcM060 = DataSetDef.ListCopy(dat.CalcM060);
             _CalcM061 = DataSetDef.ListCopy(dat.CalcM061);
             _CalcM062 = DataSetDef.ListCopy(dat.CalcM062);
             _CalcM063 = DataSetDef.ListCopy(dat.CalcM063);
