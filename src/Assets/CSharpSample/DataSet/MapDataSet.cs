@@ -107,6 +107,7 @@ namespace DataSet
             condition = d.condition;
             memo = d.memo;
             admin = d.admin;
+            difficulty = d.difficulty;
             group = d.group;
             stay = d.stay;
             option = d.option;
