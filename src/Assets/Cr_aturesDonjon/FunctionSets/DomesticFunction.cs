@@ -287,7 +287,7 @@ namespace FunctionSets
         {
 
             UnityEngine.Debug.Log("InternalSkillExecCalc(dd)  指定師団の内政スキル成果  dd = " + dd.unique);
-            UnityEngine.Debug.Log("dd.LEADER.unitDatas.administration = " + dd.LEADER.unitDatas.administration + " : dd.LEADER.unitDatas.administration.Count = " + dd.LEADER.unitDatas.administration.Count);
+            UnityEngine.Debug.Log("dd.LEADER.unitDatas.administration = " + dd.LEADER.unitDatas.administration + " : dd.LEADER.unitDatas.administration.Count = " + dd.LEADER.unitDatas.administration?.Count);
 
             dd.work.ClearX();
             if (dd.LEADER.unitDatas.administration != null && dd.LEADER.unitDatas.administration.Count > 0)
