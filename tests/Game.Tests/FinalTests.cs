@@ -111,6 +111,8 @@ namespace Game.Tests
 			for (int i = 0; i < 24; i++) Type(i == 12 ? "click BattleUiHandler/menuButtons[4]" : "click BattleControl/next", "frames 300", "click DialogCanvas/Panel/Yes");
 			Type("click ResultControl/close", "frames 600");
 			Assert.Equal(1, GameObject.Find("FinalResultControl/vsDataParent").transform.childCount);
+			VsDivisionDataControl vs = GameObject.Find("FinalResultControl/vsDataParent").GetComponentInChildren<VsDivisionDataControl>();
+			Assert.Same(vs.resultImage[0], vs.image.sprite); // the won battle's row shows the win picture (0:WIN 1:DRAW 2:LOSE)
 			Type("click FinalResultControl/close");
 			for (int i = 0; i < 60 && SceneManager.GetActiveScene().name != "MissionClearScene"; i++) PlayerLoop.Frame();
 			int food = UserDataSet.Save.forceData.resource[0].now; // after the map's end (OnMapSceneEnd), before the rewards

@@ -71,7 +71,7 @@ namespace BattleSystem {
         base.StartCoroutine(_obj.gameObject.GetComponent<VsDivisionPrefabControl>().Init(a[0], a[1]));
       }
       winlose.text = GetResult();
-      image.sprite = resultImage[code.result >= 0 ? 2 : (code.result == -1 || code.result == -3) ? 1 : 0];
+      image.sprite = resultImage[code.result > 0 ? 2 : code.result == 0 ? 1 : 0];
     }
     private string GetResult() {
       if (code.side == 0) {
