@@ -44,7 +44,7 @@ namespace MapScene
         private ValueControl _buttomCount;
 
         [SerializeField]
-        [SetComponent("paneldivs/buttom/mode{0}/apply", 2)]
+        [SetComponent("paneldiv/buttom/mode{0}/apply", 2)]
         private ButtonExpander[] _buttomModeApply;
 
         private List<DivisionData> _data;
