@@ -111,9 +111,9 @@ namespace CoreSystem.AdvSystem
 
         public int chkallroute(string none)
         {
-            if (!_Flg.ContainsKey("clearChaos"))
+            if (!_Flg.ContainsKey("clearChaos") || !(bool)_Flg["clearChaos"])
                 return 0;
-            if (!_Flg.ContainsKey("clearTrue"))
+            if (!_Flg.ContainsKey("clearTrue") || !(bool)_Flg["clearTrue"])
                 return 0;
             return -1;
         }
@@ -327,7 +327,7 @@ namespace CoreSystem.AdvSystem
                     {
                         return 0;
                     }
-                    if (param == "2" && !_Flg.ContainsKey("clearChaos") && !_Flg.ContainsKey("clearTrue"))
+                    if (param == "2" && !(_Flg.ContainsKey("clearChaos") && (bool)_Flg["clearChaos"]) && !(_Flg.ContainsKey("clearTrue") && (bool)_Flg["clearTrue"]))
                     {
                         return 0;
                     }
@@ -685,7 +685,7 @@ namespace CoreSystem.AdvSystem
                 List<string> sTitleList = new List<string>();
 
                 HeroineData hd = _userData.heroineData.Find(a => a != null && a.exchange[a.status] == a.index && a.SetStatusData(0).advId == hds.advId);
-                List<string> hasTitles = hds.titleLists.prefix;
+                List<string> hasTitles = new List<string>(hds.titleLists.prefix);
                 while (hasTitles.Remove("")) { };
                 if (6 <= hasTitles.Count)
                 {
