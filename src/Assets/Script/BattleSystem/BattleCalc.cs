@@ -341,8 +341,9 @@ namespace BattleSystem
 						logx(BTL, $"ー開幕軽減効果");
 						damages2 = (int)(damages * ((DOUBLE)tud.work.CalcE007_2[0] / (DOUBLE)100));
 						logx(BTL, $"反射効果　ダメージ：{damages2} 反射値:{tud.work.CalcE007_2[0]}");
-						tud.work.Absorption += (int)(damages * ((DOUBLE)tud.work.CalcE008_2[0] / (DOUBLE)100));
-						tdd.work.Absorption += tud.work.Absorption;
+						int absorption = (int)(damages * ((DOUBLE)tud.work.CalcE008_2[0] / (DOUBLE)100));
+						tud.work.Absorption += absorption;
+						tdd.work.Absorption += absorption;
 						logx(BTL, $"吸収効果　　(累計吸収量：{tdd.work.Absorption})吸収量：{tud.work.Absorption} 吸収値:{tud.work.CalcE008_2[0]}");
 						damages = (int)(damages 
 							* ((DOUBLE)1 - (tud.work.CalcE005_2[0] / (DOUBLE)100)) 
@@ -357,8 +358,9 @@ namespace BattleSystem
 						logx(BTL, $"ー継続軽減効果");
 						damages2 = (int)(damages * ((DOUBLE)tud.work.CalcE003_2[0] / (DOUBLE)100));
 						logx(BTL, $"反射効果　ダメージ：{damages2} 反射値:{tud.work.CalcE003_2[0]}");
-						tud.work.Absorption += (int)(damages * ((DOUBLE)tud.work.CalcE004_2[0] / (DOUBLE)100));
-						tdd.work.Absorption += tud.work.Absorption;
+						int absorption = (int)(damages * ((DOUBLE)tud.work.CalcE004_2[0] / (DOUBLE)100));
+						tud.work.Absorption += absorption;
+						tdd.work.Absorption += absorption;
 						logx(BTL, $"吸収効果　　(累計吸収量：{tdd.work.Absorption})吸収量：{tud.work.Absorption} 吸収値:{tud.work.CalcE008_2[0]}");
 						damages = (int)(damages * ((DOUBLE)1 - (tud.work.CalcE001_2[0] / (DOUBLE)100)) * ((DOUBLE)1 - (tud.work.CalcE002_2[0] / (DOUBLE)100)) * ((DOUBLE)1 - (tud.work.CalcE003_2[0] / (DOUBLE)100)) * ((DOUBLE)1 - (tud.work.CalcE004_2[0] / (DOUBLE)100)));
 						logx(BTL, $"低減効果　ダメージ：{damages} 対術値:{tud.work.CalcE001_2[0]} 対術アシスト:{tud.work.CalcE002_2[0]} 反射値:{tud.work.CalcE003_2[0]} 吸収値:{tud.work.CalcE004_2[0]}");
