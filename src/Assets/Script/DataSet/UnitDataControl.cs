@@ -162,9 +162,12 @@ namespace DataSet
 		public List<UnitData> GetEnabledPlayer()
 		{
 			List<UnitData> ud = new List<UnitData>();
-			for ( int i = 0; i < 12; i++ )
+			for ( int i = 0; i < _player.Count && ud.Count < 12; i++ )
 			{
-				ud.Add( _player[i] );
+				if ( _player[i].release == 1 )
+				{
+					ud.Add( _player[i] );
+				}
 			}
 			return ud;
 		}
