@@ -282,7 +282,7 @@ namespace FunctionSets{
                 testList = ret;
             }
             else {
-                for(int i=0; i<20; i++) {
+                for(int i=0; i<testList.Count; i++) {
                     if(testList[i]!=null) {
                         testList[i] = new StatusData(testList[i]);
                         StatusData sd = testList[i];
