@@ -244,6 +244,7 @@ namespace BattleSystem
             List<UnitData> tud = divFrom.SetSelectTarget(div1, div2, STR_EFFECT_TARGET[0]
                     , p, m, targetPly1, targetPly2, timing)[0].GetTargetUnitData(div1, div2, out DivisionData divTarget);
             //反射用
+            if (tud.Count == 0) return;
             List<UnitData> tudS = divFrom.SetSelectTarget(div2, div1, STR_EFFECT_TARGET[0]
                                         , GetDivisionLocation(divTarget), divTarget.GetDivsIndex(tud[0].index)
                                         , rearPly1, rearPly2, timing)[0].GetTargetUnitData(div2, div1, out DivisionData div1S);
@@ -442,7 +443,7 @@ namespace BattleSystem
                 return;
             }
             PassiveDataSet data = UserDataSet.passiveDataSet.Find(a => a.name == name);
-            if (unitFrom.work.PanelDef.FindIndex(a => a == data.id) == -1) unitFrom.work.PanelDef.Add(data.id);
+            if (data != null && unitFrom.work.PanelDef.FindIndex(a => a == data.id) == -1) unitFrom.work.PanelDef.Add(data.id);
 
             double heal = (unitTo.MAXHPBATTLE * power / 100.0);
             CDebug.CDebug.Logx(CDEnum.BTL, "回復値：" + heal);
