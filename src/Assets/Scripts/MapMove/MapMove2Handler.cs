@@ -254,7 +254,7 @@ public class MapMove2Handler : MonoBehaviour
 		vto.x += (v.x / Screen.width) * h * _moves;
 		vto.z += (v.y / Screen.height) * h * _moves;
 
-		vto = PosCorrection(vto);
+		vto = PosCorrection(_limitBaseEnable ? PosCorrectionBase(vto) : vto);
 
 		vto = _camera.TopViewScroll(vto);
 
