@@ -63,7 +63,7 @@ namespace MissionScene
 
 
 			if(m != null) {
-				if (!m.missionFace.IsEmpty()) {
+				if (!m.image.IsEmpty()) {
 					_image.sprite = AssetLoad.Load<Sprite>("missionimage@{0}".Params(m.image));
 					_image.enabled = true;
 				} else {
