@@ -66,6 +66,7 @@ public class UnitListFilterHandler : CoreMonoBehaviour
         OnSetJobUpdate();
         OnSetTypeUpdate();
         OnSetDivineUpdate();
+        OnSetMotherUpdate();
         OnSetEquipUpdate();
         OnSetSortUpdate();
         OnSetDivsUpdate();
