@@ -170,6 +170,8 @@ public class UnitBlockHandler : CoreMonoBehaviour
                 _hp.max1 = unit.hp.max;
                 _job.sprite = _jobs.sprites[unit.unitDatas.job];
 
+                _divine[0].gameObject.SetActive(unit.unitDatas.divine[0] != -1);
+                _divine[1].gameObject.SetActive(false);
                 if (unit.unitDatas.divine[0] != -1)
                 {
                     _divine[0].sprite = _divines.sprites[unit.divine[0]];
