@@ -107,6 +107,8 @@ namespace BattleSystem {
                 CDebug.Logx(CDEnum.BTL, $"カットイン(Unit[{code[i].unit}]code[{i}].divi={code[i].divi})開始");
                 cutinBG[i].GetComponent<UVScroll>().Play(code[i].divi);
                 cutins[i].SetActive(true);
+                unit = new CutinUnitData(code[i].divi, CutinOffset.GetOffset(code[i].id)[1]);
+                script = new CutinScriptData(code[i].text, code[i].divi);
 
                 Sequence sq = DOTween.Sequence()
                     .AppendInterval(0.25f*i);
