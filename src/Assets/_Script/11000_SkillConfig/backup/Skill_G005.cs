@@ -40,9 +40,9 @@ namespace SkillConfig
                 else CDebug.Logx(CDEnum.SKILL, "unitFrom == " + unitFrom.unique);
                 if (divFrom == null) CDebug.Logx(CDEnum.SKILL, "divFrom == null");
                 else CDebug.Logx(CDEnum.SKILL, "divFrom == " + divFrom.unique);
-                if (unitFrom.DIVISION == null) CDebug.Logx(CDEnum.SKILL, "unitFrom.DIVISION == null");
+                if (unitFrom == null || unitFrom.DIVISION == null) CDebug.Logx(CDEnum.SKILL, "unitFrom.DIVISION == null");
                 else CDebug.Logx(CDEnum.SKILL, "unitFrom.DIVISION == " + unitFrom.DIVISION.unique);
-                if (divFrom == null) fromDiv = unitFrom.DIVISION;
+                if (divFrom == null && unitFrom != null) fromDiv = unitFrom.DIVISION;
                 if (this.divFrom != null && this.divFrom.ENABLE && this.unitFrom != null && this.unitFrom.index > DataSetDef.NONINDEX &&
                     !unitFrom.DEATH && unitFrom.work.CHECK_NoSeal)
                 {
