@@ -158,7 +158,7 @@ namespace CoreSystem.Conditions
                             case "zd07h":
                                 return (checkSceneLog("xd13_0") && (checkSceneLog("s0704_4") || checkSceneLog("s0706_0")) && !checkSceneLog("zd07h") && !checkSceneLog("sendf"));
                             case "zd12h":
-                                return checkSceneLog("xd54_0") && checkSceneLog("s0755_2") && !checkSceneLog("zc12h") && !checkSceneLog("sendf");
+                                return checkSceneLog("xd54_0") && checkSceneLog("s0755_2") && !checkSceneLog("zd12h") && !checkSceneLog("sendf");
                             case "ze07h":
                                 return (checkSceneLog("xe13_0") && (checkSceneLog("s0704_4") || checkSceneLog("s0706_0")) && !checkSceneLog("ze07h") && !checkSceneLog("sendf"));
                             case "ze12h":
@@ -268,7 +268,7 @@ namespace CoreSystem.Conditions
                                 return _userData.gameData.chapter >= 2 && _userData.gameData.chapter < 5 && checkSceneLog("xc06_0") && !checkSceneLog("xc07_0") && checkSceneLog("xv11_1") && (!checkSceneLog("s0404_3") || checkSceneLog("s0501_2"));
                             //█xc11_0
                             case "xc11_0":
-                                return heroineData.love >= 5 && _userData.gameData.chapter >= 4 && _userData.gameData.chapter < 6 && checkSceneLog("xc07_0") && !checkSceneLog("xc11_0") && !checkSceneLog("zc08_h") && (!checkSceneLog("s0404_3") || checkSceneLog("s0501_2"));
+                                return heroineData.love >= 5 && _userData.gameData.chapter >= 4 && _userData.gameData.chapter < 6 && checkSceneLog("xc07_0") && !checkSceneLog("xc11_0") && !checkSceneLog("zc08h") && (!checkSceneLog("s0404_3") || checkSceneLog("s0501_2"));
                             //█zc07h
                             case "zc07h":
                                 return _userData.gameData.chapter >= 4 && _userData.gameData.chapter < 6 && checkSceneLog("xc11_0") && !checkSceneLog("zc07h") && (!checkSceneLog("s0404_3") || checkSceneLog("s0501_2"));
@@ -436,16 +436,16 @@ namespace CoreSystem.Conditions
                                 return _userData.gameData.chapter >= 5 && _userData.gameData.chapter <= 6 && checkSceneLog("xe51_0") && !checkSceneLog("xe52_0");
                             //█ze10h
                             case "ze10h":
-                                return _userData.gameData.chapter >= 5 && _userData.gameData.chapter <= 6 && checkSceneLog("xe51_0") && !checkSceneLog("ze10h");
+                                return _userData.gameData.chapter >= 5 && _userData.gameData.chapter <= 6 && checkSceneLog("xe52_0") && !checkSceneLog("ze10h");
                             //█xe53_0
                             case "xe53_0":
-                                return _userData.gameData.chapter >= 5 && _userData.gameData.chapter <= 6 && checkSceneLog("xe51_0") && !checkSceneLog("xe53_0");
+                                return _userData.gameData.chapter >= 5 && _userData.gameData.chapter <= 6 && checkSceneLog("ze10h") && !checkSceneLog("xe53_0");
                             //█ze11h
                             case "ze11h":
-                                return _userData.gameData.chapter >= 5 && _userData.gameData.chapter <= 6 && checkSceneLog("xe51_0") && !checkSceneLog("ze11h");
+                                return _userData.gameData.chapter >= 5 && _userData.gameData.chapter <= 6 && checkSceneLog("xe53_0") && !checkSceneLog("ze11h");
                             //█zj03h
                             case "zj03h":
-                                return _userData.gameData.chapter >= 5 && _userData.gameData.chapter <= 6 && checkSceneLog("xe51_0") && !checkSceneLog("zj03h");
+                                return _userData.gameData.chapter >= 5 && _userData.gameData.chapter <= 6 && checkSceneLog("ze11h") && !checkSceneLog("zj03h");
                             //█xe54_0
                             case "xe54_0":
                                 return heroineData.love + heroineDataj.love >= 5 && checkSceneLog("s0754_1") && !checkSceneLog("s0754_3") && checkSceneLog("zj03h") && !checkSceneLog("xe54_0");
@@ -639,7 +639,7 @@ namespace CoreSystem.Conditions
                                 return (checkSceneLog("xd13_0") && (checkSceneLog("s0704_4") || checkSceneLog("s0706_0")) && !checkSceneLog("zd07h") && !checkSceneLog("sendf"));
                             //█zd12h
                             case "zd12h":
-                                return checkSceneLog("xd54_0") && checkSceneLog("s0755_2") && !checkSceneLog("zc12h") && !checkSceneLog("sendf");
+                                return checkSceneLog("xd54_0") && checkSceneLog("s0755_2") && !checkSceneLog("zd12h") && !checkSceneLog("sendf");
                             //█ze07h
                             case "ze07h":
                                 return (checkSceneLog("xe13_0") && (checkSceneLog("s0704_4") || checkSceneLog("s0706_0")) && !checkSceneLog("ze07h") && !checkSceneLog("sendf"));
@@ -657,7 +657,7 @@ namespace CoreSystem.Conditions
                                 return (checkSceneLog("xh07_0") && (checkSceneLog("s0704_4") || checkSceneLog("s0706_0")) && !checkSceneLog("zh05h") && !checkSceneLog("sendf"));
                             //█zl05h
                             case "zl05h":
-                                return ((checkSceneLog("s0704_4") || checkSceneLog("s0706_0")) && !checkSceneLog("xl08_0") && !checkSceneLog("zl05h") && !checkSceneLog("sendf"));
+                                return ((checkSceneLog("s0704_4") || checkSceneLog("s0706_0")) && checkSceneLog("xl09_0") && !checkSceneLog("zl05h") && !checkSceneLog("sendf"));
                             //█zr03h
                             case "zr03h":
                                 return (checkSceneLog("s0704_4") && checkSceneLog("xr05_0") && !checkSceneLog("zr03h") && !checkSceneLog("sendf"));
