@@ -95,6 +95,7 @@ namespace TitleScene
 		{
 			this._MainCamera.transform.DOLocalMove(new Vector3(0f, 0f, 0f), 1f, false).SetEase(Ease.InOutCubic);
 			this._Logo.DOFade(1f, 0.5f).SetDelay(0.5f).SetEase(Ease.Linear);
+			this._Panel.GetComponent<CanvasGroup>().DOFade(1f, 0.5f).SetDelay(0.5f).SetEase(Ease.Linear);
 			this._UiPanel.DOAnchorPosY(60f, 0.5f, false).SetDelay(0.5f).SetEase(Ease.OutQuart);
 			yield return new WaitForSecondsRealtime(1f);
 			yield break;
