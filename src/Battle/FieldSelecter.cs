@@ -94,7 +94,10 @@ namespace BattleSystem {
 			} else {
 				num = time == 0 ? -100 : 100;
 			}
-			GetComponent<Dropdown>().value = battleStarter.fieldNumber + num;
+			var index = fieldNumbers == null ? -1 : fieldNumbers.IndexOf(battleStarter.fieldNumber + num);
+			if (index >= 0) {
+				GetComponent<Dropdown>().value = index;
+			}
 		}
 
 		private string GetDivisionUnitList(int n) {
