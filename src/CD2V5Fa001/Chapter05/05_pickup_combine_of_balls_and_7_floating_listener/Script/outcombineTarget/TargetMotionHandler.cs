@@ -259,7 +259,7 @@ namespace MapScene
 			_unit.transform.DOKill();
 			_unit.transform.localPosition +=new Vector3(0,4,0);
 			_unit.color = new Color(1f,1f,1f,0f);
-			_unit.transform.DOLocalMoveZ(0,time).SetEase(Ease.OutCubic).SetDelay(dl).OnComplete(OnStanby);
+			_unit.transform.DOLocalMoveY(0,time).SetEase(Ease.OutCubic).SetDelay(dl).OnComplete(OnStanby);
 			_unit.transform.DOScaleX(1,time).SetEase(Ease.OutCubic).SetDelay(dl);
 			_unit.DOFade(1f,time).SetEase(Ease.OutQuart).SetDelay(dl);
             
