@@ -281,6 +281,8 @@ namespace SkillConfig {
                         return SkillHierarchy.Active3;
                     case SkillType.Active4:
                         return SkillHierarchy.Active4;
+                    case SkillType.InitPassive:
+                        return SkillHierarchy.InitPassive;
                     case SkillType.Passive0:
                         return SkillHierarchy.Passive0;
                     case SkillType.Passive1:
