@@ -159,7 +159,7 @@ namespace CoreSystem.AdvSystem
 						var pam = new Dictionary<string, object>();
 						this._user.ParameterSetter(pam);
 						object v;
-						if (pam.TryGetValue(l.args[0], out v) && Convert.ToString(v, CultureInfo.InvariantCulture) == l.args[1])
+						if (pam.TryGetValue(l.args[0], out v) && ((v is bool) ? v.Equals(Value(l.args[1])) : Convert.ToString(v, CultureInfo.InvariantCulture) == l.args[1]))
 						{
 							this.Jump(l.labels[0]);
 						}
