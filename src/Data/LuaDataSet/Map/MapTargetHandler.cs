@@ -55,6 +55,8 @@ namespace MapScene
 
 		[SerializeField] private GameObject[] _flagss;
 		[SerializeField] private GameObject[] _parti;
+
+		List<GameObject> _hiddenChildren = new List<GameObject>();
 		
 		private void Awake()
 		{
@@ -70,11 +72,20 @@ namespace MapScene
 
 		void OnBecameInvisible()
 		{
-			gameObject.SetActive(false);
+			foreach (Transform child in transform)
+			{
+				if (!child.gameObject.activeSelf) continue;
+				child.gameObject.SetActive(false);
+				_hiddenChildren.Add(child.gameObject);
+			}
 		}
 		void OnBecameVisible()
 		{
-			gameObject.SetActive(true);
+			foreach (GameObject child in _hiddenChildren)
+			{
+				if (child != null) child.SetActive(true);
+			}
+			_hiddenChildren.Clear();
 		}
 
 		public void SetMap(MapData m)
