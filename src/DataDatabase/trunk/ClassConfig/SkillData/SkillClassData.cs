@@ -443,11 +443,14 @@ namespace SkillConfig
             sv_skillBase = new List<SkillSaveData>();
             for (int i = 0; i < sv_skillType.Count; i++)
             {
-                AddSkills(sv_skillType[i], false, unitFrom, new List<UnitData>() { unitFrom }, new int[] { -1 });
-                skills.LoadSet(i, sv[i]);
+                if (AddSkills(sv_skillType[i], false, unitFrom, new List<UnitData>() { unitFrom }, new int[] { -1 }) == null)
+                    continue;
+                int k = skills.skill.Count - 1;
+                skills.LoadSet(k, sv[i]);
                 sv_skillBase.Add(new SkillSaveData());
-                sv_skillBase[i].SetDataObject(skills.skill[i]);
+                sv_skillBase[k].SetDataObject(skills.skill[k]);
             }
+            SetSkillTypeAll();  //スキル名をセーブ配列へ格納
         }
 
 
