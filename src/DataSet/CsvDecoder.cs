@@ -170,17 +170,38 @@ namespace DataSet
                         child = Activator.CreateInstance(mt);
                         SetValue(m, cur, child);
                     }
+                    if (mt.IsValueType)
+                    {
+                        // 構造体はコピーなので、残りのパスを入れてから書き戻す
+                        SetPath(child, string.Join(".", segs, s + 1, segs.Length - s - 1), value, name, lineNo);
+                        SetValue(m, cur, child);
+                        return;
+                    }
                     cur = child;
                     continue;
                 }
                 // リスト・配列の要素
                 IList items = GetValue(m, cur) as IList;
+                Type et = mt.IsArray ? mt.GetElementType() : mt.GetGenericArguments()[0];
+                if (mt.IsArray && (items == null || items.Count <= index))
+                {
+                    Array grown = Array.CreateInstance(et, index + 1);
+                    if (items != null)
+                    {
+                        ((Array)items).CopyTo(grown, 0);
+                    }
+                    for (int k = items == null ? 0 : items.Count; k <= index; k++)
+                    {
+                        grown.SetValue(et == typeof(string) ? "" : CreateElement(et), k);
+                    }
+                    items = grown;
+                    SetValue(m, cur, items);
+                }
                 if (items == null)
                 {
                     items = (IList)Activator.CreateInstance(mt);
                     SetValue(m, cur, items);
                 }
-                Type et = mt.IsArray ? mt.GetElementType() : mt.GetGenericArguments()[0];
                 while (items.Count <= index)
                 {
                     items.Add(et == typeof(string) ? "" : CreateElement(et));
