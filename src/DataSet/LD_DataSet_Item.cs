@@ -479,7 +479,7 @@ namespace DataSet
                     //　ユーザーデータは別の処理で行うように変更
                     id = (idrand == 13) ? MakeFoodStuffID(i2) : MakeIngotID(i2);
                     item = itemDC.DicId[id];
-                    CDebug.Logx(CDEnum.DATASET, "上限に達したので素材で再作成　" + item.id + ":" + item.name + "  idc.max=" + item.max + "  idc.limit=" + item.limit);
+                    if (item != null) CDebug.Logx(CDEnum.DATASET, "上限に達したので素材で再作成　" + item.id + ":" + item.name + "  idc.max=" + item.max + "  idc.limit=" + item.limit);
 
                     if (item != null && item.max < item.limit)
                     {
@@ -510,7 +510,7 @@ namespace DataSet
             rate[0] = greate;
             rate[1] = mrate;
 
-            CDebug.Logx(CDEnum.DATASET, "【" + item.id + "(" + item.name + ")】  総数：" + item.max + "  装備数：" + item.equips);
+            if (item != null) CDebug.Logx(CDEnum.DATASET, "【" + item.id + "(" + item.name + ")】  総数：" + item.max + "  装備数：" + item.equips);
 
             return id;
         }
