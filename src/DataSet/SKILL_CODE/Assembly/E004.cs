@@ -29,7 +29,7 @@ namespace SkillConfig
 
     public override List<string> execCalac()
     {
-      if (!execActive || this.unitTo[0].skills.skills.GetAilment()[5] == 1 || this.unitFrom.work.CHECK_H106_2)
+      if (!execActive || this.unitFrom.skills.skills.GetAilment()[5] == 1 || this.unitFrom.work.CHECK_H106_2)
         return null;
       DataSetDef.SetList2Val(this.unitFrom.work.CalcE004, 2, 0, DataSetDef.ENUM_SETPOWVAL.加算, new int[2]
       {
