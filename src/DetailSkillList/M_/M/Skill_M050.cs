@@ -32,7 +32,7 @@ namespace SkillConfig
 			{
 				int num = divFrom.CheckAlive();
 
-				if (num < 5)
+				if (num <= 3)
 				{
 					foreach (DataSet.UnitData unit in divFrom.unit)
 					{
