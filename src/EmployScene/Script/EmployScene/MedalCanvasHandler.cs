@@ -161,7 +161,7 @@ namespace EmployScene
 			List<TitleDataSet> list = new List<TitleDataSet>();
 			if (mx != -1)
 			{
-				list = LDTitleDataSet.Instance.FindAll((TitleDataSet a) => a.medal[0] == mx);
+				list = LDTitleDataSet.Instance.FindAll((TitleDataSet a) => a.medal[0] == mx && (pos == 0 || a.pos == pos || a.pos == 0));
 				Debug.Log("mx= " + mx + " tb= " + list.Count);
 			}
 			return this.GetFilterSort(list);
