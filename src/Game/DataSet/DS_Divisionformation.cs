@@ -956,21 +956,21 @@ namespace DataSet
         {
             _index = dat.index;
             _name = dat.name;
-            _ensign = dat.ensign;
-            _medals = dat.medals;
-            _ingot = dat.ingot;
+            _ensign = DataSetDef.ListCopy(dat.ensign);
+            _medals = DataSetDef.ListCopy(dat.medals);
+            _ingot = DataSetDef.ListCopy(dat.ingot);
             _exp = dat.exp;
-            _budget = dat.budget;
-            _payment = dat.payment;
+            _budget = DataSetDef.ListCopy(dat.budget);
+            _payment = DataSetDef.ListCopy(dat.payment);
             _labExp = dat.labExp;
-            _result = dat.result;
-            _missions = dat.missions;
-            _domestic = dat.domestic;
-            _resource = dat.resource;
+            _result = DataSetDef.ListClassCopy(dat.result);
+            _missions = DataSetDef.ListClassCopy(dat.missions);
+            _domestic = new DomesticData(dat.domestic);
+            _resource = DataSetDef.ListClassCopy(dat.resource);
             _killing = dat.killing;
-            _resultNow = dat.resultNow;
-            _labLevels = dat.labLevels;
-            _labOpens = dat.labOpens;
+            _resultNow = DataSetDef.ListCopy(dat.resultNow);
+            _labLevels = DataSetDef.ListCopy(dat.labLevels);
+            _labOpens = DataSetDef.ListCopy(dat.labOpens);
         }
         public int GetLabLevel()
         {
