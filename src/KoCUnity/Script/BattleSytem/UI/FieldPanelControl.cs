@@ -125,6 +125,7 @@ namespace BattleSystem
 		private void SetStance(int n, int _policy, int _alignment)
 		{
 			policy[n].GetComponent<Image>().sprite = policyImage[_policy];
+			alignment[n].GetComponent<Image>().sprite = alignmentImage[_alignment];
 		}
 
 		public void ViewPolicyHelp(int d)
