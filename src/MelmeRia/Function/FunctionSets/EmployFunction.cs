@@ -200,7 +200,7 @@ namespace FunctionSets
             }
             else if (_user.heroineData[n].spawns.count >= 11)
             {
-                ret = 4;
+                ret = 2;
             }
             else if (_user.heroineData[n].spawns.count >= 5)
             {
@@ -227,7 +227,7 @@ namespace FunctionSets
             }
             else if (hd.spawns.count >= 11)
             {
-                ret = 4;
+                ret = 2;
             }
             else if (hd.spawns.count >= 5)
             {
