@@ -56,6 +56,7 @@ public abstract class MotionCueControlBase<T> : CoreSystem.CoreMonoBehaviour
 	}
 
 	public IEnumerator CueStartWait(){
+		if (_cue.Count == 0) yield break;
 		_cueCoroutine = StartCoroutine(CueStartExec());
 		yield return new WaitUntil(()=>_cueCoroutine == null);
 	}
