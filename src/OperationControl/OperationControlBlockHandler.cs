@@ -56,6 +56,8 @@ namespace OperationScene
             else
             {
                 _statusselect.interactable = true;
+                _targetselect.interactable = true;
+                _skillselect.interactable = true;
                 _statusselect.buttonIndex = _data.index;
                 _statusselect.MLabelTarget.text = DataSetDef.STR_DIVISIONDATA_STATE[_data.state];
                 _targetselect.buttonIndex = _data.index;
