@@ -46,7 +46,7 @@ namespace SkillConfig
                         if (div[i].ENABLE && btlCalc.CheckAssistSkillExec(dominion, div[i], assistDiv))
                         {
                             SkillBase skill = div[i].LEADER.skills.AddSkillsId("G005", new int[] { divFrom.work.CalcZ048[0], 0, div[i].LEADER.index, divFrom.dominion, MAXCOUNT });
-                            skill.setBase(divFrom, divTo, unitFrom, new List<UnitData> { unitFrom });
+                            skill.setBase(divFrom, new List<DivisionData> { div[i] }, unitFrom, new List<UnitData> { div[i].LEADER });
                             skill.assistDiv = btlCalc.GetDivisionLocation(divFrom);
                             skill.assistUnit = unitFrom.location;
                         }
