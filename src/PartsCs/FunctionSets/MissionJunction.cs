@@ -132,10 +132,13 @@ namespace FunctionSets{
         }
 
         public void SetMission(string id){
-                LDDataSetBase<LDMissionDataSet,MissionDataSet>.Instance.Find(
+                MissionDataSet m = LDDataSetBase<LDMissionDataSet,MissionDataSet>.Instance.Find(
                 (a) => {
                 return a.uid == id;
             });
+            if (m != null){
+                SetMission(m);
+            }
 
         }
 
