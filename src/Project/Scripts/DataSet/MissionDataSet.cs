@@ -238,7 +238,7 @@ namespace DataSet
 
                 if (string.IsNullOrEmpty(val[0]) || val[0].IndexOf("#") == -1)
                 {
-                    errList.Add(string.Format(errStr, val[CONST_ID], val[CONST_IDENT], val[CONST_NAME]));
+                    errList.Add(string.Format(errStr, val.ElementAtOrDefault(CONST_ID), val.ElementAtOrDefault(CONST_IDENT), val.ElementAtOrDefault(CONST_NAME)));
                 }
                 if (errList.Count > 1)
                 {
@@ -397,6 +397,9 @@ namespace DataSet
             _name = dat.name;                                   //!< ミッション名
             _difficulty = dat.difficulty;                       //!< 難易度
             _difficulty2 = dat.difficulty2;                       //!< 難易度
+            _clash = dat.clash;                                 //!< 戦闘回数
+            _wins = dat.wins;                                   //!< 勝利回数
+            _lose = dat.lose;                                   //!< 敗北回数
             _rank = dat.rank;                                   //!< 評価
             _rate = dat.rate;                                   //!< 戦果
             _log = dat.log;
