@@ -1174,7 +1174,7 @@ namespace DataSet
             tDivNo[1]    = targetNo > DataSetDef.NONINDEX ? targetNo : tDivNo[1];
             if (myDiv > DataSetDef.NONINDEX && myDiv < defdd.Count) { CDebug.Logx(CDEnum.DATASET, "myDivのENABLE状態 = " + defdd[myDiv].ENABLE.ToString() + " 全滅状態 = " + defdd[myDiv].DEATHALL.ToString()); }
             if (tDivNo[0] > DataSetDef.NONINDEX && tDivNo[0] < defdd.Count) { CDebug.Logx(CDEnum.DATASET, "tDivNo[0]のENABLE状態 = " + defdd[tDivNo[0]].ENABLE.ToString() + " 全滅状態 = " + defdd[tDivNo[0]].DEATHALL.ToString()); }
-            CDebug.Logx(CDEnum.DATASET, "tDivNo[0] = " + tDivNo[0] + "    tDivNo[1] = " + tDivNo[1] + "    myDiv = " + myDiv + "    defdd.Count = " + defdd.Count + "    defdd[" + myDiv + "].ENABLE = " + defdd[myDiv].ENABLE.ToString() + "    anotherDiv = " + anotherDiv.ToString());
+            CDebug.Logx(CDEnum.DATASET, "tDivNo[0] = " + tDivNo[0] + "    tDivNo[1] = " + tDivNo[1] + "    myDiv = " + myDiv + "    defdd.Count = " + defdd.Count + "    defdd[" + myDiv + "].ENABLE = " + (myDiv > DataSetDef.NONINDEX && myDiv < defdd.Count ? defdd[myDiv].ENABLE.ToString() : "-") + "    anotherDiv = " + anotherDiv.ToString());
             if (tDivNo[0] == DataSetDef.NONINDEX || tDivNo[0] >= defdd.Count
                                                                     || !defdd[tDivNo[0]].ENABLE
                                                                     || tDivNo[1] == DataSetDef.NONINDEX
@@ -1242,7 +1242,7 @@ namespace DataSet
                     }
                     retBattleSelectTarget.Add(new BattleSelectTarget(DataSetDef.ENUM_BATTLE_SIDE_ATTDEF.防御側, tdn[0], targetIndex, targetStr));
                 }
-                if (targetStr == DataSetDef.STR_EFFECT_TARGET[1])
+                if (targetStr == DataSetDef.STR_EFFECT_TARGET[1] && retBattleSelectTarget.Count > 0)
                 {
                     bi = targetIndex > DataSetDef.MAX_DIVISIONDATASET_FRONT ? DataSetDef.MIN_DIVISIONDATASET_BACK : DataSetDef.MIN_DIVISIONDATASET_FRONT;
                     for (int d = 0; d < 3; d++)
@@ -1466,6 +1466,7 @@ namespace DataSet
             int myDiv = attdd.FindIndex(a => a.index == this.index), bi;
             List<BattleSelectTarget> retBattleSelectTarget = new List<BattleSelectTarget>();
             bool anotherChg = false;
+            if (enableUnit == null) { return retBattleSelectTarget; }
             List<int> attSkill = enableUnit.skills.skills.GetAttackSkill();
             List<bool> enableFlg = new List<bool>();      //チェックしたスキルで有効になったもの
             List<bool> attFlg      //最初に発動できる判定
@@ -2571,7 +2572,7 @@ namespace DataSet
         }
         public void ForcedReject(int i)
         {
-            this.unit[i].ForcedReject();
+            if (this.unit[i] != null) { this.unit[i].ForcedReject(); }
         }
     }
 }
