@@ -131,7 +131,7 @@ namespace BattleSystem {
 		}
 		// 攻撃削減異常の付与
 		CDebug.Logx(CDEnum.BTL, "削減(攻)抵抗判定    unitFrom.work.CalcHStatus[(int)DataSetDef.ENUM_STATUS.攻撃 * 2] = " + unitFrom.work.CalcHStatus[0] + "    divTo.work.CalcG004[0](削減治療) = " + divTo.work.CalcG004[0] + "超");
-		if (CheckAilment( unitFrom, unitTo , divTo, unitFrom.work.CalcHStatus[0] , divTo.work.CalcG004[0] , "    超" ) )	// 状態異常（攻撃力）攻撃 < 削減異常（攻撃力）
+		if (CheckAilment( unitFrom, unitTo , divTo, unitFrom.work.CalcHStatus[0] , divTo.work.CalcG004[0] , "超" ) )	// 状態異常（攻撃力）攻撃 < 削減異常（攻撃力）
 		{
 			CDebug.Logx( CDEnum.BTL , "攻撃削減");
 			unitTo.skills.AddSkillsId( DataSetDef.TAGAILMENTNAME["攻撃削減"] , unitFrom.work.CalcHStatus[0] );
@@ -144,7 +144,7 @@ namespace BattleSystem {
 		}
 		// 防御削減異常の付与
 		CDebug.Logx(CDEnum.BTL, "削減(防)抵抗判定    unitFrom.work.CalcHStatus[(int)DataSetDef.ENUM_STATUS.防御 * 2] = " + unitFrom.work.CalcHStatus[2] + "    divTo.work.CalcG004[0](削減治療) = " + divTo.work.CalcG004[0] + "超");
-		if (CheckAilment( unitFrom, unitTo , divTo, unitFrom.work.CalcHStatus[2] , divTo.work.CalcG004[0] , "    超" ) )	// 状態異常（防御力）攻撃 < 削減異常（防御力）
+		if (CheckAilment( unitFrom, unitTo , divTo, unitFrom.work.CalcHStatus[2] , divTo.work.CalcG004[0] , "超" ) )	// 状態異常（防御力）攻撃 < 削減異常（防御力）
 		{
 			CDebug.Logx( CDEnum.BTL , "防御削減");
 			unitTo.skills.AddSkillsId( DataSetDef.TAGAILMENTNAME["防御削減"] , unitFrom.work.CalcHStatus[2] );
@@ -157,7 +157,7 @@ namespace BattleSystem {
 		}
 		// 速度削減異常の付与
 		CDebug.Logx(CDEnum.BTL, "削減(速)抵抗判定    unitFrom.work.CalcHStatus[(int)DataSetDef.ENUM_STATUS.速度 * 2] = " + unitFrom.work.CalcHStatus[4] + "    divTo.work.CalcG004[0](削減治療) = " + divTo.work.CalcG004[0] + "超");
-		if (CheckAilment( unitFrom, unitTo , divTo, unitFrom.work.CalcHStatus[4] , divTo.work.CalcG004[0] , "    超" ) )	// 状態異常（速度）攻撃 < 削減異常（速度）
+		if (CheckAilment( unitFrom, unitTo , divTo, unitFrom.work.CalcHStatus[4] , divTo.work.CalcG004[0] , "超" ) )	// 状態異常（速度）攻撃 < 削減異常（速度）
 		{
 			CDebug.Logx( CDEnum.BTL , "速度削減");
 			unitTo.skills.AddSkillsId( DataSetDef.TAGAILMENTNAME["速度削減"] , unitFrom.work.CalcHStatus[4] );
@@ -170,7 +170,7 @@ namespace BattleSystem {
 		}
 		// 知力削減異常の付与
 		CDebug.Logx(CDEnum.BTL, "削減(知)抵抗判定    unitFrom.work.CalcHStatus[(int)DataSetDef.ENUM_STATUS.知力 * 2] = " + unitFrom.work.CalcHStatus[6] + "    divTo.work.CalcG004[0](削減治療) = " + divTo.work.CalcG004[0] + "超");
-		if (CheckAilment( unitFrom, unitTo , divTo, unitFrom.work.CalcHStatus[6] , divTo.work.CalcG004[0] , "    超" ) )	// 状態異常（知力）攻撃 < 削減異常（知力）
+		if (CheckAilment( unitFrom, unitTo , divTo, unitFrom.work.CalcHStatus[6] , divTo.work.CalcG004[0] , "超" ) )	// 状態異常（知力）攻撃 < 削減異常（知力）
 		{
 			CDebug.Logx( CDEnum.BTL , "知力削減");
 			unitTo.skills.AddSkillsId( DataSetDef.TAGAILMENTNAME["知力削減"] , unitFrom.work.CalcHStatus[6] );
