@@ -133,8 +133,8 @@ namespace BattleSystem
 							if (battleDivision[div].unit[j].DEATH)
 								Debug.Logx(CDEnum.BTL, "【" + battleDivision[div].unit[j].unique + "】死亡フラグ：" + battleDivision[div].unit[j].DEATH);
 							Debug.Logx(CDEnum.BTL, "[" + div + "." + j + "]【" + battleDivision[div].unit[j].unique + "】HP減算値：" + battleDivision[div].unit[j].work.BattleDamages);
-							if ((battleDivision[div].unit[j].DEATH && div == 0)) force.resultNow[3]++;
-							if ((battleDivision[div].unit[j].DEATH && div == 1)) force.resultNow[2]++;
+							if ((battleDivision[div].unit[j].DEATH && div <= DataSetDef.MAX_BATTLECALC_BATTLEDIVISION_PLAYER)) force.resultNow[3]++;
+							if ((battleDivision[div].unit[j].DEATH && div > DataSetDef.MAX_BATTLECALC_BATTLEDIVISION_PLAYER)) force.resultNow[2]++;
 						}
 					}
 					var mark = new List<int> { battleDivision[divi].DOMINIONS, battleDivision[enemy].DOMINIONS };
