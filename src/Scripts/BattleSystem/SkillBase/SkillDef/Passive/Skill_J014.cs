@@ -559,6 +559,7 @@ namespace SkillConfig {
 
 		public override List<string> execCalac () {
 			if (base.execActive) {
+				if (this.unitFrom == null)	{return null;	}
 				//特攻イムネ＋耐久増加＋状態異常無効化設定
 				DataSetDef.SetList2Val(this.unitFrom.work.CalcJ034, 2, 0, DataSetDef.ENUM_SETPOWVAL.加算, new int[] {power, value});
 			}
