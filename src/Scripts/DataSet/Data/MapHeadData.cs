@@ -137,7 +137,8 @@ namespace DataSet
 
         public MapData(MapData d)
         {
-            Set(d);
+            _idx = d._idx;
+            Setup(d);
         }
 
         public void Set(MapData d)
@@ -574,12 +575,16 @@ namespace DataSet
 
         public void CorpsRemove(List<DivisionData> dl)
         {
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < dl.Count; i++)
             {
                 if (dl[i].id != "")
                 {
                     UserDataSet.Save.divisions.FindDivision(dl[i].id).position = -1;
-                    corps[i] = "";
+                    int ix = corps.IndexOf(dl[i].id);
+                    if (ix != -1)
+                    {
+                        corps[ix] = "";
+                    }
                 }
             }
         }
