@@ -182,8 +182,8 @@ namespace FunctionDataSets
         public int CalcRound(int val, int digit)
         {
             int ret = val / (int)Math.Pow(10f, digit - 1);
-            ret = ((ret % 10) > 4) ? ret + 1 : ret;
-            ret = ret * (int)Math.Pow(10f, digit - 1);
+            ret = ((ret % 10) > 4) ? ret / 10 + 1 : ret / 10;
+            ret = ret * (int)Math.Pow(10f, digit);
             return ret;
         }
 
