@@ -68,7 +68,7 @@ namespace SkillConfig
             else
               CDebug.Logx(CDEnum.SKILL, "　udf[" + (object) index2 + "] = " + (object) uldl[index2].index + "  " + uldl[index2].unique, new object[0]);
           }
-          if (uldl.Count != 0 && tardd.index != DataSetDef.NONINDEX && tardd.index != index && tardd != null)
+          if (uldl.Count != 0 && tardd != null && tardd.index != DataSetDef.NONINDEX && tardd.index != index)
           {
             this.btlCalc.targetDivision.Add(this.btlCalc.GetDivisionLocation(tardd, false));
             index = tardd.index;
