@@ -491,7 +491,7 @@ namespace OperationScene {
           DataSet.PassiveDataSet pdat = UserDataSet.passiveDataSet.Find((DataSet.PassiveDataSet a) => {
             return (a.id == ud.unitDatas.leader[m].id);
           });
-          comment.text += "{0}\n\n".Params(pdat.comment.Replace(";", ""));
+          comment.text += "{0}\n\n".Params(pdat != null ? pdat.comment.Replace(";", "") : "");
           comment.text += "</color>";
         }
 
@@ -508,7 +508,7 @@ namespace OperationScene {
           DataSet.PassiveDataSet pdat = UserDataSet.passiveDataSet.Find((DataSet.PassiveDataSet a) => {
             return (a.id == ud.unitDatas.administration[0].id);
           });
-          comment.text += "{0}\n".Params(pdat.comment.Replace(";", ""));
+          comment.text += "{0}\n".Params(pdat != null ? pdat.comment.Replace(";", "") : "");
         }
         comment.text += "</color>";
       }
