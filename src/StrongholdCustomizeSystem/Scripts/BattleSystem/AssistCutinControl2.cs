@@ -16,6 +16,8 @@ namespace BattleSystem
 		public void SetPlay()
 		{
 			this.isPlay = true;
+			this.allComplete = false;
+			this.endTitle = false;
 			this.yoffset = new List<int>();
 			this.unit = new List<AssistCutinControl2.CutinUnitData>();
 			this.script = new List<AssistCutinControl2.CutinScriptData>();
