@@ -120,7 +120,7 @@ public class MapBaseInfoHandler : StatusHandlerBase
             _baseName.text = item.name;
         }
 
-        if (item.dominion < _flags.sprites.Length && _Flag != null)
+        if (item.dominion + 1 < _flags.sprites.Length && _Flag != null)
         {
             _Flag.sprite = _flags.sprites[item.dominion+1];
         }
@@ -183,14 +183,17 @@ public class MapBaseInfoHandler : StatusHandlerBase
             }
         }
 
-        if (item.dominion == 0)
+        if (gda != null)
         {
-            _Resource[4].value1 = gda.GetWallPlayer(UserDataSet.Save.forceData.domestic.city[5].adds);
-        }
-        else
-        {
-            _Resource[4].value1 = gda.GetWallEnemy(UserDataSet.Save.gameData.difficulty,
-                UserDataSet.Save.gameData.difficulty2);
+            if (item.dominion == 0)
+            {
+                _Resource[4].value1 = gda.GetWallPlayer(UserDataSet.Save.forceData.domestic.city[5].adds);
+            }
+            else
+            {
+                _Resource[4].value1 = gda.GetWallEnemy(UserDataSet.Save.gameData.difficulty,
+                    UserDataSet.Save.gameData.difficulty2);
+            }
         }
     }
 
