@@ -101,6 +101,9 @@ namespace DataSet
 			foreach( PartyData pd in dat.enemy ) {
 				_enemy.Add( new PartyData( pd ) );
 			}
+			_currentDivsSet = new List<int>( dat.currentDivsSet );
+			_divsSet = dat._divsSet == null ? null : dat._divsSet.ConvertAll( p => p == null ? null : p.ConvertAll( s => s == null ? null : s.ConvertAll( d => d == null ? null : new List<int>( d ) ) ) );
+			_enemyPartyPos = dat._enemyPartyPos;
 		}
 		#endregion
 
