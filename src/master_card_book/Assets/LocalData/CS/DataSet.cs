@@ -107,7 +107,7 @@ namespace DataSet
 		public HPMPBTL( int max, int now, int btlmax) { Set(max, now); _battleMax = btlmax; }
 
 		//---------- Methods ------------------------------------------------
-		[IgnoreDataMember] public override float Per => (FLOAT)now / (FLOAT)battleMax;
+		[IgnoreDataMember] public override float Per => (FLOAT)now / (FLOAT)(battleMax == 0 ? max : battleMax);
 		[IgnoreDataMember] public override FLOAT PER => Per * 100;
 
 		public int SetBattleMax()					{ return _battleMax = now; }
