@@ -22,6 +22,7 @@ namespace DataSet
 		public void Set(LDItemDataSet da)
 		{
 			Clear();
+			_DicId = null;
 			int     l = da.Count;
 			for (int i = 0; i < l; i++)
 			{
