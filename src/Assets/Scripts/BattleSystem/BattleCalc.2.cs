@@ -521,8 +521,9 @@ namespace BattleSystem
                                 CDebug.Logx(CDEnum.BTL, "ー開幕軽減効果", new object[0]);
                                 reflect = (int)((float)damage * ((float)battleSideTo[dominion].unit[j].work.CalcE007_2[0] / 100.0));
                                 CDebug.Logx(CDEnum.BTL, "反射効果　ダメージ：" + reflect + " 反射値:" + battleSideTo[dominion].unit[j].work.CalcE007_2[0], new object[0]);
-                                battleSideTo[dominion].unit[j].work.Absorption += (int)((float)damage * ((float)battleSideTo[dominion].unit[j].work.CalcE008_2[0] / 100.0));
-                                battleSideTo[dominion].work.Absorption += battleSideTo[dominion].unit[j].work.Absorption;
+                                int absorption = (int)((float)damage * ((float)battleSideTo[dominion].unit[j].work.CalcE008_2[0] / 100.0));
+                                battleSideTo[dominion].unit[j].work.Absorption += absorption;
+                                battleSideTo[dominion].work.Absorption += absorption;
                                 CDebug.Logx(CDEnum.BTL, string.Concat(new object[]
                                 {
                         "吸収効果　　(累計吸収量：",
@@ -552,8 +553,9 @@ namespace BattleSystem
                                 CDebug.Logx(CDEnum.BTL, "ー継続軽減効果", new object[0]);
                                 reflect = (int)((float)damage * ((float)battleSideTo[dominion].unit[j].work.CalcE003_2[0] / 100.0));
                                 CDebug.Logx(CDEnum.BTL, "反射効果　ダメージ：" + reflect + " 反射値:" + battleSideTo[dominion].unit[j].work.CalcE003_2[0], new object[0]);
-                                battleSideTo[dominion].unit[j].work.Absorption += (int)((float)damage * ((float)battleSideTo[dominion].unit[j].work.CalcE004_2[0] / 100.0));
-                                battleSideTo[dominion].work.Absorption += battleSideTo[dominion].unit[j].work.Absorption;
+                                int absorption = (int)((float)damage * ((float)battleSideTo[dominion].unit[j].work.CalcE004_2[0] / 100.0));
+                                battleSideTo[dominion].unit[j].work.Absorption += absorption;
+                                battleSideTo[dominion].work.Absorption += absorption;
                                 CDebug.Logx(CDEnum.BTL, string.Concat(new object[]
                                 {
                         "吸収効果　　(累計吸収量：",

@@ -120,8 +120,9 @@ namespace BattleSystem
                         CDebug.CDebug.Logx(CDEnum.BTL, "反射効果　ダメージ：" + ref_dmg + " 反射値:" + divTarget.unit[i].work.CalcE007_2[0]);
 
                         //吸収は防御側
-                        divTarget.unit[i].work.Absorption += (int)((float)dmg * ((float)divTarget.unit[i].work.CalcE008_2[0] / 100.0));
-                        divTarget.work.Absorption += divTarget.unit[i].work.Absorption;
+                        int absorption = (int)((float)dmg * ((float)divTarget.unit[i].work.CalcE008_2[0] / 100.0));
+                        divTarget.unit[i].work.Absorption += absorption;
+                        divTarget.work.Absorption += absorption;
                         CDebug.CDebug.Logx(CDEnum.BTL, "吸収効果　　(累計吸収量：" + divTarget.work.Absorption + ")吸収量：" + divTarget.unit[i].work.Absorption + " 吸収値:" + divTarget.unit[i].work.CalcE008_2[0]);
 
                         //他低減
@@ -136,8 +137,9 @@ namespace BattleSystem
                         CDebug.CDebug.Logx(CDEnum.BTL, "反射効果　ダメージ：" + ref_dmg + " 反射値:" + divTarget.unit[i].work.CalcE003_2[0]);
 
                         //吸収は防御側
-                        divTarget.unit[i].work.Absorption += (int)((float)dmg * ((float)divTarget.unit[i].work.CalcE004_2[0] / 100.0));
-                        divTarget.work.Absorption += divTarget.unit[i].work.Absorption;
+                        int absorption = (int)((float)dmg * ((float)divTarget.unit[i].work.CalcE004_2[0] / 100.0));
+                        divTarget.unit[i].work.Absorption += absorption;
+                        divTarget.work.Absorption += absorption;
                         CDebug.CDebug.Logx(CDEnum.BTL, "吸収効果　　(累計吸収量：" + divTarget.work.Absorption + ")吸収量：" + divTarget.unit[i].work.Absorption + " 吸収値:" + divTarget.unit[i].work.CalcE008_2[0]);
 
                         //他低減
