@@ -40,6 +40,7 @@ namespace BattleSystem {
         {
             laser = new List<List<UnityEngine.UI.RawImage>>();
             isPlay = true;
+            endTitle = false;
             for(var i=0;i<3;i++){
                 laser.Add(new List<UnityEngine.UI.RawImage>());
                 for(var a=0;a<2;a++){
