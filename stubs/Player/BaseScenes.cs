@@ -210,7 +210,7 @@ namespace Player
             // ミッション一覧の行（行番号と、選ぶボタン）
             new Program.Holds(Rows, typeof(MissionScene.ListButtonHandler), typeof(SimpleListBaseExpanderReciever), typeof(ButtonExpander)) { each = 16 },
             Each(16, i => new Program.Calls(string.Format(Rows, i) + ".onClick", Mission, typeof(MissionScene.MissionControl), "OnSelectSet")),
-            // 行に乗るとその任務の情報、離れると選んだ任務の情報（issue 19）
+            // 行に乗るとその任務の情報、離れると選んだ任務の情報
             Each(16, i => new Program.Calls(string.Format(Rows, i) + ".onEnter", Mission, typeof(MissionScene.MissionControl), "OnInfoView")),
             Each(16, i => new Program.Calls(string.Format(Rows, i) + ".onExit", Mission, typeof(MissionScene.MissionControl), "OnSelectView")),
             // 出撃

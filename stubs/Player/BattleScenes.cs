@@ -128,7 +128,7 @@ namespace Player
             // 状態異常の表示（UnitMotionControl.SetAilment の 12 種：H103..H115、共有のプレハブ）
             new Program.Many("UnitSpriteControl/standby[{0}].ailmentPrefab", 12) { each = 36, prefab = true, at = "./UnitSpriteControl/prefabs/ailment{0}" },
             new Program.Many("UnitSpriteControl/battles[{0}].ailmentPrefab", 12) { each = 36, prefab = true, at = "./UnitSpriteControl/prefabs/ailment{0}" },
-            // テストツール（issue 21：直起動の戦闘で表示）：タグテスト（effTest：エフェクトテスト、damTest：ダメージテスト＝行動タグ 0:通常 1:カットイン）、
+            // テストツール（直起動の戦闘で表示）：タグテスト（effTest：エフェクトテスト、damTest：ダメージテスト＝行動タグ 0:通常 1:カットイン）、
             // エフェクトテストのパネル（EffectTestController の物：エフェクト選択・効果範囲・表示位置・自動再生・再生・戻る、タグ選択とリピート・ソート）
             new Program.Refers("TagTestController.effectTestPanel", "EffectTestController"),
             new Program.Calls("TagTestController/effTest.onClick", "TagTestController", typeof(TagTestController), "OnEffectTestButton"),
@@ -147,7 +147,7 @@ namespace Player
             new Program.Holds("EffectTestController/effectTag/repeat/Text", typeof(Text)), new Program.Holds("EffectTestController/effectTag/sort/Text", typeof(Text)),
             new Program.Calls("EffectTestController/effectTag/repeat", typeof(DropdownCallback), "OnRepeat"),
             new Program.Calls("EffectTestController/effectTag/sort", typeof(DropdownCallback), "OnSort"),
-            // ---- 戦闘の各局面（issue 20）：戦闘会話・戦術効果アイコン・戦術カットイン・死亡したユニットのモノクロ表示 ----
+            // ---- 戦闘の各局面：戦闘会話・戦術効果アイコン・戦術カットイン・死亡したユニットのモノクロ表示 ----
             // 戦闘会話のウィンドウ（BattleView.battleScript の ScriptControl：左右の立ち絵、名前、一字ずつ出る台詞）
             new Program.Holds("BattleView/battleScript", typeof(ScriptControl)),
             new Program.Many("BattleView/battleScript.image", 2, typeof(Image)),
@@ -166,7 +166,7 @@ namespace Player
             new Program.Holds("CutinControl/particle", typeof(ParticleSystem)),
             // 死亡したユニットの立ち絵・アイコンに掛けるマテリアル（[0] モノクロ、[1] カード用）
             new Program.Many("MainPanelControl.materials", 2),
-            // --- issue 19: 敵の攻撃（エンカウント戦闘） ---
+            // --- 敵の攻撃（エンカウント戦闘） ---
             // エンカウントパネル（自軍・敵軍の攻・防・速・知、総 HP、軍旗と軍名（勢力 14）、6 師団の戦術名とチェック）
             new Program.Many("EncountPanelControl.statusTexts", 8, typeof(TextMeshProUGUI)),
             new Program.Many("EncountPanelControl.hp", 2, typeof(Image)), new Program.Many("EncountPanelControl.hpText", 2, typeof(TextMeshProUGUI)),
@@ -175,7 +175,7 @@ namespace Player
             new Program.Many("EncountPanelControl.tacticalSkillNames", 6, typeof(TextMeshProUGUI)), new Program.Many("EncountPanelControl.tacticalSkillCheckMarks", 6, typeof(Image)),
             // 待機ユニットの台詞の目印（UnitMotionControl.Start が子 "SkillPanel" を探す）
             new Program.Holds("UnitSpriteControl/standby[{0}]/SkillPanel") { each = 36 },
-            // --- issue 19: コマンド入力のメニュー（[0] 戦闘開始 [1] 撤退 [2] 戦術 [3] ステータス切替 [4] 勝利スキップ）、設定・スキル情報のボタン ---
+            // --- コマンド入力のメニュー（[0] 戦闘開始 [1] 撤退 [2] 戦術 [3] ステータス切替 [4] 勝利スキップ）、設定・スキル情報のボタン ---
             new Program.Holds("BattleUiHandler/menuButtons[1]", typeof(CoreSystem.Expander.ButtonExpander)),
             new Program.Calls("BattleUiHandler/menuButtons[1].onClick", "BattleUiHandler", typeof(BattleUiHandler), "Escape"),
             new Program.Calls("BattleUiHandler/menuButtons[2].onClick", "BattleUiHandler", typeof(BattleUiHandler), "OpenTactical"),
@@ -262,7 +262,7 @@ namespace Player
             new Program.Calls("BattleSelecter/field.onValueChanged", "BattleSelecter/field", typeof(FieldSelecter), "OnValueChanged"),
             // 戦闘開始ボタン
             new Program.Calls("BattleSelecter/StartButton.onClick", "BattleSelecter", typeof(BattleSelecter), "BattleStart"),
-            // 戦闘の設定（issue 21）：難易度・狂化度・曜日・時間帯のスライダー（各値の上限まで）、エンカウント切替、
+            // 戦闘の設定：難易度・狂化度・曜日・時間帯のスライダー（各値の上限まで）、エンカウント切替、
             // レベル補正の入力（入力の終わりで反映）、HP 全回復ボタン
             new Program.Sets("BattleSelecter/difficulty.maxValue", DataSetDef.MAX_DIFFICULTY),
             new Program.Sets("BattleSelecter/berserk.maxValue", DataSetDef.MAX_DIFFICULTY2),
