@@ -12,4 +12,3 @@ namespace UnityEngine.Networking
 {
     public class UnityWebRequest { }
 }
-namespace DOTweenForTMP.Modules { internal static class NamespaceMarker { } } // imported by src/Assets/Scripts/BattleSystem/BattleCalc.2.cs (a DOTween module for TextMesh Pro), nothing called

@@ -5,7 +5,7 @@ namespace BattleSystem
     using BattleGraphic;
     using Colony;
     using DataSet;
-    using DOTweenForTMP.Modules;
+    using DG.Tweening;
     using Modal;
     using Modal.Battle;
     using NCalc;
