@@ -426,7 +426,7 @@ namespace DataSet
         {
             var level = new List<int>();
             var cost = new List<int>();
-            var tounu = 0;
+            var treasureHunt = 0;
             int ecnt = 0;
             for (var i = 0; i < enemydiv.divs.Count; i++)
                 if (enemydiv.CheckUnit(i))
@@ -437,12 +437,12 @@ namespace DataSet
                     ecnt++;
                 }
 
-            tounu = div.work.CalcR003[0];
+            treasureHunt = div.work.CalcR003[0];
             CDebug.Logx(CDEnum.DATASET, "トレハン=" + div.work.CalcR003[0]);
 
             CDebug.Logx(CDEnum.DATASET, "level.Count=" + level.Count + " cost.Count=" + cost.Count + " 敵ユニット数：" + ecnt);
 
-            var mrate = (level.Max() + tounu) * (cost.Max() + (ecnt * 2));
+            var mrate = (level.Max() + treasureHunt) * (cost.Max() + (ecnt * 2));
             CDebug.Logx(CDEnum.DATASET, "ItemDrop.GetDrop()　userData.Flags[130]の参照フラグ番号（トレハン用）が分かり次第、コメントを外す");
 
             CDebug.Logx(CDEnum.DATASET, "レート=" + mrate);

@@ -794,7 +794,7 @@ namespace SkillConfig
                 CDBG.Logx(CDEnum.DATASET, "CalcStatusValor()　忠誠度ボーナス");
             }
             DOUBLE lval = (DOUBLE)(ud.valor - 25d) / 2d / ((DOUBLE)ud.cost).Sqrt;
-            DOUBLE lhtav = (DOUBLE)(ud.valor - 25d) / 2d / ((DOUBLE)ud.cost).Sqrt;
+            DOUBLE lvalDef = (DOUBLE)(ud.valor - 25d) / 2d / ((DOUBLE)ud.cost).Sqrt;
             if (CoreSystem.GameDatas.debugLevel > 1)
             {
                 DOUBLE lloy = (DOUBLE)(ud.loyalty - 25d) / 2d / ((DOUBLE)ud.cost).Sqrt;
@@ -802,7 +802,7 @@ namespace SkillConfig
                 CDBG.Logx(CDEnum.DATASET, "新忠誠ボーナス = (忠誠値:" + ud.valor + " - 25) / 2 / √コスト(" + ud.cost + ") = " + lval);
                 CDBG.Logx(CDEnum.DATASET, "加算前　ad.pow = " + ad.pow + "    ad.def = " + ad.def);
             }
-            ad.Add((int)lval, (int)lhtav, 0, 0);
+            ad.Add((int)lval, (int)lvalDef, 0, 0);
             if (CoreSystem.GameDatas.debugLevel > 1)
             {
                 CDBG.Logx(CDEnum.DATASET, "加算後　ad.pow = " + ad.pow + "    ad.def = " + ad.def);
@@ -1042,21 +1042,21 @@ namespace SkillConfig
         /*======================================================================*/
         public void CalcDayNight(DataSet.UnitData ud)
         {
-            int add1 = 0, sub1 = 0, cdcd = 0;
+            int add1 = 0, sub1 = 0, defDivisor = 0;
             if (gameD.weekTime.Day)
             {
                 add1 = ud.work.CalcM060[0];
                 sub1 = (ud.work.CalcM063[0] > DataSetDef.MIN_BATTLESKILLWORK_M) ? 0 : ud.work.CalcM061[0];
-                cdcd = (ud.NIGHT && ud.work.CalcM063[0] == DataSetDef.MIN_BATTLESKILLWORK_M) ? 2 : 1;
+                defDivisor = (ud.NIGHT && ud.work.CalcM063[0] == DataSetDef.MIN_BATTLESKILLWORK_M) ? 2 : 1;
             }
             else
             {
                 add1 = ud.work.CalcM061[0];
                 sub1 = (ud.work.CalcM062[0] > DataSetDef.MIN_BATTLESKILLWORK_M) ? 0 : ud.work.CalcM060[0];
-                cdcd = (!ud.NIGHT && ud.work.CalcM062[0] == DataSetDef.MIN_BATTLESKILLWORK_M) ? 2 : 1;
+                defDivisor = (!ud.NIGHT && ud.work.CalcM062[0] == DataSetDef.MIN_BATTLESKILLWORK_M) ? 2 : 1;
             }
             ud.status.MulPer(100 + add1 - sub1);
-            ud.status.DivDef(cdcd);
+            ud.status.DivDef(defDivisor);
         }
         #endregion
         #region 再計算処理

@@ -264,9 +264,9 @@ namespace BattleSystem
 		{
 			DataSetDef.SetInitialize<int>(DataSetDef.ITEM_RARE_COUNT, 0);
 			List<string> list = new List<string>();
-			DOUBLE sqrtFot = (DOUBLE)((float)(dd.MAXCOST + dd.CheckUnit()));
-			DOUBLE sqrtRafhm = (DOUBLE)((float)(this.gamedata.difficulty + this.gamedata.difficulty2));
-			int num = (int)(sqrtFot.Sqrt + sqrtRafhm.Sqrt);
+			DOUBLE costAndUnits = (DOUBLE)((float)(dd.MAXCOST + dd.CheckUnit()));
+			DOUBLE difficultySum = (DOUBLE)((float)(this.gamedata.difficulty + this.gamedata.difficulty2));
+			int num = (int)(costAndUnits.Sqrt + difficultySum.Sqrt);
 			num = ((num <= 0) ? 0 : ((num >= DataSetDef.LIMIT_FOODSTUFF_RATE) ? DataSetDef.LIMIT_FOODSTUFF_RATE : num));
 			int num2 = UnityEngine.Random.Range(0, num + 1);
 			if (num2 > 0)

@@ -243,10 +243,10 @@ namespace BattleSystem
 
 		public void SkillExecZ1(DivisionData divFrom, int index, SkillBase.SkillTiming timing, UnitData unitFrom, string id, string name, int power, bool invalid, params string[] str)
 		{
-			bool valuab = unitFrom.work.CHECK_H107;//封印
-			bool valvoid = unitFrom.work.CHECK_H106_2;//封底
-			if (valuab) return;
-			if (valvoid) return;
+			bool checkH107 = unitFrom.work.CHECK_H107;//封印
+			bool checkH106_2 = unitFrom.work.CHECK_H106_2;//封底
+			if (checkH107) return;
+			if (checkH106_2) return;
 			var bdp = divFrom.PLAYER ? BTL_Player : BTL_Enemy;
 			var bde = divFrom.PLAYER ? BTL_Enemy : BTL_Player;
 

@@ -234,10 +234,10 @@ public class DivisionsHandler : CoreMonoBehaviour, IStatusHandler
             
             if (_storsdata != null)
             {
-                var dddata = new FunctionSets.DivUnitData();
-                dddata.num = _data[0].num;
-                dddata.token = "divs";
-                _storsdata.Set(dddata);
+                var divUnitData = new FunctionSets.DivUnitData();
+                divUnitData.num = _data[0].num;
+                divUnitData.token = "divs";
+                _storsdata.Set(divUnitData);
             }
 
             if (_divstor != null)

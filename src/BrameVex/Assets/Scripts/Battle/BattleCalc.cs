@@ -652,24 +652,24 @@ namespace BattleSystem {
             CDebug.Logx(CDEnum.BTL, "　eventBattle＝" + eventBattle);
             CDebug.Logx(CDEnum.BTL, "　dif＝" + dif);
 
-            List<DataSet.ItemData> neco = CheckMedallionList0();
-            if (neco.Count > 0) {
+            List<DataSet.ItemData> medals = CheckMedallionList0();
+            if (medals.Count > 0) {
                 CDebug.Logx(CDEnum.BTL, "　mcnt＝" + mcnt);
                 for (int m = 0; m < mcnt; m++) {
-                    itemDrop.Add(neco[UnityEngine.Random.Range(0, neco.Count)].id);
+                    itemDrop.Add(medals[UnityEngine.Random.Range(0, medals.Count)].id);
                 }
             }
 
-            neco = CheckMedallionList();
-            CDebug.Logx(CDEnum.BTL, "　メダルリスト" + String.Join("/", neco.ConvertAll<string>(a => a.name).ToArray()));
+            medals = CheckMedallionList();
+            CDebug.Logx(CDEnum.BTL, "　メダルリスト" + String.Join("/", medals.ConvertAll<string>(a => a.name).ToArray()));
 
-            if (neco.Count > 0) {
+            if (medals.Count > 0) {
                 CDebug.Logx(CDEnum.BTL, "　ncnt＝" + ncnt);
                 for (int n = 0; n < ncnt; n++) {
                     int cat = DataSetDef.Rand100();
                     CDebug.Logx(CDEnum.BTL, " 50 < " + cat);
                     if (cat < 50) {
-                        itemDrop.Add(neco[UnityEngine.Random.Range(0, neco.Count)].id);
+                        itemDrop.Add(medals[UnityEngine.Random.Range(0, medals.Count)].id);
                     }
                 }
             }
