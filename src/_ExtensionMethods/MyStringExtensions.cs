@@ -78,15 +78,14 @@ namespace _ExtensionMethods
         }
 
         /// <summary>
-        /// separator 区切りの文字列で、start 番目の項目から数えて change 番目の項目を str に置き換える。
+        /// separator 区切りの文字列で、change 番目の項目（先頭から数える。start 番目より前は置き換えない）を str に置き換える。
         /// </summary>
         public static string NTInsertCountIndexOf(string source, char separator, int start, int change, string str)
         {
             if (source == null) return source;
             var fields = source.Split(separator);
-            int idx = start + (change - start);
-            if (change < start || idx < 0 || idx >= fields.Length) return source;
-            fields[idx] = str;
+            if (change < start || change < 0 || change >= fields.Length) return source;
+            fields[change] = str;
             return string.Join(separator.ToString(), fields);
         }
     }
