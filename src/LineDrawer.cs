@@ -37,23 +37,23 @@ public class LineDrawer : MonoBehaviour
 
                 var f = new Vector3(m.posX, m.posY, m.posZ);
                 var d = new Vector3(e.posX, e.posY, e.posZ);
-                var t = 0;
+                var number = 0;
                 if (m.dominion == e.dominion)
                 {
                     if (map[i].dominion == -1)
-                        t = 0;
+                        number = 0;
                     else if (map[i].dominion == DataSetDef.PLYER_DOMINION)
-                        t = 1;
+                        number = 1;
                     else if (map[i].dominion > DataSetDef.PLYER_DOMINION)
-                        t = 2;
+                        number = 2;
                 }
                 else
                 {
-                    t = 3;
+                    number = 3;
                 }
 
-                var n = m.linkd[j][2];
-                es.Add(new LineData(f, d, t, n, false, new[] {m.id, e.id}));
+                var type = m.linkd[j][2];
+                es.Add(new LineData(f, d, number, type, false, new[] {m.id, e.id}));
             }
         }
 
