@@ -192,7 +192,7 @@ namespace DataSet
                     }
                     for (int k = items == null ? 0 : items.Count; k <= index; k++)
                     {
-                        grown.SetValue(et == typeof(string) ? "" : CreateElement(et), k);
+                        grown.SetValue(CreateElement(et), k);
                     }
                     items = grown;
                     SetValue(m, cur, items);
@@ -204,7 +204,7 @@ namespace DataSet
                 }
                 while (items.Count <= index)
                 {
-                    items.Add(et == typeof(string) ? "" : CreateElement(et));
+                    items.Add(CreateElement(et));
                 }
                 if (last)
                 {
@@ -221,6 +221,10 @@ namespace DataSet
 
         private static object CreateElement(Type t)
         {
+            if (t == typeof(string))
+            {
+                return "";
+            }
             return t.IsValueType || t.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(t) : null;
         }
 
