@@ -73,13 +73,13 @@ namespace DataSet
         }
         public void SetH100(BattleSkillWork dat)
         {
-            _CalcH101 = DataSetDef.ListCopy(dat.CalcH001);
-            _CalcH103 = DataSetDef.ListCopy(dat.CalcH003);
-            _CalcH104 = DataSetDef.ListCopy(dat.CalcH004);
-            _CalcH105 = DataSetDef.ListCopy(dat.CalcH005);
-            _CalcH106 = DataSetDef.ListCopy(dat.CalcH006);
-            _CalcH107 = DataSetDef.ListCopy(dat.CalcH007);
-            _CalcH108 = DataSetDef.ListCopy(dat.CalcH008);
+            _CalcH101 = DataSetDef.ListCopy(dat.CalcH101);
+            _CalcH103 = DataSetDef.ListCopy(dat.CalcH103);
+            _CalcH104 = DataSetDef.ListCopy(dat.CalcH104);
+            _CalcH105 = DataSetDef.ListCopy(dat.CalcH105);
+            _CalcH106 = DataSetDef.ListCopy(dat.CalcH106);
+            _CalcH107 = DataSetDef.ListCopy(dat.CalcH107);
+            _CalcH108 = DataSetDef.ListCopy(dat.CalcH108);
             _CalcH10Status = DataSetDef.ListCopy(dat.CalcH10Status);
             _CalcH114 = DataSetDef.ListCopy(dat.CalcH114_);
             _CalcH115 = DataSetDef.ListCopy(dat.CalcH115_);
