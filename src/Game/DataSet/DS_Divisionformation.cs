@@ -247,13 +247,18 @@ namespace DataSet
     [DataContract]
     public class DomesticData : DataSetBase
     {
+        private List<int> _total;
         [DataMember]
         [IgnoreDataMember]
         public List<int> total
         {
             get
             {
-                return DataSetDef.SetInitialize<int>(DataSetDef.DOMESTICDATA_TOTAL, 0);
+                return _total = _total ?? DataSetDef.SetInitialize<int>(DataSetDef.DOMESTICDATA_TOTAL, 0);
+            }
+            set
+            {
+                _total = value;
             }
         }
         [DataMember]
@@ -311,6 +316,7 @@ namespace DataSet
         }
         public void Set(DomesticData dat)
         {
+            _total = DataSetDef.ListCopy(dat.total);
             _mapCount = DataSetDef.ListCopy(dat.mapCount);
             _mapOverrideCount = DataSetDef.ListCopy(dat.mapOverrideCount);
             InitCity(dat.city);
