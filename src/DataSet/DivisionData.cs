@@ -1255,9 +1255,9 @@ namespace DataSet
                     defdd[tdn[0]].work.targetBackUp = DataSetDef.NONINDEX;
                     defdd[tdn[0]].work.changeTargetSkill = DataSetDef.NONINDEX;
                 }
-                else if (targetStr == DataSetDef.STR_EFFECT_TARGET[2]
+                else if ((targetStr == DataSetDef.STR_EFFECT_TARGET[2]
                          || targetStr
-                         == DataSetDef.STR_EFFECT_TARGET[3])
+                         == DataSetDef.STR_EFFECT_TARGET[3]) && retBattleSelectTarget.Count > 0)
                 {
                     for (int d = 0; d < DataSetDef.DIVISIONDATASET_DIVS; d++)
                     {
@@ -1306,7 +1306,7 @@ namespace DataSet
                     }
                     retBattleSelectTarget.Add(new BattleSelectTarget(DataSetDef.ENUM_BATTLE_SIDE_ATTDEF.攻撃側, tdn[0], targetIndex, targetStr));
                 }
-                if (targetStr == DataSetDef.STR_EFFECT_TARGET[5])
+                if (targetStr == DataSetDef.STR_EFFECT_TARGET[5] && retBattleSelectTarget.Count > 0)
                 {
                     bi = targetIndex > DataSetDef.MAX_DIVISIONDATASET_FRONT ? DataSetDef.MIN_DIVISIONDATASET_BACK : DataSetDef.MIN_DIVISIONDATASET_FRONT;
                     for (int d = 0; d < 3; d++)
@@ -1319,9 +1319,9 @@ namespace DataSet
                     attdd[tdn[0]].work.targetBackUp = DataSetDef.NONINDEX;
                     attdd[tdn[0]].work.changeTargetSkill = DataSetDef.NONINDEX;
                 }
-                else if (targetStr == DataSetDef.STR_EFFECT_TARGET[6]
+                else if ((targetStr == DataSetDef.STR_EFFECT_TARGET[6]
                          || targetStr
-                         == DataSetDef.STR_EFFECT_TARGET[7])
+                         == DataSetDef.STR_EFFECT_TARGET[7]) && retBattleSelectTarget.Count > 0)
                 {
                     for (int d = 0; d < DataSetDef.DIVISIONDATASET_DIVS; d++)
                     {
