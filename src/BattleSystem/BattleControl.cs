@@ -2454,6 +2454,8 @@ namespace BattleSystem
         /// <returns></returns>
         IEnumerator WinSkip()
         {
+            yield return new WaitForSecondsSkipFunc(-1, () => !isInput);
+
             CDebug.Logx(CDEnum.BTL, "勝利スキップ<color=red>開始</color>");
             CDebug.Logx(CDEnum.BTL, "procWaitSwitch="+procWaitSwitch);
 

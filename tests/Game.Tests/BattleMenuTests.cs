@@ -135,9 +135,14 @@ namespace Game.Tests
 			ReadThePrologue();
 			GoToTheFirstMission();
 
-			// 森の砦を勝利スキップで取る：魔獣の巣（魔獣の群れ）が砦に接する
+			// 森の砦を勝利スキップで取る：魔獣の巣（魔獣の群れ）が砦に接する。すぐの「はい」の後に戦闘開始を押してもスキップのまま
 			AttackTheForestFort();
-			PlayBattle("BattleUiHandler/menuButtons[4]");
+			for (int f = 0; f < 3000 && !Object.FindObjectOfType<BattleUiHandler>().ButtonStatus; f++) { PlayerLoop.Frame(); if (f % 10 == 0) Click("BattleControl/next"); }
+			ClickFrames("BattleUiHandler/menuButtons[4]", 5);
+			ClickFrames("DialogCanvas/Panel/Yes", 300);
+			Click("BattleUiHandler/menuButtons[0]");
+			PlayBattle(null);
+			Assert.Equal((int)DataSetDef.ENUM_RESULT.skip勝利, UserDataSet.Save.gameData.battleData.result);
 			Assert.Equal(0, Map.GetID(4).dominion);
 			Assert.Equal(new[] { "p0003" }, Map.GetID(4).GetCorpsList()); // 攻めた第四師団が入る
 
