@@ -1886,7 +1886,7 @@ namespace DataSet
                     = this.tactics.timing == (int)DataSetDef.ENUM_TACTICSDATASET_TIMING.チャージ前
                           ? SkillTiming.戦術
                           : this.tactics.timing == (int)DataSetDef.ENUM_TACTICSDATASET_TIMING.チャージ中
-                              ? SkillTiming.ラウンド
+                              ? SkillTiming.ラウンド終了時のみ
                               : SkillTiming.戦闘終了;
                 UnitData u = this.unit[this.tactics.user];
                 for (int i = 0; i < _tds.effect.Count; i++)
@@ -1931,7 +1931,7 @@ namespace DataSet
                     = this.tactics.timing == (int)DataSetDef.ENUM_TACTICSDATASET_TIMING.チャージ前
                           ? SkillTiming.戦術
                           : this.tactics.timing == (int)DataSetDef.ENUM_TACTICSDATASET_TIMING.チャージ中
-                              ? SkillTiming.ラウンド
+                              ? SkillTiming.ラウンド終了時のみ
                               : SkillTiming.戦闘終了;
                 UnitData u    = this.unit[this.tactics.user];
                 for (int i = 0; i < _tds.effect.Count; i++)

@@ -283,6 +283,9 @@ namespace Player
             Each(6, i => new Program.Sets(string.Format(TacRows, i) + "/panel/leader.buttonIndex", i)),
             Each(6, i => new Program.Calls(string.Format(TacRows, i) + "/panel/assist.onClick", Operation + "/TacticsSelectCanvas", typeof(OperationScene.OperationTacSkillControl), "OnAssiste")),
             Each(6, i => new Program.Calls(string.Format(TacRows, i) + "/panel/leader.onClick", Operation + "/TacticsSelectCanvas", typeof(OperationScene.OperationTacSkillControl), "OnLeaderSet")),
+            new Program.Holds(Operation + "/TacticsSelectCanvas/panel/Menu/Timing{0}", typeof(ButtonExpander)) { each = 3 },
+            Each(3, i => new Program.Sets(Operation + "/TacticsSelectCanvas/panel/Menu/Timing" + i + ".buttonIndex", i)),
+            Each(3, i => new Program.Calls(Operation + "/TacticsSelectCanvas/panel/Menu/Timing" + i + ".onClick", Operation + "/TacticsSelectCanvas", typeof(OperationScene.OperationTacSkillControl), "OnTiming")),
             new Program.Holds(Operation + "/TacticsSelectCanvas/panel/Menu/Apply", typeof(ButtonExpander)),
             new Program.Calls(Operation + "/TacticsSelectCanvas/panel/Menu/Apply.onClick", Operation + "/TacticsSelectCanvas", typeof(OperationScene.OperationTacSkillControl), "OnApply"),
             Blank("MapDivisionsHealHandler/divmapblock0"));

@@ -141,7 +141,7 @@ namespace Player
             foreach (var art in new[] { (typeof(RegImageObject), "policy"), (typeof(RegImageObject), "alignment"), (typeof(JobImageObject), "sprites"),
                 (typeof(DivineImageObject), "sprites"), (typeof(EquipImageObject), "sprites"), (typeof(PaysImageObject), "sprites") })
                 yield return new Program.Asset(art.Item1, art.Item2, 32);
-            // 戦術の選択（DivStatusControl._TacticsSelectCanvas、行の _parent）：行の戦術ボタン（buttonIndex が戦術の番号）と決定
+            // 戦術の選択（DivStatusControl._TacticsSelectCanvas、行の _parent）：行の戦術ボタン（buttonIndex が戦術の番号）、発動タイミングと決定
             yield return new Program.Holds(Tactics, typeof(OperationTacSkillControl));
             for (int i = 0; i < 6; i++)
             {
@@ -156,6 +156,12 @@ namespace Player
             yield return new Program.Holds(Tactics + "/panel/Menu/Leader/reg{0}", typeof(InfoEventHandler)) { each = 2 };
             yield return new Program.Many(Tactics + "._Assistss", 6) { blank = true };
             yield return new Program.Many(Tactics + "._Leaderss", 6) { blank = true };
+            yield return new Program.Holds(Tactics + "/panel/Menu/Timing{0}", typeof(ButtonExpander)) { each = 3 };
+            for (int i = 0; i < 3; i++)
+            {
+                yield return new Program.Sets(Tactics + "/panel/Menu/Timing" + i + ".buttonIndex", i);
+                yield return new Program.Calls(Tactics + "/panel/Menu/Timing" + i + ".onClick", Tactics, typeof(OperationTacSkillControl), "OnTiming");
+            }
             yield return new Program.Holds(Tactics + "/panel/Menu/Apply", typeof(ButtonExpander));
             yield return new Program.Calls(Tactics + "/panel/Menu/Apply.onClick", Tactics, typeof(OperationTacSkillControl), "OnApply");
             // 戦術の選択の中の師団の枠（OperationTacSkillControl._DivisionsHeal）：師団と各ユニットの回復ボタンが師団の窓の回復へ

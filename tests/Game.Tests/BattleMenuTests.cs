@@ -115,6 +115,39 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ATacticSetToTheRoundStartOnTheMapGoesOffWithItsEffects()
+		{
+			TitleNewGame();
+			ReadThePrologue();
+			GoToTheFirstMission();
+			ClickFrames("MapSceneControl/BottomCanvas/menu/Turn", 1);
+			for (int f = 0; f < 3000 && GameObject.Find("FinalResultControl/close") == null; f++) PlayerLoop.Frame();
+			ClickFrames("FinalResultControl/close", 1200);
+
+			// 西の村の第四師団の戦術：カイの爆炎陣（敵を炎で撃つ）を「開幕」で
+			const string P = "MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/", T = "TacticsSelectCanvas/panel/";
+			ClickFrames("MapSceneControl/_list/target_2/town", 60);
+			ClickFrames(P + "divs0/panel/skill", 60);
+			Click(T + "SkillSelecter/UnitList0/panel/skill0");
+			Click(T + "Menu/Timing1");
+			ClickFrames(T + "Menu/Apply", 60);
+			ClickFrames("MapSceneControl/DivStatusCanvas/Return", 60);
+			DivisionData div = UserDataSet.Save.divisions.player.Find(d => d.unique == "div003");
+			Assert.Equal(("T004", 1), (div.tactics.id, div.tactics.timing));
+
+			AttackTheForestFort();
+			BattleCalc calc = Object.FindObjectOfType<BattleCalc>();
+			for (int f = 0; f < 3000 && !Object.FindObjectOfType<BattleUiHandler>().ButtonStatus; f++) { PlayerLoop.Frame(); if (f % 10 == 0) Click("BattleControl/next"); }
+			DivisionData fighting = calc.BTL_Player[0];
+			int hp = calc.BTL_Enemy.Sum(d => d.HP);
+			Click("BattleUiHandler/menuButtons[0]");
+			for (int f = 0; f < 3000 && fighting.force == 100; f++) { PlayerLoop.Frame(); if (f % 10 == 0) Click("BattleControl/next"); }
+			Assert.Equal(0, fighting.force);
+			Assert.True(calc.BTL_Enemy.Sum(d => d.HP) < hp); // ラウンドの始めに戦術の攻撃が出た
+			PlayBattle("BattleUiHandler/menuButtons[0]");
+		}
+
+		[Fact]
 		public void ANewGameAtDifficulty3ArmsTheEnemyAndPlaysTheMapsBattle()
 		{
 			// とてもむずかしい：マップを読むと敵のユニットはミッションの uid のランクで装備を引く（ChoicetRandomEquip）
