@@ -58,7 +58,7 @@ namespace BattleSystem
 
 		public void EncountFieldUpdate()
 		{
-			var r = new List<int> {gamedata.battleCount, gamedata.battleRound};
+			var r = new List<int> {calc.GetRoundCount(), gamedata.battleRound};
 			SetRound(r);
 			SetPowRatio((float)divisions.GetDifference(calc.BTL_Player, calc.BTL_Enemy));
 
@@ -70,7 +70,7 @@ namespace BattleSystem
 
 			for(int n = 0; n < calc.battleDivision.Count; n++)
 			{
-				if(calc.battleDivision[n].ENABLE) SetForce(n, calc.battleDivision[n].force, calc.battleDivision[n].work.CalcO001[0] - calc.battleDivision[n].work.CalcO001[1]);
+				if(calc.battleDivision[n].ENABLE) SetForce(n, calc.battleDivision[n].force, calc.battleDivision[n].work.CalcO001[0] - calc.battleDivision[n].work.CalcO002[0]);
 			}
 		}
 

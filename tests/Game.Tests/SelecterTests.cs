@@ -102,6 +102,27 @@ namespace Game.Tests
 			finally { PlayerLoop.step = step; }
 		}
 
+		/// <summary>An encounter (the selecter's encount toggle) plays by itself; its field panel shows the round it is in.</summary>
+		[Fact]
+		public void AnEncounterShowsTheRoundItIsIn()
+		{
+			Load("BattleSelecter");
+			for (int f = 0; f < 200; f++) PlayerLoop.Frame();
+			At("BattleSelecter/encount").GetComponent<Toggle>().isOn = true;
+			PickAndStart(2);
+			GameData game = UserDataSet.Save.gameData;
+			Assert.True(RunUntil(() => Object.FindObjectOfType<FieldPanelControl>() != null && game.battleCount == 3));
+			var shown = new System.Collections.Generic.HashSet<string>();
+			for (int f = 0; f < 20000 && game.battleCount == 3; f++)
+			{
+				PlayerLoop.Frame();
+				if (f % 10 == 0) Click("BattleControl/next");
+				shown.Add(Object.FindObjectOfType<FieldPanelControl>().round[0].text);
+			}
+			Assert.False(game.battleData.mode);
+			Assert.Equal(new[] { "", "1" }, shown); // the first of its 3 rounds, not the 3 rounds left
+		}
+
 		/// <summary>A selecter battle on the shipped tables (div000 and div001 against div011, whose ザイン holds リバイブ 50),
 		/// fought by clicks: an enemy unit an ordinary attack strikes down (no player tactic goes off at force 0) is raised
 		/// at half its HP, and its action shows it (life=Recovery, read from the game's debug log).</summary>
