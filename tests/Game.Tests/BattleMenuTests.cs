@@ -49,6 +49,23 @@ namespace Game.Tests
 			Assert.NotNull(Object.FindObjectOfType<BattleControl>());
 		}
 
+		/// <summary>演出の待ちを画面のクリックで進めながら、done まで（3000 フレームまで）</summary>
+		static void NextUntil(System.Func<bool> done)
+		{
+			for (int f = 0; f < 3000 && !done(); f++) { PlayerLoop.Frame(); if (f % 10 == 0) Click("BattleControl/next"); }
+		}
+
+		// タイトルの新しいゲームからマップへ、手番を一度終える：配置中の師団はフォースを 100 得る（新しいゲームでは 0 から）
+		static void ToTheMapsSecondTurn()
+		{
+			TitleNewGame();
+			ReadThePrologue();
+			GoToTheFirstMission();
+			ClickFrames("MapSceneControl/BottomCanvas/menu/Turn", 1);
+			for (int f = 0; f < 3000 && GameObject.Find("FinalResultControl/close") == null; f++) PlayerLoop.Frame();
+			ClickFrames("FinalResultControl/close", 1200);
+		}
+
 		/// <summary>戦闘を一つ、利用者として終わりまで：演出の待ちを画面のクリックで進め、コマンド入力では command の
 		/// ボタン（null：押さない）を押し、確かめの窓は「はい」、結果の窓は閉じる。マップに戻ると終わる</summary>
 		static void PlayBattle(string command)
@@ -86,20 +103,14 @@ namespace Game.Tests
 		[Fact]
 		public void ATacticSetOnTheMapsSecondTurnGoesOff()
 		{
-			TitleNewGame();
-			ReadThePrologue();
-			GoToTheFirstMission();
-			// 手番を終える：配置中の師団はフォースを 100 得る（新しいゲームでは 0 から）
-			ClickFrames("MapSceneControl/BottomCanvas/menu/Turn", 1);
-			for (int f = 0; f < 3000 && GameObject.Find("FinalResultControl/close") == null; f++) PlayerLoop.Frame();
-			ClickFrames("FinalResultControl/close", 1200);
+			ToTheMapsSecondTurn();
 			DivisionData div = UserDataSet.Save.divisions.player.Find(d => d.unique == "div003");
 			Assert.Equal(100, div.force);
 
 			// 森の砦を攻め、最初のコマンド入力で戦術の一行目（カイの爆炎陣、コスト 100）を師団に付けて戦闘開始
 			AttackTheForestFort();
 			BattleCalc calc = Object.FindObjectOfType<BattleCalc>();
-			for (int f = 0; f < 3000 && !Object.FindObjectOfType<BattleUiHandler>().ButtonStatus; f++) { PlayerLoop.Frame(); if (f % 10 == 0) Click("BattleControl/next"); }
+			NextUntil(() => Object.FindObjectOfType<BattleUiHandler>().ButtonStatus);
 			ClickFrames("BattleUiHandler/menuButtons[2]", 30);
 			ClickFrames("TacticalInterfaceControl/Window/row0", 30);
 			DivisionData fighting = calc.BTL_Player[0];
@@ -107,7 +118,7 @@ namespace Game.Tests
 			Frames(120);
 			Click("BattleUiHandler/menuButtons[0]");
 			// 最初のラウンドで戦術が出る：フォースを使い切り、カイのカットイン、そのラウンドはＲ終了で終わる
-			for (int f = 0; f < 3000 && fighting.force == 100; f++) { PlayerLoop.Frame(); if (f % 10 == 0) Click("BattleControl/next"); }
+			NextUntil(() => fighting.force != 100);
 			Assert.Equal(0, fighting.force);
 			Assert.Equal("爆炎陣", fighting.unit[0].work.useTactics);
 			Assert.True(calc.theWorld);
@@ -117,12 +128,7 @@ namespace Game.Tests
 		[Fact]
 		public void ATacticSetToTheRoundStartOnTheMapGoesOffWithItsEffects()
 		{
-			TitleNewGame();
-			ReadThePrologue();
-			GoToTheFirstMission();
-			ClickFrames("MapSceneControl/BottomCanvas/menu/Turn", 1);
-			for (int f = 0; f < 3000 && GameObject.Find("FinalResultControl/close") == null; f++) PlayerLoop.Frame();
-			ClickFrames("FinalResultControl/close", 1200);
+			ToTheMapsSecondTurn();
 
 			// 西の村の第四師団の戦術：カイの爆炎陣（敵を炎で撃つ）を「開幕」で
 			const string P = "MapSceneControl/DivStatusCanvas/playerstatus/paneldivs/", T = "TacticsSelectCanvas/panel/";
@@ -137,11 +143,11 @@ namespace Game.Tests
 
 			AttackTheForestFort();
 			BattleCalc calc = Object.FindObjectOfType<BattleCalc>();
-			for (int f = 0; f < 3000 && !Object.FindObjectOfType<BattleUiHandler>().ButtonStatus; f++) { PlayerLoop.Frame(); if (f % 10 == 0) Click("BattleControl/next"); }
+			NextUntil(() => Object.FindObjectOfType<BattleUiHandler>().ButtonStatus);
 			DivisionData fighting = calc.BTL_Player[0];
 			int hp = calc.BTL_Enemy.Sum(d => d.HP);
 			Click("BattleUiHandler/menuButtons[0]");
-			for (int f = 0; f < 3000 && fighting.force == 100; f++) { PlayerLoop.Frame(); if (f % 10 == 0) Click("BattleControl/next"); }
+			NextUntil(() => fighting.force != 100);
 			Assert.Equal(0, fighting.force);
 			Assert.True(calc.BTL_Enemy.Sum(d => d.HP) < hp); // ラウンドの始めに戦術の攻撃が出た
 			PlayBattle("BattleUiHandler/menuButtons[0]");
@@ -170,7 +176,7 @@ namespace Game.Tests
 
 			// 森の砦を勝利スキップで取る：魔獣の巣（魔獣の群れ）が砦に接する。すぐの「はい」の後に戦闘開始を押してもスキップのまま
 			AttackTheForestFort();
-			for (int f = 0; f < 3000 && !Object.FindObjectOfType<BattleUiHandler>().ButtonStatus; f++) { PlayerLoop.Frame(); if (f % 10 == 0) Click("BattleControl/next"); }
+			NextUntil(() => Object.FindObjectOfType<BattleUiHandler>().ButtonStatus);
 			ClickFrames("BattleUiHandler/menuButtons[4]", 5);
 			ClickFrames("DialogCanvas/Panel/Yes", 300);
 			Click("BattleUiHandler/menuButtons[0]");
