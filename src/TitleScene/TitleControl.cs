@@ -83,6 +83,11 @@ namespace TitleScene
 			{
 				RootManager.Instance.ContinueFlow();
 			}
+			else
+			{
+				yield return this._view.OnOpenMotion(null);
+				this.OnUnlockInput();
+			}
 		}
 	}
 }

@@ -115,6 +115,11 @@ namespace Game.Tests
 			SceneManager.sceneBuilder = Player.SceneBuilder.Build;
 			SceneManager.Load("TitleScene", LoadSceneMode.Single);
 			Frames(240);
+			string[] saves = System.IO.Directory.GetFiles(System.IO.Path.GetDirectoryName(path));
+			foreach (string save in saves) System.IO.File.Move(save, save + ".away"); // no save to load: the title opens again
+			Click("TitleControl/Menu/Continue");
+			Frames(360);
+			foreach (string save in saves) System.IO.File.Move(save + ".away", save);
 			Click("TitleControl/Menu/Continue"); // loads the latest save
 			Frames(200);
 			Assert.Equal(2, UserDataSet.Save.gameData.route);

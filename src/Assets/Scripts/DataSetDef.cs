@@ -760,7 +760,7 @@ public partial class DataSetDef
     {
         MAX_ITEMDATASET_MAX, MAX_ITEMDATASET_MAX, MAX_ITEMDATASET_MAX, MAX_ITEMDATASET_MAX,
         MAX_ITEMDATASET_MAX, MAX_ITEMDATASET_MAX, MAX_ITEMDATASET_MAX, MAX_ITEMDATASET_MAX,
-        3, 1, 1, 1, 1, 1, 1
+        3, 1, 1, 1, 1, 1, 1, 1, 1, 1
     };
 
     //コスト
